@@ -1,0 +1,9 @@
+namespace Rennetor.Command
+{
+    public class BasicPostInitializeCommand : BridgeCommand {
+
+        public BasicPostInitializeCommand(CommandType commandType) : base(commandType) {
+        }
+
+    }
+}

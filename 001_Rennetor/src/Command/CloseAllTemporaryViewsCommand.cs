@@ -1,0 +1,7 @@
+namespace Rennetor.Command
+{
+    public class CloseAllTemporaryViewsCommand : BridgeCommand {
+        public CloseAllTemporaryViewsCommand() : base(CommandType.CLOSEALLTEMPORARYVIEWS) {
+        }
+    }
+}

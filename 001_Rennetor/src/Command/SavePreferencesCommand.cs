@@ -1,0 +1,7 @@
+namespace Rennetor.Command
+{
+    public class SavePreferencesCommand : BridgeCommand {
+        public SavePreferencesCommand() : base(CommandType.SAVEPREFERENCES){ 
+        }       
+    }
+}

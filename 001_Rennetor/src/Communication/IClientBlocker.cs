@@ -1,0 +1,7 @@
+using System;
+
+namespace Rennetor.Communication {
+    public interface IClientBlocker {
+        void Block(Rennetor.Command.BridgeCommand command, Boolean block);
+    }
+}

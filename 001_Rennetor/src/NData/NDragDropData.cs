@@ -1,0 +1,7 @@
+namespace Rennetor.NData
+{
+    public class NDragDropData
+    {
+        public NModelData Data { get; set; }
+    }
+}

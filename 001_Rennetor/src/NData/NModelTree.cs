@@ -1,0 +1,9 @@
+namespace Rennetor.NData {
+
+    /// <summary>
+    /// Model tree widget with no fields of its own.
+    /// </summary>
+    public class NModelTree : NWidget {
+
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Windows;
+
+using RENNETOR.LiveLink.Revit.Interfaces;
+
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Events;
+
+using LiveLinkForRevitUtils.OneWindowInterfaces;
+
+namespace RENNETOR.LiveLink.Revit.UI
+{
+    class DockablePanesRegistrator : IDockablePanesRegistrator, IEmbeddedRevitControls
+    {
+        private UIControlledApplication uiControlledApplication;
+ 
+        public DockablePanesRegistrator(UIControlledApplication uiControlledApplication)
+        {
+            this.uiControlledApplication = uiControlledApplication;
+        }
+
+        /// <summary>
+        /// The id must be GUID text; other text makes the Guid constructor throw. The error is
+        /// shown in a message box and the pane is not registered.
+        /// </summary>
+        public void RegisterDockablePane(string id, string title, object frameworkElement)
+        {
+            try
+            {
+                DockablePaneId dockablePaneId = new DockablePaneId(new Guid(id));
+                // If frameworkElement is not a FrameworkElement, the cast passes null on to the
+                // pane.
+                PaneWindowContainer paneWindowContainer = new PaneWindowContainer(uiControlledApplication, frameworkElement as FrameworkElement, dockablePaneId);
+                uiControlledApplication.RegisterDockablePane(dockablePaneId, title, paneWindowContainer);
+            }
+            catch(Exception e)
+            {
+                System.Windows.MessageBox.Show(e.Message);
+            }
+        }
+    }
+}

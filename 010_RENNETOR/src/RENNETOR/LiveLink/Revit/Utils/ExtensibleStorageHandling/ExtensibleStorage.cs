@@ -1,0 +1,8 @@
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.ExtensibleStorage;
+using RENNETOR.LiveLink.Revit.VersionHandling;
+
+namespace RENNETOR.LiveLink.Revit.Utils.ExtensibleStorageHandling
+{
+	using Utilities = GlobalDefaults;
+}

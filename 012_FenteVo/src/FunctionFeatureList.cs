@@ -1,0 +1,67 @@
+using System;
+using Rennetor;
+using System.Runtime.InteropServices;
+
+namespace FenteVo
+{
+	/// <summary>
+	/// COM identity of the function feature list. Registered clients depend on it.
+	/// </summary>
+	[Guid("50628e10-31ab-4f2d-bf1a-6e2c2197e9ae")]
+	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	public interface FunctionFeatureList
+	{
+		FunctionFeature create(string tag, string oper);
+		void clear();
+		/// <summary>
+		/// Copy and lookup methods return PropFeature, while create returns FunctionFeature.
+		/// Callers needing function members must convert the result.
+		/// </summary>
+		PropFeature copy([Optional] object o1, [Optional] object o2, [Optional] object o3);
+		PropFeature copyTo(string newTag, string tag, string insertAfter);
+		PropFeature duplicate(string newTag, string tag);
+		PropFeature duplicateTo(string newTag, string tag, string insertAfter);
+		PropFeature get(string tag);
+		int index(string tag);
+		void remove(string tag);
+		int size();
+		string[] tags();
+		string uniquetag(string tag);
+		ModelEntity active(bool flag);
+		string get_author();
+		ModelEntity author(string name);
+		string get_comments();
+		ModelEntity comments(string comment);
+		string dateCreated();
+		string dateModified();
+		string docMarker([Optional] object o1);
+		string help([Optional] object o1);
+		string icon();
+		bool isActive();
+		string get_label();
+		ModelEntity label(string label);
+		string lastModifiedBy();
+		string get_model();
+		ModelEntity model(string modelTag);
+		string get_name();
+		ModelEntity name(string arg0);
+		ModelEntity resetAuthor(string name);
+		string scope();
+		string get_tag();
+		ModelEntity tag(string tag);
+		long timeCreated();
+		long timeModified();
+		string get_version();
+		ModelEntity version(string version);
+		string ToString();
+		int GetHashCode();
+		bool Equals(object obj);
+		PrimitiveModelEntity getContainer();
+		string getDisplayString();
+		/// <summary>
+		/// move sits last, after the entity members. Putting it elsewhere would shift the slots
+		/// clients were compiled against.
+		/// </summary>
+		void move(string tag, int newPosition);
+	}
+}

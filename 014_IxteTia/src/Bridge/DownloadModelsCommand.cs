@@ -1,0 +1,20 @@
+namespace IxteTia.Bridge 
+{
+    using Rennetor.Command;
+
+    public class DownloadModelsCommand : MainWindowCommand
+    {
+        public DownloadModelsCommand(MainWindow mainWindow, string[] ids) 
+            : base(mainWindow, BridgeCommand.CommandType.DownloadModels)
+        {
+            // The models are loaded into the view most recently shown in this window.
+            AddParameter("ViewTag", mainWindow.ViewManager.LatestShownViewTag);
+            AddParameter("ModelIDs", ids);
+        }
+
+        public override bool IsBlocking()
+        {
+            return true;
+        }
+    }
+}

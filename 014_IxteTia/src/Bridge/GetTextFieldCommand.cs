@@ -1,0 +1,13 @@
+using Rennetor.Command;
+
+namespace IxteTia.Bridge {
+  public class GetTextFieldCommand : MainWindowCommand {
+    /// <summary>
+    /// Identifies the text field by its widget tag and view tag.
+    /// </summary>
+    public GetTextFieldCommand(MainWindow mainWindow, string tag, string viewTag) : base(mainWindow, CommandType.TextFieldGetText) {
+      AddParameter("Tag", tag);
+      AddParameter("View", viewTag);
+    }
+  }
+}

@@ -1,0 +1,14 @@
+using Rennetor.Command;
+using Rennetor.UI;
+
+namespace IxteTia.Bridge {
+  /// <summary>
+  /// Asks the server to hide the named dialog view.
+  /// </summary>
+  public class HideDialogViewCommand : MainWindowCommand {
+    public HideDialogViewCommand(MainWindow mainWindow, string hideView)
+      : base(mainWindow, CommandType.XDocHideDialog) {
+      AddParameter("HideView", hideView);
+    }
+  }
+}

@@ -1,0 +1,33 @@
+namespace IxteTia.Bridge
+{
+    using Rennetor.Command;
+
+    internal class InitializeGraphicsCommand : BridgeCommand
+    {
+        /// <summary>
+        /// Optional arguments are sent only when set, so a null or false value means the server's
+        /// default, not an empty value.
+        /// </summary>
+        public InitializeGraphicsCommand(int step, string[] systemFonts, string objectToSelect, string desktopTag, bool makeNewModel) :
+            base(CommandType.InitializeGraphics)
+        {
+            AddParameter("Step", step);
+            if (systemFonts != null)
+            {
+                AddParameter("SystemFonts", systemFonts);
+            }
+            if (objectToSelect != null)
+            {
+                AddParameter("ObjectToSelect", objectToSelect);
+            }
+            if (desktopTag != null)
+            {
+                AddParameter("DesktopTag", desktopTag);
+            }
+            if (makeNewModel)
+            {
+                AddParameter("NewModel", true);
+            }
+        }
+    }
+}

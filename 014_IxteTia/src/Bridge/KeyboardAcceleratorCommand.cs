@@ -1,0 +1,19 @@
+using Rennetor.Command;
+using Rennetor.UI;
+
+namespace IxteTia.Bridge {
+  public class KeyboardAcceleratorCommand : MainWindowCommand {
+    private bool isBlocking;
+    /// <summary>
+    /// The command carries no parameters; only blocking behaviour varies.
+    /// </summary>
+    public KeyboardAcceleratorCommand(MainWindow mainWindow, bool isBlocking)
+      : base(mainWindow, CommandType.KeyboardAccelerator) {
+      this.isBlocking = isBlocking;
+    }
+
+    public override bool IsBlocking() {
+      return isBlocking;
+    }
+  }
+}

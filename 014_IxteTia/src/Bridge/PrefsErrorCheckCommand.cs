@@ -1,0 +1,13 @@
+using Rennetor.Command;
+using RallaVik;
+using IxteTia.Devel;
+
+namespace IxteTia.Bridge {
+    /// <summary>
+    /// Asks the back end to check preferences for errors.
+    /// </summary>
+    class PrefsErrorCheckCommand : BridgeCommand {
+        public PrefsErrorCheckCommand() : base(CommandType.PrefsErrorCheck) {
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace IxteTia.Bridge {
+    /// <summary>
+    /// Sets the backend's current context to the given model entities.
+    /// </summary>
+    public class SetContextCommand : MainWindowCommand {
+        #region Constructors
+        public SetContextCommand(MainWindow mainWindow, string[] modelEntityTags)
+            : base(mainWindow, CommandType.SET_CONTEXT) {
+            AddParameter("ModelEntityTags", modelEntityTags);
+        }
+        #endregion
+    }
+}

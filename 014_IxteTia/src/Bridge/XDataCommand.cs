@@ -1,0 +1,46 @@
+namespace IxteTia.Bridge
+{
+    using System.Windows;
+
+    using RallaVik;
+    using Rennetor.Command;
+    using IxteTia.XFiles;
+
+    using Xceed.Wpf.AvalonDock.Layout;
+    using IxteTia.Xfunc;
+    using Xceed.Wpf.AvalonDock.Controls;
+    using IxteTia.Controls.DialogForm;
+    using IxteTia.Controls.ToolBar;
+    using IxteTia.Controls.AvalonDock;
+
+    using IxteTia.Controls;
+    using Xceed.Wpf.AvalonDock;
+    using System.Windows.Interop;
+    using System.Windows.Controls.Primitives;
+    using System.Windows.Automation.Peers;
+    using System.Windows.Controls;
+
+    using Rennetor.Computation;
+
+    /// <summary>
+    /// Data request for the X module; with no method only the command type is sent.
+    /// </summary>
+    public class XDataCommand : MainWindowCommand
+    {
+        public XDataCommand(MainWindow mainWindow) : base(mainWindow, BridgeCommand.CommandType.XData)
+        {
+        }
+
+        public XDataCommand(MainWindow mainWindow, string method) : base(mainWindow, BridgeCommand.CommandType.XData)
+        {
+            AddParameter("Method", method);
+        }
+
+        /// <summary>
+        /// Lets subclasses send a different command type without any parameters.
+        /// </summary>
+        public XDataCommand(MainWindow mainWindow, CommandType type) : base(mainWindow, type)
+        {
+        }
+    }
+}

@@ -1,0 +1,36 @@
+namespace IxteTia.Bridge
+{
+    using System.Windows;
+
+    using RallaVik;
+    using Rennetor.Command;
+    using IxteTia.XFiles;
+
+    using Xceed.Wpf.AvalonDock.Layout;
+    using IxteTia.Xfunc;
+    using Xceed.Wpf.AvalonDock.Controls;
+    using IxteTia.Controls.DialogForm;
+    using IxteTia.Controls.ToolBar;
+    using IxteTia.Controls.AvalonDock;
+
+    using IxteTia.Controls;
+    using Xceed.Wpf.AvalonDock;
+    using System.Windows.Interop;
+    using System.Windows.Controls.Primitives;
+    using System.Windows.Automation.Peers;
+    using System.Windows.Controls;
+
+/// <summary>
+/// Asks the server to rebuild the menu of one widget in a view; all three tags are sent even when
+/// null.
+/// </summary>
+public class XRefreshWidgetMenuCommand : MainWindowCommand
+    {
+        public XRefreshWidgetMenuCommand(MainWindow mainWindow, string viewTag, string widgetTag, string menuTag) : base(mainWindow, BridgeCommand.CommandType.XRefreshWidgetMenu)
+        {
+            AddParameter("ViewTag", viewTag);
+            AddParameter("WidgetTag", widgetTag);
+            AddParameter("MenuTag", menuTag);
+        }
+    }
+}

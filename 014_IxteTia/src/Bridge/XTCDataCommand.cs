@@ -1,0 +1,21 @@
+using Rennetor.NData;
+using IxteTia.NDataWrapper;
+using Rennetor.Command;
+
+namespace IxteTia.Bridge {
+    /// <summary>
+    /// XTC data request; Method is sent only by the second constructor.
+    /// </summary>
+    public class XTCDataCommand : XDataCommand {
+        #region Constructors        
+        public XTCDataCommand(MainWindow mainWindow)
+            : base(mainWindow, CommandType.XTCDATA_COMMAND) {
+        }
+
+        public XTCDataCommand(MainWindow mainWindow, string method)
+            : base(mainWindow, CommandType.XTCDATA_COMMAND) {
+            AddParameter("Method", method);
+        }
+        #endregion
+    }
+}

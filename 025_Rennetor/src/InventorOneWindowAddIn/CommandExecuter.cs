@@ -1,0 +1,39 @@
+using Rennetor.ComAddIn.AddIn;
+using Inventor;
+
+namespace Rennetor.InventorOneWindowAddIn
+{
+    /// <summary>
+    /// One instance per ribbon command. Running it forwards its stored tag to the shared handler.
+    /// </summary>
+    class CommandExecuter
+    {
+        #region Members
+
+        private readonly CommandsHandler m_commandsHandler;
+
+        #endregion
+
+        #region Properties
+
+        public string ActionCommandTag { get; set; }
+        public string InternalName { get; private set; }
+
+        #endregion
+
+        #region Interface Implementations
+
+        /// <summary>
+        /// The context map is ignored; only ActionCommandTag decides what runs.
+        /// </summary>
+        private void ExecuteCommand(NameValueMap Context)
+        {
+            m_commandsHandler.ExecuteCommandAction(ActionCommandTag);
+        }
+
+
+        #endregion
+
+
+    }
+}

@@ -1,0 +1,7 @@
+namespace Rennetor.InventorOneWindowAddIn
+{
+    /// <summary>
+    /// Kind of geometric entity.
+    /// </summary>
+    public enum EntityType { Point, Edge, Face, Domain }
+}

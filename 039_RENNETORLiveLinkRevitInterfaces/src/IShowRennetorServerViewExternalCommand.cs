@@ -1,0 +1,10 @@
+namespace RENNETOR.LiveLink.Revit.Interfaces
+{
+    /// <summary>
+    /// Opens the server view.
+    /// </summary>
+    public interface IShowRennetorServerViewExternalCommand
+    {
+        void ShowRennetorServerView();
+    }
+}

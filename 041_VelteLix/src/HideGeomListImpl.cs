@@ -1,0 +1,36 @@
+using VelteLix;
+using VelteLix.Engine;
+using VelteLix.Com;
+using VelteLix.PhysicsPkg;
+using VelteLix.GeomPkg;
+using VelteLix.MeshPkg;
+using VelteLix.MatPkg;
+using VelteLix.MultiphysPkg;
+using VelteLix.StudyPkg;
+using VelteLix.TableSheetPkg;
+using VelteLix.ResultsPkg;
+using VelteLix.GlobDefPkg;
+using VelteLix.BatchPkg;
+using VelteLix.ColPkg;
+using VelteLix.PlotPkg;
+using VelteLix.Domain.Property;
+
+namespace VelteLix
+{
+    /// <summary>
+    /// List of hide-geometry entries. New entries are created on the engine side under the caller's
+    /// tag.
+    /// </summary>
+    public class HideGeomListImpl : ModelEntityListImpl<HideGeom>, HideGeomList
+    {
+        internal HideGeomListImpl(int ModelID, int ObjectID, int[] ObjectLocation) : base(ModelID, ObjectID, ObjectLocation) { }
+        /// <summary>
+        /// The cast assumes the engine creates a HideGeom for this list. Any other result type
+        /// throws InvalidCastException.
+        /// </summary>
+        public HideGeom create(string tag)
+        {
+            return (HideGeom) APIEngine.RunMethod(this, "create", 0, tag);
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using VelteLix;
+using VelteLix.Engine;
+using VelteLix.Com;
+using VelteLix.PhysicsPkg;
+using VelteLix.GeomPkg;
+using VelteLix.MeshPkg;
+using VelteLix.MatPkg;
+using VelteLix.MultiphysPkg;
+using VelteLix.StudyPkg;
+using VelteLix.TableSheetPkg;
+using VelteLix.ResultsPkg;
+using VelteLix.GlobDefPkg;
+using VelteLix.BatchPkg;
+using VelteLix.ColPkg;
+using VelteLix.PlotPkg;
+using VelteLix.Domain.Property;
+
+namespace VelteLix
+{
+    /// <summary>
+    /// Selection proxy that can also refer to a named selection by tag.
+    /// </summary>
+    public class LocalSelectionImpl : SelectionImpl, LocalSelection
+    {
+        internal LocalSelectionImpl(int ModelID, int ObjectID, int[] ObjectLocation) : base(ModelID, ObjectID, ObjectLocation) { }
+        /// <summary>
+        /// The setter takes a tag and returns the proxy so calls can chain. The overload with no
+        /// arguments reads the current tag back.
+        /// </summary>
+        public LocalSelection named(string selTag)
+        {
+            return (LocalSelection) APIEngine.RunMethod(this, "named", 0, selTag);
+        }
+
+        public string named()
+        {
+            return (string) APIEngine.RunMethod(this, "named");
+        }
+    }
+}

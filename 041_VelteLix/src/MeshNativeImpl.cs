@@ -1,0 +1,16 @@
+using com.rennetor.mesh;
+using com.rennetor.model;
+using com.rennetor.model.util;
+
+namespace VelteLix
+{
+	/// <summary>
+	/// Mesh info wrapper with only a constructor; its members come from GeomInfoBaseImpl.
+	/// </summary>
+	public class MeshNativeImpl : GeomInfoBaseImpl, MeshNative
+	{
+		internal MeshNativeImpl(int ModelID, int ObjectID, int[] ObjectLocation)
+			: base(ModelID, ObjectID, ObjectLocation)
+		{ }
+	}
+}

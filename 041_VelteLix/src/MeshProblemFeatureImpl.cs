@@ -1,0 +1,31 @@
+using com.rennetor.feature.util;
+using com.rennetor.mesh;
+using com.rennetor.mesh.feature;
+using com.rennetor.mesh.sequence.boundary.adapted;
+using com.rennetor.model;
+using com.rennetor.model.util;
+
+namespace VelteLix
+{
+	/// <summary>
+	/// A problem feature is itself a MeshFeatureImpl, so it inherits feature, selection and problem
+	/// navigation.
+	/// </summary>
+	public class MeshProblemFeatureImpl : MeshFeatureImpl, MeshProblemFeature
+	{
+		internal MeshProblemFeatureImpl(int ModelID, int ObjectID, int[] ObjectLocation)
+			: base(ModelID, ObjectID, ObjectLocation)
+		{
+		}
+
+		public int depth()
+		{
+			return (int) Engine.APIEngine.RunMethod(this, "depth");
+		}
+		public MeshProblemFeature get(int depthIndex)
+		{
+			// depthIndex goes as an int with code 5; depth() reports how many levels there are.
+			return (MeshProblemFeature) Engine.APIEngine.RunMethod(this, "get", 5, depthIndex);
+		}
+	}
+}

@@ -1,0 +1,21 @@
+using Rennetor;
+using RallaVik;
+using RallaVik.Math;
+using RallaVik.UI;
+using RallaVik.Java;
+using RallaVik.Struct.Container;
+using RallaVik.Struct.Base;
+namespace VelteLix
+{
+	/// <summary>
+	/// Both mesh and discretization are keyed by a string: geometry for mesh, physics for
+	/// discretization.
+	/// </summary>
+	public interface MultigridLevel : PropFeature, SelectionEntity, ModelEntity, PrimitiveModelEntity, SelectionContainer, StudyContainer
+	{
+		 string mesh(string geom);
+		 MultigridLevel mesh(string geom, string mesh);
+		 MultigridLevel discretization(string physics, string disc);
+		 string discretization(string physics);
+	}
+}

@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+using Rennetor;
+using RallaVik;
+using RallaVik.Math;
+using RallaVik.UI;
+using RallaVik.Java;
+using RallaVik.Struct.Container;
+using RallaVik.Struct.Base;
+namespace VelteLix
+{
+	public interface PairList : ModelEntityList<Pair>, ModelEntity, PrimitiveModelEntity, System.Collections.Generic.IEnumerable<Pair>, System.Collections.IEnumerable, IListMove
+	{
+		 Pair create(string tag, string type, string geom);
+		 /// <summary>
+		 /// The dim overload fixes the dimension explicitly; the three-argument form leaves it
+		 /// unspecified.
+		 /// </summary>
+		 Pair create(string tag, string type, string geom, int dim);
+	}
+}

@@ -1,0 +1,19 @@
+using Rennetor;
+using RallaVik;
+using RallaVik.Math;
+using RallaVik.UI;
+using RallaVik.Java;
+using RallaVik.Struct.Container;
+using RallaVik.Struct.Base;
+namespace VelteLix
+{
+	/// Interface for all ModelEntity classes that can have functions and parameters
+	public interface ParameterContainer
+	{
+		 /// <summary>
+		 /// Lists parameter names and checks whether one is present.
+		 /// </summary>
+		 bool hasParam(string pname);
+		 string[] param();
+	}
+}

@@ -1,0 +1,20 @@
+using Rennetor;
+using RallaVik;
+using RallaVik.Math;
+using RallaVik.UI;
+using RallaVik.Java;
+using RallaVik.Struct.Container;
+using RallaVik.Struct.Base;
+namespace VelteLix
+{
+	public interface ReportFeature : ResultBaseFeature, PropFeature, SelectionEntity, ModelEntity, PrimitiveModelEntity, SelectionContainer
+	{
+		 ReportFeatureList feature();
+		 ReportFeature feature(string tag);
+		 /// <summary>
+		 /// Reports are produced by run().
+		 /// </summary>
+		 void run();
+		 ReportFeature create(string tag, string type);
+	}
+}

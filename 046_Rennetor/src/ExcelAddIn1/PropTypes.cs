@@ -1,0 +1,9 @@
+namespace ExcelAddIn1
+{
+    public enum PropTypes
+    {
+        PropString,
+        PropInt,
+        PropIntArray
+    }
+}

@@ -1,0 +1,304 @@
+namespace Rennetor.LiveLink.Excel.Ribbon
+{
+    using System.ComponentModel;
+    using System.Drawing;
+    using System.Windows.Forms;
+    using System;
+    using Core.Interfaces;
+
+    /// <summary>Represents a lock dialog window.</summary>
+    public class LockDialog : Form, ILockDialogView
+    {
+        #region Fields
+
+        /// <summary>Required designer variable.</summary>
+        private System.ComponentModel.IContainer components;
+        private Button btnCancel;
+        private PictureBox pboxIcon;
+
+        private Button btnResetOpen;
+        private Button btnOpenReadOnly;
+        internal Label labelMsg;
+
+        #endregion
+
+
+        // The list of properties we get from other objects
+        #region Properties
+
+        #region ILockDialogView Implementation
+
+        /// <summary>User </summary>
+        public string User { get; set; }
+
+        /// <summary>Lock time </summary>
+        public string Time { get; set; }
+
+        /// <summary> A symbol to represent the dialog window </summary>
+        public Icon FormIcon
+        {
+            get
+            {
+                return this.Icon;
+            }
+
+            set
+            {
+                if (value != null)
+                {
+                    this.Icon = value;
+                }
+            }
+        }
+
+        public Image PictureBoxImage
+        {
+            get
+            {
+                return pboxIcon.Image;
+            }
+            set
+            {
+                if (value != null)
+                {
+                    this.pboxIcon.Image= value;
+                }
+            }
+        }
+
+        public LockType LockType { get; set; }
+
+        /// <summary> Title of the lock dialog </summary>
+        public string Title
+        {
+            get 
+            { 
+                return this.Text;
+            }
+
+            set 
+            {
+                this.Text = value ?? string.Empty;
+            }
+        }
+
+        public string MessageLabel
+        {
+            get
+            {
+                return this.labelMsg.Text;
+            }
+
+            set
+            {
+                this.labelMsg.Text = value ?? string.Empty;
+            }
+        }
+
+        public string OpenReadOnlyButton
+        {
+            get
+            {
+                return btnOpenReadOnly.Text;
+            }
+
+            set
+            {
+                btnOpenReadOnly.Text = value ?? string.Empty;
+            }
+        }
+
+        public string ResetOpenButton
+        {
+            get
+            {
+                return btnResetOpen.Text;
+            }
+
+            set
+            {
+                btnResetOpen.Text = value ?? string.Empty;
+            }
+        }
+
+        /// <summary>Cancel button text </summary>
+        public string CancelButtonText
+        {
+            get
+            {
+                return this.btnCancel.Text;
+            }
+
+            set
+            {
+                this.btnCancel.Text = value ?? string.Empty;
+            }
+        }
+
+        /// <summary> The dialog result returned to the calling code. </summary>
+        public LockResponse LockDialogResult { get; set; }
+
+        #endregion
+
+        #endregion
+
+        private readonly LockDialogController _Controller;
+
+        public LockDialog(ICommand command)
+        {
+            if (command == null)
+            {
+                throw new ArgumentNullException("command");
+            }
+
+            this.InitializeComponent();
+
+            // Create an instance of the associated controller
+            this._Controller = new LockDialogController(this, command);
+        }
+
+        private void btnOpenReadOnly_Click(object sender, EventArgs e)
+        {
+            if (this._Controller != null)
+            {
+                this._Controller.OnReadOnlyButtonClick();
+            }
+
+            this.LockDialogResult = LockResponse.OpenReadOnly;
+
+            this.Close();
+        }
+
+        private void btnResetOpen_Click(object sender, EventArgs e)
+        {
+            if (this._Controller != null)
+            {
+                this._Controller.OnResetOpenButtonClick();
+            }
+
+            this.LockDialogResult = LockResponse.ResetLock;
+
+            this.Close();
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            if (this._Controller != null)
+            {
+                this._Controller.OnCancelButtonClick();
+            }
+
+            this.LockDialogResult = LockResponse.Cancel;
+
+            this.Close();
+        }
+
+        #region Clean up
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing"></param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+      
+
+        #endregion
+
+        #region Windows Form Designer generated code
+
+        /// <summary>Required method for Designer support - do not modify the contents of this method with the Code Editor </summary>
+        private void InitializeComponent()
+        {
+            this.btnCancel = new System.Windows.Forms.Button();
+            this.pboxIcon = new System.Windows.Forms.PictureBox();
+            this.btnResetOpen = new System.Windows.Forms.Button();
+            this.btnOpenReadOnly = new System.Windows.Forms.Button();
+            this.labelMsg = new System.Windows.Forms.Label();
+            ((System.ComponentModel.ISupportInitialize)(this.pboxIcon)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // btnCancel
+            // 
+            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnCancel.Location = new System.Drawing.Point(444, 85);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(88, 26);
+            this.btnCancel.TabIndex = 2;
+            this.btnCancel.Text = "Cancel";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
+            // 
+            // pboxIcon
+            // 
+            this.pboxIcon.Location = new System.Drawing.Point(17, 21);
+            this.pboxIcon.Name = "pboxIcon";
+            this.pboxIcon.Size = new System.Drawing.Size(45, 45);
+            this.pboxIcon.TabIndex = 1;
+            this.pboxIcon.TabStop = false;
+            // 
+            // btnResetOpen
+            // 
+            this.btnResetOpen.Location = new System.Drawing.Point(238, 85);
+            this.btnResetOpen.Name = "btnResetOpen";
+            this.btnResetOpen.Size = new System.Drawing.Size(200, 26);
+            this.btnResetOpen.TabIndex = 1;
+            this.btnResetOpen.Text = "Reset lock and open";
+            this.btnResetOpen.UseVisualStyleBackColor = true;
+            this.btnResetOpen.Click += new System.EventHandler(this.btnResetOpen_Click);
+            // 
+            // btnOpenReadOnly
+            // 
+            this.btnOpenReadOnly.Location = new System.Drawing.Point(32, 85);
+            this.btnOpenReadOnly.Name = "btnOpenReadOnly";
+            this.btnOpenReadOnly.Size = new System.Drawing.Size(200, 26);
+            this.btnOpenReadOnly.TabIndex = 0;
+            this.btnOpenReadOnly.Text = "Open as read-only";
+            this.btnOpenReadOnly.UseVisualStyleBackColor = true;
+            this.btnOpenReadOnly.Click += new System.EventHandler(this.btnOpenReadOnly_Click);
+            // 
+            // labelMsg
+            // 
+            this.labelMsg.AutoSize = true;
+            this.labelMsg.Location = new System.Drawing.Point(68, 21);
+            this.labelMsg.Name = "labelMsg";
+            this.labelMsg.Size = new System.Drawing.Size(171, 26);
+            this.labelMsg.TabIndex = 4;
+            this.labelMsg.Text = "The file was locked by user X at Y.\r\nWhat do you want to do?";
+            // 
+            // LockDialog
+            // 
+            this.AcceptButton = this.btnOpenReadOnly;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.CancelButton = this.btnCancel;
+            this.ClientSize = new System.Drawing.Size(544, 123);
+            this.Controls.Add(this.labelMsg);
+            this.Controls.Add(this.btnOpenReadOnly);
+            this.Controls.Add(this.btnResetOpen);
+            this.Controls.Add(this.pboxIcon);
+            this.Controls.Add(this.btnCancel);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "LockDialog";
+            this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "LockDialog";
+            this.TopMost = true;
+            ((System.ComponentModel.ISupportInitialize)(this.pboxIcon)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+    }
+}
