@@ -1,5 +1,4 @@
 using System;
-using Rennetor.Conversion;
 using System.Diagnostics;
 using System.IO;
 using System.Net.Sockets;
