@@ -1,0 +1,29 @@
+using System;
+using System.IO;
+using System.Runtime.CompilerServices;
+using RallaVik;
+
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method, Inherited = false)]
+    internal sealed class ModuleInitializerAttribute : Attribute { }
+}
+
+namespace Rennetor.Tests
+{
+    /// <summary>
+    /// Runs before any test: points the settings folder (login.properties, preferences) at a
+    /// temporary folder, so the tests never touch the user's own settings.
+    /// </summary>
+    internal static class TestEnvironment
+    {
+        public static readonly string SettingsDir = Path.Combine(Path.GetTempPath(), "rennetor-tests-" + Guid.NewGuid().ToString("N"));
+
+        [ModuleInitializer]
+        internal static void Init()
+        {
+            Directory.CreateDirectory(SettingsDir);
+            SystemUtil.SetProperty("cs.prefsdir", SettingsDir);
+        }
+    }
+}
