@@ -70,34 +70,34 @@ namespace RENNETOR.External.DesktopLauncher
       RennetorView viewState;
       switch (viewID)
       {
-        case Views.CanvasView:
+        case Views.Graphics:
           viewState = RennetorView.CanvasView;
           break;
-        case Views.LogView:
+        case Views.Log:
           viewState = RennetorView.ConsoleView;
           break;
-        case Views.MessageView:
+        case Views.Message:
           viewState = RennetorView.MessageView;
           break;
-        case Views.ResultsView:
+        case Views.ResultsTable:
           viewState = RennetorView.ResultsView;
           break;
-        case Views.SettingsView:
+        case Views.Settings:
           viewState = RennetorView.SettingsView;
           break;
-        case Views.TreeView:
+        case Views.ModelBuilder:
           viewState = RennetorView.TreeView;
           break;
-        case Views.ProgressView:
+        case Views.Progress:
           viewState = RennetorView.ProgressView;
           break;
-        case Views.BuilderAreaView:
+        case Views.BuilderArea:
           viewState = RennetorView.BuilderAreaView;
           break;
-        case Views.ExternalProcessView:
+        case Views.ExternalProcess:
           viewState = RennetorView.ExternalProcessView;
           break;
-        case Views.FullWindowView:
+        case Views.FullWindow:
           viewState = RennetorView.FullWindowView;
           break;
         case Views.HelpView:
@@ -106,13 +106,13 @@ namespace RENNETOR.External.DesktopLauncher
         case Views.MaterialPicker:
           viewState = RennetorView.MaterialPicker;
           break;
-        case Views.AddPhysicsView:
+        case Views.Add_Physics:
           viewState = RennetorView.AddPhysicsView;
           break;
-        case Views.AddStudyView:
+        case Views.Add_Study:
           viewState = RennetorView.AddStudyView;
           break;
-        case Views.Window:
+        case Views.PlotWindowPrefix:
           viewState = RennetorView.Window;
           break;
         case Views.ReportPreview:

@@ -140,7 +140,7 @@ namespace IxteTia
         BeginInvoke(
           new Action(() =>
           {
-            if (dataMessage.GetMessageType() == MessageTypeStatusBarData.GEOM_MOUSE_INFO)
+            if (dataMessage.GetMessageType() == MessageTypeStatusBarData.MouseInfo)
             {
               this.WindowManager.GetTopMostWindow().MainView.GetStatusBar().SetMouseInfoMessage(
                 dataMessage.getInfoMessage());
@@ -149,7 +149,7 @@ namespace IxteTia
       }
       else
       {
-        if (dataMessage.GetMessageType() == MessageTypeStatusBarData.GEOM_MOUSE_INFO)
+        if (dataMessage.GetMessageType() == MessageTypeStatusBarData.MouseInfo)
         {
           this.WindowManager.GetTopMostWindow().MainView.GetStatusBar()
             .SetMouseInfoMessage(dataMessage.getInfoMessage());

@@ -591,11 +591,11 @@ namespace IxteTia
                 {
                     newPerspectiveType = (PerspectiveUtil.PerspectiveType)mainWindow.MainView.GetPerspective();
                 }
-                if (newPerspective == PerspectiveUtil.PerspectiveType.FullWindow)
+                if (newPerspective == PerspectiveUtil.PerspectiveType.fullwindow)
                 {
                     mainWindow.EnterFullWindowMode();
                 }
-                else if (newPerspectiveType == PerspectiveUtil.PerspectiveType.FullWindow)
+                else if (newPerspectiveType == PerspectiveUtil.PerspectiveType.fullwindow)
                 {
                     mainWindow.LeaveFullWindowMode(newPerspective);
                 }

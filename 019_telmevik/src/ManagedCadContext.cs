@@ -1,8 +1,6 @@
 namespace telmevik {
   using System.Runtime.ExceptionServices;
   using System.Runtime.InteropServices;
-  using logging;
-  using util;
 
   public partial class ManagedCadContext : System.IDisposable {
     private ContextChangedHandler m_handler;

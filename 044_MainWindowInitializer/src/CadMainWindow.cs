@@ -555,7 +555,7 @@ namespace MainWindowInitializer
 
             // Focus is set only when the view is not already focused. NormalAndFocus is handed to
             // the host instead.
-            if (!m_gridContainers[viewID].IsFocus && operation == ViewUtil.ShowViewOperation.Focus)
+            if (!m_gridContainers[viewID].IsFocus && operation == ViewUtil.ShowViewOperation.SHOW_FOCUS)
             {
                 m_gridContainers[viewID].doSetFocus();
             }
@@ -608,7 +608,7 @@ namespace MainWindowInitializer
                     if (window != null)
                     {
                         window.Visibility = System.Windows.Visibility.Visible;
-                        if (operation == ViewUtil.ShowViewOperation.Focus)
+                        if (operation == ViewUtil.ShowViewOperation.SHOW_FOCUS)
                             window.Activate();
                     }
                 }
@@ -809,7 +809,7 @@ namespace MainWindowInitializer
             // While the full-window view is visible, it overrides the stored perspective.
             if (m_fullWindowView.Visibility == System.Windows.Visibility.Visible)
             {
-                return PerspectiveUtil.PerspectiveType.FullWindow;
+                return PerspectiveUtil.PerspectiveType.fullwindow;
             }
             return Perspective;
         }

@@ -102,6 +102,7 @@ namespace Cadcontext
         if (disposing && m_context != null)
         {
           CadServiceProvider.GetInstance().DeregisterContext3D( m_contextTag );
+          m_renderEventListener.Detach();
           m_context.Dispose();
           m_context = null;
           // Asks for a repaint after the context is gone so the canvas redraws without it.
@@ -117,7 +118,7 @@ namespace Cadcontext
 
     public void HandleContext3DMessage(IContext3DMessage context3DMessage)
     {
-      if( context3DMessage.GetMessageType() == MessageTypeContext3D.MT_REPAINT )
+      if( context3DMessage.GetMessageType() == MessageTypeContext3D.ContextChanged )
       {
         repaint();
       }

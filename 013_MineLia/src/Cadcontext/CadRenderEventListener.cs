@@ -65,6 +65,14 @@ namespace Cadcontext
       m_sceneMaps = new Dictionary<string, Dictionary<int, int>[]>();
     }
 
+    /// <summary>
+    /// Stops the events of the shared event manager reaching this listener.
+    /// </summary>
+    public void Detach()
+    {
+      MgdRendererEventManager.GetInstance().OnMgdRendererEvent -= handleRenderEventWithCatch;
+    }
+
     //---------------------
     //
     // g3dRenderEventListener::handleMessageToCanvas
@@ -87,8 +95,8 @@ namespace Cadcontext
           {
             if( rendererEvent.RendererEventType == (MgdRendererEventType)4 ||
                 rendererEvent.RendererEventType == (MgdRendererEventType)10 ||
-                rendererEvent.RendererEventType == MgdRendererEventType.RET_RENDERDATA_GEOM ||
-                rendererEvent.RendererEventType == MgdRendererEventType.RET_RENDERDATA_DRAWGEOM )
+                rendererEvent.RendererEventType == MgdRendererEventType.RenderDataDrawGeom ||
+                rendererEvent.RendererEventType == MgdRendererEventType.RenderDataDrawBdry )
             {
               m_newDataToRender = true;
             }
@@ -163,7 +171,7 @@ namespace Cadcontext
             }
           }
         }
-        else if (renderEvent.RendererEventType == MgdRendererEventType.RET_CONNECT)
+        else if (renderEvent.RendererEventType == MgdRendererEventType.RenderConnectScene)
         {
           // On connect, the connected scene's id maps are loaded if the scene is already known.
           MgdEventConnectScene _render_event = (MgdEventConnectScene)renderEvent;
@@ -208,7 +216,7 @@ namespace Cadcontext
             }
           }
         }
-        else if (renderEvent.RendererEventType == MgdRendererEventType.RET_CREATE)
+        else if (renderEvent.RendererEventType == MgdRendererEventType.RenderCreateScene)
         {
           MgdEventCreateScene mgdSceneEvent = (MgdEventCreateScene)renderEvent;
           // The first create event for a tag fixes its scene type; later ones do not change it.
@@ -229,7 +237,7 @@ namespace Cadcontext
           }
           m_sceneMaps.Add(mgdSceneEvent.SceneTag, domainMaps.ToArray());
         }
-        else if (renderEvent.RendererEventType == MgdRendererEventType.RET_DESTROY)
+        else if (renderEvent.RendererEventType == MgdRendererEventType.RenderDeleteScene)
         {
           MgdEventDestroyScene mgdSceneEvent = (MgdEventDestroyScene)renderEvent;
           m_sceneTypes.Remove(mgdSceneEvent.EventTargetTag);
@@ -322,11 +330,11 @@ namespace Cadcontext
           }
 
         }
-        else if (renderEvent.RendererEventType == MgdRendererEventType.RET_RENDERDATA_DRAWGEOM)
+        else if (renderEvent.RendererEventType == MgdRendererEventType.RenderDataDrawBdry)
         {
           try
           {
-            MgdEventRenderDataDraw dataEvent = (MgdEventRenderDataDraw)renderEvent;
+            MgdEventRenderDataDrawGeom dataEvent = (MgdEventRenderDataDrawGeom)renderEvent;
             // Draw data maps each part index to itself. For example, 3 solids give domain map 0→0,
             // 1→1, 2→2.
             for (int iDomain = 0; iDomain < 4; iDomain++)
@@ -360,7 +368,7 @@ namespace Cadcontext
             m_callBack.SetRenderMode(m_desktopTag, 0); // geometry
           }
         }
-        else if (renderEvent.RendererEventType == MgdRendererEventType.RET_RENDERDATA_GEOM)
+        else if (renderEvent.RendererEventType == MgdRendererEventType.RenderDataDrawGeom)
         {
           try
           {

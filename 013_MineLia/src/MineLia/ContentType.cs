@@ -13,6 +13,12 @@ namespace MineLia
         FULL_WINDOW_VIEW,
         PROGRESS_VIEW,
         STRETCH_VIEW,
-        GRID_VIEW
+        GRID_VIEW,
+        Widget,
+        SlimWidget,
+        BlockingWidget,
+        ExistingWidget,
+        CustomView,
+        SETTINGS
     }
 }

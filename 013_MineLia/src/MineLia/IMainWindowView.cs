@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Collections.Generic;
 using RallaVik;
-using RallaVik.ViewUtil;
+using static RallaVik.ViewUtil;
 using MineLia.Controls;
 using System.Windows.Threading;
 

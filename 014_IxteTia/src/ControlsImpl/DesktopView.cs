@@ -171,7 +171,7 @@ namespace IxteTia.ControlsImpl
 
             switch (type)
             {
-                case MineLia.ContentType.CanvasView:
+                case MineLia.ContentType.CANVAS_VIEW:
                     string targetAxis = "main";
                     string viewName = "main";
                     object viewTag = null;
@@ -220,7 +220,7 @@ namespace IxteTia.ControlsImpl
                     Grid.SetColumn(widgetGrid, 0);
                     this.Content = widgetGrid;
                     break;
-                case MineLia.ContentType.ProgressView:
+                case MineLia.ContentType.PROGRESS_VIEW:
                     var progressPanel = new ProgressPanel();
                     MainGrid = progressPanel.MainPanel;
                     this.Content = progressPanel;
@@ -897,7 +897,7 @@ namespace IxteTia.ControlsImpl
                 FrameworkElement focusedElement = null;
                 try {
                     var parentPane = getParentLayoutAnchorablePane();
-                    if (ShowViewOperation.FOCUSED != operation) {
+                    if (ShowViewOperation.SHOW_FOCUS != operation) {
                         activeView = MainWindowView.getActiveView();
                         focusedElement = Keyboard.FocusedElement as FrameworkElement;
                     }
@@ -909,7 +909,7 @@ namespace IxteTia.ControlsImpl
                     }
                     // gainFocus is read by LayoutContent_IsActiveChanged, so it must be set before
                     // Activate changes IsActive.
-                    gainFocus = (ShowViewOperation.FOCUSED == operation);
+                    gainFocus = (ShowViewOperation.SHOW_FOCUS == operation);
                     Activate(control);
                 } finally { // CANNOT DO ANY OF TIS FROM LOSTFOCUS BECAUSE FOCUS CANNOT BE SET CORRECTLY WITH CurrentPerspective.SuspendActivationCommand
                     if (activeView != null) {

@@ -340,15 +340,15 @@ namespace SolnoRen
             if (!m_isContext3dAttached)
                 return;
 
-            if (context3DMessage.GetMessageType() == MessageTypeContext3D.MsgContextHasChanged)
+            if (context3DMessage.GetMessageType() == MessageTypeContext3D.ContextChanged)
             {
                 SetCanvasChanged();
             }
-            else if (context3DMessage.GetMessageType() == MessageTypeContext3D.MsgKeyboardFocusRequested)
+            else if (context3DMessage.GetMessageType() == MessageTypeContext3D.SetKeyboardFocus)
             {
                 SetCanvasKeyboardFocus();                
             }
-            else if (context3DMessage.GetMessageType() == MessageTypeContext3D.MsgCursorChanged)
+            else if (context3DMessage.GetMessageType() == MessageTypeContext3D.SetCursor)
             {
                 // The engine's cursor id comes in as the "CursorId" parameter.
                 int cursorId = Convert.ToInt32(context3DMessage.GetParameter("CursorId"));

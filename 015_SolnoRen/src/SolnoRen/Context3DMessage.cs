@@ -15,14 +15,14 @@ namespace SolnoRen {
       return Tag;
     }
     public Context3DMessage(cscontext3d.ManagedContext3dMessage mgdMessage)
-      : base(LocalRendererMessageType.LOCAL_RENDERER_CONTEXT_MESSAGE)
+      : base(LocalRendererMessageType.Context3D)
     {
       this.managedMessage = mgdMessage;
       this.messageType = toMessageType(mgdMessage.getMessageType());
       this.Tag = mgdMessage.getContext();
       // A throw here leaves mgdMessage to the caller. The finalizer still runs Dispose(false),
       // which never touches it.
-      if (messageType == MessageTypeContext3D.UNKNOWN) {
+      if (messageType == MessageTypeContext3D.Unknown) {
         throw new System.ArgumentException("Unknown ManagedContext3DMessage type.");
       }
     }
@@ -71,7 +71,7 @@ namespace SolnoRen {
       case cscontext3d.Context3DMessageType.CALL_METHOD:
         return MessageTypeContext3D.CALL_METHOD;
       default:
-        return MessageTypeContext3D.UNKNOWN;
+        return MessageTypeContext3D.Unknown;
       }
     }
   }

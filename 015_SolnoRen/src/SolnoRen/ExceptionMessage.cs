@@ -8,7 +8,7 @@ namespace SolnoRen {
     private bool isDisposed = false;
 
     public ExceptionMessage(cscontext3d.ManagedExceptionMessage mgdMessage)
-      : base(LocalRendererMessageType.LOCAL_RENDERER_EXCEPTION_MESSAGE)
+      : base(LocalRendererMessageType.Exception)
     {
       managedMessage = mgdMessage;
     }

@@ -8,10 +8,8 @@ using System.Windows.Threading;
 
 using RallaVik;
 using Rennetor.Logging;
-using Rennetor.Geometry;
 using Rennetor.Custom;
 
-using CsGraphics;
 using cscontext3d;
 using System.CodeDom.Compiler;
 

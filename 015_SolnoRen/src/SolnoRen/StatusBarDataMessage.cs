@@ -8,7 +8,7 @@ namespace SolnoRen {
     private bool isDisposed                          = false;
     private MessageTypeStatusBarData messageType;
     public StatusBarDataMessage(cscontext3d.ManagedStatusBarDataMessage mgdMessage)
-      : base(LocalRendererMessageType.LOCAL_RENDERER_STATUSBAR_MESSAGE)
+      : base(LocalRendererMessageType.StatusBarData)
     {
       this.messageType = toMessageType(mgdMessage.getMessageType());
       managedMessage = mgdMessage;
@@ -52,7 +52,7 @@ namespace SolnoRen {
     /// </summary>
     private MessageTypeStatusBarData toMessageType(cscontext3d.StatusBarDataMessageType msgType) {
       if (msgType == cscontext3d.StatusBarDataMessageType.INFO) {
-        return MessageTypeStatusBarData.INFO;
+        return MessageTypeStatusBarData.MouseInfo;
       }
       return MessageTypeStatusBarData.PROGRESS;
     }

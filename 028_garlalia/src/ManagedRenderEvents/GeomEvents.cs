@@ -1,6 +1,5 @@
 using Rennetor.ComAddIn.AddIn.DesktopHostHandling.ManagedRenderEvents;
 using Rennetor.ComAddIn.AddIn.DesktopHostHandling.PlotDataHandling;
-using Rennetor.ComAddIn.AddIn.DesktopHostHandling.RenderGeometryHandling;
 using mgdeventapi;
 using System;
 using System.Collections.Generic;

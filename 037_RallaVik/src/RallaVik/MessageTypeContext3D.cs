@@ -13,6 +13,9 @@ namespace RallaVik
         /// <summary>
         /// Covers a message type that does not match a known value.
         /// </summary>
-        Unknown
+        Unknown,
+        REQUEST_SAVE,
+        SET_PROPERTY,
+        CALL_METHOD
     }
 }

@@ -9,6 +9,7 @@ namespace RallaVik
         /// <summary>
         /// Covers a status-bar message type not otherwise listed.
         /// </summary>
-        Unknown
+        Unknown,
+        PROGRESS
     }
 }

@@ -14,7 +14,14 @@ namespace RallaVik
             /// </summary>
             CREATE,
             SHOW_NO_FOCUS,
-            SHOW_FOCUS
+            SHOW_FOCUS,
+            ATTACH,
+            TOGGLE,
+            BELOW_TARGET,
+            ABOVE_SOURCE,
+            EXPLICIT_ACTIVATE,
+            PASSIVE_TOOL_WINDOW,
+            NormalAndFocus
         }
     }
 }

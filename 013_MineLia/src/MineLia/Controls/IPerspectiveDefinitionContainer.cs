@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using RallaVik.ViewUtil;
+using static RallaVik.ViewUtil;
 
 namespace MineLia.Controls
 {
