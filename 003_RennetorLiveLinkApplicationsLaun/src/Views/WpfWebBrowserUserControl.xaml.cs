@@ -171,8 +171,8 @@ namespace Rennetor.LiveLink.ApplicationsLaunching.Views
                         if (src.Contains("/javascript/jquery.min.js?"))
                         {
                             version = src.Replace("/javascript/jquery.min.js?", "");
-                            Version parsedVersion;
-                            if (Version.TryParse(version, out parsedVersion))
+                            System.Version parsedVersion;
+                            if (System.Version.TryParse(version, out parsedVersion))
                             {
                                 return version;
                             }
