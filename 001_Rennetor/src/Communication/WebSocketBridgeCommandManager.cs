@@ -106,7 +106,7 @@ namespace Rennetor.Communication {
                 //Service calls go down a different pipeline and should try to reuse the webSocket
 
                 Dictionary<string, object> param = new Dictionary<string, object>();
-                param.Add("version", Util.Version.GetFullName());
+                param.Add("version", RallaVik.Version.GetFullName());
                 String appIdOrPath;
                 if (webSocketURI.StartsWith("new=")) {
                     // For "new=app.mph|My run" the application part is "app.mph" and the

@@ -621,7 +621,7 @@ namespace Rennetor.CommunicationUtil
             var content = FlLocale.getString(key);
             if (!content.StartsWith(key.Substring(0, key.IndexOf('_')))) {
                 AddDescriptiveKeywords(keywords, content.Split(new char[] { '\n', ' ', ',', '.' },
-                        MineLia.RemoveEmptyEntries));
+                        StringSplitOptions.RemoveEmptyEntries));
             }
         }
 

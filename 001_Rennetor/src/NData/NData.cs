@@ -786,16 +786,16 @@ namespace Rennetor.NData
         /// Obtains the operation that should be performed with a view.
         /// </summary>
         /// <returns> The operation performed. </returns>
-        public Util.ViewUtil.ShowViewOperation GetShowViewOperation()
+        public RallaVik.ViewUtil.ShowViewOperation GetShowViewOperation()
         {
             // An empty string means the server omitted the operation. A null Operation fails here
             // on Length, before any parsing.
             if (Operation.Length <= 0)
             {
-                return Util.ViewUtil.ShowViewOperation.SHOW_INLINE;
+                return RallaVik.ViewUtil.ShowViewOperation.SHOW_INLINE;
             }
             // The match ignores case. An unknown name throws ArgumentException.
-            return (Util.ViewUtil.ShowViewOperation)Enum.Parse(typeof(Util.ViewUtil.ShowViewOperation), Operation, true);
+            return (RallaVik.ViewUtil.ShowViewOperation)Enum.Parse(typeof(RallaVik.ViewUtil.ShowViewOperation), Operation, true);
         }
     }
 

@@ -14,7 +14,14 @@ namespace RallaVik
             /// </summary>
             CREATE,
             SHOW_NO_FOCUS,
-            SHOW_FOCUS
+            SHOW_FOCUS,
+            // The operations a server view (NData's view container) names.
+            OPEN,
+            OPEN_DIALOG,
+            CLOSE,
+            REFRESH_CURRENT,
+            RETURN_PREVIOUS,
+            SHOW_INLINE
         }
     }
 }
