@@ -3,6 +3,10 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using RallaVik;
 
+// The tests share process-wide state (SystemUtil's properties, the preferences, the stored logins):
+// they run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace System.Runtime.CompilerServices
 {
     [AttributeUsage(AttributeTargets.Method, Inherited = false)]

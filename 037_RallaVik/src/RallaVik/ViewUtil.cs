@@ -21,7 +21,14 @@ namespace RallaVik
             ABOVE_SOURCE,
             EXPLICIT_ACTIVATE,
             PASSIVE_TOOL_WINDOW,
-            NormalAndFocus
+            NormalAndFocus,
+            // The operations a server view (NData's view container) names.
+            OPEN,
+            OPEN_DIALOG,
+            CLOSE,
+            REFRESH_CURRENT,
+            RETURN_PREVIOUS,
+            SHOW_INLINE
         }
     }
 }

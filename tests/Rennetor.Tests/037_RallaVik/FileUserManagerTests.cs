@@ -11,7 +11,6 @@ namespace Rennetor.Tests.RallaVikTests
         {
             string hash = new string(SecurityUtil.Encrypt("secret".ToCharArray()));
             var users = new FileUserManager();
-            users.UserToPassword.Clear();
             users.UserToPassword["other"] = new string(SecurityUtil.Encrypt("x".ToCharArray()));
             users.UserToPassword["alice"] = hash;
             users.DefaultUsername = "alice";
