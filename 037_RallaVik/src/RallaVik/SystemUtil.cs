@@ -621,6 +621,8 @@ namespace RallaVik {
 			foreach (DirectoryInfo childSubDir in childSubDirs) {
 				DeleteDirectoryRecursively(childSubDir.FullName);
 			}
+			// Then the directory itself, now empty.
+			dirInfo.Delete();
 		}
 
 		public static string GetSystemTempDir() {
