@@ -69,7 +69,11 @@ namespace Rennetor.Tests.CommunicationTests
         public FileManager Files { get; private set; }
         public readonly BlockingCollection<KeyValuePair<BridgeCommand, CommandAnswer>> Answers = new BlockingCollection<KeyValuePair<BridgeCommand, CommandAnswer>>();
         public readonly List<Exception> AnswerErrors = new List<Exception>();
+        public readonly BlockingCollection<Exception> CommunicationErrors = new BlockingCollection<Exception>();
         public readonly ManualResetEventSlim LostConnection = new ManualResetEventSlim();
+
+        /// <summary>The handlers alone, for a manager of the test's own.</summary>
+        public TestClient() { }
 
         public TestClient(int port)
         {
@@ -116,6 +120,9 @@ namespace Rennetor.Tests.CommunicationTests
         public void HandleLowPriorityError(BridgeCommand command, Exception exception) { }
         public void Block(BridgeCommand command, bool block) { }
         public void HandleLicenseExpired(string url) { }
-        public void HandleCommunicationException(Exception ex) { }
+        public void HandleCommunicationException(Exception ex)
+        {
+            CommunicationErrors.Add(ex);
+        }
     }
 }
