@@ -240,13 +240,13 @@ namespace RENNETOR.LiveLink.Revit.Interfaces
             // Splitting with RemoveEmptyEntries skips the leading space that ToXml writes and
             // tolerates empty values.
             foreach (
-                var selection in createElementSelections.Split(new string[] { " " }, MineLia.RemoveEmptyEntries))
+                var selection in createElementSelections.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries))
             {
                 CreateElementSelections.Add(selection);
             }
 
             var createCategorySelections = settingsNode.Element("CreateCategorySelections").Value;
-            foreach (var selection in createCategorySelections.Split(new string[] { " " }, MineLia.RemoveEmptyEntries))
+            foreach (var selection in createCategorySelections.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries))
             {
                 // Category and level ids must parse as int, or int.Parse throws.
                 CreateCategorySelections.Add(int.Parse(selection));
@@ -261,28 +261,28 @@ namespace RENNETOR.LiveLink.Revit.Interfaces
 
             var selLevels = settingsNode.Element("SelectedLevels").Value;
             foreach (
-                var selection in selLevels.Split(new string[] { " " }, MineLia.RemoveEmptyEntries))
+                var selection in selLevels.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries))
             {
                 SelectedLevels.Add(int.Parse(selection));
             }
 
             var selectedRooms = settingsNode.Element("SelectedRooms").Value;
             foreach (
-                var selection in selectedRooms.Split(new string[] { " " }, MineLia.RemoveEmptyEntries))
+                var selection in selectedRooms.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries))
             {
                 SelectedRooms.Add(selection);
             }
 
             var selCats = settingsNode.Element("SelectedCategories").Value;
             foreach (
-                var selection in selCats.Split(new string[] { " " }, MineLia.RemoveEmptyEntries))
+                var selection in selCats.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries))
             {
                 SelectedCategories.Add(int.Parse(selection));
             }
 
             var selElements = settingsNode.Element("SelectedElements").Value;
             foreach (
-                var selection in selElements.Split(new string[] { " " }, MineLia.RemoveEmptyEntries))
+                var selection in selElements.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries))
             {
                 SelectedElements.Add(selection);
             }

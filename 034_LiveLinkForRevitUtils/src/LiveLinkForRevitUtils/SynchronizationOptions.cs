@@ -86,7 +86,7 @@ namespace LiveLinkForRevitUtils
             // The ParameterGroupsToInclude child must exist. Splitting on ";" drops empties, so
             // ";A;B" gives A and B, and an empty value gives an empty list.
             var parameterGroupsToInclude = synchronizationOptions.Element(StringForParameterGroupsToInclude).Value;
-            foreach (var parameterGroup in parameterGroupsToInclude.Split(new[]{";"}, MineLia.RemoveEmptyEntries))
+            foreach (var parameterGroup in parameterGroupsToInclude.Split(new[]{";"}, StringSplitOptions.RemoveEmptyEntries))
             {
                 ParameterGroupsToInclude.Add(parameterGroup);
             }
