@@ -9,6 +9,6 @@ namespace RENNETOR.LiveLink.Revit.Interfaces
         void ShowErrorDialog(string errorMessage, bool displayNotifyIcon, string explicitNotificationText);
         void ShowErrorDialog(string errorMessage, string additionalMessage, bool displayNotifyIcon, string explicitNotificationText);
         void ShowInfoDialog(string title, string message, string additionalMessage, bool displayNotifyIcon, string explicitNotificationText);
-        void ShowInfoDialog(string title, string message, bool displayNotifyIcon, string explicitNotificationText);
+        void ShowInfoDialog(string title, string message, bool displayNotifyIcon, string explicitNotificationText = null);
     }
 }

@@ -10,6 +10,7 @@ using RENNETOR.LiveLink.Revit.Interfaces;
 using RENNETOR.LiveLink.Revit.Interfaces.VersionHandling;
 using RENNETOR.LiveLink.Revit.Utils;
 using RENNETOR.LiveLink.Revit.Utils.ExtensibleStorageHandling;
+using RENNETOR.LiveLink.Revit.Utils.AssocHandling;
 
 namespace LiveLinkForRevitUtils.AssocHandling
 {

@@ -6,6 +6,7 @@ using Autodesk.Revit.DB;
 using RENNETOR.LiveLink.Revit.Interfaces;
 using RENNETOR.LiveLink.Revit.Interfaces.VersionHandling;
 using LiveLinkForRevitUtils;
+using RENNETOR.LiveLink.Revit.Utils.AssocHandling;
 
 namespace LiveLinkForRevitUtils.AssocHandling
 {

@@ -1,9 +1,7 @@
 using Autodesk.Revit.UI;
 using RENNETOR.LiveLink.Revit.GeometryHandling;
-using Rennetor.LiveLink.NonSerializable;
 using RENNETOR.LiveLink.Revit.Interfaces;
 using System.Windows.Forms;
-using IStatusBarService = RENNETOR.LiveLink.Revit.Interfaces.IStatusBarService;
 using LiveLinkForRevitUtils.AssocHandling;
 using System.Linq;
 using LiveLinkForRevitUtils;
@@ -13,7 +11,6 @@ using Autodesk.Revit.DB;
 using System;
 using System.Runtime.CompilerServices;
 using Rennetor.Bidirectional.Base;
-using Rennetor.Bidirectional.BridgeInterface;
 using RENNETOR.LiveLink.Revit.Interfaces.Test;
 using System.Reflection;
 using System.Xml.Linq;
@@ -21,7 +18,7 @@ using View = Autodesk.Revit.DB.View;
 
 namespace RENNETOR.LiveLink.Revit
 {
-    internal class BidirectionalHandler : BidirectionalBase
+    public partial class BidirectionalHandler : BidirectionalBase
     {
         private UIControlledApplication _uiControlledApplication;
         private static string exportModeError = string.Empty;
@@ -46,7 +43,6 @@ namespace RENNETOR.LiveLink.Revit
         internal static Action<UIApplication> GetParameterInfoAction { get; set; }
         internal static Action<UIApplication> SetActiveDocumentAction { get; set; }
 
-        private readonly IDialogUtils errorDialogUtils;
         private static bool needsToSwitchForSynchronizing;
         private static List<string> parametersReturnValues;
         /// <summary>
@@ -68,17 +64,13 @@ namespace RENNETOR.LiveLink.Revit
         public static bool getParameterInfoFinished = false;
         internal static bool setParameterInfoFinished = false;
         internal static bool setActiveDocumentInfoFinished = false;
-        public static SynchronizationOptions SynchronizationOptions { get; set; }
-        public static ConfigurationSettings ActiveConfiguration { get; set; }
 
-        public static ILogger Logger { get; private set; }
         private static bool m_InTestMode = false;
 
         private ITestAutomation testAutomation;
         private object testCallLock = new object();
         private bool taskDialogDisplayed = false;
 
-        public ViewUtils ViewUtils { get; set; }
 
         public Action SubscribeIdlingAction { get; private set; }
         public BidirectionalHandler(UIControlledApplication uiControlledApplication, ILogger logger, IDialogUtils errorDialogUtils, ViewUtils viewUtils, Action subscribeIdlingAction)
@@ -93,7 +85,7 @@ namespace RENNETOR.LiveLink.Revit
             SynchronizationOptions.ExportFolder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(SynchronizationOptions.ExportFolder);
             SynchronizationOptions = new SynchronizationOptions(true, true);
-            StartBidirectionalService("net.pipe://pipe/com.rennetor.bidirectional.llrev.52a", "llrev");
+            StartBidirectionalService("net.pipe://pipe/com.rennetor.bidirectional.llrev.52a", "llrev", false);
             this._uiControlledApplication = uiControlledApplication;
 
             // Test automation is optional. It is loaded only when the test assembly sits next to
@@ -119,10 +111,6 @@ namespace RENNETOR.LiveLink.Revit
             }
         }
 
-        public void CleanUp()
-        {
-            Directory.Delete(SynchronizationOptions.ExportFolder, true);
-        }
 
         public override int setEquations(int nEquations, string[] names, string[] values)
         {
@@ -843,32 +831,6 @@ namespace RENNETOR.LiveLink.Revit
             return exportModel2(cadIdsFile);
         }
 
-        /// <summary>
-        /// Write the XML and .sat file to a folder on C: if one exists.
-        /// </summary>
-        /// <param name="files"></param>
-        private static void WriteAssocDebugData(List<string> files)
-        {
-            try
-            {
-                if (Directory.Exists(@"C:\RennetorTemp"))
-                {
-                    if (AssocHandler.XMLAssocInformation != null)
-                    {
-                        AssocHandler.XMLAssocInformation.Save(@"C:\RennetorTemp\XmlAssocInformation.xml");
-                    }
-
-                    foreach (string filename in files)
-                    {
-                        File.Copy(filename, @"C:\RennetorTemp\" + Path.GetFileName(filename), true);
-                    }
-                }
-            }
-            catch (Exception e)
-            {
-                Logger.LogException(e);
-            }
-        }
 
         /// <summary>
         /// Type 1 returns the length unit and type 2 the angle unit. Any other type, or an
@@ -1277,7 +1239,6 @@ namespace RENNETOR.LiveLink.Revit
         }
 
 
-        public string ActiveDocument { get; set; }
         public string RequestedDocument { get; set; }
         public static void RunSetParameterInfo(UIApplication uiapp)
         {

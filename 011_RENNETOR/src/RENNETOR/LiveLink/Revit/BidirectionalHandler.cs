@@ -20,7 +20,7 @@ namespace RENNETOR.LiveLink.Revit
     /// launching a background thread that executes the bridge methods.
     /// It needs to be run with Revit's UI thread because it requires communication with the UI
     /// </summary>
-    public class BidirectionalHandler
+    public partial class BidirectionalHandler
     {
         /// <summary>
         /// Event handler, with the code that Revit executes in its thread

@@ -10,7 +10,6 @@ using RENNETOR.LiveLink.Revit.UI;
 using LiveLinkForRevitUtils.AssocHandling;
 using Autodesk.Revit.UI;
 using RENNETOR.LiveLink.Revit.Utils;
-using RENNETOR.LiveLink.Revit.Utils.Common;
 using System.Configuration;
 
 namespace RENNETOR.LiveLink.Revit.GeometryHandling

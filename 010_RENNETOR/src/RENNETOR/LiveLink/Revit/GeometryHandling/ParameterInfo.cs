@@ -55,7 +55,7 @@ namespace RENNETOR.LiveLink.Revit.GeometryHandling
             // "12.5" and "m²". If the string has more than two tokens, only the first is kept as
             // the value and the unit stays empty. An empty or all-blank string yields no tokens,
             // so index 0 throws.
-            extractedNumberAndUnit = parameter.AsValueString().Split(splitter, MineLia.RemoveEmptyEntries);
+            extractedNumberAndUnit = parameter.AsValueString().Split(splitter, StringSplitOptions.RemoveEmptyEntries);
             Value = extractedNumberAndUnit[0];
             if (extractedNumberAndUnit.Count() == 2)
             {

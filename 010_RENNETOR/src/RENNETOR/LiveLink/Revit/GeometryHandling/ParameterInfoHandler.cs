@@ -450,8 +450,8 @@ namespace RENNETOR.LiveLink.Revit.GeometryHandling
           // The key is read as "Parameter>Element[Id]". For example, "Height>Mass 1[350]" gives
           // parameter "Height", element name "Mass 1" and instance 350. Text before the first "["
           // holds the names, and the id part is dropped here.
-          string parameterName = item.Key.Split(new string[] { "[" }, MineLia.RemoveEmptyEntries)[0];
-          var splittedName = parameterName.Split(new string[] { ">" }, MineLia.RemoveEmptyEntries);
+          string parameterName = item.Key.Split(new string[] { "[" }, StringSplitOptions.RemoveEmptyEntries)[0];
+          var splittedName = parameterName.Split(new string[] { ">" }, StringSplitOptions.RemoveEmptyEntries);
 
           string fieldName = string.Empty;
 

@@ -4,7 +4,6 @@ using RENNETOR.LiveLink.Revit.GeometryHandling;
 using RENNETOR.LiveLink.Revit.Interfaces;
 using System.Collections.Generic;
 using System.Linq;
-using errorDialogUtils;
 
 namespace RENNETOR.LiveLink.Revit.BidirectionalRequests
 {

@@ -4,5 +4,4 @@ using RENNETOR.LiveLink.Revit.VersionHandling;
 
 namespace RENNETOR.LiveLink.Revit.Utils.ExtensibleStorageHandling
 {
-	using Utilities = GlobalDefaults;
 }

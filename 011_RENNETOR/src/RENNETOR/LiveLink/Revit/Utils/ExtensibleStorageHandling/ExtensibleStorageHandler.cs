@@ -10,8 +10,6 @@ using System.Collections.Generic;
 using System.Windows.Input;
 using System.Xml.Linq;
 using System.Linq;
-using RENNETOR.LiveLink.Revit.UI.PmvWindow;
-using RENNETOR.LiveLink.Revit.UI.SaveModelAs;
 
 using RENNETOR.LiveLink.Revit.Interfaces;
 
