@@ -83,21 +83,21 @@ namespace Autodesk.Revit.DB
     public class FamilyManager { }
     public class CurtainGrid { }
     public class ProjectInfo : Element { }
-    public enum ViewType { }
-    public enum ViewDetailLevel { }
-    public enum BuiltInCategory { }
-    public enum BuiltInParameter { }
-    public enum BuiltInParameterGroup { }
-    public enum SpatialElementBoundaryLocation { }
-    public enum UnitSymbolType { }
-    public enum UnitType { }
-    public enum DisplayUnitType { }
-    public enum StorageType { }
-    public enum ParameterType { }
-    public enum SubfaceType { }
-    public enum FailureProcessingResult { }
-    public enum BooleanOperationsType { }
-    public enum ShellLayerType { }
+    public enum ViewType { FloorPlan, ThreeD }
+    public enum ViewDetailLevel { Coarse, Medium, Fine }
+    public enum BuiltInCategory { INVALID, OST_Cameras, OST_Ceilings, OST_DoorTags, OST_Doors, OST_Floors, OST_Levels, OST_LightingFixtures, OST_Mass, OST_MassFloor, OST_MassZone, OST_RoofSoffit, OST_Roofs, OST_Stairs, OST_StructuralColumns, OST_Views, OST_Walls, OST_Windows, OST_Rooms, OST_MEPSpaces, OST_CurtainWallPanels, OST_CurtainWallMullions, OST_GenericModel }
+    public enum BuiltInParameter { INVALID, ELEM_NAME_PARAM, IMPORT_SYMBOL_NAME, ROOM_PHASE }
+    public enum BuiltInParameterGroup { INVALID, PG_IDENTITY_DATA, PG_GEOMETRY, PG_DATA }
+    public enum SpatialElementBoundaryLocation { Finish, Center, CoreBoundary, CoreCenter }
+    public enum UnitSymbolType { UST_NONE, UST_M, UST_FT, UST_DEGREE_SYMBOL }
+    public enum UnitType { UT_Length, UT_Angle, UT_Area, UT_Volume }
+    public enum DisplayUnitType { DUT_GENERAL, DUT_METERS, DUT_CENTIMETERS, DUT_MILLIMETERS, DUT_METERS_CENTIMETERS, DUT_DECIMAL_FEET, DUT_FEET_FRACTIONAL_INCHES, DUT_DECIMAL_INCHES, DUT_FRACTIONAL_INCHES, DUT_DECIMAL_DEGREES, DUT_RADIANS }
+    public enum StorageType { None, Integer, Double, String, ElementId }
+    public enum ParameterType { Invalid, Text, Integer, Number, Length, Area, Volume, Angle, YesNo }
+    public enum SubfaceType { Top, Bottom, Side }
+    public enum FailureProcessingResult { Continue, ProceedWithCommit, ProceedWithRollBack }
+    public enum BooleanOperationsType { Union, Difference, Intersect }
+    public enum ShellLayerType { Exterior, Interior }
 }
 
 namespace Autodesk.Revit.DB.Analysis
@@ -107,7 +107,7 @@ namespace Autodesk.Revit.DB.Analysis
     public class EnergyAnalysisDetailModelOptions { }
     public class EnergyAnalysisSpace : Element { }
     public class EnergyAnalysisSurface : Element { }
-    public enum EnergyAnalysisSurfaceType { }
+    public enum EnergyAnalysisSurfaceType { Roof, ExteriorWall, InteriorWall, Ceiling, InteriorFloor, SlabOnGrade, Underground, Air, Shading }
     public class AnalysisDisplayStyle : Element { }
 }
 
@@ -132,7 +132,7 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
     public class Entity { }
     public class Field { }
     public class DataStorage : Element { }
-    public enum AccessLevel { }
+    public enum AccessLevel { Public, Vendor, Application }
 }
 
 namespace Autodesk.Revit.DB.Events
@@ -145,7 +145,7 @@ namespace Autodesk.Revit.DB.Events
     public class DocumentClosingEventArgs { }
     public class DocumentSavedAsEventArgs { }
     public class DocumentSavingAsEventArgs { }
-    public enum RevitAPIEventStatus { }
+    public enum RevitAPIEventStatus { Succeeded, Failed, Cancelled }
 }
 
 namespace Autodesk.Revit.ApplicationServices
@@ -153,16 +153,16 @@ namespace Autodesk.Revit.ApplicationServices
     using Autodesk.Revit.DB;
     public class ControlledApplication { }
     public class Application { }
-    public enum LanguageType { }
-    public enum ProductType { }
+    public enum LanguageType { Unknown, English_USA, German, Spanish, French, Italian, Dutch, Chinese_Simplified, Chinese_Traditional, Japanese, Korean, Russian, Czech, Polish, Hungarian, Brazilian_Portuguese, English_GB }
+    public enum ProductType { Unknown, Revit, LT }
 }
 
 namespace Autodesk.Revit.Attributes
 {
     using Autodesk.Revit.DB;
-    public class TransactionAttribute : System.Attribute { }
-    public class RegenerationAttribute : System.Attribute { }
-    public enum TransactionMode { }
-    public enum RegenerationOption { }
+    public class TransactionAttribute : System.Attribute { public TransactionAttribute(TransactionMode mode) { Mode = mode; } public TransactionMode Mode { get; } }
+    public class RegenerationAttribute : System.Attribute { public RegenerationAttribute(RegenerationOption option) { Option = option; } public RegenerationOption Option { get; } }
+    public enum TransactionMode { Manual, ReadOnly }
+    public enum RegenerationOption { Manual }
 }
 namespace Autodesk.Revit.Exceptions { public class ArgumentException : System.ArgumentException { } }

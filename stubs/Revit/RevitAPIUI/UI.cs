@@ -6,19 +6,19 @@ namespace Autodesk.Revit.UI
     public class UIApplication { }
     public class UIControlledApplication { }
     public class UIDocument { }
-    public enum Result { }
+    public enum Result { Succeeded, Failed, Cancelled }
     public class ExternalCommandData { }
     public interface IExternalCommand { }
     public interface IExternalApplication { }
     public interface IExternalCommandAvailability { }
     public class ExternalEvent { }
-    public enum ExternalEventRequest { }
+    public enum ExternalEventRequest { Accepted, Denied, Pending, TimedOut }
     public interface IExternalEventHandler { }
     public interface IDockablePaneProvider { }
     public class DockablePaneId { }
     public class DockablePaneProviderData { }
     public class DockablePane { }
-    public enum DockPosition { }
+    public enum DockPosition { Floating, Left, Right, Top, Bottom, Tabbed }
     public class DockablePaneState { }
     public class PushButtonData { }
     public class RibbonPanel { }
