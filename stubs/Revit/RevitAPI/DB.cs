@@ -1,88 +1,89 @@
-// Stand-in for the CAD host's database API: round 1 declarations.
+// Stand-in for the CAD host API (the types the Revit add-in names). Members are in the other files.
 
 namespace Autodesk.Revit.DB
 {
-    public class Element { }
-    public class ElementId { }
-    public class XYZ { }
-    public class Document { }
-    public class HostObject : Element { }
-    public class Wall : HostObject { }
-    public class Floor : HostObject { }
-    public class Ceiling : HostObject { }
-    public class RoofBase : HostObject { }
-    public class FamilyInstance : Element { }
-    public class SpatialElement : Element { }
-    public class Level : Element { }
-    public class View : Element { }
+    public partial class Element { }
+    public partial class ElementId { }
+    public partial class XYZ { }
+    public partial class Document { }
+    public partial class HostObject : Element { }
+    public partial class Wall : HostObject { }
+    public partial class Floor : HostObject { }
+    public partial class Ceiling : HostObject { }
+    public partial class RoofBase : HostObject { }
+    public partial class FamilyInstance : Element { }
+    public partial class SpatialElement : Element { }
+    public partial class Level : Element { }
+    public partial class View : Element { }
     public class View3D : View { }
-    public class ElementType : Element { }
-    public class ViewFamilyType : ElementType { }
-    public class WallType : ElementType { }
-    public class FamilySymbol : ElementType { }
-    public class Family : Element { }
-    public class Phase : Element { }
-    public class SelectionFilterElement : Element { }
-    public class ModelCurve : Element { }
-    public class FreeFormElement : Element { }
-    public class Form : Element { }
-    public class Opening : Element { }
-    public class GeometryObject { }
-    public class Solid : GeometryObject { }
-    public class Face : GeometryObject { }
-    public class PlanarFace : Face { }
-    public class Curve : GeometryObject { }
-    public class Line : Curve { }
-    public class Edge : GeometryObject { }
-    public class GeometryElement : GeometryObject { }
-    public class GeometryInstance : GeometryObject { }
-    public class CurveArray { }
-    public class CurveLoop { }
-    public class EdgeArray { }
-    public class ReferenceArray { }
-    public class Reference { }
-    public class Options { }
-    public class Transaction { }
-    public class Parameter { }
-    public class Definition { }
-    public class Category { }
-    public class Categories { }
-    public class CategorySet { }
-    public class ElementSet { }
-    public class BoundingBoxXYZ { }
-    public class Transform { }
-    public class Plane { }
-    public class SketchPlane : Element { }
-    public class LocationPoint : Location { }
-    public class LocationCurve : Location { }
-    public class Location { }
-    public class FilteredElementCollector { }
-    public class ElementFilter { }
-    public class ElementCategoryFilter : ElementFilter { }
-    public class LogicalOrFilter : ElementFilter { }
-    public class FilterRule { }
-    public class FilterCategoryRule : FilterRule { }
-    public class SpatialElementBoundaryOptions { }
-    public class SpatialElementGeometryCalculator { }
-    public class SpatialElementGeometryResults { }
-    public class SpatialElementBoundarySubface { }
-    public class BoundarySegment { }
-    public class FailuresAccessor { }
-    public class FailureMessageAccessor { }
-    public interface IFailuresPreprocessor { }
-    public class Units { }
-    public class FormatOptions { }
-    public class UnitUtils { }
-    public class LabelUtils { }
-    public class BooleanOperationsUtils { }
-    public class GeometryCreationUtilities { }
-    public class SolidUtils { }
-    public class HostObjectUtils { }
-    public class SaveAsOptions { }
-    public class SATExportOptions { }
-    public class FamilyManager { }
-    public class CurtainGrid { }
-    public class ProjectInfo : Element { }
+    public partial class ElementType : Element { }
+    public partial class ViewFamilyType : ElementType { }
+    public partial class WallType : ElementType { }
+    public partial class FamilySymbol : ElementType { }
+    public partial class Family : Element { }
+    public partial class Phase : Element { }
+    public partial class SelectionFilterElement : Element { }
+    public partial class ModelCurve : Element { }
+    public partial class FreeFormElement : Element { }
+    public partial class Form : Element { }
+    public partial class Opening : Element { }
+    public partial class GeometryObject { }
+    public partial class Solid : GeometryObject { }
+    public partial class Face : GeometryObject { }
+    public partial class PlanarFace : Face { }
+    public partial class FaceArray { }
+    public partial class Curve : GeometryObject { }
+    public partial class Line : Curve { }
+    public partial class Edge : GeometryObject { }
+    public partial class GeometryElement : GeometryObject { }
+    public partial class GeometryInstance : GeometryObject { }
+    public partial class CurveArray { }
+    public partial class CurveLoop { }
+    public partial class EdgeArray { }
+    public partial class ReferenceArray { }
+    public partial class Reference { }
+    public partial class Options { }
+    public partial class Transaction { }
+    public partial class Parameter { }
+    public partial class Definition { }
+    public partial class Category { }
+    public partial class Categories { }
+    public partial class CategorySet { }
+    public partial class ElementSet { }
+    public partial class BoundingBoxXYZ { }
+    public partial class Transform { }
+    public partial class Plane { }
+    public partial class SketchPlane : Element { }
+    public partial class LocationPoint : Location { }
+    public partial class LocationCurve : Location { }
+    public partial class Location { }
+    public partial class FilteredElementCollector { }
+    public partial class ElementFilter { }
+    public partial class ElementCategoryFilter : ElementFilter { }
+    public partial class LogicalOrFilter : ElementFilter { }
+    public partial class FilterRule { }
+    public partial class FilterCategoryRule : FilterRule { }
+    public partial class SpatialElementBoundaryOptions { }
+    public partial class SpatialElementGeometryCalculator { }
+    public partial class SpatialElementGeometryResults { }
+    public partial class SpatialElementBoundarySubface { }
+    public partial class BoundarySegment { }
+    public partial class FailuresAccessor { }
+    public partial class FailureMessageAccessor { }
+    public partial interface IFailuresPreprocessor { }
+    public partial class Units { }
+    public partial class FormatOptions { }
+    public partial class UnitUtils { }
+    public partial class LabelUtils { }
+    public partial class BooleanOperationsUtils { }
+    public partial class GeometryCreationUtilities { }
+    public partial class SolidUtils { }
+    public partial class HostObjectUtils { }
+    public partial class SaveAsOptions { }
+    public partial class SATExportOptions { }
+    public partial class FamilyManager { }
+    public partial class CurtainGrid { }
+    public partial class ProjectInfo : Element { }
     public enum ViewType { FloorPlan, ThreeD }
     public enum ViewDetailLevel { Coarse, Medium, Fine }
     public enum BuiltInCategory { INVALID, OST_Cameras, OST_Ceilings, OST_DoorTags, OST_Doors, OST_Floors, OST_Levels, OST_LightingFixtures, OST_Mass, OST_MassFloor, OST_MassZone, OST_RoofSoffit, OST_Roofs, OST_Stairs, OST_StructuralColumns, OST_Views, OST_Walls, OST_Windows, OST_Rooms, OST_MEPSpaces, OST_CurtainWallPanels, OST_CurtainWallMullions, OST_GenericModel }
@@ -103,56 +104,56 @@ namespace Autodesk.Revit.DB
 namespace Autodesk.Revit.DB.Analysis
 {
     using Autodesk.Revit.DB;
-    public class EnergyAnalysisDetailModel : Element { }
-    public class EnergyAnalysisDetailModelOptions { }
-    public class EnergyAnalysisSpace : Element { }
-    public class EnergyAnalysisSurface : Element { }
+    public partial class EnergyAnalysisDetailModel : Element { }
+    public partial class EnergyAnalysisDetailModelOptions { }
+    public partial class EnergyAnalysisSpace : Element { }
+    public partial class EnergyAnalysisSurface : Element { }
     public enum EnergyAnalysisSurfaceType { Roof, ExteriorWall, InteriorWall, Ceiling, InteriorFloor, SlabOnGrade, Underground, Air, Shading }
-    public class AnalysisDisplayStyle : Element { }
+    public partial class AnalysisDisplayStyle : Element { }
 }
 
 namespace Autodesk.Revit.DB.Architecture
 {
     using Autodesk.Revit.DB;
-    public class Room : SpatialElement { }
-    public class Stairs : Element { }
+    public partial class Room : SpatialElement { }
+    public partial class Stairs : Element { }
 }
 
 namespace Autodesk.Revit.DB.Mechanical
 {
     using Autodesk.Revit.DB;
-    public class Space : SpatialElement { }
+    public partial class Space : SpatialElement { }
 }
 
 namespace Autodesk.Revit.DB.ExtensibleStorage
 {
     using Autodesk.Revit.DB;
-    public class Schema { }
-    public class SchemaBuilder { }
-    public class Entity { }
-    public class Field { }
-    public class DataStorage : Element { }
+    public partial class Schema { }
+    public partial class SchemaBuilder { }
+    public partial class Entity { }
+    public partial class Field { }
+    public partial class DataStorage : Element { }
     public enum AccessLevel { Public, Vendor, Application }
 }
 
 namespace Autodesk.Revit.DB.Events
 {
     using Autodesk.Revit.DB;
-    public class DocumentCreatedEventArgs { }
-    public class DocumentOpenedEventArgs { }
-    public class DocumentChangedEventArgs { }
-    public class DocumentClosedEventArgs { }
-    public class DocumentClosingEventArgs { }
-    public class DocumentSavedAsEventArgs { }
-    public class DocumentSavingAsEventArgs { }
+
+
+
+
+
+
+
     public enum RevitAPIEventStatus { Succeeded, Failed, Cancelled }
 }
 
 namespace Autodesk.Revit.ApplicationServices
 {
     using Autodesk.Revit.DB;
-    public class ControlledApplication { }
-    public class Application { }
+    public partial class ControlledApplication { }
+    public partial class Application { }
     public enum LanguageType { Unknown, English_USA, German, Spanish, French, Italian, Dutch, Chinese_Simplified, Chinese_Traditional, Japanese, Korean, Russian, Czech, Polish, Hungarian, Brazilian_Portuguese, English_GB }
     public enum ProductType { Unknown, Revit, LT }
 }
