@@ -1,0 +1,470 @@
+' Stands in for Excel itself, behind the interop interfaces of Interfaces.vb: an application with
+' its open workbooks, each with worksheets that keep cell values (a formula is kept as given, as
+' text starting with "="; nothing is calculated), fonts and borders, comments, names, pictures and
+' custom document properties in memory. Setting a cell raises SheetChange while events are on.
+' Workbooks.Open reads the sheets, cell values, formulas and defined names of an .xlsx file; the
+' stand-in writes no files, so Close does not save.
+Imports System.Collections
+Imports System.Collections.Generic
+Imports System.Globalization
+Imports System.IO
+Imports System.IO.Compression
+Imports System.Linq
+Imports System.Runtime.InteropServices
+Imports System.Xml.Linq
+
+Namespace Microsoft.Office.Interop.Excel
+
+    Friend Module Arg
+        ''' <summary>An optional COM argument counts as given unless it is Nothing or Missing.</summary>
+        Function Given(value As Object) As Boolean
+            Return value IsNot Nothing AndAlso TypeOf value IsNot System.Reflection.Missing
+        End Function
+
+        Function Fail(message As String) As COMException
+            Return New COMException(message)
+        End Function
+    End Module
+
+    Public Class ApplicationClass
+        Implements Application
+
+        Friend ReadOnly Books As New List(Of WorkbookClass)
+        Friend Active As WorkbookClass
+        Private ReadOnly _commandBars As New Global.Microsoft.Office.Core.CommandBarsClass()
+        Private _bookCount As Integer
+
+        Public Event SheetChange As AppEvents_SheetChangeEventHandler Implements Application.SheetChange
+        Public Property DisplayAlerts As Boolean = True Implements Application.DisplayAlerts
+        Public Property EnableEvents As Boolean = True Implements Application.EnableEvents
+        Public Property ScreenUpdating As Boolean = True Implements Application.ScreenUpdating
+
+        Public ReadOnly Property ActiveWorkbook As Workbook Implements Application.ActiveWorkbook
+            Get
+                Return Active
+            End Get
+        End Property
+
+        Public ReadOnly Property ActiveSheet As Object Implements Application.ActiveSheet
+            Get
+                Return If(Active Is Nothing, Nothing, Active.ActiveSheet)
+            End Get
+        End Property
+
+        Public ReadOnly Property Selection As Object Implements Application.Selection
+            Get
+                Dim sheet = TryCast(ActiveSheet, WorksheetClass)
+                Return If(sheet Is Nothing, Nothing, sheet.Selection)
+            End Get
+        End Property
+
+        Public ReadOnly Property ActiveCell As Range Implements Application.ActiveCell
+            Get
+                Dim selected = TryCast(Selection, RangeClass)
+                Return If(selected Is Nothing, Nothing, selected.Resize(1, 1))
+            End Get
+        End Property
+
+        ''' <summary>The stand-in shows no file in protected view.</summary>
+        Public ReadOnly Property ActiveProtectedViewWindow As ProtectedViewWindow Implements Application.ActiveProtectedViewWindow
+            Get
+                Return Nothing
+            End Get
+        End Property
+
+        Public ReadOnly Property CommandBars As Global.Microsoft.Office.Core.CommandBars Implements Application.CommandBars
+            Get
+                Return _commandBars
+            End Get
+        End Property
+
+        ''' <summary>The stand-in has no window of its own.</summary>
+        Public ReadOnly Property Hwnd As Integer Implements Application.Hwnd
+            Get
+                Return 0
+            End Get
+        End Property
+
+        ''' <summary>Every part (user interface, help ...) uses the language of the user's culture.</summary>
+        Public ReadOnly Property LanguageSettings(Id As Object) As Integer Implements Application.LanguageSettings
+            Get
+                Return CultureInfo.CurrentUICulture.LCID
+            End Get
+        End Property
+
+        Public ReadOnly Property Name As String Implements Application.Name
+            Get
+                Return "Excel stand-in"
+            End Get
+        End Property
+
+        ''' <summary>The Excel version whose object model the stand-in follows.</summary>
+        Public ReadOnly Property Version As String Implements Application.Version
+            Get
+                Return "16.0"
+            End Get
+        End Property
+
+        Public ReadOnly Property Workbooks As Workbooks Implements Application.Workbooks
+            Get
+                Return New WorkbooksClass(Me)
+            End Get
+        End Property
+
+        Public Sub Quit() Implements Application.Quit
+            For Each book In Books.ToArray()
+                book.Close()
+            Next
+        End Sub
+
+        Friend Function NextBookName() As String
+            _bookCount += 1
+            Return "Book" & _bookCount
+        End Function
+
+        Friend Sub Changed(sheet As WorksheetClass, target As RangeClass)
+            If EnableEvents Then
+                RaiseEvent SheetChange(sheet, target)
+            End If
+        End Sub
+    End Class
+
+    Public Class WorkbooksClass
+        Implements Workbooks
+
+        Private ReadOnly _app As ApplicationClass
+
+        Friend Sub New(app As ApplicationClass)
+            _app = app
+        End Sub
+
+        Public Function Add(Optional Template As Object = Nothing) As Workbook Implements Workbooks.Add
+            Dim name = _app.NextBookName()
+            Dim book = New WorkbookClass(_app, name, name)
+            book.AddSheet("Sheet1")
+            Return Activate(book)
+        End Function
+
+        ''' <summary>
+        ''' A workbook that is already open is returned as it is. A file that is read-only, or that
+        ''' another process holds open, opens read-only.
+        ''' </summary>
+        Public Function Open(Filename As String, Optional UpdateLinks As Object = Nothing, Optional [ReadOnly] As Object = Nothing,
+                             Optional Format As Object = Nothing, Optional Password As Object = Nothing, Optional WriteResPassword As Object = Nothing,
+                             Optional IgnoreReadOnlyRecommended As Object = Nothing, Optional Origin As Object = Nothing, Optional Delimiter As Object = Nothing,
+                             Optional Editable As Object = Nothing, Optional Notify As Object = Nothing, Optional Converter As Object = Nothing,
+                             Optional AddToMru As Object = Nothing, Optional Local As Object = Nothing, Optional CorruptLoad As Object = Nothing) As Workbook Implements Workbooks.Open
+            Dim fullName = Path.GetFullPath(Filename)
+            Dim opened = _app.Books.FirstOrDefault(Function(b) String.Equals(b.FullName, fullName, StringComparison.OrdinalIgnoreCase))
+            If opened IsNot Nothing Then Return Activate(opened)
+            If Not File.Exists(fullName) Then Throw Fail("'" & Filename & "' could not be found.")
+            Dim book = New WorkbookClass(_app, Path.GetFileName(fullName), fullName)
+            Try
+                book.Load()
+            Catch ex As Exception When TypeOf ex Is InvalidDataException OrElse TypeOf ex Is Xml.XmlException OrElse TypeOf ex Is NullReferenceException
+                Throw Fail("'" & Filename & "' is not an .xlsx workbook.")
+            End Try
+            book.IsReadOnly = (File.GetAttributes(fullName) And FileAttributes.ReadOnly) <> 0 OrElse IsLocked(fullName)
+            Return Activate(book)
+        End Function
+
+        Private Shared Function IsLocked(path As String) As Boolean
+            Try
+                Using File.Open(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None)
+                End Using
+                Return False
+            Catch ex As IOException
+                Return True
+            End Try
+        End Function
+
+        Private Function Activate(book As WorkbookClass) As WorkbookClass
+            If Not _app.Books.Contains(book) Then _app.Books.Add(book)
+            _app.Active = book
+            Return book
+        End Function
+    End Class
+
+    Public Class WorkbookClass
+        Implements Workbook
+
+        Friend ReadOnly App As ApplicationClass
+        Friend ReadOnly SheetList As New List(Of WorksheetClass)
+        Friend ReadOnly NameList As NamesClass
+        Friend ActiveSheetClass As WorksheetClass
+        Friend IsReadOnly As Boolean
+        Private ReadOnly _name As String
+        Private ReadOnly _fullName As String
+        Private ReadOnly _properties As New CustomProperties()
+
+        Friend Sub New(app As ApplicationClass, name As String, fullName As String)
+            Me.App = app
+            _name = name
+            _fullName = fullName
+            NameList = New NamesClass(Me)
+        End Sub
+
+        Friend Function AddSheet(name As String) As WorksheetClass
+            Dim sheet = New WorksheetClass(Me, name)
+            SheetList.Add(sheet)
+            If ActiveSheetClass Is Nothing Then ActiveSheetClass = sheet
+            Return sheet
+        End Function
+
+        Public ReadOnly Property ActiveSheet As Object Implements Workbook.ActiveSheet
+            Get
+                Return ActiveSheetClass
+            End Get
+        End Property
+
+        Public ReadOnly Property Application As Application Implements Workbook.Application
+            Get
+                Return App
+            End Get
+        End Property
+
+        ''' <summary>The custom properties; 046 calls Add and enumerates them through dynamic.</summary>
+        Public ReadOnly Property CustomDocumentProperties As Object Implements Workbook.CustomDocumentProperties
+            Get
+                Return _properties
+            End Get
+        End Property
+
+        Public ReadOnly Property FullName As String Implements Workbook.FullName
+            Get
+                Return _fullName
+            End Get
+        End Property
+
+        Public ReadOnly Property Name As String Implements Workbook.Name
+            Get
+                Return _name
+            End Get
+        End Property
+
+        Public ReadOnly Property Names As Names Implements Workbook.Names
+            Get
+                Return NameList
+            End Get
+        End Property
+
+        Public ReadOnly Property [ReadOnly] As Boolean Implements Workbook.ReadOnly
+            Get
+                Return IsReadOnly
+            End Get
+        End Property
+
+        Public ReadOnly Property Worksheets As Sheets Implements Workbook.Worksheets
+            Get
+                Return New SheetsClass(SheetList)
+            End Get
+        End Property
+
+        ''' <summary>Closes without saving: the stand-in writes no files.</summary>
+        Public Sub Close(Optional SaveChanges As Object = Nothing, Optional Filename As Object = Nothing, Optional RouteWorkbook As Object = Nothing) Implements Workbook.Close
+            App.Books.Remove(Me)
+            If App.Active Is Me Then App.Active = App.Books.LastOrDefault()
+        End Sub
+
+        ''' <summary>
+        ''' Reads the sheets, the cell values and formulas and the defined names of the .xlsx file
+        ''' FullName (an Office Open XML package).
+        ''' </summary>
+        Friend Sub Load()
+            Dim main As XNamespace = "http://schemas.openxmlformats.org/spreadsheetml/2006/main"
+            Dim rel As XNamespace = "http://schemas.openxmlformats.org/officeDocument/2006/relationships"
+            Using zip = ZipFile.OpenRead(_fullName)
+                Dim read = Function(entry As String) XDocument.Load(zip.GetEntry(entry).Open())
+                Dim strings As New List(Of String)
+                If zip.GetEntry("xl/sharedStrings.xml") IsNot Nothing Then
+                    strings.AddRange(read("xl/sharedStrings.xml").Root.Elements(main + "si").
+                                    Select(Function(si) String.Concat(si.Descendants(main + "t").Select(Function(t) t.Value))))
+                End If
+                Dim targets = read("xl/_rels/workbook.xml.rels").Root.Elements().
+                              ToDictionary(Function(r) r.Attribute("Id").Value, Function(r) r.Attribute("Target").Value)
+                Dim book = read("xl/workbook.xml")
+                For Each element In book.Descendants(main + "sheet")
+                    Dim sheet = AddSheet(element.Attribute("name").Value)
+                    Dim target = targets(element.Attribute(rel + "id").Value).TrimStart("/"c)
+                    If Not target.StartsWith("xl/") Then target = "xl/" & target
+                    For Each c In read(target).Descendants(main + "c")
+                        Dim formula = c.Element(main + "f")
+                        Dim v = c.Element(main + "v")
+                        Dim value As Object
+                        Select Case CStr(c.Attribute("t"))
+                            Case "s" : value = strings(Integer.Parse(v.Value, CultureInfo.InvariantCulture))
+                            Case "b" : value = v.Value = "1"
+                            Case "inlineStr" : value = String.Concat(c.Descendants(main + "t").Select(Function(t) t.Value))
+                            Case "str", "e" : value = If(v Is Nothing, Nothing, v.Value)
+                            Case Else : value = If(v Is Nothing, Nothing, CObj(Double.Parse(v.Value, CultureInfo.InvariantCulture)))
+                        End Select
+                        If formula IsNot Nothing AndAlso formula.Value <> "" Then value = "=" & formula.Value
+                        Dim cell = RangeClass.Parse(sheet, c.Attribute("r").Value)
+                        sheet.Cell(cell.Row1, cell.Col1).Value = value
+                    Next
+                Next
+                For Each definedName In book.Descendants(main + "definedName")
+                    Dim refersTo = Resolve(definedName.Value, False)
+                    If refersTo IsNot Nothing Then NameList.Define(definedName.Attribute("name").Value, refersTo)
+                Next
+            End Using
+        End Sub
+
+        ''' <summary>
+        ''' The range a reference names: "A1", "$A$1:$B$2", either one after "Sheet1!" or
+        ''' "'My sheet'!", or a defined name. Nothing, or an error when mustExist is set, if none.
+        ''' </summary>
+        Friend Function Resolve(reference As String, mustExist As Boolean, Optional sheet As WorksheetClass = Nothing) As RangeClass
+            Dim text = reference.Trim().TrimStart("="c)
+            Dim bang = text.LastIndexOf("!"c)
+            If bang > 0 Then
+                Dim sheetName = text.Substring(0, bang).Trim("'"c)
+                sheet = SheetList.FirstOrDefault(Function(s) String.Equals(s.Name, sheetName, StringComparison.OrdinalIgnoreCase))
+                text = text.Substring(bang + 1)
+            End If
+            Dim found As RangeClass = Nothing
+            If sheet IsNot Nothing Then found = RangeClass.TryParse(sheet, text)
+            If found Is Nothing AndAlso bang < 0 Then found = NameList.Lookup(text)
+            If found Is Nothing AndAlso mustExist Then Throw Fail("'" & reference & "' is not a reference.")
+            Return found
+        End Function
+    End Class
+
+    Public Class SheetsClass
+        Implements Sheets
+
+        Private ReadOnly _sheets As List(Of WorksheetClass)
+
+        Friend Sub New(sheets As List(Of WorksheetClass))
+            _sheets = sheets
+        End Sub
+
+        Public Function GetEnumerator() As IEnumerator Implements IEnumerable.GetEnumerator
+            Return _sheets.ToArray().GetEnumerator()
+        End Function
+    End Class
+
+    ''' <summary>What a cell holds besides its place: value, comment and format.</summary>
+    Friend Class CellData
+        Public Value As Object
+        Public Comment As CommentClass
+        Public Bold As Object
+        Public Color As Object
+        Public LineStyle As Object
+    End Class
+
+    Public Class WorksheetClass
+        Implements Worksheet
+
+        Friend Const MaxRows As Integer = 1048576
+        Friend Const MaxColumns As Integer = 16384
+        Friend ReadOnly Book As WorkbookClass
+        ''' <summary>The cells that hold anything, row by row (key: row * 2^20 + column).</summary>
+        Friend ReadOnly Data As New SortedDictionary(Of Long, CellData)
+        Friend ReadOnly ShapeList As New List(Of ShapeClass)
+        Friend Selection As RangeClass
+        Private _name As String
+
+        Friend Sub New(book As WorkbookClass, name As String)
+            Me.Book = book
+            _name = name
+            Selection = New RangeClass(Me, 1, 1, 1, 1)
+        End Sub
+
+        Friend Function Cell(row As Integer, column As Integer) As CellData
+            Dim key = CLng(row) * MaxRows + column
+            Dim found As CellData = Nothing
+            If Not Data.TryGetValue(key, found) Then
+                found = New CellData()
+                Data(key) = found
+            End If
+            Return found
+        End Function
+
+        Friend Function Peek(row As Integer, column As Integer) As CellData
+            Dim found As CellData = Nothing
+            Data.TryGetValue(CLng(row) * MaxRows + column, found)
+            Return found
+        End Function
+
+        Public ReadOnly Property Application As Application Implements _Worksheet.Application
+            Get
+                Return Book.App
+            End Get
+        End Property
+
+        Public ReadOnly Property Cells As Range Implements _Worksheet.Cells
+            Get
+                Return New RangeClass(Me, 1, 1, MaxRows, MaxColumns)
+            End Get
+        End Property
+
+        Public ReadOnly Property Comments As Comments Implements _Worksheet.Comments
+            Get
+                Return New CommentsClass(Data.Values.Where(Function(c) c.Comment IsNot Nothing).Select(Function(c) c.Comment).ToList())
+            End Get
+        End Property
+
+        Public Property Name As String Implements _Worksheet.Name
+            Get
+                Return _name
+            End Get
+            Set(value As String)
+                _name = value
+            End Set
+        End Property
+
+        ''' <summary>Cell1 and Cell2 are each a Range or a reference; with both, the rectangle spanning them.</summary>
+        Public ReadOnly Property Range(Cell1 As Object, Optional Cell2 As Object = Nothing) As Range Implements _Worksheet.Range
+            Get
+                Dim first = ToRange(Cell1)
+                If Not Given(Cell2) Then Return first
+                Dim second = ToRange(Cell2)
+                Return New RangeClass(Me, Math.Min(first.Row1, second.Row1), Math.Min(first.Col1, second.Col1),
+                                      Math.Max(first.Row2, second.Row2), Math.Max(first.Col2, second.Col2))
+            End Get
+        End Property
+
+        Private Function ToRange(cell As Object) As RangeClass
+            Dim range = TryCast(cell, RangeClass)
+            Return If(range, Book.Resolve(CStr(cell), True, Me))
+        End Function
+
+        Public ReadOnly Property Shapes As Shapes Implements _Worksheet.Shapes
+            Get
+                Return New ShapesClass(Me)
+            End Get
+        End Property
+
+        ''' <summary>Makes this the active sheet of the active workbook.</summary>
+        Public Sub [Select](Optional Replace As Object = Nothing) Implements _Worksheet.Select
+            Book.ActiveSheetClass = Me
+            Book.App.Active = Book
+        End Sub
+    End Class
+
+    ''' <summary>A workbook's custom document properties (Office's DocumentProperties, reached through dynamic).</summary>
+    Public Class CustomProperties
+        Implements IEnumerable
+
+        Private ReadOnly _properties As New List(Of CustomProperty)
+
+        Public Function Add(Name As String, LinkToContent As Boolean, Optional Type As Object = Nothing, Optional Value As Object = Nothing,
+                            Optional LinkSource As Object = Nothing) As CustomProperty
+            If _properties.Any(Function(p) p.Name = Name) Then Throw Fail("A property named '" & Name & "' exists.")
+            Dim added = New CustomProperty With {.Name = Name, .Value = Value}
+            _properties.Add(added)
+            Return added
+        End Function
+
+        Public Function GetEnumerator() As IEnumerator Implements IEnumerable.GetEnumerator
+            Return _properties.ToArray().GetEnumerator()
+        End Function
+    End Class
+
+    Public Class CustomProperty
+        Public Property Name As String
+        Public Property Value As Object
+    End Class
+
+End Namespace
