@@ -161,7 +161,8 @@ Namespace Microsoft.Office.Interop.Excel
             Dim book = New WorkbookClass(_app, Path.GetFileName(fullName), fullName)
             Try
                 book.Load()
-            Catch ex As Exception When TypeOf ex Is InvalidDataException OrElse TypeOf ex Is Xml.XmlException OrElse TypeOf ex Is NullReferenceException
+            Catch ex As Exception When TypeOf ex Is InvalidDataException OrElse TypeOf ex Is Xml.XmlException OrElse
+                                       TypeOf ex Is KeyNotFoundException OrElse TypeOf ex Is FormatException
                 Throw Fail("'" & Filename & "' is not an .xlsx workbook.")
             End Try
             book.IsReadOnly = (File.GetAttributes(fullName) And FileAttributes.ReadOnly) <> 0 OrElse IsLocked(fullName)
@@ -274,7 +275,11 @@ Namespace Microsoft.Office.Interop.Excel
             Dim main As XNamespace = "http://schemas.openxmlformats.org/spreadsheetml/2006/main"
             Dim rel As XNamespace = "http://schemas.openxmlformats.org/officeDocument/2006/relationships"
             Using zip = ZipFile.OpenRead(_fullName)
-                Dim read = Function(entry As String) XDocument.Load(zip.GetEntry(entry).Open())
+                Dim read = Function(entry As String)
+                               Dim part = zip.GetEntry(entry)
+                               If part Is Nothing Then Throw New InvalidDataException(entry & " is missing.")
+                               Return XDocument.Load(part.Open())
+                           End Function
                 Dim strings As New List(Of String)
                 If zip.GetEntry("xl/sharedStrings.xml") IsNot Nothing Then
                     strings.AddRange(read("xl/sharedStrings.xml").Root.Elements(main + "si").
