@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using EvteNex;
 using Rennetor.Command;
 using MineLia;
 using MineLia.Util;
@@ -12,7 +11,6 @@ using IxteTia.Bridge;
 using IxteTia.Controls;
 using Microsoft.Win32;
 using System.Windows.Interop;
-using Rennetor.Notification;
 using Forms = System.Windows.Forms;
 
 namespace IxteTia

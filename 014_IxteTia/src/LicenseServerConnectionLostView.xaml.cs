@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Interop;
-using Rennetor.Properties;
 using RallaVik;
 using static IxteTia.LicenseServerConnectionLostView;
 

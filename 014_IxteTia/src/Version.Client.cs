@@ -1,5 +1,4 @@
 using System;
-using Rennetor.Global;
 
 /// <summary> Structure containing version information for a Rennetor Release and Build
 /// </summary>

@@ -10,11 +10,9 @@ namespace IxteTia.Bridge
     using Rennetor;
     using Rennetor.Command;
     using Rennetor.Communication;
-    using Rennetor.Extensions;
     using Rennetor.Logging;
     using Rennetor.NData;
     using RallaVik;
-    using Rennetor.Resources.Properties;
     using Xceed.Wpf.AvalonDock.Layout;
     using IxteTia.Util;
     using IxteTia.Controls;

@@ -6,7 +6,6 @@ namespace IxteTia.Bridge
 
     using Rennetor.Communication;
     using Rennetor.Command;
-    using Rennetor.Compute.CommServices;
     using IxteTia.Controls;
     using IxteTia.Util;
 

@@ -1,5 +1,4 @@
 using Rennetor.Command;
-using Rennetor.UI;
 using Rennetor.Logging;
 
 namespace IxteTia.Bridge {

@@ -1,6 +1,4 @@
 using Rennetor.Command;
-using Rennetor.Communication.Connections;
-using Rennetor.Communication.Messages;
 using RallaVik;
 using IxteTia.Util;
 using Clipboard = System.Windows.Clipboard;

@@ -7,11 +7,7 @@ namespace IxteTia.Bridge
     using IxteTia.XFiles;
 
     using Xceed.Wpf.AvalonDock.Layout;
-    using IxteTia.Xfunc;
     using Xceed.Wpf.AvalonDock.Controls;
-    using IxteTia.Controls.DialogForm;
-    using IxteTia.Controls.ToolBar;
-    using IxteTia.Controls.AvalonDock;
 
     using IxteTia.Controls;
     using Xceed.Wpf.AvalonDock;
@@ -20,7 +16,6 @@ namespace IxteTia.Bridge
     using System.Windows.Automation.Peers;
     using System.Windows.Controls;
 
-    using Rennetor.Computation;
 
     public class InitXCommand : MainWindowCommand
     {

@@ -1,5 +1,4 @@
 using Rennetor.Command;
-using IxteTia.NDataWrapper;
 
 namespace IxteTia.Bridge {
     /// <summary>

@@ -1,5 +1,4 @@
 using Rennetor.Command;
-using Rennetor.UI;
 
 namespace IxteTia.Bridge {
   /// <summary>Command sent when a perspective is changed.

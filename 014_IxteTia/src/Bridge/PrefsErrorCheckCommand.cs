@@ -1,6 +1,5 @@
 using Rennetor.Command;
 using RallaVik;
-using IxteTia.Devel;
 
 namespace IxteTia.Bridge {
     /// <summary>

@@ -1,5 +1,4 @@
 using Rennetor.Command;
-using Rennetor.UI;
 
 namespace IxteTia.Bridge {
   /// <summary>Command to notify the server that a view is being displayed.

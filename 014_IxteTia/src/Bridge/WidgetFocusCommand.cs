@@ -1,5 +1,4 @@
 using Rennetor.Command;
-using Rennetor.UI;
 
 namespace IxteTia.Bridge {
   /// <summary> A command to the modem that the widget ender or left focus.

@@ -1,5 +1,4 @@
 using Rennetor.Command;
-using Rennetor.UI;
 
 namespace IxteTia.Bridge {
   /// <summary>

@@ -7,11 +7,7 @@ namespace IxteTia.Bridge
     using IxteTia.XFiles;
 
     using Xceed.Wpf.AvalonDock.Layout;
-    using IxteTia.Xfunc;
     using Xceed.Wpf.AvalonDock.Controls;
-    using IxteTia.Controls.DialogForm;
-    using IxteTia.Controls.ToolBar;
-    using IxteTia.Controls.AvalonDock;
 
     using IxteTia.Controls;
     using Xceed.Wpf.AvalonDock;

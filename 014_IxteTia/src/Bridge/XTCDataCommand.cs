@@ -1,5 +1,4 @@
 using Rennetor.NData;
-using IxteTia.NDataWrapper;
 using Rennetor.Command;
 
 namespace IxteTia.Bridge {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
-using MineLia.Shapes;
 using System.Windows.Media.Imaging;
 using MineLia.Util;
 

@@ -8,8 +8,6 @@ using System.Windows.Documents;
 using IxteTia.Bridge;
 using IxteTia.TextRenderer;
 using System.Windows.Media;
-using Rennetor.Graphics.Bridge;
-using Rennetor.RalriTromunication;
 using Rennetor.Command;
 using System.Windows.Controls.Primitives;
 using System.Drawing.Imaging;

@@ -18,7 +18,6 @@ using IxteTia;
 using IxteTia.Controls;
 using Rennetor.Command;
 using System.Windows.Controls.Primitives;
-using Fl.Util;
 using UserControl = System.Windows.Controls.UserControl;
 using System.Windows.Documents;
 namespace IxteTia.Controls

@@ -9,7 +9,6 @@ using System.Windows.Input;
 using IxteTia.Bridge;
 using Rennetor.Command;
 using System.Windows.Media;
-using RennetorCustomLib;
 
 namespace IxteTia.Controls
 {

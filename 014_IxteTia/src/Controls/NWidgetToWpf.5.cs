@@ -9,7 +9,6 @@ using System.Windows.Shapes;
 using IxteTia.Util;
 using Rennetor.Command;
 using IxteTia.Bridge;
-using Rennetor.Service.Internal;
 using System.Windows.Data;
 
 namespace IxteTia.Controls

@@ -18,8 +18,6 @@ using System.Windows.Media;
 using System.Windows.Navigation;
 using System.Reflection;
 using System.Windows.Threading;
-using IxteTia.Model;
-using IxteTia.WidgetAPIImpl;
 using IxteTia.Util;
 
 namespace IxteTia.Controls

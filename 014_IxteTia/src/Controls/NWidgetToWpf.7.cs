@@ -13,7 +13,6 @@ using System.Windows.Media;
 using Rennetor.Command;
 using Rennetor.NData;
 using RallaVik;
-using IxteTia.Controls.Browser;
 using IxteTia.TextRenderer;
 using IxteTia.Bridge;
 using System.Windows.Input;

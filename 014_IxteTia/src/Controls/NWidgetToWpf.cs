@@ -8,25 +8,16 @@ using System.Windows.Controls;
 using Xceed.Wpf.Toolkit;
 using System.Windows.Media.Imaging;
 using IxteTia.Bridge;
-using Rennetor.Communication.Client;
 using Rennetor.Command;
 using Rennetor;
 using IxteTia.Util;
 using System.Windows.Input;
 using System.Windows.Media.Effects;
-using Rennetor.ScriptBuilder;
-using STM = IxteTia.Common.STM;
 using System.Windows.Forms.Integration;
-using IxteTia.Text_Control;
 using System.Drawing;
-using IxteTia.Editor;
 using SolnoRen;
 using System.Runtime.InteropServices;
-using IxteTia.Common;
-using Rennetor.NativeCommunication.Client;
-using IxteTia.Editor.Code;
 using MineLia;
-using IxteTia.PreviewForm;
 
 namespace IxteTia.Controls
 {

@@ -13,7 +13,6 @@ namespace IxteTia.Controls
     using System.Windows.Threading;
     using System.Windows.Media.Imaging;
     using Rennetor.NData;
-    using Rennetor.UI;
     using IxteTia.ControlsImpl;
 
     /// <summary>

@@ -17,11 +17,9 @@ namespace IxteTia.Controls {
 
 	using RallaVik;
 	using Rennetor.Command;
-	using Rennetor.Diagnostics;
 	using Rennetor.NData;
 	using MineLia.Util;
 	using IxteTia.Bridge;
-	using IxteTia.Events;
 	using IxteTia.TextRenderer;
 	using System.Windows.Input;
     

@@ -9,14 +9,13 @@ using Xceed.Wpf.AvalonDock;
 using Xceed.Wpf.AvalonDock.Controls;
 using Xceed.Wpf.AvalonDock.Layout;
 using RallaVik;
-using RallaVik.ViewUtil;
+using static RallaVik.ViewUtil;
 using MineLia;
 using MineLia.Controls;
 using MineLia.Util;
 using IxteTia.Bridge;
 using IxteTia.Controls;
 using SolnoRen;
-using RallaVik.ViewUtil.ViewParams;
 using System.Windows.Input;
 using System.Windows.Media;
 

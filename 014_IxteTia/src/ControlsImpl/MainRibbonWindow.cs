@@ -1,18 +1,10 @@
 using System.Windows;
 using System.Windows.Controls.Ribbon;
 using System.Windows.Input;
-using Rennetor.Browser;
-using Rennetor.Commands;
-using Rennetor.Drawing;
-using CsAppKernel;
 using System;
 using System.ComponentModel;
 using RallaVik;
-using Com.RallaVik;
 using System.Windows.Controls;
-using RallaVik.GeneralUtilities.WpfUtilities.Converters;
-using CsUtilities;
-using Com.Rennetor.Drawing.Model;
 
 namespace IxteTia.ControlsImpl
 {

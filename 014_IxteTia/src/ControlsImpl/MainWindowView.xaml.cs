@@ -32,15 +32,13 @@ using System.Collections;
 using System.Windows.Media;
 using System.Windows.Interop;
 using MineLia.Controls;
+using static MineLia.Controls.PerspectiveUtil;
 using System.Linq;
-using MineLia.ControlsImpl;
-using MineLia.Controls.PerspectiveUtil;
 using System.Windows.Threading;
 using System.Xml;
 using System.Reflection;
 using System.IO;
 using System.Threading;
-using IxteTia.Gui;
 using System.ComponentModel;
 
 namespace IxteTia.ControlsImpl

@@ -6,7 +6,6 @@ using IxteTia.XFiles.XML;
 using Rennetor.Command;
 using Rennetor.NData;
 using RallaVik;
-using Communication.Communication.DocClient;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;

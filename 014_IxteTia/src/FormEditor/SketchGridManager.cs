@@ -1,8 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Com.Rennetor.Form.Model;
-using Com.Rennetor.Form.Persistence;
 
 namespace IxteTia.FormEditor
 {

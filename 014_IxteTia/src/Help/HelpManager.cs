@@ -5,7 +5,7 @@ using System.Windows;
 using MineLia;
 using Rennetor.Logging;
 using System.ServiceModel;
-using MineLia.Controls.PerspectiveUtil;
+using static MineLia.Controls.PerspectiveUtil;
 using Rennetor.Command;
 using IxteTia.Bridge;
 using RallaVik;

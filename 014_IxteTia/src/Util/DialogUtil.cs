@@ -7,7 +7,6 @@ using System.Windows.Interop;
 using IxteTia.Controls;
 using Rennetor.NData;
 using RallaVik;
-using solnorenlib;
 using MessageBox=System.Windows.MessageBox;
 using MenuItem = System.Windows.Controls.MenuItem;
 using MessageBoxOptions = System.Windows.MessageBoxOptions;

@@ -3,7 +3,6 @@ using System.IO;
 using System.Threading;
 using System.Windows;
 using IxteTia;
-using IxteTia.ModelTreeServices;
 using IxteTia.XFiles;
 using Rennetor.Command;
 using RallaVik;

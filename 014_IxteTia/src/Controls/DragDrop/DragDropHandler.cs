@@ -1,7 +1,6 @@
 using System;
 using RallaVik;
 using IxteTia.Bridge;
-using IxteTia.Controls.Tree;
 
 namespace IxteTia.Controls.DragDrop
 {

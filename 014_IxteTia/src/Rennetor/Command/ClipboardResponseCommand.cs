@@ -1,6 +1,5 @@
 using System;
 using Rennetor.CommunicationUtil;
-using Rennetor.UI;
 
 namespace Rennetor.Command {
   /// <summary>Command used to send clipboard text from the GUI to the server. The text

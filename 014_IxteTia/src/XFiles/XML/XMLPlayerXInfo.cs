@@ -1,8 +1,6 @@
 using System;
 using System.Xml.Linq;
 
-using IxteTia.UI.MET.TestArea;
-using Rennetor.Workarea;
 
 namespace IxteTia.XFiles.XML {
     /// <summary>

@@ -1,0 +1,17 @@
+using System;
+
+namespace IxteTia.Controls
+{
+    /// <summary>
+    /// The column whose header was clicked in a Table.
+    /// </summary>
+    public class TableColumnHeaderClickEventArgs : EventArgs
+    {
+        public TableColumnHeaderClickEventArgs(int columnIndex)
+        {
+            ColumnIndex = columnIndex;
+        }
+
+        public int ColumnIndex { get; private set; }
+    }
+}
