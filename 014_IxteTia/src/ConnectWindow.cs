@@ -329,7 +329,7 @@ namespace IxteTia
 
                 try {
 					cmdMgr.NewClient(host, port, basePath, encryption,
-                        MainWindow.MainView.IsCadWindowView()? Rennetor.Communication.ClientType.CADWINDOW : Rennetor.Communication.ClientType.APP,
+                        MainWindow.MainView.IsCadWindowView()? Rennetor.Communication.ClientType.CADDESKTOP : Rennetor.Communication.ClientType.APP,
 						connectionString, staleSessionToken);
 
 					cmdMgr.Host = host;
@@ -418,7 +418,7 @@ namespace IxteTia
 									this.MainWindow.CommandManager = cmdMgr;
 
                                     // Invoke ReInit
-									cmdMgr.ReInitDesktopServerConnection(newUris, MainWindow.MainView.IsCadWindowView() ? ClientType.CADWINDOW : ClientType.APP, staleSessionToken);
+									cmdMgr.ReInitDesktopServerConnection(newUris, MainWindow.MainView.IsCadWindowView() ? ClientType.CADDESKTOP : ClientType.APP, staleSessionToken);
 
                                     // These run against the relaunched session from
                                     // ReInitDesktopServerConnection, not the browser session.
@@ -597,7 +597,7 @@ namespace IxteTia
 				return ApplyResult.CLOSEDIALOG;
 			}
 
-			if (answer.ServerAnswer() == ServerAnswerType.BUSY) {
+			if (answer.ServerAnswer() == ServerAnswerType.LOCKED) {
 				return ApplyResult.SERVER_BUSY;
 			}
 
@@ -611,7 +611,7 @@ namespace IxteTia
 				return ApplyResult.CLOSEDIALOG;
 			}
 
-			if (answer.ServerAnswer() == ServerAnswerType.BUSY) {
+			if (answer.ServerAnswer() == ServerAnswerType.LOCKED) {
 				return ApplyResult.SERVER_BUSY;
 			}
 			return ApplyResult.OK;
@@ -638,7 +638,7 @@ namespace IxteTia
 			if (answer.LicenseExpired != null) {
 				return ApplyResult.CLOSEDIALOG;
 			}
-			if (answer.ServerAnswer() == ServerAnswerType.BUSY) {
+			if (answer.ServerAnswer() == ServerAnswerType.LOCKED) {
 				return ApplyResult.SERVER_BUSY;
 			}
 

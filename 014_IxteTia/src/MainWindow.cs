@@ -481,7 +481,7 @@ namespace IxteTia
 									break;
 							}
 						}
-						else if (wc.GetChangeType() == NWidgetChange.ChangeType.SCREEN_SIZE)
+						else if (wc.GetChangeType() == NWidgetChange.ChangeType.GET_SCREEN_SIZE)
 						{
 							System.Drawing.Rectangle r = Screen.PrimaryScreen.WorkingArea;
 							CommandManager.Run(new ScreenSizeCommand(this, r.Width, r.Height));
@@ -910,7 +910,7 @@ namespace IxteTia
 				!ViewManager.IsDialogContainer(widgetChange.ViewContainer) &&
 				(
 					NWidgetChange.ChangeType.ADD.Equals(widgetChange.GetChangeType()) ||
-					NWidgetChange.ChangeType.CLOSE.Equals(widgetChange.GetChangeType()) ||
+					NWidgetChange.ChangeType.KILL.Equals(widgetChange.GetChangeType()) ||
 					NWidgetChange.ChangeType.CLOSE_ALL_BUT.Equals(widgetChange.GetChangeType()) ||
 					NWidgetChange.ChangeType.SHOW_HELP_FOR_WIDGET.Equals(widgetChange.GetChangeType())
 				);
@@ -925,14 +925,14 @@ namespace IxteTia
 				{
 					return true;
 				}
-				if (widgetChange.GetChangeType() == NWidgetChange.ChangeType.SPECIAL_STATE && IsBlocked())
+				if (widgetChange.GetChangeType() == NWidgetChange.ChangeType.ENTER_SPECIAL_STATE && IsBlocked())
 				{
 					blockedWidgetChanges.Add(widgetChange);
 					return true;
 				}
 				if (NWidgetChange.WidgetType.VIEW == widgetChange.GetWidgetType())
 				{
-					if ((widgetChange.GetChangeType() == NWidgetChange.ChangeType.CLOSE) ||
+					if ((widgetChange.GetChangeType() == NWidgetChange.ChangeType.KILL) ||
 						widgetChange.GetChangeType() == NWidgetChange.ChangeType.CLOSE_ALL_BUT)
 					{
 						killedViews.Add(widgetChange.ViewContainer);

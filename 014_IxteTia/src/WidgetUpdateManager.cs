@@ -99,15 +99,15 @@ namespace IxteTia
 
             foreach (NWidgetChange change in list)
             {
-                if (NWidgetChange.ChangeType.DESKTOP_SET_VISIBLE.Equals(change.GetChangeType()))
+                if (NWidgetChange.ChangeType.DESKTOP_VISIBLE.Equals(change.GetChangeType()))
                 {
                     mainWindow.MainView.SetVisible(change.GetValue() == "True");
                 }
-                else if (NWidgetChange.ChangeType.DESKTOP_SET_TITLE.Equals(change.GetChangeType()))
+                else if (NWidgetChange.ChangeType.DESKTOP_TITLE.Equals(change.GetChangeType()))
                 {
                     mainWindow.MainView.SetTitle(change.GetValue());
                 }
-                else if (NWidgetChange.ChangeType.DESKTOP_SET_ICON.Equals(change.GetChangeType()))
+                else if (NWidgetChange.ChangeType.DESKTOP_ICON.Equals(change.GetChangeType()))
                 {
                     mainWindow.MainView.SetIcon(change.GetValue());
                 }
@@ -115,7 +115,7 @@ namespace IxteTia
                 {
                     mainWindow.RevertToFactorySettings();
                 }
-                else if (NWidgetChange.ChangeType.SET_IS_RECORDING_CODE.Equals(change.GetChangeType()))
+                else if (NWidgetChange.ChangeType.IS_RECORDING_CODE.Equals(change.GetChangeType()))
                 {
                     if (change.GetValue().Equals("True")){
                         mainWindow.MainView.SetIsRecordingCode(true);
@@ -125,19 +125,19 @@ namespace IxteTia
                 }
                 else
                 {
-                    if (NWidgetChange.ChangeType.SET_ACCESSIBILITY_TRACKING.Equals(change.GetChangeType()))
+                    if (NWidgetChange.ChangeType.ENTER_SPECIAL_STATE.Equals(change.GetChangeType()))
                     {
                         mainWindow.SpecialStates.Add(change.Tag);
                     }
 
-                    if (NWidgetChange.ChangeType.CLEAR_ACCESSIBILITY_TRACKING.Equals(change.GetChangeType()))
+                    if (NWidgetChange.ChangeType.EXIT_SPECIAL_STATE.Equals(change.GetChangeType()))
                     {
                         mainWindow.SpecialStates.Remove(change.Tag);
                     }
 
-                    if (NWidgetChange.WidgetType.FORM_EDITOR.Equals(change.GetWidgetType()))
+                    if (NWidgetChange.WidgetType.FORMEDITOR.Equals(change.GetWidgetType()))
                     {
-                        if (change.GetChangeType() == NWidgetChange.ChangeType.OPEN_EDITORS_DIRECTLY)
+                        if (change.GetChangeType() == NWidgetChange.ChangeType.GET_OPEN_EDITORS)
                         {
                             if (mainWindow.MainView is MainWindowView)
                             {
@@ -153,23 +153,23 @@ namespace IxteTia
                             mainWindow.ViewManager.ApplyFormEditorChanges(change);
                         }
                     }
-                    else if (NWidgetChange.ChangeType.MENU_EDITOR_INIT.Equals(change.GetChangeType()))
+                    else if (NWidgetChange.ChangeType.METHODEDITOR.Equals(change.GetChangeType()))
                     {
                         mainWindow.CodeEditorModel.ApplyChanges(change.MethodEditor);
                     }
-                    else if (NWidgetChange.ChangeType.MENU_EDITOR_COMMAND.Equals(change.GetChangeType()))
+                    else if (NWidgetChange.ChangeType.METHODEDITORCOMMAND.Equals(change.GetChangeType()))
                     {
                         mainWindow.CodeEditorModel.ApplyCommand(change.ViewTag, change.PathTag, change.GetValue());
                     }
-                    else if (NWidgetChange.ChangeType.SET_PERSPECTIVE.Equals(change.GetChangeType()))
+                    else if (NWidgetChange.ChangeType.PERSPECTIVE.Equals(change.GetChangeType()))
                     {
                         newPerspective = PerspectiveUtil.String2Type(change.GetValue());
                     }
-                    else if (NWidgetChange.ChangeType.RESET_STATE.Equals(change.GetChangeType()))
+                    else if (NWidgetChange.ChangeType.RESET_DESKTOP.Equals(change.GetChangeType()))
                     {
                         resetDesktop = true;
                     }
-                    else if (NWidgetChange.ChangeType.TEMPORARY_VIEWS_MAY_BE_CLOSED.Equals(change.GetChangeType()))
+                    else if (NWidgetChange.ChangeType.CLOSE_TEMPORARY_VIEWS.Equals(change.GetChangeType()))
                     {
                         closeTempViews = true; 
                     } 
@@ -179,8 +179,8 @@ namespace IxteTia
                         {
                             switch (change.GetChangeType())
                             {
-                                 case NWidgetChange.ChangeType.NAVIGATE_TO_NEXT_FOCUS: mainWindow.MainView.CycleView(true); break;
-                                 case NWidgetChange.ChangeType.NAVIGATE_TO_PREVIOUS_FOCUS: mainWindow.MainView.CycleView(false); break;
+                                 case NWidgetChange.ChangeType.CYCLE_TO_NEXT: mainWindow.MainView.CycleView(true); break;
+                                 case NWidgetChange.ChangeType.CYCLE_TO_PREVIOUS: mainWindow.MainView.CycleView(false); break;
                                  case NWidgetChange.ChangeType.ACTIVATE: mainWindow.MainView.Activate(); break;
                             }
                         }
@@ -200,19 +200,19 @@ namespace IxteTia
                                         mainWindow.DialogViewManager.Windows[mainWindow.DialogViewManager.NonModalWindows[change.ViewContainer]].Activate();
                                     }
                                     break;
-                                case NWidgetChange.ChangeType.RESTORE_VIEW:
+                                case NWidgetChange.ChangeType.ACTIVATE_NOFOCUS:
                                     mainWindow.MainView.ActivateView(change.ViewContainer,
                                         ViewUtil.ShowViewOperation.PASSIVE_TOOL_WINDOW, 
                                         null);
                                     break;
-                                case NWidgetChange.ChangeType.CLOSE_VIEW_IF_POSSIBLE:
+                                case NWidgetChange.ChangeType.HIDE_CONTAINER:
                                     if (mainWindow.MainView.IsCadWindowView() &&
                                         "fullwindow" == change.ViewContainer)
                                     {
                                         mainWindow.MainView.CloseView(change.ViewContainer);
                                     }
                                     break;
-                                case NWidgetChange.ChangeType.CLOSE:
+                                case NWidgetChange.ChangeType.KILL:
                                 case NWidgetChange.ChangeType.REMOVE_VIEW:
                                     var view = mainWindow.MainView.GetView(change.ViewContainer);
                                     if (view != null)
@@ -246,40 +246,40 @@ namespace IxteTia
                                             mainWindow.MainView.CloseView(change.ViewContainer);
                                         }
                                         break;
-                                case NWidgetChange.ChangeType.SET_ICON:
+                                case NWidgetChange.ChangeType.ICON:
                                         var viewicon = mainWindow.MainView.GetView(change.ViewContainer);
                                         if (viewicon != null)
                                         {
                                             viewicon.SetIcon(change.GetValue());
                                         }
                                         break;
-                                case NWidgetChange.ChangeType.MOVE_VIEW:
+                                case NWidgetChange.ChangeType.MOVE_TO_VIEW:
                                     mainWindow.MainView.MoveViewToView(change.ViewTag, change.GetValue());
                                     break;
-                                case NWidgetChange.ChangeType.SET_TEXT:
+                                case NWidgetChange.ChangeType.TEXT:
                                     var viewtitle = mainWindow.MainView.GetView(change.ViewContainer);
                                     if (viewtitle != null)
                                     {
                                         viewtitle.SetTitle(change.GetValue());
                                     }
                                     break;
-                                case NWidgetChange.ChangeType.SET_FOCUS:
+                                case NWidgetChange.ChangeType.SET_VIEW_FOCUS:
                                     var viewFocus = mainWindow.MainView.GetView(change.ViewContainer);
                                     if (viewFocus != null)
                                     {
                                         viewFocus.SetFocus();
                                     }
                                     break;
-                                case NWidgetChange.ChangeType.OPEN_CLOSE_VIEW_FROM_MENU:
+                                case NWidgetChange.ChangeType.SEND_SHOW_COMMAND:
                                     mainWindow.CommandManager.Run(new OpenCloseViewCommand(mainWindow, new string[] { change.ViewTag }, new string[] { }));
                                     break;
-                                case NWidgetChange.ChangeType.STACK_VIEWS:
+                                case NWidgetChange.ChangeType.STACK:
                                     mainWindow.MainView.StackViews(change.ViewTag);
                                     break;
-                                case NWidgetChange.ChangeType.TILE_VIEWS_VERTICALLY:
+                                case NWidgetChange.ChangeType.TILE_VERTICALLY:
                                     mainWindow.MainView.TileView(change.ViewTag, false);
                                     break;
-                                case NWidgetChange.ChangeType.TILE_VIEWS_HORIZONTALLY:
+                                case NWidgetChange.ChangeType.TILE_HORIZONTALLY:
                                     mainWindow.MainView.TileView(change.ViewTag, true);
                                     break;
                             }
@@ -296,21 +296,21 @@ namespace IxteTia
                                 {
                                     switch (change.GetChangeType())
                                     {
-                                        case NWidgetChange.ChangeType.SET_LIST_ITEMS:
-                                        case NWidgetChange.ChangeType.SET_LIST_ITEM_BINARY:
+                                        case NWidgetChange.ChangeType.LISTITEMS:
+                                        case NWidgetChange.ChangeType.LISTBOX_DELTA:
                                             UpdateListItems(change, control);
                                             break;
-                                        case NWidgetChange.ChangeType.SET_BACKGROUND:
+                                        case NWidgetChange.ChangeType.BACKGROUND:
                                             UpdateBackground(change, control);
                                             break;
-                                        case NWidgetChange.ChangeType.SET_BACKGROUND_IMAGE:
+                                        case NWidgetChange.ChangeType.BACKGROUND_IMAGE:
                                             UpdateBackgroundImage(change, control);
                                             break;
-                                        case NWidgetChange.ChangeType.SET_EDITABLE:
+                                        case NWidgetChange.ChangeType.EDITABLE:
                                             bool editable = value.Equals("True");
                                             SetWidgetEditable(control, editable);
                                             break;
-                                        case NWidgetChange.ChangeType.SET_ENABLED:
+                                        case NWidgetChange.ChangeType.ENABLE:
                                             bool enabled = value.Equals("True");
                                             FrameworkElement toEnable = control;
 
@@ -347,7 +347,7 @@ namespace IxteTia
                                                 AttachedProperties.SetWidgetSetEnabledState(toEnable, enabled);
                                             }
                                             break;
-                                        case NWidgetChange.ChangeType.REQUEST_FOCUS:
+                                        case NWidgetChange.ChangeType.FOCUS:
                                             // The target view is activated first if it is not the
                                             // active view, passing the control along. Focus is set
                                             // directly only for the active view or the "dialog"
@@ -371,66 +371,66 @@ namespace IxteTia
                                                 table.StartEditing(change.ValueIntArray[0], change.ValueIntArray[1]);
                                             }
                                             break;
-                                        case NWidgetChange.ChangeType.SET_FONT:
+                                        case NWidgetChange.ChangeType.FONT:
                                             UpdateFont(change, control);
                                             break;
-                                        case NWidgetChange.ChangeType.SET_FOREGROUND:
+                                        case NWidgetChange.ChangeType.FOREGROUND:
                                             UpdateForeground(change, control);
                                             break;
-                                        case NWidgetChange.ChangeType.SET_ICON:
+                                        case NWidgetChange.ChangeType.ICON:
                                             UpdateIcon(control, value, change.ValueIcon);
                                             break;
-                                        case NWidgetChange.ChangeType.SET_LINEWRAP:
+                                        case NWidgetChange.ChangeType.LINE_WRAP:
                                             UpdateLineWrap(change, control);
                                             break;
-                                        case NWidgetChange.ChangeType.SET_MAX_CHARS:
+                                        case NWidgetChange.ChangeType.MAX_CHARS:
                                             UpdateMaxChars(change, control);
                                             break;
-                                        case NWidgetChange.ChangeType.SET_MENU:
+                                        case NWidgetChange.ChangeType.MENU:
                                             UpdateMenu(change, control);
                                             break;
-                                        case NWidgetChange.ChangeType.SET_PRECISION_FORMAT:
+                                        case NWidgetChange.ChangeType.PRECISION_FORMAT:
                                             UpdatePrecisionFormat(change, control);
                                             break;
-                                        case NWidgetChange.ChangeType.SET_SECTION_LABEL:
+                                        case NWidgetChange.ChangeType.BORDER_TEXT:
                                             UpdateCheckBorderText(change, control);
                                             break;
-                                        case NWidgetChange.ChangeType.SET_TEXT:
+                                        case NWidgetChange.ChangeType.TEXT:
                                             UpdateText(change, control);
                                             break;
                             
-                                        case NWidgetChange.ChangeType.SET_TEXT_ALIGN:
+                                        case NWidgetChange.ChangeType.TEXT_ALIGNMENT:
                                             AlignText(change, control);
                                             break;
-                                        case NWidgetChange.ChangeType.CODE_AREA_SET_ERRORS:
+                                        case NWidgetChange.ChangeType.COMPILE_ERRORS:
                                             UpdateCodeAreaSetErrors(change, control);
                                             break;
                                         case NWidgetChange.ChangeType.REFRESH:
                                             UpdateRefresh(change, control);
                                             break;
-                                        case NWidgetChange.ChangeType.TEXT_APPEND:
+                                        case NWidgetChange.ChangeType.APPEND:
                                             UpdateAppendText(change, control);
                                             break;
-                                        case NWidgetChange.ChangeType.TEXT_INSERT:
+                                        case NWidgetChange.ChangeType.INSERT:
                                             UpdateInsertText(change, control, mainWindow, false);
                                             break;
-                                        case NWidgetChange.ChangeType.TEXT_INSERT_ALWAYS:
+                                        case NWidgetChange.ChangeType.INSERT_ALWAYS:
                                             UpdateInsertText(change, control, mainWindow, true);
                                             break;
                                         case NWidgetChange.ChangeType.TEXT_ENCLOSE:
                                             UpdateEncloseText(change, control);
                                             break;
-                                        case NWidgetChange.ChangeType.TOOLBAR_ACTIVATE:
+                                        case NWidgetChange.ChangeType.TOOLBAR:
                                             UpdateToolBar(change, control);
                                             break;
-                                        case NWidgetChange.ChangeType.TOOLBAR_SET_ITEMS:
+                                        case NWidgetChange.ChangeType.TOOLITEMS:
                                             UpdateToolItems(change, control, mainWindow.ViewManager.IsDialogContainer(change.ViewContainer));
                                             break;
                                         case NWidgetChange.ChangeType.TOOLTIP:
                                             UpdateToolTip(control, value);
                                             break;
-                                        case NWidgetChange.ChangeType.TOGGLE_VISIBLE:
-                                        case NWidgetChange.ChangeType.SET_VISIBLE:
+                                        case NWidgetChange.ChangeType.VISIBLE_COLLAPSE:
+                                        case NWidgetChange.ChangeType.VISIBLE:
                                         case NWidgetChange.ChangeType.HIDE:
                                             bool visible = value.Equals("True");
                                             FrameworkElement element = control;
@@ -496,7 +496,7 @@ namespace IxteTia
                                                 element.Visibility = change.GetChangeType() == NWidgetChange.ChangeType.HIDE ? System.Windows.Visibility.Hidden : System.Windows.Visibility.Collapsed;
                                             }
                                             break;
-                                        case NWidgetChange.ChangeType.SET_VALUE:
+                                        case NWidgetChange.ChangeType.VALUE:
                                             UpdateValue(change, control, value);
                                             break;
                                         case NWidgetChange.ChangeType.SCROLL_TO_END:
@@ -505,68 +505,68 @@ namespace IxteTia
                                         case NWidgetChange.ChangeType.SELECT:
                                             UpdateSelect(change, control);
                                             break;
-                                        case NWidgetChange.ChangeType.SET_SLIDER_MAX:
+                                        case NWidgetChange.ChangeType.SLIDER_MAX:
                                             UpdateSliderLimit(change, control, true);
                                             break;
-                                        case NWidgetChange.ChangeType.SET_SLIDER_MIN:
+                                        case NWidgetChange.ChangeType.SLIDER_MIN:
                                             UpdateSliderLimit(change, control, false);
                                             break;
-                                        case NWidgetChange.ChangeType.SORT:
+                                        case NWidgetChange.ChangeType.SORTING:
                                             UpdateSorting(change, control);
                                             break;
-                                        case NWidgetChange.ChangeType.SET_TAB:
+                                        case NWidgetChange.ChangeType.TAB:
                                             UpdateTab(change, control, mainWindow.ViewManager.IsDialogContainer(change.ViewContainer));
                                             break;
-                                        case NWidgetChange.ChangeType.SET_TITLE:
+                                        case NWidgetChange.ChangeType.TITLE:
                                             UpdateTitle(change, control);
                                             break;
                                         
-                                        case NWidgetChange.ChangeType.TREE_SET_DELTA:
+                                        case NWidgetChange.ChangeType.TREE_DELTA:
                                             UpdateTreeDelta(change, control);
                                             break;
-                                        case NWidgetChange.ChangeType.TABLE_SET_DELTA:
+                                        case NWidgetChange.ChangeType.TABLE_DELTA:
                                             UpdateTableDelta(change, control);
                                             break;
-                                        case NWidgetChange.ChangeType.TABLE_ADD_ROW:
+                                        case NWidgetChange.ChangeType.ADD_ROW:
                                             AddRow(change, control);
                                             break;
-                                        case NWidgetChange.ChangeType.TABLE_SET_ROW:
+                                        case NWidgetChange.ChangeType.SET_ROW:
                                             SetRow(change, control);
                                             break;
-                                        case NWidgetChange.ChangeType.TABLE_REMOVE_ROW:
+                                        case NWidgetChange.ChangeType.REMOVE_ROW:
                                             RemoveRow(change, control);
                                             break;
-                                        case NWidgetChange.ChangeType.TABLE_SCROLL_TO_ROW:
+                                        case NWidgetChange.ChangeType.SCROLL_TO_ROW:
                                             ScrollToRow(change, control);
                                             break;
-                                        case NWidgetChange.ChangeType.TABLE_ADD_COLUMN:
+                                        case NWidgetChange.ChangeType.ADD_COLUMNS:
                                             AddColumns(change, control);
                                             break;
-                                        case NWidgetChange.ChangeType.BROWSER_NAVIGATE:
+                                        case NWidgetChange.ChangeType.SETURLSTRING:
                                             IxteTia.Util.BrowserUtil.NavigateToURI(unWrapBrowserWidget(control), value);
                                             break;
-                                        case NWidgetChange.ChangeType.BROWSER_GO:
+                                        case NWidgetChange.ChangeType.SETLOCATION:
                                             unWrapBrowserWidget(control).Navigate(value);
                                             break;
-                                        case NWidgetChange.ChangeType.BROWSER_NAVIGATE_FROM_STRING:
+                                        case NWidgetChange.ChangeType.SETPAGE:
                                             IxteTia.Util.BrowserUtil.NavigateToStringSafe(unWrapBrowserWidget(control), value);
                                             break;
-                                        case NWidgetChange.ChangeType.OST_BACK:
+                                        case NWidgetChange.ChangeType.BACK:
                                             if (unWrapBrowserWidget(control).CanGoBack)
                                             {
                                                 unWrapBrowserWidget(control).GoBack();
                                             }
                                             break;
-                                        case NWidgetChange.ChangeType.OST_FORWARD:
+                                        case NWidgetChange.ChangeType.FORWARD:
                                             if (unWrapBrowserWidget(control).CanGoForward)
                                             {
                                                 unWrapBrowserWidget(control).GoForward();
                                             }
                                             break;
-                                        case NWidgetChange.ChangeType.SET_COOKIE:
+                                        case NWidgetChange.ChangeType.COOKIE:
                                             global::Util.CommonBrowserUtil.setCookie(change.ValueArray);
                                             break;
-                                        case NWidgetChange.ChangeType.SET_URL:
+                                        case NWidgetChange.ChangeType.URL:
                                             ((CsHyperlink)control).URL = change.GetValue();
                                             break;
                                     }
@@ -711,7 +711,7 @@ namespace IxteTia
         {
             switch (change.GetWidgetType())
             {
-                case NWidgetChange.WidgetType.TABPANE:
+                case NWidgetChange.WidgetType.TABBEDPANE:
                     TabPane tabControl = (TabPane)control;
                     foreach (TabItem item in tabControl.Items)
                     {
@@ -812,7 +812,7 @@ namespace IxteTia
         {
             switch (change.GetWidgetType())
             {
-                case NWidgetChange.WidgetType.TABPANE:
+                case NWidgetChange.WidgetType.TABBEDPANE:
                     TabPane shc = control as TabPane;
                     if (shc != null)
                     {
@@ -849,7 +849,7 @@ namespace IxteTia
                     }
                     break;
 
-                case NWidgetChange.WidgetType.BUTTON:
+                case NWidgetChange.WidgetType.PUSH_BUTTON:
                     if (control is ToolBarButton)
                     {
                         ToolBarButton tbtn = control as ToolBarButton;
@@ -1342,7 +1342,7 @@ namespace IxteTia
 
         private void UpdateForeground(NWidgetChange change, System.Windows.FrameworkElement control)
         {
-            if (NWidgetChange.WidgetType.DISPLAY_TABLE == change.GetWidgetType())
+            if (NWidgetChange.WidgetType.DISPLAYTABLE == change.GetWidgetType())
             {                
                 IxteTia.Controls.Table t = (IxteTia.Controls.Table)control;
                 // Layout is updated before the table cell is addressed. ValueIntArray holds the
@@ -1509,7 +1509,7 @@ namespace IxteTia
         {
             switch (change.GetWidgetType())
             {
-                case NWidgetChange.WidgetType.DROPLIST:
+                case NWidgetChange.WidgetType.COMBOBOX:
                     {
                         if (control is System.Windows.Controls.ComboBox)
                         {
@@ -1594,12 +1594,12 @@ namespace IxteTia
         {
             switch (change.GetWidgetType())
             {
-                case NWidgetChange.WidgetType.COLORPICKER:
+                case NWidgetChange.WidgetType.COLOR:
                     Xceed.Wpf.Toolkit.ColorPicker cp = control as Xceed.Wpf.Toolkit.ColorPicker;
                     cp.SelectedColor = NWidgetToWpf.GetColor(change.ValueColor);
                     break;
 
-                case NWidgetChange.WidgetType.DROPLIST:
+                case NWidgetChange.WidgetType.COMBOBOX:
                     System.Windows.Controls.ComboBox cbx = control as System.Windows.Controls.ComboBox;
                     if (cbx != null)
                     {
@@ -1651,7 +1651,7 @@ namespace IxteTia
 
                 case NWidgetChange.WidgetType.CHECKBOX:
                 case NWidgetChange.WidgetType.IMAGEBUTTON:
-                case NWidgetChange.WidgetType.RADIOBUTTON:
+                case NWidgetChange.WidgetType.RADIO:
                     ToggleButton tbtn = control as ToggleButton;
                     if (tbtn != null)
                     {
@@ -1756,7 +1756,7 @@ namespace IxteTia
                     }
                     break;
 
-                case NWidgetChange.WidgetType.CARDPANE:
+                case NWidgetChange.WidgetType.CARDPANEL:
                     Panel cardPane = (Panel)control;
                     foreach (var path in cardPane.Children)
                     {
@@ -1778,7 +1778,7 @@ namespace IxteTia
                     break;
 
 
-                case NWidgetChange.WidgetType.TABPANE:
+                case NWidgetChange.WidgetType.TABBEDPANE:
                     TabPane tabControl = (TabPane)control;
                     int pathInd = -1;
                     for (int i = 0; i < tabControl.Items.Count; i++)
@@ -1797,7 +1797,7 @@ namespace IxteTia
                     ((TabPane)control).Items.RemoveAt(pathInd);
                     break;
 
-                case NWidgetChange.WidgetType.DISPLAY_TABLE:            
+                case NWidgetChange.WidgetType.DISPLAYTABLE:            
                     TableModel tableModel = (TableModel)((Controls.Table)control).DataContext;
                     List<int> selectedRows = new List<int>();
                     DataGrid tableGrid = ((Controls.Table)control).TableGrid;
@@ -2056,9 +2056,9 @@ namespace IxteTia
             List<NWidgetChange> removeList = new List<NWidgetChange>();
             foreach (NWidgetChange change in list)
             {
-                if (change.GetChangeType() == NWidgetChange.ChangeType.SET_VALUE || change.GetChangeType() == NWidgetChange.ChangeType.ADD_CARD)
+                if (change.GetChangeType() == NWidgetChange.ChangeType.VALUE || change.GetChangeType() == NWidgetChange.ChangeType.CARD)
                 {
-                    if (change.GetWidgetType() == NWidgetChange.WidgetType.CARDPANE)
+                    if (change.GetWidgetType() == NWidgetChange.WidgetType.CARDPANEL)
                     {
                         if (!mainWindow.IsViewKilled(change.ViewContainer))
                         {
@@ -2066,7 +2066,7 @@ namespace IxteTia
                             if (logicalControl != null)
                             {
                                 Panel panelControl = (Panel)logicalControl;
-                                if (change.GetChangeType() == NWidgetChange.ChangeType.SET_VALUE)
+                                if (change.GetChangeType() == NWidgetChange.ChangeType.VALUE)
                                 {
                                     bool containsCard = false;
                                     foreach (var path in panelControl.Children)
@@ -2140,7 +2140,7 @@ namespace IxteTia
         {
             foreach (NWidgetChange change in list)
             {
-                if (change.GetChangeType() == NWidgetChange.ChangeType.SET_VALUE)
+                if (change.GetChangeType() == NWidgetChange.ChangeType.VALUE)
                 {
                     if (change.GetWidgetType() == NWidgetChange.WidgetType.PROPERTY || 
                         change.GetWidgetType() == NWidgetChange.WidgetType.PROPERTY_TABLE)
@@ -2175,7 +2175,7 @@ namespace IxteTia
             IEnumerable<NWidgetChange> newList = new List<NWidgetChange>(list);
             foreach (NWidgetChange change in list)
             {
-                if (NWidgetChange.ChangeType.SET_VISIBLE == change.GetChangeType() &&
+                if (NWidgetChange.ChangeType.VISIBLE == change.GetChangeType() &&
                     NWidgetChange.WidgetType.SECTION == change.GetWidgetType() &&
                     mainWindow.ViewManager.GetLogicalControl(change.PathTag, change.ViewContainer) == null)
                 {
@@ -2205,11 +2205,11 @@ namespace IxteTia
                     if (logicalControl != null)
                     {
                         StackPanel stackPanel = (StackPanel)LogicalTreeHelper.FindLogicalNode(logicalControl, "wpf_form_panel");
-                        if (change.GetChangeType() == NWidgetChange.ChangeType.NAVIGATE_TO_NEXT_FOCUS)
+                        if (change.GetChangeType() == NWidgetChange.ChangeType.CYCLE_TO_NEXT)
                         {
                             CycleSection(stackPanel, true);
                         }
-                        else if (change.GetChangeType() == NWidgetChange.ChangeType.NAVIGATE_TO_PREVIOUS_FOCUS)
+                        else if (change.GetChangeType() == NWidgetChange.ChangeType.CYCLE_TO_PREVIOUS)
                         {
                             CycleSection(stackPanel, false);
                         }

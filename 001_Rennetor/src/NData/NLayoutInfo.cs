@@ -8,7 +8,9 @@ namespace Rennetor.NData {
         /// these enums.
         /// </summary>
         public enum SizePolicy {
-            NONE, HORIZONTAL, VERTICAL, BOTH
+            NONE, HORIZONTAL, VERTICAL, BOTH,
+            // The desktop's (014) size policies, which no fill code gives.
+            MINIMUM, PREFERRED, EXPANDING, MINIMUM_EXPANDING, IGNORED
         }
 
         public enum HorizontalAlignment {

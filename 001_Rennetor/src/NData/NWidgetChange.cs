@@ -95,7 +95,12 @@ namespace Rennetor.NData {
             VISIBLE,
             VISIBLE_HIDE,
             VISIBLE_COLLAPSE,
-            URL
+            URL,
+            // Named by the desktop (014) with no counterpart above.
+            ADD,
+            CLOSE_ALL_BUT,
+            CLOSE_DIALOG,
+            SHOW_HELP_FOR_WIDGET
         }
 
         /// <summary>
@@ -135,7 +140,15 @@ namespace Rennetor.NData {
             TOGGLE_BUTTON,
             TOOLBAR,
             TREE,
-            VIEW
+            VIEW,
+            // Named by the desktop (014) with no counterpart above.
+            CANVAS3D,
+            IMAGEBUTTON,
+            OUTLINE,
+            PROPERTY,
+            PROPERTY_TABLE,
+            QUALITYHISTOGRAM,
+            TAB
 
         }
 

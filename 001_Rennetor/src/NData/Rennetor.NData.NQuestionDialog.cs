@@ -33,7 +33,8 @@ namespace Rennetor.NData {
                 ERROR,
                 INFORMATION,
                 QUESTION,
-                WARNING
+                WARNING,
+                NO_IMAGE
         };
         
         public NQuestionDialog():base() {

@@ -8,7 +8,7 @@ namespace IxteTia.Bridge {
     /// attempt was aborted.
     /// </summary>
     public class AbortedConnectCommand : BridgeCommand {
-        public AbortedConnectCommand(NDisconnectInfo disconnectInfo) : base(BridgeCommand.CommandType.AbortedConnect) {
+        public AbortedConnectCommand(NDisconnectInfo disconnectInfo) : base(BridgeCommand.CommandType.ABORTEDCONNECT) {
             AddParameter("Licenses", disconnectInfo.Licenses);
             AddParameter("BlockedLicenses", disconnectInfo.BlockedLicenses);
             AddParameter("NoTestLicenses", disconnectInfo.NoTestLicenses);

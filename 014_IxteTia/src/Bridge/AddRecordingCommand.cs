@@ -8,7 +8,7 @@ namespace IxteTia.Bridge {
         /// parameterValuePairs is read as alternating name and value, so an odd length throws on
         /// the last index.
         /// </summary>
-        public AddRecordingCommand(MainWindow mainWindow, XCommand xCommand, string viewTag, string identifier, string[] parameterValuePairs) : base(mainWindow, BridgeCommand.CommandType.AddRecording) {
+        public AddRecordingCommand(MainWindow mainWindow, XCommand xCommand, string viewTag, string identifier, string[] parameterValuePairs) : base(mainWindow, BridgeCommand.CommandType.ADDRECORDING) {
             AddParameter("XCommand", xCommand.ToString());
             // The view tag is optional and is only sent when the caller supplies one.
             if (viewTag != null)

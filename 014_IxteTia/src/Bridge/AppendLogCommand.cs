@@ -4,7 +4,7 @@ using IxteTia.TextRenderer;
 namespace IxteTia.Bridge {
     public class AppendLogCommand : MainWindowCommand {
         
-        public AppendLogCommand(MainWindow mainWindow, string message) : base(mainWindow, BridgeCommand.CommandType.AppendLog) {
+        public AppendLogCommand(MainWindow mainWindow, string message) : base(mainWindow, BridgeCommand.CommandType.APPENDLOG) {
             AddParameter("Message", message);
         }
                 
@@ -12,7 +12,7 @@ namespace IxteTia.Bridge {
         /// Text renderer parse errors are sent with a log type tag so the back end can tell them
         /// from plain messages.
         /// </summary>
-        public AppendLogCommand(MainWindow mainWindow, CsTextRendererErrorInfo errorInfo) : base(mainWindow, BridgeCommand.CommandType.AppendLog) {
+        public AppendLogCommand(MainWindow mainWindow, CsTextRendererErrorInfo errorInfo) : base(mainWindow, BridgeCommand.CommandType.APPENDLOG) {
             AddParameter("LogType", "TextRendererLog");                                  
             AddParameter("ParseError", errorInfo.ParseError);
             AddParameter("ParseErrorMessage", errorInfo.ParseErrorMessage);                        

@@ -8,7 +8,7 @@ namespace IxteTia.Bridge {
         /// The command is sent as blocking, and the back end replies with a
         /// CadAddinResponseCommand.
         /// </summary>
-        public CadAddinCommand(MainWindow mainWindow, string command) : base(mainWindow, BridgeCommand.CommandType.CadAddin) {
+        public CadAddinCommand(MainWindow mainWindow, string command) : base(mainWindow, BridgeCommand.CommandType.CADADDIN) {
             AddParameter("Command", command);
             // This is handled as a blocking command, so the returned response is of type CadAddinResponseCommand
         }
@@ -18,7 +18,7 @@ namespace IxteTia.Bridge {
         /// <summary>
         /// The reply to an add-in command; it must not block, or the exchange would wait on itself.
         /// </summary>
-        public CadAddinResponseCommand(MainWindow mainWindow) : base(mainWindow, BridgeCommand.CommandType.CadAddinResponse) {
+        public CadAddinResponseCommand(MainWindow mainWindow) : base(mainWindow, BridgeCommand.CommandType.CADADDINRESPONSE) {
         }
 
         public override bool IsBlocking() {

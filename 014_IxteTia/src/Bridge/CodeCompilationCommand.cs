@@ -6,7 +6,7 @@ namespace IxteTia.Bridge {
         /// <summary>
         /// Sent without blocking so compiling does not freeze the editor.
         /// </summary>
-        public CodeCompilationCommand(MainWindow mainWindow, string viewTag, string src) : base(mainWindow, BridgeCommand.CommandType.CodeCompilation) {
+        public CodeCompilationCommand(MainWindow mainWindow, string viewTag, string src) : base(mainWindow, BridgeCommand.CommandType.CODECOMPILATION) {
             AddParameter("ViewTag", viewTag);
             AddParameter("SourceCode", src);
         }

@@ -9,7 +9,7 @@ namespace IxteTia.Bridge
     public class CodeCompletionCommand : MainWindowCommand
     {
         public CodeCompletionCommand(MainWindow mainWindow, string src, int pos, string word)
-            : base(mainWindow, BridgeCommand.CommandType.INVOKE_METHOD)
+            : base(mainWindow, BridgeCommand.CommandType.CODECOMPLETION)
         {
             // Parameter names are matched by the receiving side, so renaming them breaks the call.
             this.AddParameter("SourceCode", src);

@@ -6,7 +6,7 @@ namespace IxteTia.Bridge {
         /// <summary>
         /// Sent without blocking so asking for a tooltip does not hold up typing.
         /// </summary>
-        public CodeTooltipCommand(MainWindow mainWindow, string src, int pos) : base(mainWindow, BridgeCommand.CommandType.CodeTooltip) {            
+        public CodeTooltipCommand(MainWindow mainWindow, string src, int pos) : base(mainWindow, BridgeCommand.CommandType.CODETOOLTIP) {            
             AddParameter("SourceCode", src);
             AddParameter("Position", pos);
         }

@@ -6,6 +6,6 @@ namespace IxteTia.Bridge {
         /// <summary>
         /// Asks the back end to refresh the conflict state.
         /// </summary>
-        public ConflictRefreshCommand(MainWindow mainWindow) : base(mainWindow, BridgeCommand.CommandType.ConflictRefresh) {}
+        public ConflictRefreshCommand(MainWindow mainWindow) : base(mainWindow, BridgeCommand.CommandType.CONFLICTREFRESH) {}
     }
 }

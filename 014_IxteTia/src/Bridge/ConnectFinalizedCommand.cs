@@ -7,6 +7,6 @@ namespace IxteTia.Bridge {
     /// </summary>
     public class ConnectFinalizedCommand : MainWindowCommand {
 
-        public ConnectFinalizedCommand(MainWindow mainWindow) : base(mainWindow, BridgeCommand.CommandType.ConnectFinalized) {}
+        public ConnectFinalizedCommand(MainWindow mainWindow) : base(mainWindow, BridgeCommand.CommandType.CONNECTFINALIZED) {}
     }
 }

@@ -5,7 +5,7 @@ namespace IxteTia.Bridge {
         /// <summary>
         /// A generic desktop command carrying only the desktop tag.
         /// </summary>
-        public DesktopCommand(MainWindow mainWindow) : base(mainWindow, BridgeCommand.CommandType.DesktopCommand) {}
+        public DesktopCommand(MainWindow mainWindow) : base(mainWindow, BridgeCommand.CommandType.DESKTOP) {}
         
     }
 }

@@ -8,7 +8,7 @@ namespace IxteTia.Bridge
     public class DialogResponseCommand : MainWindowCommand
     {
         public DialogResponseCommand(MainWindow mainWindow, string responseType, string response) 
-            : base(mainWindow, BridgeCommand.CommandType.DialogResponse)
+            : base(mainWindow, BridgeCommand.CommandType.DIALOGRESPONSE)
         {
             AddParameter("ResponseType", responseType);
             AddParameter("Response", response);

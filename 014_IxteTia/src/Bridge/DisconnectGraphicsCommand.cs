@@ -8,7 +8,7 @@ namespace IxteTia.Bridge {
     /// <summary>
     /// Needs no window and carries no parameters; creating it is logged.
     /// </summary>
-    public DisconnectGraphicsCommand() : base(CommandType.DisconnectGraphics) {
+    public DisconnectGraphicsCommand() : base(CommandType.DISCONNECTGRAPHICS) {
       Logger.Log("Create DisconnectGraphicsCommand in WPF Client");
     }
   }

@@ -10,7 +10,7 @@ namespace IxteTia.Bridge {
         /// Stores the host in a system property before the command is sent; the error message is
         /// only added when present.
         /// </summary>
-        public DocumentationServerStartedCommand(string localIPAddress, string docPort, string errorMessage) : base(BridgeCommand.CommandType.DocumentationServerStarted) {
+        public DocumentationServerStartedCommand(string localIPAddress, string docPort, string errorMessage) : base(BridgeCommand.CommandType.DOCUMENTATIONSERVERSTARTED) {
             SystemUtil.SetProperty("cs.solrhost", localIPAddress);
             AddParameter("ClientHost", localIPAddress);
             AddParameter("DocPort", docPort);

@@ -5,7 +5,7 @@ namespace IxteTia.Bridge
     public class DownloadModelsCommand : MainWindowCommand
     {
         public DownloadModelsCommand(MainWindow mainWindow, string[] ids) 
-            : base(mainWindow, BridgeCommand.CommandType.DownloadModels)
+            : base(mainWindow, BridgeCommand.CommandType.DOWNLOADMODELS)
         {
             // The models are loaded into the view most recently shown in this window.
             AddParameter("ViewTag", mainWindow.ViewManager.LatestShownViewTag);

@@ -3,7 +3,7 @@ using Rennetor.Command;
 namespace IxteTia.Bridge {
   public class DragDropCommand : MainWindowCommand {
     public DragDropCommand(MainWindow mainWindow, string method)
-      : base(mainWindow, CommandType.DragDrop) {
+      : base(mainWindow, CommandType.DRAGDROP) {
       AddParameter("Method", method);
     }
 
@@ -11,7 +11,7 @@ namespace IxteTia.Bridge {
     /// A drag start always uses Method "DragStart". A null modelContext omits ModelContext.
     /// </summary>
     public DragDropCommand(MainWindow mainWindow, string[] modelContext)
-      : base(mainWindow, CommandType.DragDrop) {
+      : base(mainWindow, CommandType.DRAGDROP) {
       AddParameter("Method", "DragStart");
       if (modelContext != null) {
         AddParameter("ModelContext", modelContext);

@@ -10,7 +10,7 @@ namespace IxteTia.Bridge {
     /// <param name="altClick">True if there was an Alt (Option) key down during the click.</param>
     /// <param name="ctrlClick">True if there was an Ctrl (Command) key down during the click.</param>
     public FormEditorDoubleClickCommand(MainWindow mainWindow, string entityPath, bool altClick, bool ctrlClick)
-      : base(mainWindow, CommandType.FormEditorDoubleClick) {
+      : base(mainWindow, CommandType.FORMEDITORDOUBLECLICK) {
         // The modifier flags are sent as given, so the server decides what each key combination
         // means.
         AddParameter("EntityPath", entityPath);

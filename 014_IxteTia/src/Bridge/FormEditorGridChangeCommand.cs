@@ -17,7 +17,7 @@ namespace IxteTia.Bridge {
     /// from a gird layout to another type of layout</param>
     public FormEditorGridChangeCommand(MainWindow mainWindow, string viewID, Grid grid, List<FormEditorWidget> widgets, 
       int horizontalMargin, int verticalMargin, bool leavingGridMode, bool addToUndo, string resizedWidgetHorizontally, string resizedWidgetVertically)
-      : base(mainWindow, leavingGridMode ? CommandType.FormEditorLeftGridMode : CommandType.FormEditorGrid) {
+      : base(mainWindow, leavingGridMode ? CommandType.FORMEDITORLEAVEGRID : CommandType.FORMEDITORGRIDCHANGE) {
       // Only the leaving-grid variant swallows layout errors and reports them in an "Error"
       // parameter. The normal grid variant lets exceptions propagate to the caller.
       if (leavingGridMode) {
@@ -144,7 +144,7 @@ namespace IxteTia.Bridge {
     /// Leaving grid mode is sent without waiting for a reply. Every other grid change blocks.
     /// </summary>
     public override bool IsBlocking() {
-      return CommandName != CommandType.FormEditorLeftGridMode;
+      return CommandName != CommandType.FORMEDITORLEAVEGRID;
     }
   }
 }

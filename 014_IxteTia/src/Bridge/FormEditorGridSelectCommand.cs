@@ -13,7 +13,7 @@ namespace IxteTia.Bridge {
     /// <param name="select">The type of operation</param>
     /// <param name="nr">The row/column number</param>
     public FormEditorGridSelectCommand(MainWindow mainWindow, string viewID, Select select, int nr)
-      : base(mainWindow, Rennetor.Command.BridgeCommand.CommandType.FormEditorGridSelect) {
+      : base(mainWindow, Rennetor.Command.BridgeCommand.CommandType.FORMEDITORGRIDSELECT) {
       AddParameter("ViewContainer", viewID);
       AddParameter("Select", select.ToString());
       // These whole-grid operations carry no row or column number, so "Number" is omitted rather
@@ -30,7 +30,7 @@ namespace IxteTia.Bridge {
     /// <param name="row">The row number</param>
     /// <param name="column">The column number</param>
     public FormEditorGridSelectCommand(MainWindow mainWindow, string viewID, Select select, int row, int column)
-      : base(mainWindow, Rennetor.Command.BridgeCommand.CommandType.FormEditorGridSelect) {
+      : base(mainWindow, Rennetor.Command.BridgeCommand.CommandType.FORMEDITORGRIDSELECT) {
       AddParameter("ViewContainer", viewID);
       AddParameter("Select", select.ToString());
       AddParameter("Row", row);
@@ -43,7 +43,7 @@ namespace IxteTia.Bridge {
     /// <param name="cellsToSelect">List of cells to select.</param>
     /// <param name="cellsToDeselect">List of cells to deselect.</param>
     public FormEditorGridSelectCommand(MainWindow mainWindow, string viewID, int[][] cellsToSelect, int[][] cellsToDeselect)
-      : base(mainWindow, Rennetor.Command.BridgeCommand.CommandType.FormEditorGridSelect) {
+      : base(mainWindow, Rennetor.Command.BridgeCommand.CommandType.FORMEDITORGRIDSELECT) {
       // Each inner array is expected to describe one cell. Both lists are sent as given, with no
       // check for empty or null.
       AddParameter("ViewContainer", viewID);
@@ -60,7 +60,7 @@ namespace IxteTia.Bridge {
     /// <param name="size">The new total size in pixels</param>
     /// <param name="select">The type of operation</param>
     public FormEditorGridSelectCommand(MainWindow mainWindow, string viewID, string entityPath, int size, Select select)
-      : base(mainWindow, Rennetor.Command.BridgeCommand.CommandType.FormEditorGridSelect) {
+      : base(mainWindow, Rennetor.Command.BridgeCommand.CommandType.FORMEDITORGRIDSELECT) {
       AddParameter("ViewContainer", viewID);
       AddParameter("Select", select.ToString());
       AddParameter("EntityPath", entityPath);
@@ -75,7 +75,7 @@ namespace IxteTia.Bridge {
     /// <param name="row">The grid row in pixels</param>
     /// <param name="column">The grid column in pixels</param>
     public FormEditorGridSelectCommand(MainWindow mainWindow, string viewID, string entityPath, int row, int column)
-      : base(mainWindow, Rennetor.Command.BridgeCommand.CommandType.FormEditorGridSelect) {
+      : base(mainWindow, Rennetor.Command.BridgeCommand.CommandType.FORMEDITORGRIDSELECT) {
       AddParameter("ViewContainer", viewID);
       // The Select value is fixed here, so this overload always records a widget move.
       AddParameter("Select", Select.RECORD_MOVE_WIDGET.ToString());

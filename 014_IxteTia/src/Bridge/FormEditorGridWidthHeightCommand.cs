@@ -5,7 +5,7 @@ namespace IxteTia.Bridge
 	public class FormEditorGridWidthHeightCommand : MainWindowCommand
 	{
 		public FormEditorGridWidthHeightCommand( MainWindow mainWindow, string viewID, bool width, int size )
-			: base( mainWindow, BridgeCommand.CommandType.GridWidthHeight)
+			: base( mainWindow, BridgeCommand.CommandType.FORMEDITORGRIDCHANGE)
 		{
 			AddParameter( "ViewContainer", viewID );
 			// IsWidth picks which dimension Size applies to: true sets the grid's width, false its

@@ -15,7 +15,7 @@ namespace IxteTia.Bridge {
     /// <param name="controls">Collection of changed controls</param>
     /// <param name="type">Command type</param>
     public FormEditorSketchRecordCommand(MainWindow mainWindow, ICollection<SelectedControl> controls, Type type)
-      : base(mainWindow, Rennetor.Command.BridgeCommand.CommandType.FormEditorSketchRecord) {
+      : base(mainWindow, Rennetor.Command.BridgeCommand.CommandType.FORMEDITORSKETCH) {
       List<string> paths = new List<string>();
       List<int> left = new List<int>();
       List<int> top = new List<int>();
@@ -39,7 +39,7 @@ namespace IxteTia.Bridge {
     /// <param name="delta">Delta value to resize</param>
     /// <param name="type">Type resize width or height</param>
     public FormEditorSketchRecordCommand(MainWindow mainWindow, int delta, Type type)
-      : base(mainWindow, Rennetor.Command.BridgeCommand.CommandType.FormEditorSketchRecord) {
+      : base(mainWindow, Rennetor.Command.BridgeCommand.CommandType.FORMEDITORSKETCH) {
       AddParameter("Delta", delta);
       AddParameter("Type", type.ToString());
     }
@@ -52,7 +52,7 @@ namespace IxteTia.Bridge {
     /// <param name="clearOthers">True if others selection should be cleared</param>
     /// <param name="type">The command type</param>
     public FormEditorSketchRecordCommand(MainWindow mainWindow, FormEditorWidget widget, bool select, bool clearOthers, Type type)
-      : base(mainWindow, Rennetor.Command.BridgeCommand.CommandType.FormEditorSketchRecord) {
+      : base(mainWindow, Rennetor.Command.BridgeCommand.CommandType.FORMEDITORSKETCH) {
       // The widget must not be null, because its EntityPath is read directly.
       AddParameter("EntityPath", widget.EntityPath);
       AddParameter("Select", select);
@@ -66,7 +66,7 @@ namespace IxteTia.Bridge {
     /// <param name="controls">Collection of deleted widgets</param>
     /// <param name="type">Command type</param>
     public FormEditorSketchRecordCommand(MainWindow mainWindow, ICollection<FormEditorWidget> controls, Type type)
-      : base(mainWindow, Rennetor.Command.BridgeCommand.CommandType.FormEditorSketchRecord) {
+      : base(mainWindow, Rennetor.Command.BridgeCommand.CommandType.FORMEDITORSKETCH) {
       // Only entity paths are sent for a delete; no positions go with them.
       List<string> paths = new List<string>();
       foreach (FormEditorWidget widget in controls) {
@@ -83,7 +83,7 @@ namespace IxteTia.Bridge {
     /// <param name="horizontal">Tells if the margin is in the horizontal or vertical direction.</param>
     /// <param name="type">The Recorder command type.</param>
     public FormEditorSketchRecordCommand(MainWindow mainWindow, int newMargin, bool horizontal, Type type)
-      : base(mainWindow, Rennetor.Command.BridgeCommand.CommandType.FormEditorSketchRecord) {
+      : base(mainWindow, Rennetor.Command.BridgeCommand.CommandType.FORMEDITORSKETCH) {
       AddParameter("Margin", newMargin);
       AddParameter("Horizontal", horizontal);
       AddParameter("Type", type.ToString());

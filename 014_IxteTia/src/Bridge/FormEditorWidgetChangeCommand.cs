@@ -14,7 +14,7 @@ namespace IxteTia.Bridge {
       int horizontalMargin, int verticalMargin,
       FormEditorWidget lastClickedWidget, bool hasResizedWidgetHorizontally,
       bool hasResizedWidgetVertically, bool addToUndoStack, bool updateTreeSelect)
-      : base(mainWindow, CommandType.FormEditorWidget) {
+      : base(mainWindow, CommandType.FORMEDITOR) {
 
       // The last clicked selected widget is moved to index 0 so the server gets it first. This
       // mutates the caller's list.

@@ -8,18 +8,18 @@ namespace IxteTia.Bridge
     /// </summary>
     public class GetActionStateCommand : MainWindowCommand
     {
-        public GetActionStateCommand(MainWindow mainWindow, string actionName) : base(mainWindow, BridgeCommand.CommandType.GetActionState)
+        public GetActionStateCommand(MainWindow mainWindow, string actionName) : base(mainWindow, BridgeCommand.CommandType.GETACTIONSTATE)
         {
             AddParameter("ActionName", actionName);
         }
 
-        public GetActionStateCommand(MainWindow mainWindow, string viewTag, string actionName) : base(mainWindow, BridgeCommand.CommandType.GetActionState)
+        public GetActionStateCommand(MainWindow mainWindow, string viewTag, string actionName) : base(mainWindow, BridgeCommand.CommandType.GETACTIONSTATE)
         {
             AddParameter("ActionName", actionName);
             AddParameter("ViewTag", viewTag);
         }
 
-        public GetActionStateCommand(MainWindow mainWindow, string viewTag, string widgetTag, string actionName) : base(mainWindow, BridgeCommand.CommandType.GetActionState)
+        public GetActionStateCommand(MainWindow mainWindow, string viewTag, string widgetTag, string actionName) : base(mainWindow, BridgeCommand.CommandType.GETACTIONSTATE)
         {
             AddParameter("ActionName", actionName);
             AddParameter("WidgetTag", widgetTag);

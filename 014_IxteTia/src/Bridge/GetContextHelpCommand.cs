@@ -10,7 +10,7 @@ namespace IxteTia.Bridge {
 
         public GetContextHelpCommand(MainWindow mainWindow, GUIContext guiContext, string docMarker, bool refreshOnly,
                                      bool focusChanged, string synchWithHelpInThisWindow)
-            : base(mainWindow, CommandType.GET_CONTEXT_HELP) {
+            : base(mainWindow, CommandType.GETCONTEXTHELP) {
             // The context enum goes out upper-cased by its invariant name, so renaming enum
             // members changes what the backend receives.
             AddParameter("GUIContext", guiContext.ToString().ToUpperInvariant());

@@ -11,7 +11,7 @@ namespace IxteTia.Bridge {
         /// </summary>
         public bool isBlocking;
         public GetContextMenuCommand(MainWindow mainWindow)
-            : base(mainWindow, CommandType.GET_CONTEXT_MENU) {
+            : base(mainWindow, CommandType.GETCONTEXTMENU) {
             isBlocking = true;
             AddClipBoardText();
             AddParameter("UseContext", true);
@@ -22,7 +22,7 @@ namespace IxteTia.Bridge {
         /// request that asked for them.
         /// </summary>
         public GetContextMenuCommand(MainWindow mainWindow, string[] modelBuilderSelection, int contextMenuCounter)
-            : base(mainWindow, CommandType.GET_CONTEXT_MENU) {
+            : base(mainWindow, CommandType.GETCONTEXTMENU) {
             isBlocking = true;
             AddClipBoardText();
             AddParameter("ModelEntityTags", modelBuilderSelection);
@@ -51,7 +51,7 @@ namespace IxteTia.Bridge {
         /// </summary>
         public GetContextMenuCommand(MainWindow mainWindow, string tag, string viewContainer, string viewTag,
             string contextTag, string actionContext, string manager, string fullName, bool isBlocking)
-            :base(mainWindow, CommandType.GET_CONTEXT_MENU) {
+            :base(mainWindow, CommandType.GETCONTEXTMENU) {
             this.isBlocking = isBlocking;
             AddClipBoardText();
             AddParameter("Tag", tag);

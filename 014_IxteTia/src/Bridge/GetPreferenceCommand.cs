@@ -11,7 +11,7 @@ namespace IxteTia.Bridge {
         /// </summary>
         /// <param name="name">The preference.</param>
         public GetPreferenceCommand(string name) 
-            : base(CommandType.GetPreference)
+            : base(CommandType.GETPREFERENCE)
         {
             // Only the name is sent; the answer carries the value.
             AddParameter("Name", name);

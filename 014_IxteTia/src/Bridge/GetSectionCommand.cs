@@ -5,7 +5,7 @@ namespace IxteTia.Bridge {
     public class GetSectionCommand : MainWindowCommand {
         #region Constructors
         public GetSectionCommand(MainWindow mainWindow, string tag, string viewTag)
-            : base(mainWindow, CommandType.GET_SECTION) {
+            : base(mainWindow, CommandType.GETSECTION) {
             AddParameter("Tag", tag);
             AddParameter("ViewTag", viewTag);
         }

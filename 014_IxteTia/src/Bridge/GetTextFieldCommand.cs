@@ -5,7 +5,7 @@ namespace IxteTia.Bridge {
     /// <summary>
     /// Identifies the text field by its widget tag and view tag.
     /// </summary>
-    public GetTextFieldCommand(MainWindow mainWindow, string tag, string viewTag) : base(mainWindow, CommandType.TextFieldGetText) {
+    public GetTextFieldCommand(MainWindow mainWindow, string tag, string viewTag) : base(mainWindow, CommandType.GETTEXTFIELD) {
       AddParameter("Tag", tag);
       AddParameter("View", viewTag);
     }

@@ -5,7 +5,7 @@ namespace IxteTia.Bridge {
     public class GetWidgetCommand : MainWindowCommand {
         #region Constructors
         public GetWidgetCommand(MainWindow mainWindow, string pathTag, string viewTag)
-            : base(mainWindow, CommandType.GET_WIDGET) {
+            : base(mainWindow, CommandType.GETWIDGET) {
             AddParameter("PathTag", pathTag);
             AddParameter("ViewTag", viewTag);
         }

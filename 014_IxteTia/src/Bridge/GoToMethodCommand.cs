@@ -6,7 +6,7 @@ namespace IxteTia.Bridge {
         /// <summary>
         /// Asks the back end to go to the method at this character position in the source.
         /// </summary>
-        public GoToMethodCommand(MainWindow mainWindow, string src, int pos) : base(mainWindow, BridgeCommand.CommandType.GoToMethod) {
+        public GoToMethodCommand(MainWindow mainWindow, string src, int pos) : base(mainWindow, BridgeCommand.CommandType.GOTOMETHOD) {
             AddParameter("SourceCode", src);
             AddParameter("Position", pos);
         }

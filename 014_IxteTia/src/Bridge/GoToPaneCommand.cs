@@ -7,7 +7,7 @@ namespace IxteTia.Bridge
     /// </summary>
     internal class GoToPaneCommand : MainWindowCommand
     {
-        public GoToPaneCommand(MainWindow mainWindow, string viewTag, int pane) : base(mainWindow, BridgeCommand.CommandType.GoToPaneNumber)
+        public GoToPaneCommand(MainWindow mainWindow, string viewTag, int pane) : base(mainWindow, BridgeCommand.CommandType.GOTOPANE)
         {
             AddParameter("ViewTag", viewTag);
             AddParameter("Pane", pane);

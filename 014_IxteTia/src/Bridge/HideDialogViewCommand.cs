@@ -6,7 +6,7 @@ namespace IxteTia.Bridge {
   /// </summary>
   public class HideDialogViewCommand : MainWindowCommand {
     public HideDialogViewCommand(MainWindow mainWindow, string hideView)
-      : base(mainWindow, CommandType.XDocHideDialog) {
+      : base(mainWindow, CommandType.HIDEDIALOGVIEW) {
       AddParameter("HideView", hideView);
     }
   }

@@ -19,7 +19,7 @@ namespace IxteTia.Bridge
 
     public class InitXCommand : MainWindowCommand
     {
-        public InitXCommand(MainWindow mainWindow, bool reset, int step) : base(mainWindow, BridgeCommand.CommandType.InitX)
+        public InitXCommand(MainWindow mainWindow, bool reset, int step) : base(mainWindow, BridgeCommand.CommandType.INITX)
         {
             // Sent as a name and value pair so the server can read the client's cs.path property.
             AddParameter("SystemProperties", new string[]{"cs.path", SystemUtil.GetProperty("cs.path") });

@@ -9,7 +9,7 @@ namespace IxteTia.Bridge
         /// default, not an empty value.
         /// </summary>
         public InitializeGraphicsCommand(int step, string[] systemFonts, string objectToSelect, string desktopTag, bool makeNewModel) :
-            base(CommandType.InitializeGraphics)
+            base(CommandType.INITIALIZE_GRAPHICS)
         {
             AddParameter("Step", step);
             if (systemFonts != null)

@@ -7,7 +7,7 @@ namespace IxteTia.Bridge {
     /// The command carries no parameters; only blocking behaviour varies.
     /// </summary>
     public KeyboardAcceleratorCommand(MainWindow mainWindow, bool isBlocking)
-      : base(mainWindow, CommandType.KeyboardAccelerator) {
+      : base(mainWindow, CommandType.KEYBOARDACCELERATOR) {
       this.isBlocking = isBlocking;
     }
 

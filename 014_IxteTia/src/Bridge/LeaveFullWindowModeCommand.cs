@@ -7,7 +7,7 @@ namespace IxteTia.Bridge
     /// </summary>
     public class LeaveFullWindowModeCommand : MainWindowCommand
     {
-        public LeaveFullWindowModeCommand(MainWindow mainWindow) : base(mainWindow, BridgeCommand.CommandType.LeaveFullWindowMode)
+        public LeaveFullWindowModeCommand(MainWindow mainWindow) : base(mainWindow, BridgeCommand.CommandType.LEAVEFULLWINDOWMODE)
         {
         }
     }

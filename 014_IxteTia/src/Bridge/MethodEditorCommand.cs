@@ -24,7 +24,7 @@ namespace IxteTia.Bridge {
     public MethodEditorCommand(MainWindow mainWindow, string viewTag, bool? focus = null,
       string code = null, System.Tuple<int, int> selection = null, System.Tuple<int, int> displayInterval = null,
       int[] breakpoints = null, bool isBlocking = true, System.Collections.Generic.IEnumerable<System.Tuple<int, int>> foldedRanges = null)
-      : base(mainWindow, CommandType.MethodEditorCommandType) {
+      : base(mainWindow, CommandType.METHODEDITOR) {
       this.isBlocking = isBlocking;
       AddParameter("ViewTag", viewTag);
       // Clipboard text is attached only to blocking calls.

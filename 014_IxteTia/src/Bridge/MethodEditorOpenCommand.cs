@@ -6,7 +6,7 @@ namespace IxteTia.Bridge {
         /// <summary>
         /// The line is sent as a string, just as the caller gives it.
         /// </summary>
-        public MethodEditorOpenCommand(MainWindow mainWindow, string entityPath, string line) : base(mainWindow, BridgeCommand.CommandType.MethodEditorOpen) {
+        public MethodEditorOpenCommand(MainWindow mainWindow, string entityPath, string line) : base(mainWindow, BridgeCommand.CommandType.METHODEDITOROPEN) {
             AddParameter("EntityPath", entityPath);                        
             AddParameter("Line", line);
         }

@@ -6,7 +6,7 @@ namespace IxteTia.Bridge {
         /// <summary>
         /// Tells the back end the undo and redo state of the editor in this view.
         /// </summary>
-        public MethodEditorUndoStackCommand(MainWindow mainWindow, string viewTag, bool canUndo, bool canRedo) : base(mainWindow, BridgeCommand.CommandType.MethodEditorUndoStack) {
+        public MethodEditorUndoStackCommand(MainWindow mainWindow, string viewTag, bool canUndo, bool canRedo) : base(mainWindow, BridgeCommand.CommandType.METHODEDITORUNDOCHANGE) {
             AddParameter("ViewTag", viewTag);                        
             AddParameter("CanUndo", canUndo);
             AddParameter("CanRedo", canRedo);

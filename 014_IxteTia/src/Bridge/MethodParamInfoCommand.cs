@@ -6,7 +6,7 @@ namespace IxteTia.Bridge {
         /// <summary>
         /// Asks for parameter info for a name, noting whether it is part of a call chain.
         /// </summary>
-        public MethodParamInfoCommand(MainWindow mainWindow, string name, bool isCallChain) : base(mainWindow, BridgeCommand.CommandType.MethodParamInfo) {
+        public MethodParamInfoCommand(MainWindow mainWindow, string name, bool isCallChain) : base(mainWindow, BridgeCommand.CommandType.METHODPARAMINFO) {
             AddParameter("Name", name);
             AddParameter("IsCallChain", isCallChain);
         }

@@ -6,29 +6,29 @@ namespace IxteTia.Bridge {
     public class ModelDataCommand : MainWindowCommand {
         #region Constructors
         public ModelDataCommand(MainWindow mainWindow)
-            : base(mainWindow, CommandType.MODEL_DATA) {
+            : base(mainWindow, CommandType.MODELDATA) {
         }
 
         public ModelDataCommand(MainWindow mainWindow, string method)
-            : base(mainWindow, CommandType.MODEL_DATA) {
+            : base(mainWindow, CommandType.MODELDATA) {
             AddParameter("Method", method);
         }
 
         public ModelDataCommand(MainWindow mainWindow, string method, string modelPath)
-            : base(mainWindow, CommandType.MODEL_DATA) {
+            : base(mainWindow, CommandType.MODELDATA) {
             AddParameter("Method", method);
             AddParameter("ModelPath", modelPath);
         }
 
         public ModelDataCommand(MainWindow mainWindow, string method, string modelPath, string property)
-            : base(mainWindow, CommandType.MODEL_DATA) {
+            : base(mainWindow, CommandType.MODELDATA) {
             AddParameter("Method", method);
             AddParameter("ModelPath", modelPath);
             AddParameter("Property", property);
         }
 
         public ModelDataCommand(MainWindow mainWindow, string method, string modelPath, string property, string value)
-            : base(mainWindow, CommandType.MODEL_DATA) {
+            : base(mainWindow, CommandType.MODELDATA) {
             AddParameter("Method", method);
             AddParameter("ModelPath", modelPath);
             AddParameter("Property", property);

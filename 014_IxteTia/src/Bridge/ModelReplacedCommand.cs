@@ -6,7 +6,7 @@ namespace IxteTia.Bridge {
     /// Tells the back end the model was replaced.
     /// </summary>
     class ModelReplacedCommand : MainWindowCommand {
-        public ModelReplacedCommand(MainWindow mainWindow) : base(mainWindow, BridgeCommand.CommandType.ModelReplaced) {
+        public ModelReplacedCommand(MainWindow mainWindow) : base(mainWindow, BridgeCommand.CommandType.MODELREPLACED) {
         }
     }
 }

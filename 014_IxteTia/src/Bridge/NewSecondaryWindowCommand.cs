@@ -14,7 +14,7 @@ namespace IxteTia.Bridge {
     }
 
     public NewSecondaryWindowCommand(MainWindow mainWindow, string windowType, List<string> openViews)
-      : base(mainWindow, CommandType.NewSecondaryWindow) {
+      : base(mainWindow, CommandType.NEWSECONDARYWINDOW) {
       AddParameter("WindowType", windowType);
       // When openViews is null, OpenViews is left out entirely rather than sent as an empty array.
       if (openViews != null) {

@@ -11,7 +11,7 @@ namespace IxteTia.Bridge {
         #endregion
         #region Constructors
         public OpenCloseViewCommand(MainWindow mainWindow, string[] openViews, string[] closeViews)
-            : base(mainWindow, CommandType.OPEN_CLOSE_VIEW) {
+            : base(mainWindow, CommandType.OPENCLOSEVIEW) {
             AddParameter("OpenViews", openViews);
             AddParameter("CloseViews", closeViews);
         }
@@ -20,7 +20,7 @@ namespace IxteTia.Bridge {
         /// Only this constructor can make the command non-blocking; the other two always block.
         /// </summary>
         public OpenCloseViewCommand(MainWindow mainWindow, string closeView, bool blocking)
-            : base(mainWindow, CommandType.OPEN_CLOSE_VIEW) {
+            : base(mainWindow, CommandType.OPENCLOSEVIEW) {
             AddParameter("CloseViews", closeView);
             this.blocking = blocking;
         }
@@ -29,7 +29,7 @@ namespace IxteTia.Bridge {
         /// Sends only HideEditors, with no OpenViews or CloseViews.
         /// </summary>
         public OpenCloseViewCommand(MainWindow mainWindow, string[] editors)
-            : base(mainWindow, CommandType.OPEN_CLOSE_VIEW) {
+            : base(mainWindow, CommandType.OPENCLOSEVIEW) {
             AddParameter("HideEditors", editors);
         }
         #endregion

@@ -5,7 +5,7 @@ namespace IxteTia.Bridge
 
     public class OpenLogFileCommand : BridgeCommand
     {
-        public OpenLogFileCommand() : base(CommandType.OpenLogFile)
+        public OpenLogFileCommand() : base(CommandType.OPENLOGFILE)
         {
             // The server writes the log into this client temp file with an html extension.
             AddParameter("ClientPath", SystemUtil.GetTempFilePath("html"));

@@ -7,7 +7,7 @@ namespace IxteTia.Bridge {
     public class OpenModelCommand : MainWindowCommand {
         #region Constructors
         public OpenModelCommand(MainWindow mainWindow, string filename, string startMode, bool afterConnect)
-            : base(mainWindow, CommandType.OPEN_MODEL) {
+            : base(mainWindow, CommandType.OPENMODEL) {
             AddParameter("filename", filename);
             AddParameter("AfterConnect", afterConnect);
             // Only "cs."-prefixed modes other than "cs.open" are forwarded, with the prefix

@@ -7,7 +7,7 @@ namespace IxteTia.Bridge {
   /// </summary>
   class PerspectiveCommand : MainWindowCommand {
     public PerspectiveCommand(MainWindow mainWindow, string perspective, string lastPerspective)
-      : base(mainWindow, CommandType.Perspective) {
+      : base(mainWindow, CommandType.PERSPECTIVE) {
       // LastPerspective is sent as given, so it may be null.
       AddParameter("Perspective", perspective);
       AddParameter("LastPerspective", lastPerspective);

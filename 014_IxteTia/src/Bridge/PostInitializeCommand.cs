@@ -8,7 +8,7 @@ namespace IxteTia.Bridge {
     /// The desktop tag comes from the window, not from a parameter.
     /// </summary>
     public PostInitializeCommand(MainWindow mainWindow, bool allowInitialModelWizard)
-      : base(CommandType.DesktopPostInitialize) {
+      : base(CommandType.POSTINITIALIZE) {
       AddParameter("DesktopTag", mainWindow.Tag);
       AddParameter("AllowInitialModelWizard", allowInitialModelWizard);
     }

@@ -6,7 +6,7 @@ namespace IxteTia.Bridge {
     /// Asks the back end to check preferences for errors.
     /// </summary>
     class PrefsErrorCheckCommand : BridgeCommand {
-        public PrefsErrorCheckCommand() : base(CommandType.PrefsErrorCheck) {
+        public PrefsErrorCheckCommand() : base(CommandType.PREFSERRORCHECK) {
         }
     }
 }

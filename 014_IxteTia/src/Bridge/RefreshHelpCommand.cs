@@ -5,7 +5,7 @@ namespace IxteTia.Bridge {
     public class RefreshHelpCommand : MainWindowCommand {
         #region Constructors
         public RefreshHelpCommand(MainWindow mainWindow)
-            : base(mainWindow, CommandType.REFRESH_HELP) {
+            : base(mainWindow, CommandType.REFRESHHELP) {
         }
         #endregion
     }

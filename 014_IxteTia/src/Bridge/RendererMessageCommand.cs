@@ -20,7 +20,7 @@ namespace IxteTia.Bridge {
         /// always agree.
         /// </summary>
         public RendererMessageCommand(RendererMessage msg) 
-            : base(msg.isBlocking() ? CommandType.SHOW_BLOCKED_RENDERER_MESSAGE : CommandType.SHOW_UNBLOCKED_RENDERER_MESSAGE)
+            : base(CommandType.RENDERERMESSAGE)
         {
 
             AddParameter("MessageType", msg.MessageType);

@@ -7,7 +7,7 @@ namespace IxteTia.Bridge {
         /// <summary>
         /// Resumes the licence connection using the session token; sent without blocking.
         /// </summary>
-        public ResumeLicenseConnReestCommand(String sessionToken) : base(BridgeCommand.CommandType.ResumeLicenseConnReest) {
+        public ResumeLicenseConnReestCommand(String sessionToken) : base(BridgeCommand.CommandType.RESUMELICCONNREEST) {
             AddParameter("Session", sessionToken);            
         }
 

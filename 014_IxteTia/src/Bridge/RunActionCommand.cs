@@ -14,7 +14,7 @@ namespace IxteTia.Bridge {
         #region Constructors
         public RunActionCommand(MainWindow mainWindow, string actionTag, string viewTag,
             string context, string widgetTag, string menuContext, bool isBlocking, string[] arguments, bool modelBuilder, bool isX)
-            : base(mainWindow, CommandType.RUN_ACTION) {
+            : base(mainWindow, CommandType.RUNACTION) {
             this.isBlocking = isBlocking;
             AddParameter("Tag", actionTag);
             if (viewTag != null) {

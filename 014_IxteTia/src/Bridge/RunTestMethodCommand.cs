@@ -9,13 +9,13 @@ namespace IxteTia.Bridge {
     public class RunTestMethodCommand : BridgeCommand {
         #region Constructors
         public RunTestMethodCommand(string testClass, string testMethod)
-            : base(CommandType.RUN_TEST_METHOD) {
+            : base(CommandType.RUNTESTMETHOD) {
             AddParameter("TestClass", testClass);
             AddParameter("TestMethod", testMethod);
         }
 
         public RunTestMethodCommand(string testClass, string testMethod, string argument)
-            : base(CommandType.RUN_TEST_METHOD) {
+            : base(CommandType.RUNTESTMETHOD) {
             AddParameter("TestClass", testClass);
             AddParameter("TestMethod", testMethod);
             AddParameter("Argument", argument);
@@ -26,7 +26,7 @@ namespace IxteTia.Bridge {
         /// each argument. A null args means zero arguments, but a null element throws.
         /// </summary>
         public RunTestMethodCommand(string testClass, string testMethod, object[] args)
-            : base(CommandType.RUN_TEST_METHOD) {
+            : base(CommandType.RUNTESTMETHOD) {
             AddParameter("TestClass", testClass);
             AddParameter("TestMethod", testMethod);
             int count = 0;

@@ -10,7 +10,7 @@ namespace IxteTia.Bridge {
         /// Only a blocking save runs in line; otherwise the back end is asked to save on a separate
         /// thread.
         /// </summary>
-        public SaveOnLicenseConnectionLostCommand(MainWindow mainWindow, bool blocking) : base(mainWindow, BridgeCommand.CommandType.SaveOnLicenseConnectionLost) {
+        public SaveOnLicenseConnectionLostCommand(MainWindow mainWindow, bool blocking) : base(mainWindow, BridgeCommand.CommandType.SAVEONLICCONNLOST) {
             this.blocking = blocking;
             AddParameter("SeparateThread", !blocking);            
         }

@@ -6,7 +6,7 @@ namespace IxteTia.Bridge {
         /// <summary>
         /// Sent as a two-element array, width then height, without blocking.
         /// </summary>
-        public ScreenSizeCommand(MainWindow mainWindow, int width, int height) : base(mainWindow, BridgeCommand.CommandType.ScreenSize) {
+        public ScreenSizeCommand(MainWindow mainWindow, int width, int height) : base(mainWindow, BridgeCommand.CommandType.SCREENSIZE) {
             AddParameter("ScreenSize", new int[]{ width, height });
         }
 

@@ -5,7 +5,7 @@ namespace IxteTia.Bridge {
     public class SetContextCommand : MainWindowCommand {
         #region Constructors
         public SetContextCommand(MainWindow mainWindow, string[] modelEntityTags)
-            : base(mainWindow, CommandType.SET_CONTEXT) {
+            : base(mainWindow, CommandType.SETCONTEXT) {
             AddParameter("ModelEntityTags", modelEntityTags);
         }
         #endregion

@@ -5,7 +5,7 @@ namespace IxteTia.Bridge {
     public class SetExpandedCommand : MainWindowCommand {
         #region Constructors
         public SetExpandedCommand(MainWindow mainWindow, string modelEntityTag, bool expanded)
-            : base(mainWindow, CommandType.SET_EXPANDED) {
+            : base(mainWindow, CommandType.SETEXPANDED) {
             AddParameter("ModelEntityTag", modelEntityTag);
             AddParameter("Expanded", expanded);
         }

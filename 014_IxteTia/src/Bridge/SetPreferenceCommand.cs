@@ -12,7 +12,7 @@ namespace IxteTia.Bridge {
         /// <param name="name">Preference node name</param>
         /// <param name="value">Preference value</param>
         public SetPreferenceCommand(string name, string value)
-            : base(CommandType.SetPreference) {
+            : base(CommandType.SETPREFERENCE) {
             AddParameter("Name", name);
             AddParameter("String", value);
         }
@@ -23,7 +23,7 @@ namespace IxteTia.Bridge {
         /// <param name="name">Preference node name</param>
         /// <param name="value">Preference value</param>
         public SetPreferenceCommand(string name, bool value)
-            : base(CommandType.SetPreference)
+            : base(CommandType.SETPREFERENCE)
         {
             AddParameter("Name", name);
             AddParameter("Boolean", value);
@@ -35,7 +35,7 @@ namespace IxteTia.Bridge {
         /// <param name="name">Preference node name</param>
         /// <param name="value">Preference value</param>
         public SetPreferenceCommand(string name, string[] value)
-            : base(CommandType.SetPreference)
+            : base(CommandType.SETPREFERENCE)
         {
             AddParameter("Name", name);
             AddParameter("StringArray", value);

@@ -12,6 +12,6 @@ namespace IxteTia.Bridge {
             get { return true; }
         }
 
-        public TestRunApplicationCommand(MainWindow mainWindow) : base(mainWindow, BridgeCommand.CommandType.TestRunApplication) {}
+        public TestRunApplicationCommand(MainWindow mainWindow) : base(mainWindow, BridgeCommand.CommandType.TESTRUNAPPLICATION) {}
     }
 }

@@ -6,7 +6,7 @@ namespace IxteTia.Bridge {
         #region Constructors
 
         public UpdateDesktopMenuCommand(MainWindow mainWindow, string menuTag)
-            : base(mainWindow, CommandType.REFRESH_MENU) {
+            : base(mainWindow, CommandType.UPDATEDESKTOPMENU) {
             AddParameter("Tag", menuTag);
         }
 

@@ -6,7 +6,7 @@ namespace IxteTia.Bridge {
   /// </summary>
   public class ViewActivatedCommand : MainWindowCommand {
     public ViewActivatedCommand(MainWindow mainWindow, string viewContainer, bool active)
-      : base(mainWindow, CommandType.ViewActivated) {
+      : base(mainWindow, CommandType.ACTIVATEVIEW) {
       AddParameter("ViewContainer", viewContainer);
       AddParameter("Active", active);
     }

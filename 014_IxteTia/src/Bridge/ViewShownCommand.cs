@@ -5,7 +5,7 @@ namespace IxteTia.Bridge {
   /// </summary>
   class ViewShownCommand : MainWindowCommand {
     private bool blocking;
-    public ViewShownCommand(MainWindow mainWindow, string viewTag, bool blocking) : base(mainWindow, CommandType.ViewShown) {
+    public ViewShownCommand(MainWindow mainWindow, string viewTag, bool blocking) : base(mainWindow, CommandType.VIEWSHOWN) {
       this.blocking = blocking;
       AddParameter("ViewTag", viewTag);
       // NotifyViewManager is the inverse of blocking: only non-blocking shows ask the server to

@@ -47,7 +47,7 @@ namespace IxteTia.Bridge
         }
         
         public WidgetChangeCommand(MainWindow mainWindow, string tag, string viewTag, ChangeWidgetType type, string value) 
-            : this(mainWindow, null as System.Windows.FrameworkElement, tag, viewTag, type, CommandType.SetWidget, new string[] { value }) 
+            : this(mainWindow, null as System.Windows.FrameworkElement, tag, viewTag, type, CommandType.WIDGETCHANGE, new string[] { value }) 
         {
         }
 
@@ -56,11 +56,11 @@ namespace IxteTia.Bridge
         /// dialog is closed.
         /// </summary>
         public WidgetChangeCommand(MainWindow mainWindow, System.Windows.FrameworkElement control, string tag, string viewTag, ChangeWidgetType type, string value)
-            : this(mainWindow, control, tag, viewTag, type, CommandType.SetWidget, new string[] { value })
+            : this(mainWindow, control, tag, viewTag, type, CommandType.WIDGETCHANGE, new string[] { value })
         {
         }
 
-        public WidgetChangeCommand(MainWindow mainWindow, string tag, string viewTag, ChangeWidgetType type, string[] value) : this(mainWindow, null as FrameworkElement, tag, viewTag, type, CommandType.SetWidget, value)
+        public WidgetChangeCommand(MainWindow mainWindow, string tag, string viewTag, ChangeWidgetType type, string[] value) : this(mainWindow, null as FrameworkElement, tag, viewTag, type, CommandType.WIDGETCHANGE, value)
         {
         }
 
@@ -68,7 +68,7 @@ namespace IxteTia.Bridge
         /// Integer values do not link to a dialog, so the dialog-closed check never applies to
         /// them.
         /// </summary>
-        public WidgetChangeCommand(MainWindow mainWindow, string tag, string viewTag, ChangeWidgetType type, int[] value) : base(mainWindow, CommandType.SetWidget)
+        public WidgetChangeCommand(MainWindow mainWindow, string tag, string viewTag, ChangeWidgetType type, int[] value) : base(mainWindow, CommandType.WIDGETCHANGE)
         {
             AddParameter("Tag", tag);
             AddParameter("View", viewTag);

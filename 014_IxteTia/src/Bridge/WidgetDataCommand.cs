@@ -19,7 +19,7 @@ namespace IxteTia.Bridge {
     /// <param name="error">Contains error message if any.</param>
     public WidgetDataCommand(MainWindow mainWindow, List<string> tags,
       List<int> left, List<int> top, List<int> width, List<int> height,
-       string error) : base(mainWindow, CommandType.XDocBreakoutWidgetData) {
+       string error) : base(mainWindow, CommandType.WIDGETDATA) {
       // Error is optional, but the lists are always sent and must not be null. All four lists
       // should match tags by index.
       if (error != null)
@@ -38,7 +38,7 @@ namespace IxteTia.Bridge {
     /// <param name="openEditors">Contains the tag for the broken out Method Editor instaces.</param>
     /// <param name="error">Contains error message if any.</param>
     public WidgetDataCommand(MainWindow mainWindow, IEnumerable<string> openEditors,
-      string error) : base(mainWindow, CommandType.XDocBreakoutWidgetData) {
+      string error) : base(mainWindow, CommandType.WIDGETDATA) {
       if (error != null)
         AddParameter("Error", error);
       // Null openEditors omits the parameter. Non-blocking, like the overload above.

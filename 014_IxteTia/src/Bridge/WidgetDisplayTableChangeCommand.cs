@@ -19,7 +19,7 @@ namespace IxteTia.Bridge
         /// </summary>
         public bool isBlocking;
         public WidgetDisplayTableChangeCommand(MainWindow mainWindow, string tag, string viewTag, ChangeType changeType, List<int> rows, string value, bool isBlocking) 
-            : base(mainWindow, null, tag, viewTag, ChangeWidgetType.TABLE, CommandType.SetDisplayWidget, new string[]{value})
+            : base(mainWindow, null, tag, viewTag, ChangeWidgetType.TABLE, CommandType.WIDGETDISPLAYTABLECHANGE, new string[]{value})
         {
             this.isBlocking = isBlocking;
             AddParameter("ChangeType", changeType.ToString());

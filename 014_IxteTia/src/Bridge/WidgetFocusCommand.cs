@@ -5,7 +5,7 @@ namespace IxteTia.Bridge {
   /// </summary>
   public class WidgetFocusCommand : MainWindowCommand {
     public WidgetFocusCommand(MainWindow mainWindow, string tag, string viewTag, bool focusGained)
-      : base(mainWindow, CommandType.WidgetFocus) {
+      : base(mainWindow, CommandType.WIDGETFOCUS) {
       // The widget tag is paired with its view tag to identify it.
       AddParameter("Tag", tag);
       AddParameter("View", viewTag);

@@ -8,7 +8,7 @@ namespace IxteTia.Bridge {
         #region Constructors
         public WidgetKeyCommand(MainWindow mainWindow, string tag,
                                 string viewTag, int key, bool pressed)
-            : base(mainWindow, CommandType.WIDGET_KEY) {
+            : base(mainWindow, CommandType.WIDGETKEY) {
             AddParameter("Tag", tag);
             AddParameter("View", viewTag);
             AddParameter("Key", key);

@@ -7,7 +7,7 @@ namespace IxteTia.Bridge
         /// <summary>
         /// The button argument means different things depending on the event.
         /// </summary>
-        public WidgetMouseCommand(MainWindow mainWindow, string tag, string viewTag, string mouseEvent, int button, int modifiers) : base(mainWindow, BridgeCommand.CommandType.WidgetMouseAction)
+        public WidgetMouseCommand(MainWindow mainWindow, string tag, string viewTag, string mouseEvent, int button, int modifiers) : base(mainWindow, BridgeCommand.CommandType.WIDGETMOUSE)
         {
             AddParameter("Tag", tag);
             AddParameter("View", viewTag);

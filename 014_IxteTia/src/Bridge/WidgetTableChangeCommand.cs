@@ -21,7 +21,7 @@ namespace IxteTia.Bridge {
         public WidgetTableChangeCommand(MainWindow mainWindow, string tag, string viewTag,
                                         ChangeType changeType, int row, int column,
                                         string value)
-            : base(mainWindow, null, tag, viewTag, ChangeWidgetType.TABLE, CommandType.INTERRUPTABLE_WIDGET_CHANGE_COMMAND, new string[]{value}) {
+            : base(mainWindow, null, tag, viewTag, ChangeWidgetType.TABLE, CommandType.WIDGETTABLECHANGE, new string[]{value}) {
             AddParameter("ChangeType", changeType.ToString());
             AddParameter("Row", row);
             AddParameter("Column", column);
@@ -34,7 +34,7 @@ namespace IxteTia.Bridge {
         public WidgetTableChangeCommand(MainWindow mainWindow, string tag, string viewTag,
                                         string rowName, int nameColIndex, int column, 
                                         string value)
-            : base(mainWindow, null, tag, viewTag, ChangeWidgetType.TABLE, CommandType.INTERRUPTABLE_WIDGET_CHANGE_COMMAND, new string[] { value }) {
+            : base(mainWindow, null, tag, viewTag, ChangeWidgetType.TABLE, CommandType.WIDGETTABLECHANGE, new string[] { value }) {
             AddParameter("ChangeType", ChangeType.NAMEDDATA.ToString());
             AddParameter("RowName", rowName);
             AddParameter("NameColIndex", nameColIndex);

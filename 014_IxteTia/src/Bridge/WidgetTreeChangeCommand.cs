@@ -25,7 +25,7 @@ namespace IxteTia.Bridge {
 
         public WidgetTreeChangeCommand(MainWindow mainWindow, string tag, string viewTag,
                                        ChangeType changeType, string[] value, bool userCommand)
-            : base(mainWindow, null, tag, viewTag, ChangeWidgetType.TREE, CommandType.INTERRUPTABLE_WIDGET_CHANGE_COMMAND, value) {
+            : base(mainWindow, null, tag, viewTag, ChangeWidgetType.TREE, CommandType.WIDGETTREECHANGE, value) {
             AddParameter("ChangeType", changeType.ToString());
             // userCommand is sent as given, so the backend can tell user actions from programmatic
             // ones.

@@ -6,7 +6,7 @@ namespace IxteTia.Bridge {
   /// </summary>
   public class WindowSizeCommand : MainWindowCommand {
     public WindowSizeCommand(MainWindow mainWindow, int width, int height)
-      : base(mainWindow, CommandType.WindowSize) {
+      : base(mainWindow, CommandType.WINDOWSIZE) {
       // The values are sent as given, with no clamping of the width and height.
       AddParameter("Width", width);
       AddParameter("Height", height);

@@ -22,11 +22,11 @@ namespace IxteTia.Bridge
     /// </summary>
     public class XDataCommand : MainWindowCommand
     {
-        public XDataCommand(MainWindow mainWindow) : base(mainWindow, BridgeCommand.CommandType.XData)
+        public XDataCommand(MainWindow mainWindow) : base(mainWindow, BridgeCommand.CommandType.XDATA)
         {
         }
 
-        public XDataCommand(MainWindow mainWindow, string method) : base(mainWindow, BridgeCommand.CommandType.XData)
+        public XDataCommand(MainWindow mainWindow, string method) : base(mainWindow, BridgeCommand.CommandType.XDATA)
         {
             AddParameter("Method", method);
         }

@@ -8,7 +8,7 @@ namespace IxteTia.Bridge {
     /// <summary>
     /// Init separates the start of the animation from its later steps.
     /// </summary>
-    public XPlayerCommand(MainWindow mainWindow, bool isInit) : base(mainWindow, CommandType.XPlayerAnimate) {
+    public XPlayerCommand(MainWindow mainWindow, bool isInit) : base(mainWindow, CommandType.XPLAYER) {
       AddParameter("Init", isInit);
     }
   }

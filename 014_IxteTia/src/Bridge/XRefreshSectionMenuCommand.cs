@@ -22,7 +22,7 @@ namespace IxteTia.Bridge
 /// </summary>
 public class XRefreshSectionMenuCommand : MainWindowCommand
     {
-        public XRefreshSectionMenuCommand(MainWindow mainWindow, string viewTag, string sectionTag, string menuTag) : base(mainWindow, BridgeCommand.CommandType.XRefreshSectionMenu)
+        public XRefreshSectionMenuCommand(MainWindow mainWindow, string viewTag, string sectionTag, string menuTag) : base(mainWindow, BridgeCommand.CommandType.XREFRESHSECTIONMENU)
         {
             AddParameter("ViewTag", viewTag);
             AddParameter("SectionTag", sectionTag);

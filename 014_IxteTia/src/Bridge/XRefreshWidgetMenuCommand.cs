@@ -22,7 +22,7 @@ namespace IxteTia.Bridge
 /// </summary>
 public class XRefreshWidgetMenuCommand : MainWindowCommand
     {
-        public XRefreshWidgetMenuCommand(MainWindow mainWindow, string viewTag, string widgetTag, string menuTag) : base(mainWindow, BridgeCommand.CommandType.XRefreshWidgetMenu)
+        public XRefreshWidgetMenuCommand(MainWindow mainWindow, string viewTag, string widgetTag, string menuTag) : base(mainWindow, BridgeCommand.CommandType.XREFRESHWIDGETMENU)
         {
             AddParameter("ViewTag", viewTag);
             AddParameter("WidgetTag", widgetTag);

@@ -44,7 +44,7 @@ namespace IxteTia.Bridge
         /// <summary>
         /// Dimension is always sent here, even when it is -1.
         /// </summary>
-        public XSelectCommand(MainWindow mainWindow, int eDim, int[] select, int[] confirm, string targetAxis) : base(mainWindow, BridgeCommand.CommandType.XSelect)
+        public XSelectCommand(MainWindow mainWindow, int eDim, int[] select, int[] confirm, string targetAxis) : base(mainWindow, BridgeCommand.CommandType.XSELECT)
         {
             AddParameter("Operation", SelectionOperation.SELECTCONFIRM.ToString());
             AddParameter("Selection", select);
@@ -58,7 +58,7 @@ namespace IxteTia.Bridge
             }
         }
 
-        public XSelectCommand(MainWindow mainWindow, int eDim, int[] entities, string targetAxis) : base(mainWindow, BridgeCommand.CommandType.XSelect)
+        public XSelectCommand(MainWindow mainWindow, int eDim, int[] entities, string targetAxis) : base(mainWindow, BridgeCommand.CommandType.XSELECT)
         {
             AddParameter("Operation", SelectionOperation.CONFIRM.ToString());
             AddParameter("Selection", entities);
@@ -74,7 +74,7 @@ namespace IxteTia.Bridge
         /// eDim of -1 or less leaves out Dimension. Confirm is sent only when false, so the
         /// server's default applies otherwise.
         /// </summary>
-        public XSelectCommand(MainWindow mainWindow, int eDim, int[] entities, bool confirm, string targetAxis) : base(mainWindow, BridgeCommand.CommandType.XSelect)
+        public XSelectCommand(MainWindow mainWindow, int eDim, int[] entities, bool confirm, string targetAxis) : base(mainWindow, BridgeCommand.CommandType.XSELECT)
         {
             AddParameter("Operation", SelectionOperation.SELECT.ToString());
             AddParameter("SelectionType", SelectionType.GEOMENTITY.ToString());
@@ -96,7 +96,7 @@ namespace IxteTia.Bridge
         /// <summary>
         /// Objects are named, so no dimension is sent.
         /// </summary>
-        public XSelectCommand(MainWindow mainWindow, string[] objects, bool confirm, string targetAxis) : base(mainWindow, BridgeCommand.CommandType.XSelect)
+        public XSelectCommand(MainWindow mainWindow, string[] objects, bool confirm, string targetAxis) : base(mainWindow, BridgeCommand.CommandType.XSELECT)
         {
             AddParameter("Operation", SelectionOperation.SELECT.ToString());
             AddParameter("SelectionType", SelectionType.OBJECT.ToString());
@@ -111,7 +111,7 @@ namespace IxteTia.Bridge
             }
         }
 
-        public XSelectCommand(MainWindow mainWindow, string[] objects, string targetAxis) : base(mainWindow, BridgeCommand.CommandType.XSelect)
+        public XSelectCommand(MainWindow mainWindow, string[] objects, string targetAxis) : base(mainWindow, BridgeCommand.CommandType.XSELECT)
         {
             AddParameter("Operation", SelectionOperation.CONFIRM.ToString());
             AddParameter("SelectionType", SelectionType.OBJECT.ToString());
@@ -122,7 +122,7 @@ namespace IxteTia.Bridge
             }
         }
 
-        public XSelectCommand(MainWindow mainWindow, string[] select, string[] confirm, string targetAxis) : base(mainWindow, BridgeCommand.CommandType.XSelect)
+        public XSelectCommand(MainWindow mainWindow, string[] select, string[] confirm, string targetAxis) : base(mainWindow, BridgeCommand.CommandType.XSELECT)
         {
             AddParameter("Operation", SelectionOperation.SELECTCONFIRM.ToString());
             AddParameter("Selection", select);
@@ -137,7 +137,7 @@ namespace IxteTia.Bridge
         /// <summary>
         /// Unlike the overload below, Dimension is always sent, -1 included.
         /// </summary>
-        public XSelectCommand(MainWindow mainWindow, int eDim, string[][] objects, bool confirm, string targetAxis) : base(mainWindow, BridgeCommand.CommandType.XSelect)
+        public XSelectCommand(MainWindow mainWindow, int eDim, string[][] objects, bool confirm, string targetAxis) : base(mainWindow, BridgeCommand.CommandType.XSELECT)
         {
             AddParameter("Operation", SelectionOperation.SELECT.ToString());
             AddParameter("SelectionType", SelectionType.OBJECTENTITY.ToString());
@@ -156,7 +156,7 @@ namespace IxteTia.Bridge
         /// <summary>
         /// Same as above but without a dimension.
         /// </summary>
-        public XSelectCommand(MainWindow mainWindow, string[][] objects, bool confirm, string targetAxis) : base(mainWindow, BridgeCommand.CommandType.XSelect)
+        public XSelectCommand(MainWindow mainWindow, string[][] objects, bool confirm, string targetAxis) : base(mainWindow, BridgeCommand.CommandType.XSELECT)
         {
             AddParameter("Operation", SelectionOperation.SELECT.ToString());
             AddParameter("SelectionType", SelectionType.OBJECTENTITY.ToString());
@@ -174,7 +174,7 @@ namespace IxteTia.Bridge
         /// <summary>
         /// A negative eDim leaves out Dimension, as in the other overloads that check it.
         /// </summary>
-        public XSelectCommand(MainWindow mainWindow, int eDim, string[][] objects, string targetAxis) : base(mainWindow, BridgeCommand.CommandType.XSelect)
+        public XSelectCommand(MainWindow mainWindow, int eDim, string[][] objects, string targetAxis) : base(mainWindow, BridgeCommand.CommandType.XSELECT)
         {
             AddParameter("Operation", SelectionOperation.CONFIRM.ToString());
             AddParameter("Selection", objects);
@@ -190,7 +190,7 @@ namespace IxteTia.Bridge
             }
         }
 
-        public XSelectCommand(MainWindow mainWindow, int eDim, string[][] select, string[][] confirm, string targetAxis) : base(mainWindow, BridgeCommand.CommandType.XSelect)
+        public XSelectCommand(MainWindow mainWindow, int eDim, string[][] select, string[][] confirm, string targetAxis) : base(mainWindow, BridgeCommand.CommandType.XSELECT)
         {
             AddParameter("Operation", SelectionOperation.SELECTCONFIRM.ToString());
             AddParameter("Selection", select);

@@ -5,7 +5,7 @@ namespace IxteTia.Bridge {
     /// </summary>
     public class XShowHideCommand : MainWindowCommand {
         public XShowHideCommand(MainWindow mainWindow, int edim, int[] entities, bool show)
-            : base(mainWindow, CommandType.XSHOWHIDE_COMMAND) {
+            : base(mainWindow, CommandType.XSHOWHIDE) {
             AddParameter("Selection", entities);
             // The enum name is sent as a string.
             AddParameter("SelectionType","" + XSelectCommand.SelectionType.GEOMENTITY);
@@ -17,7 +17,7 @@ namespace IxteTia.Bridge {
         /// Objects are selected by name; no Dimension is sent.
         /// </summary>
         public XShowHideCommand(MainWindow mainWindow, string[] objects, bool show)
-            : base(mainWindow, CommandType.XSHOWHIDE_COMMAND) {
+            : base(mainWindow, CommandType.XSHOWHIDE) {
             AddParameter("SelectionType", "" + XSelectCommand.SelectionType.OBJECT);
             AddParameter("Selection",objects);
             AddParameter("Show",show);
@@ -27,7 +27,7 @@ namespace IxteTia.Bridge {
         /// Per-object entity selections in dimension edim.
         /// </summary>
         public XShowHideCommand(MainWindow mainWindow, int edim, string[][] objects, bool show)
-            : base(mainWindow, CommandType.XSHOWHIDE_COMMAND) {
+            : base(mainWindow, CommandType.XSHOWHIDE) {
             AddParameter("SelectionType", "" + XSelectCommand.SelectionType.OBJECTENTITY);
             AddParameter("Selection", objects);
             AddParameter("Dimension",edim);

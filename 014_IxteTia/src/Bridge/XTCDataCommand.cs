@@ -8,11 +8,11 @@ namespace IxteTia.Bridge {
     public class XTCDataCommand : XDataCommand {
         #region Constructors        
         public XTCDataCommand(MainWindow mainWindow)
-            : base(mainWindow, CommandType.XTCDATA_COMMAND) {
+            : base(mainWindow, CommandType.XTCDATA) {
         }
 
         public XTCDataCommand(MainWindow mainWindow, string method)
-            : base(mainWindow, CommandType.XTCDATA_COMMAND) {
+            : base(mainWindow, CommandType.XTCDATA) {
             AddParameter("Method", method);
         }
         #endregion

@@ -62,7 +62,7 @@ namespace IxteTia.Controls
             // Keys from a control that is not hit-test visible are ignored.
             if (control.IsHitTestVisible)
             {
-                NWidgetChange.WidgetType modifiedWidgetType = NWidgetChange.WidgetType.UNKNOWN;
+                NWidgetChange.WidgetType modifiedWidgetType = NWidgetChange.WidgetType.ANY;
                 string widgetValue = null;
 
                 KeyStrokeEventHandler.StoreValue store = this.IsKeyTriggerStoreValue(e);
@@ -71,7 +71,7 @@ namespace IxteTia.Controls
                     TextBox textbox = control as TextBox;
                     if (textbox != null)
                     {
-                        modifiedWidgetType = NWidgetChange.WidgetType.STRING;
+                        modifiedWidgetType = NWidgetChange.WidgetType.TEXTFIELD;
                         widgetValue = textbox.Text;
                     }
                 }

@@ -442,7 +442,7 @@ namespace IxteTia.Controls
                 // and only under the Preferred or Ignored fill policy.
                 if (addWdith && buttonWidget.Width == -1)
                 {
-                    if (widget.LayoutInfo.FillPolicy() == NLayoutInfo.SizePolicy.Preferred || NLayoutInfo.SizePolicy.Ignored == widget.LayoutInfo.FillPolicy())
+                    if (widget.LayoutInfo.FillPolicy() == NLayoutInfo.SizePolicy.PREFERRED || NLayoutInfo.SizePolicy.IGNORED == widget.LayoutInfo.FillPolicy())
                     {
                         double bestWidth = CalcuateBigButtonWidth(buttonWidget.Text, button.MinWidth, button.FontFamily, button.FontStyle, button.FontWeight, button.FontSize, button.FontStretch, button.FlowDirection);
                         if (bestWidth > 0)
@@ -455,7 +455,7 @@ namespace IxteTia.Controls
             }
             if (buttonWidget.BigButton)
             {
-                if (NLayoutInfo.SizePolicy.Expanding == widget.LayoutInfo.FillPolicy() || NLayoutInfo.SizePolicy.Ignored == widget.LayoutInfo.FillPolicy())
+                if (NLayoutInfo.SizePolicy.EXPANDING == widget.LayoutInfo.FillPolicy() || NLayoutInfo.SizePolicy.IGNORED == widget.LayoutInfo.FillPolicy())
                 {
                     // NaN means automatic height, so the layout can stretch the button under the
                     // Expanding and Ignored policies.
@@ -594,7 +594,7 @@ namespace IxteTia.Controls
                 // computed so that in case of very long texts they don't get clipped.
                 if (toggleWidget.Width == -1)
                 {
-                    if (widget.LayoutInfo.FillPolicy() == NLayoutInfo.SizePolicy.Preferred || NLayoutInfo.SizePolicy.Ignored == widget.LayoutInfo.FillPolicy())
+                    if (widget.LayoutInfo.FillPolicy() == NLayoutInfo.SizePolicy.PREFERRED || NLayoutInfo.SizePolicy.IGNORED == widget.LayoutInfo.FillPolicy())
                     {
                         double bestWidth = CalcuateBigButtonWidth(toggleWidget.Text, button.MinWidth, button.FontFamily, button.FontStyle, button.FontWeight, button.FontSize, button.FontStretch, button.FlowDirection);
                         if (bestWidth > 0)
@@ -605,7 +605,7 @@ namespace IxteTia.Controls
 
                     
                 }
-                if (NLayoutInfo.SizePolicy.Expanding == widget.LayoutInfo.FillPolicy() || NLayoutInfo.SizePolicy.Ignored == widget.LayoutInfo.FillPolicy())
+                if (NLayoutInfo.SizePolicy.EXPANDING == widget.LayoutInfo.FillPolicy() || NLayoutInfo.SizePolicy.IGNORED == widget.LayoutInfo.FillPolicy())
                 {
                     button.Height = Double.NaN;
                 }

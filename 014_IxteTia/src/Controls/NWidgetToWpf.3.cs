@@ -225,35 +225,6 @@ namespace IxteTia.Controls
 
         #endregion
 
-        #region Custom Color Holder
-
-        /**
-         * The colors that the user defines are stored in a static field,
-         * so they will be available across instances
-         */
-        public class CustomColorListHolder
-        {
-            public ObservableCollection<ColorItem> ColorList { get; set; }
-
-            public static CustomColorListHolder INSTANCE { get; } = new CustomColorListHolder();
-
-            protected CustomColorListHolder()
-            {
-                ColorList = new ObservableCollection<ColorItem>();
-            }
-
-            public void AddToColorList(ColorItem item)
-            {
-                // Duplicates are found by colour alone, so adding a colour that is already present
-                // does nothing.
-                if (!ColorList.Any(c => c.Color == item.Color))
-                {
-                    ColorList.Add(item);
-                }
-            }
-        }
-        #endregion
-
         #region Divider
 
         public FrameworkElement AddDivider(Panel panel, NWidget widget)
@@ -264,7 +235,7 @@ namespace IxteTia.Controls
             if (divider.IsVertical)
             {
                 //Vertical divider: If width is 0, fill the parent, otherwise size it to the correct width
-                if (divider.Size != -1 && (widget.LayoutInfo.FillPolicy() == NLayoutInfo.SizePolicy.NONE || NLayoutInfo.SizePolicy.WIDTH == widget.LayoutInfo.FillPolicy()))
+                if (divider.Size != -1 && (widget.LayoutInfo.FillPolicy() == NLayoutInfo.SizePolicy.NONE || NLayoutInfo.SizePolicy.HORIZONTAL == widget.LayoutInfo.FillPolicy()))
                 {
                     w = new VerticalDivider
                     {
@@ -294,7 +265,7 @@ namespace IxteTia.Controls
                 d.Text = divider.Text;
                 // A fixed width is applied only when the fill policy does not stretch
                 // horizontally.
-                if (divider.Size != -1 && (widget.LayoutInfo.FillPolicy() == NLayoutInfo.SizePolicy.NONE || NLayoutInfo.SizePolicy.HEIGHT == widget.LayoutInfo.FillPolicy()))
+                if (divider.Size != -1 && (widget.LayoutInfo.FillPolicy() == NLayoutInfo.SizePolicy.NONE || NLayoutInfo.SizePolicy.VERTICAL == widget.LayoutInfo.FillPolicy()))
                 {
                     d.Width = divider.Size;
                 }
@@ -343,10 +314,10 @@ namespace IxteTia.Controls
             // Any other mode leaves the ListBox default, which is Single.
             switch (listBoxArea.getSelectionMode())
             {
-                case NListBox.ListSelectionMode.SINGLE:
+                case NListBox.ListSelectionMode.Single:
                     listBox.SelectionMode = SelectionMode.Single;
                     break;
-                case NListBox.ListSelectionMode.MULTI:
+                case NListBox.ListSelectionMode.Extended:
                     listBox.SelectionMode = SelectionMode.Extended;
                     break;
             }

@@ -222,7 +222,7 @@ namespace IxteTia.Controls
             // dereferences both, so a new column type must do the same.
             switch (nCol.DataType())
             {
-                case NTableColumn.Type.STRING:
+                case NTableColumn.Type.TEXT:
                     c = new DataGridTextColumn();
                     (c as DataGridTextColumn).Binding = tableData.GetBinding(colIdx);
                     // Editable tables get a background and tab-stop trigger driven by each cell's
@@ -371,7 +371,7 @@ namespace IxteTia.Controls
                         }
                     }
                     break;
-                case NTableColumn.Type.STRING_COLUMN:
+                case NTableColumn.Type.TEXT:
                     c = new DataGridTemplateColumn();
                     ((DataGridTemplateColumn) c).ClipboardContentBinding = tableData.GetBinding(colIdx);
                     // The column is marked for expression completion even though the table is
@@ -449,7 +449,7 @@ namespace IxteTia.Controls
                     (c as DataGridTemplateColumn).CellEditingTemplate = table.MakeTextAutoCompleteColumnEditingDataTemplate(
                         tableData.GetBinding(colIdx));
                     break;
-                case NTableColumn.Type.CHOICE_COLUMN:
+                case NTableColumn.Type.CHOICE:
                     c = new DataGridTemplateColumn();
 
                     Style choiceStyle = new Style(typeof (DataGridCell));
@@ -466,7 +466,7 @@ namespace IxteTia.Controls
                         tableData.GetEditableBinding(colIdx),
                         tableData.GetForegroundBinding(colIdx));
                     break;
-                case NTableColumn.Type.CHECKBOX_COLUMN:
+                case NTableColumn.Type.BOOLEAN:
                     c = new DataGridTemplateColumn();
 
                     Style checkboxStyle = new Style(typeof (DataGridCell));
@@ -498,7 +498,7 @@ namespace IxteTia.Controls
                         c.Visibility = Visibility.Collapsed;
                     }
                     break;
-                case NTableColumn.Type.IMAGE_COLUMN:
+                case NTableColumn.Type.IMAGE:
                     c = new DataGridTemplateColumn();
 
                     Style imageStyle = new Style(typeof (DataGridCell));
@@ -565,9 +565,9 @@ namespace IxteTia.Controls
             // description.
             switch (nCol.DataType())
             {
-                case NTableColumn.Type.STRING:
-                case NTableColumn.Type.STRING_COLUMN:
-                case NTableColumn.Type.CHOICE_COLUMN:
+                case NTableColumn.Type.TEXT:
+                case NTableColumn.Type.TEXT:
+                case NTableColumn.Type.CHOICE:
                     c.CanUserResize = nCol.Resizable;
 
                     // AutoSize columns keep the grid's default width and minimum width.
@@ -663,7 +663,7 @@ namespace IxteTia.Controls
 
             //For non-fixed multiline text area widgets, make the scrollbar visible
             if (widget.LayoutInfo.FillPolicy() == NLayoutInfo.SizePolicy.NONE ||
-                widget.LayoutInfo.FillPolicy() == NLayoutInfo.SizePolicy.WIDTH)
+                widget.LayoutInfo.FillPolicy() == NLayoutInfo.SizePolicy.HORIZONTAL)
             {
                 textBox.VerticalScrollBarVisibility = ScrollBarVisibility.Auto;
             }

@@ -48,7 +48,7 @@ namespace IxteTia.Controls
                 
                 if (!textField.NoGrowOnType)
                 {
-                    if (textField.Width == -1 || (!Rennetor.NData.NLayoutInfo.SizePolicy.FIXED.Equals(widget.LayoutInfo.FillPolicy()) && !Rennetor.NData.NLayoutInfo.SizePolicy.MINIMUM.Equals(widget.LayoutInfo.FillPolicy())))
+                    if (textField.Width == -1 || (!Rennetor.NData.NLayoutInfo.SizePolicy.NONE.Equals(widget.LayoutInfo.FillPolicy()) && !Rennetor.NData.NLayoutInfo.SizePolicy.MINIMUM.Equals(widget.LayoutInfo.FillPolicy())))
                     {
                         if (forDialogBox)
                         {
@@ -397,10 +397,10 @@ namespace IxteTia.Controls
             // Any orientation value not handled below keeps the horizontal default.
             switch (nToolBar.getOrientation())
             {
-                case NToolBar.ToolbarOrientation.HORIZONTAL:
+                case NToolBar.ToolbarOrientation.Horizontal:
                     o = Orientation.Horizontal;
                     break;
-                case NToolBar.ToolbarOrientation.VERTICAL:
+                case NToolBar.ToolbarOrientation.Vertical:
                     o = Orientation.Vertical;
                     break;
             }

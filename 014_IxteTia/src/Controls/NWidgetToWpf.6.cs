@@ -94,10 +94,10 @@ namespace IxteTia.Controls
             // Selection modes not listed here leave the tree's default selection mode unchanged.
             switch (widgetAsTree.GetSelectionMode())
             {
-                case NData.NTree.TreeSelectionMode.TREE_SELECT_FOREST_SINGLE:
+                case NData.NTree.TreeSelectionMode.Single:
                     tree.SelectionMode = MultiTreeView.SelMode.Single;
                     break;
-                case NData.NTree.TreeSelectionMode.TREE_SELECT_FOREST_MULTIPLE:
+                case NData.NTree.TreeSelectionMode.Multiple:
                     tree.SelectionMode = MultiTreeView.SelMode.Multiple;
                     break;
             }
@@ -377,9 +377,9 @@ namespace IxteTia.Controls
 			{
 				switch (color.SystemColorType())
 				{
-					case NData.NColor.SystemType.SYSTEM_TEXT:
+					case NData.NColor.SystemType.TEXT_FOREGROUND:
 						return SystemColors.ControlTextBrush;
-					case NData.NColor.SystemType.SYSTEM_DISABLED:
+					case NData.NColor.SystemType.TEXT_DISABLED_FOREGROUND:
 						return mainWindow.MainView.FindResource("TextDisabledForegroundColor") as Brush;
 					default:
 						return null;

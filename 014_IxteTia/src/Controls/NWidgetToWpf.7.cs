@@ -356,8 +356,8 @@ namespace IxteTia.Controls
             // The fill policies override the per-axis alignment. WIDGET_FILL stretches
             // horizontally, WIDGET_FILL_AVAILABLE stretches vertically, and WIDGET_FILL_BOTH
             // stretches both.
-            if (NLayoutInfo.SizePolicy.WIDGET_FILL == widget.LayoutInfo.FillPolicy() ||
-                NLayoutInfo.SizePolicy.WIDGET_FILL_BOTH == widget.LayoutInfo.FillPolicy())
+            if (NLayoutInfo.SizePolicy.HORIZONTAL == widget.LayoutInfo.FillPolicy() ||
+                NLayoutInfo.SizePolicy.BOTH == widget.LayoutInfo.FillPolicy())
             {
                 control.HorizontalAlignment = HorizontalAlignment.Stretch;
             }
@@ -366,22 +366,22 @@ namespace IxteTia.Controls
                 // Any alignment value not listed keeps the control's current alignment.
                 switch (widget.LayoutInfo.getHorizontalAlignment())
                 {
-                    case NLayoutInfo.HorizontalAlignment.SWT_ALIGN_LEFT:
+                    case NLayoutInfo.HorizontalAlignment.Left:
                         control.HorizontalAlignment = HorizontalAlignment.Left;
                         break;
-                    case NLayoutInfo.HorizontalAlignment.SWT_ALIGN_CENTER:
+                    case NLayoutInfo.HorizontalAlignment.Center:
                         control.HorizontalAlignment = HorizontalAlignment.Center;
                         break;
-                    case NLayoutInfo.HorizontalAlignment.SWT_ALIGN_RIGHT:
+                    case NLayoutInfo.HorizontalAlignment.Right:
                         control.HorizontalAlignment = HorizontalAlignment.Right;
                         break;
-                    case NLayoutInfo.HorizontalAlignment.EXPAND:
+                    case NLayoutInfo.HorizontalAlignment.Fill:
                         control.HorizontalAlignment = HorizontalAlignment.Stretch;
                         break;
                 }
             }
-            if (NLayoutInfo.SizePolicy.WIDGET_FILL_AVAILABLE == widget.LayoutInfo.FillPolicy() ||
-                NLayoutInfo.SizePolicy.WIDGET_FILL_BOTH == widget.LayoutInfo.FillPolicy())
+            if (NLayoutInfo.SizePolicy.VERTICAL == widget.LayoutInfo.FillPolicy() ||
+                NLayoutInfo.SizePolicy.BOTH == widget.LayoutInfo.FillPolicy())
             {
                 control.VerticalAlignment = VerticalAlignment.Stretch;
             }
@@ -389,16 +389,16 @@ namespace IxteTia.Controls
             {
                 switch (widget.LayoutInfo.getVerticalAlignment())
                 {
-                    case NLayoutInfo.VerticalAlignment.SWT_ALIGN_TOP:
+                    case NLayoutInfo.VerticalAlignment.Top:
                         control.VerticalAlignment = VerticalAlignment.Top;
                         break;
-                    case NLayoutInfo.VerticalAlignment.SWT_ALIGN_MIDDLE:
+                    case NLayoutInfo.VerticalAlignment.Center:
                         control.VerticalAlignment = VerticalAlignment.Center;
                         break;
-                    case NLayoutInfo.VerticalAlignment.SWT_ALIGN_BOTTOM:
+                    case NLayoutInfo.VerticalAlignment.Bottom:
                         control.VerticalAlignment = VerticalAlignment.Bottom;
                         break;
-                    case NLayoutInfo.VerticalAlignment.EXPAND:
+                    case NLayoutInfo.VerticalAlignment.Fill:
                         control.VerticalAlignment = VerticalAlignment.Stretch;
                         break;
                 }
@@ -828,9 +828,9 @@ namespace IxteTia.Controls
             if (width >= 0)
             {
                 if (!hasFixedLayoutInfo && layoutInfo != null &&
-                    (NLayoutInfo.SizePolicy.WIDGET_FILL_BOTH == layoutInfo.FillPolicy() ||
-                     NLayoutInfo.SizePolicy.WIDGET_FILL == layoutInfo.FillPolicy() ||
-                     layoutInfo.getHorizontalAlignment() == NLayoutInfo.HorizontalAlignment.EXPAND))
+                    (NLayoutInfo.SizePolicy.BOTH == layoutInfo.FillPolicy() ||
+                     NLayoutInfo.SizePolicy.HORIZONTAL == layoutInfo.FillPolicy() ||
+                     layoutInfo.getHorizontalAlignment() == NLayoutInfo.HorizontalAlignment.Fill))
                 {
                     control.MinWidth = width;
                 }
@@ -842,9 +842,9 @@ namespace IxteTia.Controls
             if (height >= 0)
             {
                 if (!hasFixedLayoutInfo && layoutInfo != null &&
-                    (NLayoutInfo.SizePolicy.WIDGET_FILL_BOTH == layoutInfo.FillPolicy() ||
-                     NLayoutInfo.SizePolicy.WIDGET_FILL_AVAILABLE == layoutInfo.FillPolicy() ||
-                     layoutInfo.getVerticalAlignment() == NLayoutInfo.VerticalAlignment.EXPAND))
+                    (NLayoutInfo.SizePolicy.BOTH == layoutInfo.FillPolicy() ||
+                     NLayoutInfo.SizePolicy.VERTICAL == layoutInfo.FillPolicy() ||
+                     layoutInfo.getVerticalAlignment() == NLayoutInfo.VerticalAlignment.Fill))
                 {
                     control.MinHeight = height;
                 }

@@ -512,7 +512,7 @@ namespace IxteTia.Controls
                         {
                             if (i >= widget.LayoutInfo.Row && i < (widget.LayoutInfo.Row + widget.LayoutInfo.RowSpan))
                             {
-                                if (NLayoutInfo.SizePolicy.Expanding == widget.LayoutInfo.FillPolicy() || NLayoutInfo.SizePolicy.MinimumExpanding == widget.LayoutInfo.FillPolicy())
+                                if (NLayoutInfo.SizePolicy.EXPANDING == widget.LayoutInfo.FillPolicy() || NLayoutInfo.SizePolicy.MINIMUM_EXPANDING == widget.LayoutInfo.FillPolicy())
                                 {
                                     rowDef.Height = new GridLength(1, GridUnitType.Star);
                                     break;

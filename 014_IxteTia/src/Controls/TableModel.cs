@@ -586,15 +586,15 @@ namespace IxteTia.Controls
         {
             switch(nTableColumn.DataType())
             {
-                case NTableColumn.Type.COLUMN_TYPE_BOOLEAN:
+                case NTableColumn.Type.BOOLEAN:
                     return ColumnType.BOOLEAN;
-                case NTableColumn.Type.COLUMN_TYPE_CHOICE:
+                case NTableColumn.Type.CHOICE:
                     return ColumnType.CHOICE;
-                case NTableColumn.Type.COLUMN_TYPE_IMAGE:
+                case NTableColumn.Type.IMAGE:
                     return ColumnType.IMAGE;
-                case NTableColumn.Type.COLUMN_TYPE_TEXT:
+                case NTableColumn.Type.TEXT:
                     return ColumnType.TEXT;
-                case NTableColumn.Type.COLUMN_TYPE_TEXT_AUTO_COMPLETE:
+                case NTableColumn.Type.TEXT_AUTO_COMPLETE:
                     return ColumnType.TEXT_AUTO_COMPLETE;
                 default:
                     // A column type with no mapping here is rejected instead of being given a

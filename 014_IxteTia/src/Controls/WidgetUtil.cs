@@ -442,11 +442,11 @@ namespace IxteTia.Controls {
 
 			if (horMode == BgImageHorizontalMode.LEFT) {
 				bgImage.HorizontalAlignment = HorizontalAlignment.Left;
-			} else if( horMode == BgImageHorizontalMode.CENTERED ) {
+			} else if( horMode == BgImageHorizontalMode.CENTER ) {
 				bgImage.HorizontalAlignment = HorizontalAlignment.Center;
 			} else if( horMode == BgImageHorizontalMode.RIGHT ) {
 				bgImage.HorizontalAlignment = HorizontalAlignment.Right;
-			} else if (horMode == BgImageHorizontalMode.STRETCH) {
+			} else if (horMode == BgImageHorizontalMode.FILL) {
 				// Clearing the fixed width lets Stretch alignment fill the grid horizontally.
 				bgImage.ClearValue(FrameworkElement.WidthProperty);
 				bgImage.HorizontalAlignment = HorizontalAlignment.Stretch;
@@ -454,11 +454,11 @@ namespace IxteTia.Controls {
 			
 			if ( verMode == BgImageVerticalMode.TOP ) {
 				bgImage.VerticalAlignment = VerticalAlignment.Top;
-			} else if (verMode == BgImageVerticalMode.CENTERED) {
+			} else if (verMode == BgImageVerticalMode.CENTER) {
 				bgImage.VerticalAlignment = VerticalAlignment.Center;
 			} else if( verMode == BgImageVerticalMode.BOTTOM ) {
 				bgImage.VerticalAlignment = VerticalAlignment.Bottom;
-			} else if( verMode == BgImageVerticalMode.STRETCH ) {
+			} else if( verMode == BgImageVerticalMode.FILL ) {
 				bgImage.ClearValue(FrameworkElement.HeightProperty);
 				bgImage.VerticalAlignment = VerticalAlignment.Stretch;
 			}
@@ -616,7 +616,7 @@ namespace IxteTia.Controls {
 				}
 			}
 			switch( action.GetActionType() ) {
-				case NAction.ActionType.CHECK:
+				case NAction.ActionType.TOGGLE:
 				case NAction.ActionType.RADIO:
 					// Check and radio actions become checkable, but IsChecked is only ever set to
 					// true here and is not cleared when the action is unselected.

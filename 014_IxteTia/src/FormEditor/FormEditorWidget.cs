@@ -162,7 +162,7 @@ namespace IxteTia.FormEditor
       // A fill policy on an axis overrides the stored alignment on that axis with Stretch.
       var policy = nData.LayoutInfo.FillPolicy();
 
-      if (policy == SizePolicy.Horizontal || policy == SizePolicy.Both)
+      if (policy == SizePolicy.HORIZONTAL || policy == SizePolicy.BOTH)
         LayoutInfo.HAlign = System.Windows.HorizontalAlignment.Stretch;
       else
       {
@@ -180,7 +180,7 @@ namespace IxteTia.FormEditor
         }
       }
 
-      if (policy == SizePolicy.Vertical || policy == SizePolicy.Both)
+      if (policy == SizePolicy.VERTICAL || policy == SizePolicy.BOTH)
         LayoutInfo.VAlign = System.Windows.VerticalAlignment.Stretch;
       else
       {
@@ -200,11 +200,11 @@ namespace IxteTia.FormEditor
       var resizability = nData.GetResizability();
       // Fixed, HorizontalMixedFixed and VerticalMixedFixed count as resizeable on both axes here.
       // Only the width and height assignments below treat the fixed variants differently.
-      IsHorizontallyResizeable = resizability == Resizable.Horizontal || resizability == Resizable.HorizontalFixed || resizability == Resizable.Both || resizability == Resizable.Fixed || resizability == Resizable.HorizontalMixedFixed || resizability == Resizable.VerticalMixedFixed;
-      IsVerticallyResizeable = resizability == Resizable.Vertical || resizability == Resizable.VerticalFixed || resizability == Resizable.Both || resizability == Resizable.Fixed || resizability == Resizable.HorizontalMixedFixed || resizability == Resizable.VerticalMixedFixed;
+      IsHorizontallyResizeable = resizability == Resizable.HORIZONTAL || resizability == Resizable.HorizontalFixed || resizability == Resizable.BOTH || resizability == Resizable.NONE || resizability == Resizable.HorizontalMixedFixed || resizability == Resizable.VerticalMixedFixed;
+      IsVerticallyResizeable = resizability == Resizable.VERTICAL || resizability == Resizable.VerticalFixed || resizability == Resizable.BOTH || resizability == Resizable.NONE || resizability == Resizable.HorizontalMixedFixed || resizability == Resizable.VerticalMixedFixed;
       // A stored width is applied only when the axis is resizeable and not fixed on that axis. A
       // negative nData.Width leaves the element's own width.
-      if (IsHorizontallyResizeable && resizability != Resizable.HorizontalFixed && resizability != Resizable.Fixed && resizability != Resizable.HorizontalMixedFixed && nData.Width >= 0)
+      if (IsHorizontallyResizeable && resizability != Resizable.HorizontalFixed && resizability != Resizable.NONE && resizability != Resizable.HorizontalMixedFixed && nData.Width >= 0)
       {
         // In grid mode a stretched widget keeps the stored width only as a minimum so it can still
         // grow with its cell. Otherwise the width is exact and any earlier MinWidth is cleared.
@@ -218,7 +218,7 @@ namespace IxteTia.FormEditor
       }
       // This mirrors the width rule: fixed vertical modes and a negative nData.Height leave the
       // height alone.
-      if (IsVerticallyResizeable && resizability != Resizable.VerticalFixed && resizability != Resizable.Fixed && resizability != Resizable.VerticalMixedFixed && nData.Height >= 0)
+      if (IsVerticallyResizeable && resizability != Resizable.VerticalFixed && resizability != Resizable.NONE && resizability != Resizable.VerticalMixedFixed && nData.Height >= 0)
       {
         if (gridMode && LayoutInfo.VAlign == System.Windows.VerticalAlignment.Stretch)
           Widget.MinHeight = nData.Height;

@@ -34,17 +34,17 @@ namespace IxteTia.Util
 
             switch (question.GetButton())
             {
-                case NQuestionDialog.Button.Okcancel:
+                case NQuestionDialog.Button.OK_CANCEL:
                 {
                     button = MessageBoxButton.OKCancel;
                     break;
                 }
-                case NQuestionDialog.Button.YesNo:
+                case NQuestionDialog.Button.YES_NO:
                 {
                     button = MessageBoxButton.YesNo;
                     break;
                 }
-                case NQuestionDialog.Button.YesNoCancel:
+                case NQuestionDialog.Button.YES_NO_CANCEL:
                 {
                     button = MessageBoxButton.YesNoCancel;
                     break;
@@ -80,24 +80,24 @@ namespace IxteTia.Util
 
             switch (question.GetIcon())
             {
-                case NQuestionDialog.DlgImage.Error:
+                case NQuestionDialog.DlgImage.ERROR:
                     {
                         image = MessageBoxImage.Hand;
                         break;
                     }
-                case NQuestionDialog.DlgImage.Info:
+                case NQuestionDialog.DlgImage.INFORMATION:
                     {
                         image = MessageBoxImage.Asterisk;
                         break;
                     }
                 // NoImage still shows the question icon, because the message box always gets some
                 // image here.
-                case NQuestionDialog.DlgImage.NoImage:
+                case NQuestionDialog.DlgImage.NO_IMAGE:
                     {
                         image = MessageBoxImage.Question;
                         break;
                 }
-                case NQuestionDialog.DlgImage.Warning:
+                case NQuestionDialog.DlgImage.WARNING:
                     {
                         image = MessageBoxImage.Exclamation;
                         break;
@@ -114,39 +114,39 @@ namespace IxteTia.Util
 
             switch (question.GetDefaultAnswer())
             {
-                case NQuestionDialog.Result.Cancel:
+                case NQuestionDialog.Result.CANCEL:
                     {
                         defaultResult = MessageBoxResult.Cancel;
                         break;
                     }
-                case NQuestionDialog.Result.No:
+                case NQuestionDialog.Result.NO:
                     {
                         defaultResult = MessageBoxResult.No;
                         break;
                     }
-                case NQuestionDialog.Result.Ok:
+                case NQuestionDialog.Result.OK:
                     {
                         defaultResult = MessageBoxResult.OK;
                         break;
                     }
-                case NQuestionDialog.Result.Yes:
+                case NQuestionDialog.Result.YES:
                     {
                         defaultResult = MessageBoxResult.Yes;
                         break;
                 }
                 // Custom answers map by position: the first custom button is Yes, the second is
                 // No, and the third is Cancel.
-                case NQuestionDialog.Result.Custom1:
+                case NQuestionDialog.Result.CUSTOM1:
                     {
                         defaultResult = MessageBoxResult.Yes;
                         break;
                 }
-                case NQuestionDialog.Result.Custom2:
+                case NQuestionDialog.Result.CUSTOM2:
                     {
                         defaultResult = MessageBoxResult.No;
                         break;
                 }
-                case NQuestionDialog.Result.Custom3:
+                case NQuestionDialog.Result.CUSTOM3:
                     {
                         // With only two custom buttons there is no Cancel button, so the third
                         // custom answer falls back to No.

@@ -25,14 +25,14 @@ namespace IxteTia.Util {
             var eventType = licenseConnection.GetEventType();
             switch(eventType) 
             {
-                case NLicenseConnection.EventType.Timeout:
-                case NLicenseConnection.EventType.Lost:
+                case NLicenseConnection.EventType.EXPIRED:
+                case NLicenseConnection.EventType.LOST:
                         connReestablished = false;
                         var isRunning = licenseConnection.RunningOther || licenseConnection.RunningSelf;
                         // Save-and-exit is offered only when no other job is running, and this
                         // session either is idle or has recovery data.
                         var canSaveAndExit = (licenseConnection.HasRecovery || !licenseConnection.RunningSelf) && !licenseConnection.RunningOther;
-                        var viewType = eventType == NLicenseConnection.EventType.Lost ?
+                        var viewType = eventType == NLicenseConnection.EventType.LOST ?
                                                         canSaveAndExit ? LicenseServerConnectionLostView.Type.Lost_SaveAndExit :
                                                                          LicenseServerConnectionLostView.Type.Lost_Exit :
                                                         canSaveAndExit ? LicenseServerConnectionLostView.Type.Timeout_SaveAndExit :
@@ -59,7 +59,7 @@ namespace IxteTia.Util {
                         mainWindow.MainView.GetDispatcher().BeginInvoke(new Action(() => mainWindow.MainView.ShowDialog(view)));
                 break;
       
-                case NLicenseConnection.EventType.Reestablished:
+                case NLicenseConnection.EventType.REESTABLISHED:
                     // If the connection comes back while a save is running, resuming waits until
                     // the save finishes or fails.
                     if (saveInProgress) {
@@ -69,7 +69,7 @@ namespace IxteTia.Util {
                     resumeAction(false);
                 break;
 
-                case NLicenseConnection.EventType.SavingFinished:
+                case NLicenseConnection.EventType.SAVEDONE:
                     saveInProgress = false;
                     view.SetEnabled(true);
                     if (connReestablished) {                        
@@ -80,7 +80,7 @@ namespace IxteTia.Util {
 
                 // A failed save ends the program unless the connection has returned in the
                 // meantime.
-                case NLicenseConnection.EventType.SavingFailed:
+                case NLicenseConnection.EventType.SAVEABORTED:
                     saveInProgress = false;
                     if (connReestablished) {
                         view.SetEnabled(true);

@@ -191,7 +191,7 @@ namespace IxteTia.XFiles
         private int dualModeCounter;
         private int errorCount = -1;
         private string extFilePath;
-        private Util.ITestErrorCounter testErrorCounter;
+        private global::Util.ITestErrorCounter testErrorCounter;
 
         /// <summary>
         /// Derives the name, product tag, namespace and library folders from a script path. For
@@ -694,7 +694,7 @@ namespace IxteTia.XFiles
             return Directory.Exists(filesDirectory) ? filesDirectory : DirectoryPath;
         }
 
-        public void SetTestErrorCounter(Util.ITestErrorCounter testErrorCounter)
+        public void SetTestErrorCounter(global::Util.ITestErrorCounter testErrorCounter)
         {
             this.testErrorCounter = testErrorCounter;
         }

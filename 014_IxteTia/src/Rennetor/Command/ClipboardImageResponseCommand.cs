@@ -6,7 +6,7 @@ namespace Rennetor.Command {
         /// <summary>
         /// Reports whether the clipboard image was saved to a temporary file, and its path.
         /// </summary>
-        public ClipboardImageResponseCommand(Boolean tempImgSuccess, String imgPath) : base(CommandType.ClipboardImageResponse) {
+        public ClipboardImageResponseCommand(Boolean tempImgSuccess, String imgPath) : base(CommandType.CLIPBOARDIMAGERESPONSE) {
             AddParameter("TempImgSuccess", tempImgSuccess);
             AddParameter("ImgPath", imgPath);
         }

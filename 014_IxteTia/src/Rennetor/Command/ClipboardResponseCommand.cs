@@ -10,7 +10,7 @@ namespace Rennetor.Command {
     /// <summary>Constructor
     /// </summary>
     /// <param name="text">The clipboard text</param>
-    public ClipboardResponseCommand(String text): base(CommandType.ClipBoardResponse) {
+    public ClipboardResponseCommand(String text): base(CommandType.CLIPBOARDRESPONSE) {
       this.AddAttachment("ClipBoardText");
       mem = new System.IO.MemoryStream();
       // The leading byte 1 is written before the serialized text, so the attachment size counts it
