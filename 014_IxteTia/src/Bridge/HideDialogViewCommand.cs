@@ -1,5 +1,4 @@
 using Rennetor.Command;
-using Rennetor.UI;
 
 namespace IxteTia.Bridge {
   /// <summary>
@@ -7,7 +6,7 @@ namespace IxteTia.Bridge {
   /// </summary>
   public class HideDialogViewCommand : MainWindowCommand {
     public HideDialogViewCommand(MainWindow mainWindow, string hideView)
-      : base(mainWindow, CommandType.XDocHideDialog) {
+      : base(mainWindow, CommandType.HIDEDIALOGVIEW) {
       AddParameter("HideView", hideView);
     }
   }

@@ -1,5 +1,4 @@
 using Rennetor.Command;
-using Rennetor.UI;
 
 namespace IxteTia.Bridge {
   /// <summary>Command sent when a perspective is changed.
@@ -8,7 +7,7 @@ namespace IxteTia.Bridge {
   /// </summary>
   class PerspectiveCommand : MainWindowCommand {
     public PerspectiveCommand(MainWindow mainWindow, string perspective, string lastPerspective)
-      : base(mainWindow, CommandType.Perspective) {
+      : base(mainWindow, CommandType.PERSPECTIVE) {
       // LastPerspective is sent as given, so it may be null.
       AddParameter("Perspective", perspective);
       AddParameter("LastPerspective", lastPerspective);
