@@ -16,11 +16,8 @@ namespace Rennetor.LiveLink.AutoCAD.Bridge
 
         [ImportingConstructor]
         public Bridge50(ITransactionManager transactionManager, IStateManager stateManager)
+            : base(transactionManager, stateManager)
         {
-            _OperationsLog.AddToLog("Bridge Ops initializing");
-            _TransactionManager = transactionManager;
-            _StateManager = stateManager;
-            
             // The bridge is opened during construction, so the injected managers must be set
             // before this call.
             StartBridge();
@@ -30,16 +27,13 @@ namespace Rennetor.LiveLink.AutoCAD.Bridge
         {
             // Returns early when the bridge is already open, so a second call never opens another
             // service at the same pipe address and never subscribes to events twice.
-            if (_IsRennetorBridgeOpen )
+            if (IsRennetorBridgeOpen)
             {
                 return;
             }
 
             StartBidirectionalService(BaseAddress, EndPoint, ExposeMetaData);
-            _IsRennetorBridgeOpen = true;
-
-            _OperationsLog.AddToLog($@"bridge started at address: {BaseAddress} endpoint: {EndPoint}");
-            
+            IsRennetorBridgeOpen = true;
             RegisterEvents();
         }
     }

@@ -7,7 +7,7 @@ using Autodesk.AutoCAD.DatabaseServices;
 
 using AcAp = Autodesk.AutoCAD.ApplicationServices.Core.Application;
 
-namespace Rennetor.LiveLink.AutoCAD.Dwg
+namespace Rennetor.LiveLink.AutoCAD
 {
     /// <summary>
     /// Abstracted away the lower-level details of getting project info from the current active project

@@ -3,9 +3,7 @@ namespace Rennetor.LiveLink.AutoCAD.Dwg
     using Autodesk.AutoCAD.ApplicationServices;
 	using Autodesk.AutoCAD.DatabaseServices;
 	using Autodesk.AutoCAD.Geometry;
-	using Autodesk.AutoCAD.GraphicsInterface; 
 	using Autodesk.AutoCAD.Runtime;
-	using Autodesk.AutoCAD.Windows;
 	using System;
 	using System.Collections.Generic;
 	using System.ComponentModel;

@@ -170,7 +170,7 @@ namespace Rennetor.LiveLink.AutoCAD.Dwg
         {
             string rennetorUnit;
 
-            var assocValueDependenciesDict = explicitConstraints.Where(x => (isAngularConstraint) ? x.ValueDependencyId.ObjectClass == RXObject.GetClass(typeof(AssocValueDependency)) : x.ValueDependencyId.ObjectClass == RXObject.GetClass(typeof(AssocValueDependency))).Select((x) => x.ValueDependencyId).ToList();
+            var assocValueDependenciesDict = explicitConstraints.Where(x => (isAngularConstraint) ? x is AngleConstraint && x.ValueDependencyId.ObjectClass == RXObject.GetClass(typeof(AssocValueDependency)) : !(x is AngleConstraint) && x.ValueDependencyId.ObjectClass == RXObject.GetClass(typeof(AssocValueDependency))).Select((x) => x.ValueDependencyId).ToList();
 
             // retrieve all value dependencies
             var assocDependencies = assocValueDependenciesDict.OfType<AssocValueDependency>(transaction, OpenMode.ForRead).Select((x) => x.DependentOnObject).ToList();

@@ -10,6 +10,7 @@ using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.Colors;
+using Rennetor.LiveLink.AutoCAD.Loader;
 using Surface = Autodesk.AutoCAD.DatabaseServices.Surface;
 
 namespace Rennetor.LiveLink.AutoCAD.Dwg

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
+using Rennetor.LiveLink.AutoCAD.Interfaces;
 
 namespace Rennetor.LiveLink.AutoCAD.Loader
 {

@@ -8,6 +8,7 @@ namespace Rennetor.LiveLink.AutoCAD.Loader
     using System.Reflection;
 
     using Autodesk.AutoCAD.ApplicationServices;
+    using Rennetor.LiveLink.AutoCAD.Interfaces;
 
     using Microsoft.Win32;
 

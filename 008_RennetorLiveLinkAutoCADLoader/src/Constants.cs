@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Diagnostics.CodeAnalysis;
+using Rennetor.LiveLink.AutoCAD.Interfaces;
 
 
 namespace Rennetor.LiveLink.AutoCAD.Loader

@@ -44,4 +44,19 @@ namespace Rennetor.LiveLink.AutoCAD.Loader
 
     }
 
+    /// <summary>
+    /// The "Version" entries of a supported-versions section, keyed by their number.
+    /// </summary>
+    public class VersionElementCollection : ConfigurationElementCollection
+    {
+        protected override ConfigurationElement CreateNewElement()
+        {
+            return new VersionElement();
+        }
+
+        protected override object GetElementKey(ConfigurationElement element)
+        {
+            return ((VersionElement)element).Version;
+        }
+    }
 }

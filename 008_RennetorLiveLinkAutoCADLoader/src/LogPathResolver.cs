@@ -3,6 +3,7 @@ namespace Rennetor.LiveLink.AutoCAD.Loader
     using System;
     using System.Globalization;
     using System.IO;
+    using Rennetor.LiveLink.AutoCAD.Interfaces;
 
     /// <summary>
     /// Picks a writable log folder, creating it when needed; returns an empty string only if all

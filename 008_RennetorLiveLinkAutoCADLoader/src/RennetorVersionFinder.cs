@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using Rennetor.LiveLink.AutoCAD.Interfaces;
 
 namespace Rennetor.LiveLink.AutoCAD.Loader
 {
