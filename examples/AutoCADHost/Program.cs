@@ -27,13 +27,14 @@ namespace AutoCADHost
 {
     public static class Program
     {
-        private static readonly string PlugInFolder = Path.GetDirectoryName(typeof(Program).Assembly.Location);
+        private static readonly string PlugInFolder = Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), "autocad");
         private static readonly Dictionary<Type, object> CommandObjects = new Dictionary<Type, object>();
         private static string _Work;
         private static IExtensionApplication _PlugIn;
 
         public static int Main(string[] args)
         {
+            AppDomain.CurrentDomain.AssemblyResolve += ResolvePlugIn;
             _Work = Path.Combine(Path.GetTempPath(), "AutoCADHost");
             Directory.CreateDirectory(_Work);
             StartHost();
@@ -67,6 +68,13 @@ namespace AutoCADHost
             return failures;
         }
 
+        /// <summary>The host finds the plug-in's assemblies in the plug-in's folder.</summary>
+        private static Assembly ResolvePlugIn(object sender, ResolveEventArgs e)
+        {
+            string file = Path.Combine(PlugInFolder, new AssemblyName(e.Name).Name + ".dll");
+            return File.Exists(file) ? Assembly.LoadFrom(file) : null;
+        }
+
         /// <summary>The host's session: its release, the system variables the add-in reads, the Windows environment, and an installed suite.</summary>
         private static void StartHost()
         {
@@ -80,7 +88,7 @@ namespace AutoCADHost
             File.Delete(Path.Combine(_Work, "acad.cuix"));
 
             // The installer's part: the suite's root is two levels above this folder.
-            string root = Path.GetFullPath(Path.Combine(PlugInFolder, "..", ".."));
+            string root = Path.GetFullPath(Path.Combine(PlugInFolder, "..", "..", ".."));
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Rennetor\RENNETOR52a"))
                 key.SetValue("ROOT", root);
         }
