@@ -14,7 +14,21 @@ namespace RallaVik
             /// </summary>
             CREATE,
             SHOW_NO_FOCUS,
-            SHOW_FOCUS
+            SHOW_FOCUS,
+            ATTACH,
+            TOGGLE,
+            BELOW_TARGET,
+            ABOVE_SOURCE,
+            EXPLICIT_ACTIVATE,
+            PASSIVE_TOOL_WINDOW,
+            NormalAndFocus,
+            // The operations a server view (NData's view container) names.
+            OPEN,
+            OPEN_DIALOG,
+            CLOSE,
+            REFRESH_CURRENT,
+            RETURN_PREVIOUS,
+            SHOW_INLINE
         }
     }
 }
