@@ -4,15 +4,17 @@
 // commands named on its command line, and plays the solver's side of the bridge by calling the
 // composed bridge object directly (WCF named pipes do not run under Mono).
 //
-//   AutoCADHost.exe [CMPH_PARAMS|CMPH_HELP|CMPH_RUNAPP|CMPH_CSERVER|tags|bridge] ...
+//   AutoCADHost.exe [CMPH_PARAMS|CMPH_HELP|CMPH_RUNAPP|CMPH_CSERVER|drawing|bridge] ...
+//
+// Under Mono the loader's MEF composition stops at DwgOperations, whose interface method
+// ShowModalWindow takes a WPF Window: Mono cannot lay out that class. "drawing" then runs the
+// drawing side the way DwgOperations drives it (units, parameters with their tags, values set
+// back, geometry export, the test automation's file commands); "bridge" reports what is missing.
 using System;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
-using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Windows.Input;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Runtime;
@@ -43,6 +45,12 @@ namespace AutoCADHost
 
             // NETLOAD: the editor runs the load as a command and is quiescent again after it.
             drawing.Editor.Command(LoadPlugIn);
+            Console.WriteLine(File.ReadAllText(Path.Combine(Environment.GetEnvironmentVariable("ALLUSERSPROFILE"), @"RENNETOR\LiveLinkforAutoCAD\BootLog.txt")));
+            if (Composed.TransactionManager == null)
+            {
+                Console.WriteLine("MEF composition did not complete (see above); the AutoCAD state manager is started as MEF starts it.");
+                drawing.Editor.Command(StartStateManager);
+            }
             Console.WriteLine("Partial menus loaded: {0}", string.Join(", ", AcadApp.LoadedPartialMenus));
 
             int failures = 0;
@@ -51,8 +59,8 @@ namespace AutoCADHost
                 Console.WriteLine("== {0}", name);
                 try
                 {
-                    if (name == "tags")
-                        SaveSelection();
+                    if (name == "drawing")
+                        RunDrawingSide();
                     else if (name == "bridge")
                         CallBridge();
                     else
@@ -178,11 +186,68 @@ namespace AutoCADHost
         /// <summary>What the plug-in composed (the solver reaches these through the pipe).</summary>
         private static CompositionRoot Composed
         {
-            get
+            get { return (CompositionRoot)Field(Field(_PlugIn, "_Bootstrapper"), "_Root"); }
+        }
+
+        /// <summary>As MEF starts the state manager: its optional test commands set, then OnImportsSatisfied.</summary>
+        private static void StartStateManager()
+        {
+            new Rennetor.LiveLink.AutoCAD.Dwg.AutocadStateManager { _TestCommands = new Rennetor.LiveLink.AutoCAD.Dwg.TestAutomation() }.OnImportsSatisfied();
+        }
+
+        /// <summary>The drawing side as DwgOperations drives it, on the active drawing.</summary>
+        private static void RunDrawingSide()
+        {
+            Database database = AcadApp.DocumentManager.MdiActiveDocument.Database;
+            var builder = new Rennetor.LiveLink.AutoCAD.Dwg.ServiceBuilder(new Dictionary<string, Handle>(), new Dictionary<string, ObjectId>(), new Rennetor.LiveLink.AutoCAD.Core.Resources.ErrorMessageResource());
+            IMeasurementUnitConverter units = builder.CreateMeasurementUnitConverter();
+            string length = units.ConvertToRennetorLengthUnit(builder.CreateDwgUnitResolver().GetAutoCadLinearUnit());
+            Console.WriteLine("units: length {0}, angle {1}", length, units.ConvertToRennetorAngularUnit(units.GetAutocadAngularUnit(database.Aunits)));
+
+            var resolver = new Rennetor.LiveLink.AutoCAD.Dwg.DwgParameterResolver(database, builder);
+            List<IParameterEntity> parameters = resolver.GetConstraintParameters().ToList();
+            Print(parameters);
+
+            // The user's pick in the parameter dialog, kept in the drawing: every row that can be sent.
+            var tagger = builder.CreateSynchronizationTagger();
+            foreach (IParameterEntity parameter in parameters.Where(x => x.IsSelectableForTransfer))
+                tagger.TagEntityForSynchronization(database, parameter);
+            Console.WriteLine("tags stored; read back:");
+            parameters = new Rennetor.LiveLink.AutoCAD.Dwg.DwgParameterResolver(database, builder).GetConstraintParameters().ToList();
+            Print(parameters);
+
+            // setEquations: the solver's values, written in each parameter's drawing unit.
+            var converter = new ParameterConverter();
+            List<IParameterEntity> values = converter.ToParameterEntityList(new[] { "d1", "ang1", "width", "nosuch" }, new[] { "30", "45.5", "42", "1" });
+            values = converter.ToAutocadExpression(parameters.Where(x => x.IsSelectedForTransfer), values);
+            resolver = new Rennetor.LiveLink.AutoCAD.Dwg.DwgParameterResolver(database, builder);
+            Console.WriteLine("set: {0}; warning: {1}", resolver.SetParameterExpressions(values), resolver.ParamNotFound.TrimEnd('\0'));
+            Print(new Rennetor.LiveLink.AutoCAD.Dwg.DwgParameterResolver(database, builder).GetConstraintParameters());
+
+            // exportModel2: a .sat and a .txt for each body.
+            Directory.CreateDirectory(Path.Combine(_Work, "solver"));
+            foreach (string file in builder.CreateGeometryExtractor(database, length).GetGeometry(Windows(Path.Combine(_Work, "solver", "model.mph"))))
             {
-                object bootstrapper = Field(_PlugIn, "_Bootstrapper");
-                return (CompositionRoot)Field(bootstrapper, "_Root");
+                Console.WriteLine("export: {0}", file);
+                foreach (string line in File.ReadAllLines(file))
+                    Console.WriteLine("    {0}", line);
             }
+
+            // saveModel, close, openModel: the test automation's commands.
+            var automation = new Rennetor.LiveLink.AutoCAD.Dwg.TestAutomation { FileName = AcadApp.DocumentManager.MdiActiveDocument.Name };
+            automation.CMPH_SAVE();
+            automation.CMPH_CLOSE();
+            Console.WriteLine("closed; active now {0}", AcadApp.DocumentManager.MdiActiveDocument.Name);
+            automation.CMPH_OPEN();
+            Console.WriteLine("opened {0}; its parameters:", AcadApp.DocumentManager.MdiActiveDocument.Name);
+            Print(new Rennetor.LiveLink.AutoCAD.Dwg.DwgParameterResolver(AcadApp.DocumentManager.MdiActiveDocument.Database, builder).GetConstraintParameters());
+        }
+
+        private static void Print(IEnumerable<IParameterEntity> parameters)
+        {
+            foreach (IParameterEntity parameter in parameters)
+                Console.WriteLine("  {0,-6} {1,-14} {2,-18} {3,-4} {4}{5}", parameter.Name, parameter.AutocadExpression, parameter.RennetorExpression, parameter.RennetorUnit,
+                    parameter.IsSelectableForTransfer ? "selectable" : "-", parameter.HasSynchronizationTag ? " tagged" : string.Empty);
         }
 
         private static object Field(object owner, string name)
@@ -198,7 +263,7 @@ namespace AutoCADHost
         {
             MethodInfo method = AppDomain.CurrentDomain.GetAssemblies()
                 .Where(x => x.GetName().Name.StartsWith("RennetorLiveLinkAutoCAD", StringComparison.Ordinal))
-                .SelectMany(x => x.GetTypes()).SelectMany(x => x.GetMethods())
+                .SelectMany(LoadableTypes).Where(x => x.IsClass).SelectMany(Methods)
                 .First(x => x.GetCustomAttributes(typeof(CommandMethodAttribute), false).Cast<CommandMethodAttribute>().Any(a => a.GlobalName == name));
             object commands;
             if (!CommandObjects.TryGetValue(method.DeclaringType, out commands))
@@ -206,58 +271,36 @@ namespace AutoCADHost
             AcadApp.DocumentManager.MdiActiveDocument.Editor.Command(() => method.Invoke(commands, null));
         }
 
-        /// <summary>
-        /// The user's part in the parameter dialog, which is WPF and does not load under Mono:
-        /// the rows the dialog shows (as its view-model gets them), every row that can be sent
-        /// ticked, "keep in the drawing" on, and Save. The tags are then read back.
-        /// </summary>
-        private static void SaveSelection()
+        /// <summary>The types that load: under Mono, those that derive from WPF types do not.</summary>
+        private static IEnumerable<Type> LoadableTypes(Assembly assembly)
         {
-            ITransactionManager transactionManager = Composed.TransactionManager;
-            var dialog = new DialogState(transactionManager);
-            foreach (ConstraintParameter row in dialog.ObservableParameters.Where(x => x.IsSelectableForTransfer))
-                row.IsSelectedForTransfer = true;
-            dialog.AppendToDwgFile = true;
             try
             {
-                dialog.SaveSelectionCommand.Execute(null);
+                return assembly.GetTypes();
             }
-            catch (TypeLoadException e)
+            catch (ReflectionTypeLoadException e)
             {
-                Console.WriteLine("(closing the dialog window needs WPF: {0})", e.Message);
+                return e.Types.Where(x => x != null);
             }
-            catch (FileNotFoundException e)
-            {
-                Console.WriteLine("(closing the dialog window needs WPF: {0})", e.Message);
-            }
-
-            foreach (IParameterEntity parameter in transactionManager.GetParameters())
-                Console.WriteLine("{0,-8} {1,-12} {2,-10} {3,-4} {4}", parameter.Name, parameter.AutocadExpression, parameter.RennetorExpression, parameter.RennetorUnit,
-                    parameter.HasSynchronizationTag ? "tagged " + string.Join(" | ", Tag(parameter)) : "-");
         }
 
-        /// <summary>The Xrecord kept under "Rennetor" in the parameter's extension dictionary.</summary>
-        private static IEnumerable<object> Tag(IParameterEntity parameter)
+        private static IEnumerable<MethodInfo> Methods(Type type)
         {
-            Database database = AcadApp.DocumentManager.MdiActiveDocument.Database;
-            using (Transaction transaction = database.TransactionManager.StartTransaction())
+            try
             {
-                foreach (ObjectId id in ((AssocNetwork)transaction.GetObject(AssocNetwork.GetInstanceFromObject(database.CurrentSpaceId, false, true, "ACAD_ASSOCNETWORK"), OpenMode.ForRead)).GetActions)
-                {
-                    var variable = transaction.GetObject(id, OpenMode.ForRead) as AssocVariable;
-                    if (variable == null || variable.Name != parameter.Name)
-                        continue;
-                    var dictionary = (DBDictionary)transaction.GetObject(variable.ExtensionDictionary, OpenMode.ForRead);
-                    return ((Xrecord)transaction.GetObject(dictionary.GetAt("Rennetor"), OpenMode.ForRead)).Data.Select(x => x.Value).ToList();
-                }
+                return type.GetMethods();
             }
-
-            return Enumerable.Empty<object>();
+            catch (TypeLoadException)
+            {
+                return Enumerable.Empty<MethodInfo>();
+            }
         }
 
         /// <summary>The solver's calls on the bridge of release 5.2a.</summary>
         private static void CallBridge()
         {
+            if (Composed.Bridges == null)
+                throw new InvalidOperationException("no bridge was composed (MEF stops at DwgOperations under Mono)");
             IBidirectionalService bridge = Composed.Bridges.First(x => x.GetType().Name == "Bridge52a");
             Console.WriteLine("getActiveDocument: {0}", bridge.getActiveDocument(0).TrimEnd('\0'));
             Console.WriteLine("selectDocument(model.dwg): {0}", bridge.selectDocument(1, new[] { "model.dwg" }));
@@ -292,35 +335,6 @@ namespace AutoCADHost
             string warning = string.Empty;
             List<string> info = bridge.getParameterInfo(null, ref warning);
             Console.WriteLine("getParameterInfo: {0}{1}", string.Join(" ", info), warning.Length > 0 ? " (" + warning + ")" : string.Empty);
-        }
-
-        /// <summary>
-        /// The parameter dialog's state as the user leaves it. Its rows come as the dialog's
-        /// view-model gets them: the drawing's parameters, merged with the confirmed selection.
-        /// </summary>
-        private sealed class DialogState : IParameterRootViewModel
-        {
-            public DialogState(ITransactionManager transactionManager)
-            {
-                IEnumerable<IParameterEntity> parameters = transactionManager.MergeConfirmedSelection(transactionManager.GetParameters());
-                ConstraintParametersList = new Collection<ConstraintParameter>(new ParameterConverter().ToConstraintParameterList(parameters));
-                ObservableParameters = new ObservableCollection<ConstraintParameter>(ConstraintParametersList);
-                SaveSelectionCommand = new SaveSelectionCommand(transactionManager, this);
-            }
-
-            public ICommand SaveSelectionCommand { get; private set; }
-
-            public bool IsDarkTheme { get { return false; } }
-
-            public Collection<ConstraintParameter> ConstraintParametersList { get; private set; }
-
-            public ObservableCollection<ConstraintParameter> ObservableParameters { get; private set; }
-
-            public ICollectionView Parameters { get; set; }
-
-            public bool IsReadOnlyDocument { get { return false; } }
-
-            public bool AppendToDwgFile { get; set; }
         }
     }
 }
