@@ -8,7 +8,7 @@ namespace IxteTia.Bridge
         /// Optional arguments are sent only when set, so a null or false value means the server's
         /// default, not an empty value.
         /// </summary>
-        public InitializeGraphicsCommand(int step, string[] systemFonts, string objectToSelect, string desktopTag, bool makeNewModel) :
+        public InitializeGraphicsCommand(int step, string[] systemFonts, string objectToSelect = null, string desktopTag = null, bool makeNewModel = false) :
             base(CommandType.INITIALIZE_GRAPHICS)
         {
             AddParameter("Step", step);

@@ -20,7 +20,7 @@ namespace IxteTia.Bridge
         /// Data, DataArray and Data2DArray are separate keys, so the shape of the input decides
         /// which one the server reads. A null property is not sent at all.
         /// </summary>
-        public ParseCommand(ReturnType type, string data, string property) : base(CommandType.Parse)
+        public ParseCommand(ReturnType type, string data, string property = null) : base(CommandType.PARSE)
         {
             AddParameter("ReturnType", type.ToString());
             AddParameter("Data", data);
@@ -30,7 +30,7 @@ namespace IxteTia.Bridge
             }
         }
 
-        public ParseCommand(ReturnType type, string[] data, string property) : base(CommandType.Parse)
+        public ParseCommand(ReturnType type, string[] data, string property = null) : base(CommandType.PARSE)
         {
             AddParameter("ReturnType", type.ToString());
             AddParameter("DataArray", data);
@@ -40,7 +40,7 @@ namespace IxteTia.Bridge
             }
         }
 
-        public ParseCommand(ReturnType type, string[][] data, string property) : base(CommandType.Parse)
+        public ParseCommand(ReturnType type, string[][] data, string property = null) : base(CommandType.PARSE)
         {
             AddParameter("ReturnType", type.ToString());
             AddParameter("Data2DArray", data);

@@ -919,7 +919,7 @@ namespace IxteTia.Controls {
         /// Focus is dropped first so uncommitted input is handled before the action is sent. For
         /// undo and redo this is flagged separately.
         /// </summary>
-        public static void RunAction( MainWindow mainWindow, string actionTag, string viewTag, string context, string widgetTag, string menuContext, bool isBlocking, string[] arguments, bool isFocusable, bool modelBuilder, Action revertAction, Action<BridgeCommand> prepareAction, bool isX ) {
+        public static void RunAction( MainWindow mainWindow, string actionTag, string viewTag, string context, string widgetTag, string menuContext, bool isBlocking, string[] arguments, bool isFocusable, bool modelBuilder, Action revertAction, Action<BridgeCommand> prepareAction, bool isX = false ) {
 			if( isFocusable ) {
 				mainWindow.TriggerFocusLost( true, isUndoRedo( actionTag ) );
 			}

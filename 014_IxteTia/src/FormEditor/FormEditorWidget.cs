@@ -126,7 +126,7 @@ namespace IxteTia.FormEditor
 
             // This converter runs in grid mode without listeners, so the preview content does not
             // react like a live form.
-            var tmpConverter = new NWidgetToWpf(mainWindow, null, null, null, gridMode: true);
+            var tmpConverter = new NWidgetToWpf(mainWindow, null, null, null, forDialogBox: true);
             tmpConverter.AddListeners = false;
             var content = tmpConverter.AddWidgetToPanel(container, nData.NWidget);
 
@@ -198,13 +198,13 @@ namespace IxteTia.FormEditor
         }
       }
       var resizability = nData.GetResizability();
-      // Fixed, HorizontalMixedFixed and VerticalMixedFixed count as resizeable on both axes here.
-      // Only the width and height assignments below treat the fixed variants differently.
-      IsHorizontallyResizeable = resizability == Resizable.HORIZONTAL || resizability == Resizable.HorizontalFixed || resizability == Resizable.BOTH || resizability == Resizable.NONE || resizability == Resizable.HorizontalMixedFixed || resizability == Resizable.VerticalMixedFixed;
-      IsVerticallyResizeable = resizability == Resizable.VERTICAL || resizability == Resizable.VerticalFixed || resizability == Resizable.BOTH || resizability == Resizable.NONE || resizability == Resizable.HorizontalMixedFixed || resizability == Resizable.VerticalMixedFixed;
+      // NONE, BOTH_HORIZONTALAUTO and BOTH_VERTICALAUTO count as resizeable on both axes here.
+      // Only the width and height assignments below treat the auto-sized variants differently.
+      IsHorizontallyResizeable = resizability == Resizable.HORIZONTAL || resizability == Resizable.HORIZONTALAUTO || resizability == Resizable.BOTH || resizability == Resizable.NONE || resizability == Resizable.BOTH_HORIZONTALAUTO || resizability == Resizable.BOTH_VERTICALAUTO;
+      IsVerticallyResizeable = resizability == Resizable.VERTICAL || resizability == Resizable.VERTICALAUTO || resizability == Resizable.BOTH || resizability == Resizable.NONE || resizability == Resizable.BOTH_HORIZONTALAUTO || resizability == Resizable.BOTH_VERTICALAUTO;
       // A stored width is applied only when the axis is resizeable and not fixed on that axis. A
       // negative nData.Width leaves the element's own width.
-      if (IsHorizontallyResizeable && resizability != Resizable.HorizontalFixed && resizability != Resizable.NONE && resizability != Resizable.HorizontalMixedFixed && nData.Width >= 0)
+      if (IsHorizontallyResizeable && resizability != Resizable.HORIZONTALAUTO && resizability != Resizable.NONE && resizability != Resizable.BOTH_HORIZONTALAUTO && nData.Width >= 0)
       {
         // In grid mode a stretched widget keeps the stored width only as a minimum so it can still
         // grow with its cell. Otherwise the width is exact and any earlier MinWidth is cleared.
@@ -218,7 +218,7 @@ namespace IxteTia.FormEditor
       }
       // This mirrors the width rule: fixed vertical modes and a negative nData.Height leave the
       // height alone.
-      if (IsVerticallyResizeable && resizability != Resizable.VerticalFixed && resizability != Resizable.NONE && resizability != Resizable.VerticalMixedFixed && nData.Height >= 0)
+      if (IsVerticallyResizeable && resizability != Resizable.VERTICALAUTO && resizability != Resizable.NONE && resizability != Resizable.BOTH_VERTICALAUTO && nData.Height >= 0)
       {
         if (gridMode && LayoutInfo.VAlign == System.Windows.VerticalAlignment.Stretch)
           Widget.MinHeight = nData.Height;
@@ -256,7 +256,7 @@ namespace IxteTia.FormEditor
       Grid container = new Grid();
       container.ShowGridLines = NWidgetToWpf.ShowGridLines;
 
-      var tmpConverter = new NWidgetToWpf(mainWindow, null, null, null, gridMode: false);
+      var tmpConverter = new NWidgetToWpf(mainWindow, null, null, null, forDialogBox: false);
       tmpConverter.AddListeners = false;
       tmpConverter.AddWidgetToPanel(container, nData.NWidget);
 

@@ -9,6 +9,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
+using Table = IxteTia.Controls.Table;
 
 namespace IxteTia.FormEditor
 {
@@ -352,7 +353,7 @@ namespace IxteTia.FormEditor
                         resizeType == ResizeType.RIGHT ? actWidget.EntityPath : null,
                         resizeType == ResizeType.BOTTOM ? actWidget.EntityPath : null);
 
-                    tableLayoutManager.MainWindow.CommandManager.Run(new FormEditorGridSelectCommand(tableLayoutManager.MainWindow, tableLayoutManager.getViewID(), actWidget.EntityPath, (int)(resizeType == ResizeType.RIGHT ? widget.Width : widget.Height), resizeType == ResizeType.RIGHT ? FormEditorGridSelectCommand.Select.SET_COLUMN_WIDTH : FormEditorGridSelectCommand.Select.SET_ROW_HEIGHT));
+                    tableLayoutManager.MainWindow.CommandManager.Run(new FormEditorGridSelectCommand(tableLayoutManager.MainWindow, tableLayoutManager.getViewID(), actWidget.EntityPath, (int)(resizeType == ResizeType.RIGHT ? widget.Width : widget.Height), resizeType == ResizeType.RIGHT ? FormEditorGridSelectCommand.Select.RECORD_WIDGET_WIDTH : FormEditorGridSelectCommand.Select.RECORD_WIDGET_HEIGHT));
                 }
             }
             InvalidateVisual();

@@ -165,8 +165,8 @@ namespace IxteTia.FormEditor
                     new Bridge.FormEditorGridSelectCommand(
                         tableLayoutManager.MainWindow,
                         tableLayoutManager.getViewID(), (resizeType == ResizeType.RIGHT ?
-                          Bridge.FormEditorGridSelectCommand.Select.RESIZE_PPRIORITY_RIGHT :
-                          Bridge.FormEditorGridSelectCommand.Select.RESIZE_PPRIORITY_BOTTOM), (int)(resizeType == ResizeType.RIGHT ?
+                          Bridge.FormEditorGridSelectCommand.Select.RECORD_TABLE_WIDTH :
+                          Bridge.FormEditorGridSelectCommand.Select.RECORD_TABLE_HEIGHT), (int)(resizeType == ResizeType.RIGHT ?
                                 tableLayoutManager.LayoutGrid.Width : tableLayoutManager.LayoutGrid.Height)));
             }
         }

@@ -728,7 +728,7 @@ namespace IxteTia.XFiles {
         }
 
         public void saveMainWindowImage(string filePath) {
-            XUtil.SaveSnapshot(Player, (System.Windows.FrameworkElement)null, (System.Windows.FrameworkElement)MainWindow.MainView, filePath);
+            XUtil.SaveSnapshot(Player, (IMainWindowView)null, (System.Windows.FrameworkElement)MainWindow.MainView, filePath);
         }
 
         public void docImage(string filename) {
@@ -745,7 +745,7 @@ namespace IxteTia.XFiles {
         }
 
         private void SaveScreenSnapshot(string filePath) {
-            XUtil.SaveSnapshot(Player, (System.Windows.FrameworkElement)null, (System.Windows.FrameworkElement)null, filePath);
+            XUtil.SaveSnapshot(Player, (IMainWindowView)null, (System.Windows.FrameworkElement)null, filePath);
         }
 
         public void docFeatureViewImage(string filename) {
@@ -932,7 +932,7 @@ namespace IxteTia.XFiles {
         }
 
         public virtual void windowAction(string windowTag, string actionName) {
-            Player.Execute(() => WidgetUtil.RunAction(MainWindow, actionName, windowTag, "WINDOW"));
+            Player.Execute(() => WidgetUtil.RunAction(MainWindow, actionName, windowTag, "WINDOW", null, null));
         }
 
         public bool isWindowActionSelected(string windowTag, string actionName) {

@@ -10,6 +10,7 @@ using System.Windows.Media;
 using IxteTia.Controls;
 using RallaVik;
 using Rennetor.Logging;
+using IxteTia.XFiles.XML;
 
 namespace IxteTia.XFiles {
 	/// <summary>

@@ -311,6 +311,14 @@ namespace IxteTia.XFiles
 		}
 
 		/// <summary>
+		/// The scripts pass anonymous methods, which have no delegate type of their own.
+		/// </summary>
+		public void Execute(Action statement)
+		{
+			Execute((Delegate)statement);
+		}
+
+		/// <summary>
 		/// Executes a statement in the current X-file.
 		/// </summary>
 		/// <param name="statement"></param>

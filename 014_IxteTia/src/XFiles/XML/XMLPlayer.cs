@@ -6,6 +6,7 @@ using RallaVik;
 using System.Xml.Linq;
 using System.Text;
 using System.Collections.Generic;
+using static IxteTia.XFiles.XML.XMLPlayerStatement;
 
 namespace IxteTia.XFiles.XML
 {
