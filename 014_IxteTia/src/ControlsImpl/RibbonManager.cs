@@ -3,6 +3,7 @@ using IxteTia.Controls;
 using IxteTia.Help;
 using IxteTia.XFiles;
 using IxteTia.XFiles.XML;
+using Communication.Communication.DocClient;
 using Rennetor.Command;
 using Rennetor.NData;
 using RallaVik;
