@@ -80,6 +80,15 @@ namespace IxteTia.FormEditor
                 {
                     layer.Add(SketchGridManager.SketchRulerAdorner);
                 }
+                // Frames of widgets selected before the editor was shown.
+                foreach (SelectedControl selected in selection.Where(s => VisualTreeHelper.GetParent(s.EditorWidget.HighlightAdorner) == null))
+                {
+                    AdornerLayer widgetLayer = AdornerLayer.GetAdornerLayer(selected.Control);
+                    if (widgetLayer != null)
+                    {
+                        widgetLayer.Add(selected.EditorWidget.HighlightAdorner);
+                    }
+                }
             };
             Load(nData);
         }

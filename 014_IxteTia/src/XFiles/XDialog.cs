@@ -598,7 +598,7 @@ namespace IxteTia.XFiles
 
         public void formEditorSelectGridCells(int[][] cells)
         {
-            Play("formEditorSelectGridCells", () => GetTableLayoutManager().SelectCells(cells), cells);
+            Play("formEditorSelectGridCells", () => GetTableLayoutManager().SelectCells(cells), new object[] { cells });
         }
 
         public void formEditorSelectGridTable()
