@@ -8,7 +8,8 @@ using System.Collections;
 
 public class CsExcel
 {
-    private static string _debugFolder = Environment.SystemDirectory.Substring(0, 3) + "comsoltemp";
+    // The system drive's root; Mono has no system folder ("") and takes "/".
+    private static string _debugFolder = Path.GetPathRoot(Environment.SystemDirectory + "/") + "comsoltemp";
     private static string _logFile = "csextest.log";
 
     // Keep track of the latest string returned

@@ -68,7 +68,8 @@ namespace Rennetor.Bidirectional.Base {
     [ServiceBehavior (InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Single)]
     public abstract class BidirectionalBase : IBidirectionalService {
 
-        protected string debugFolder = Environment.SystemDirectory.Substring(0, 3) + "RennetorTemp";
+        // The system drive's root; Mono has no system folder ("") and takes "/".
+        protected string debugFolder = Path.GetPathRoot(Environment.SystemDirectory + "/") + "RennetorTemp";
 
         protected string _lastError = String.Empty;
         protected string _lastErrorDetails = String.Empty;

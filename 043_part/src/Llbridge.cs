@@ -395,7 +395,8 @@ public partial class Llbridge
     /*** Private Variables ***/
 
     // Debug file at the location debugFolder
-    private static string _debugFolder = Environment.SystemDirectory.Substring(0, 3) + "RennetorTemp";
+    // The system drive's root; Mono has no system folder ("") and takes "/".
+    private static string _debugFolder = Path.GetPathRoot(Environment.SystemDirectory + "/") + "RennetorTemp";
     private static string _logFile = "bridge_log.txt";
 }
 

@@ -11,7 +11,8 @@ namespace RennetorServer
     /// <summary>
     /// TESTUTIL with Operation=FileService asks the client for the file service named by Request
     /// (an NFileTransfer class, its properties given as further parameters) and answers with the
-    /// client's final reply as a JSON map (Jsonmap). Operation=Echo reads the arguments that
+    /// client's final reply as a JSON map (Jsonmap). Operation=CadOperation sends the CAD operation
+    /// named by Request in the same way (CadOperationCommands). Operation=Echo reads the arguments that
     /// CommunicationUtil.AddObjectArguments packs and sends each value back encoded for
     /// DataTypeSerializer, as widget binary data i with binary ID i + 1.
     /// </summary>
@@ -24,6 +25,7 @@ namespace RennetorServer
                 switch (command.Get("Operation"))
                 {
                     case "FileService": return FileService(command);
+                    case "CadOperation": return CadOperationCommands.Send(command);
                     case "Echo": return Echo(command);
                     default: throw new CommandException("Unknown test operation " + command.Get("Operation"));
                 }
@@ -32,10 +34,20 @@ namespace RennetorServer
 
         private static CommandAnswer FileService(ClientCommand command)
         {
-            Type type = typeof(NFileTransfer).Assembly.GetTypes().FirstOrDefault(t => t.Name == command.Get("Request"));
-            if (type == null || type.IsAbstract || !typeof(NFileTransfer).IsAssignableFrom(type))
-                throw new CommandException("Not a file service: " + command.Get("Request"));
-            var request = (NFileTransfer)Activator.CreateInstance(type);
+            var request = (NFileTransfer)CreateRequest(command, typeof(NFileTransfer));
+            return new CommandAnswer { Jsonmap = Jsonmap(ClientFileTransfer.Run(command.Connection, request)) };
+        }
+
+        /// <summary>
+        /// The subclass of baseType named by the Request parameter, its properties set from the
+        /// parameters of the same names.
+        /// </summary>
+        public static object CreateRequest(ClientCommand command, Type baseType)
+        {
+            Type type = baseType.Assembly.GetTypes().FirstOrDefault(t => t.Name == command.Get("Request"));
+            if (type == null || type.IsAbstract || !baseType.IsAssignableFrom(type))
+                throw new CommandException("Not a " + baseType.Name + ": " + command.Get("Request"));
+            object request = Activator.CreateInstance(type);
             foreach (KeyValuePair<string, string[]> parameter in command.Parameters)
             {
                 var property = type.GetProperty(parameter.Key);
@@ -46,12 +58,13 @@ namespace RennetorServer
                     : propertyType == typeof(List<string>) ? new List<string>(parameter.Value)
                     : Convert.ChangeType(parameter.Value[0], propertyType, CultureInfo.InvariantCulture));
             }
-            Dictionary<string, string[]> reply = ClientFileTransfer.Run(command.Connection, request);
-            return new CommandAnswer
-            {
-                Jsonmap = "{" + string.Join(",", reply.Select(p => Quote(p.Key) + ":"
-                    + (p.Value.Length == 1 ? Quote(p.Value[0]) : "[" + string.Join(",", p.Value.Select(Quote)) + "]"))) + "}"
-            };
+            return request;
+        }
+
+        public static string Jsonmap(Dictionary<string, string[]> map)
+        {
+            return "{" + string.Join(",", map.Select(p => Quote(p.Key) + ":"
+                + (p.Value.Length == 1 ? Quote(p.Value[0]) : "[" + string.Join(",", p.Value.Select(Quote)) + "]"))) + "}";
         }
 
         private static string Quote(string text)

@@ -60,13 +60,15 @@ namespace Rennetor.Tests.CommunicationTests
 
     /// <summary>
     /// The client's side as a desktop or API client hands it to the command manager: answer
-    /// handler (server file services go to 001's FileManager, off the receiving thread), blocker,
+    /// handler (server file services go to 001's FileManager, CAD operations to 047's
+    /// CadOperation, off the receiving thread), blocker,
     /// error handler and lost-connection listener.
     /// </summary>
     public sealed class TestClient : ICommandAnswerHandler, IClientBlocker, ICommunicationErrorHandler, ILostConnectionListener
     {
         public WebSocketBridgeCommandManager Manager { get; private set; }
         public FileManager Files { get; private set; }
+        public global::Communication.Communication.ICadOperation CadOperation { get; set; }
         public readonly BlockingCollection<KeyValuePair<BridgeCommand, CommandAnswer>> Answers = new BlockingCollection<KeyValuePair<BridgeCommand, CommandAnswer>>();
         public readonly List<Exception> AnswerErrors = new List<Exception>();
         public readonly ManualResetEventSlim LostConnection = new ManualResetEventSlim();
@@ -91,6 +93,8 @@ namespace Rennetor.Tests.CommunicationTests
         {
             if (data.FileTransfer != null)
                 Task.Run(() => Files.HandleFileTransfer(data.FileTransfer));
+            if (data.CadOperation != null)
+                Task.Run(() => CadOperation.HandleOperation(data.CadOperation));
         }
 
         public void HandleEventData(BridgeCommand command, CommandAnswer data)
