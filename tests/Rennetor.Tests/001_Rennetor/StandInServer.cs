@@ -71,7 +71,11 @@ namespace Rennetor.Tests.CommunicationTests
         public global::Communication.Communication.ICadOperation CadOperation { get; set; }
         public readonly BlockingCollection<KeyValuePair<BridgeCommand, CommandAnswer>> Answers = new BlockingCollection<KeyValuePair<BridgeCommand, CommandAnswer>>();
         public readonly List<Exception> AnswerErrors = new List<Exception>();
+        public readonly BlockingCollection<Exception> CommunicationErrors = new BlockingCollection<Exception>();
         public readonly ManualResetEventSlim LostConnection = new ManualResetEventSlim();
+
+        /// <summary>The handlers alone, for a manager of the test's own.</summary>
+        public TestClient() { }
 
         public TestClient(int port)
         {
@@ -120,6 +124,9 @@ namespace Rennetor.Tests.CommunicationTests
         public void HandleLowPriorityError(BridgeCommand command, Exception exception) { }
         public void Block(BridgeCommand command, bool block) { }
         public void HandleLicenseExpired(string url) { }
-        public void HandleCommunicationException(Exception ex) { }
+        public void HandleCommunicationException(Exception ex)
+        {
+            CommunicationErrors.Add(ex);
+        }
     }
 }
