@@ -320,6 +320,76 @@ public class CsExcel
         return ec.writechars(strsStr);
     }
 
+    // Write a row of doubles to the currently open file
+    public static unsafe int writedoublerow(int n, double* values)
+    {
+        Debug.WriteLine("writedoublerow");
+        Debug.WriteLine("n: " + n);
+
+        double[] valuesArr = new double[n];
+        Marshal.Copy(new IntPtr(values), valuesArr, 0, n);
+        return ec.writedoublerow(n, valuesArr);
+    }
+
+    // Write a block of doubles, column by column, to the currently open file
+    public static unsafe int writedoublearray(int nrows, int ncols, double* values)
+    {
+        Debug.WriteLine("writedoublearray");
+        Debug.WriteLine("rows: " + nrows + ". columns: " + ncols);
+
+        double[] valuesArr = new double[nrows * ncols];
+        Marshal.Copy(new IntPtr(values), valuesArr, 0, nrows * ncols);
+        return ec.writedoublearray(nrows, ncols, valuesArr);
+    }
+
+    // Write a row of ints to the currently open file
+    public static unsafe int writeintrow(int n, int* values)
+    {
+        Debug.WriteLine("writeintrow");
+        Debug.WriteLine("n: " + n);
+
+        int[] valuesArr = new int[n];
+        Marshal.Copy(new IntPtr(values), valuesArr, 0, n);
+        return ec.writeintrow(n, valuesArr);
+    }
+
+    // Write a block of ints, column by column, to the currently open file
+    public static unsafe int writeintarray(int nrows, int ncols, int* values)
+    {
+        Debug.WriteLine("writeintarray");
+        Debug.WriteLine("rows: " + nrows + ". columns: " + ncols);
+
+        int[] valuesArr = new int[nrows * ncols];
+        Marshal.Copy(new IntPtr(values), valuesArr, 0, nrows * ncols);
+        return ec.writeintarray(nrows, ncols, valuesArr);
+    }
+
+    /// <summary>
+    /// The reason of the last failure; empty when Excel was not found, as nothing was opened.
+    /// The text is returned in the buffer that getrow also uses.
+    /// </summary>
+    public static unsafe char* getLastError()
+    {
+        Debug.WriteLine("getLastError");
+
+        return keepString((object)ec == null ? "" : ec.getLastError());
+    }
+
+    /// <summary>
+    /// The helper answers once Excel was found (see queryFeatureVersion); before that, or
+    /// without Excel, every type is empty.
+    /// </summary>
+    public static unsafe char* queryFeatureType(char* featureName)
+    {
+        Debug.WriteLine("queryFeatureType");
+
+        string feature_name = new string(featureName);
+        Debug.WriteLine(feature_name);
+
+        init();
+        return keepString((object)ec == null ? "" : ec.queryFeatureType(feature_name));
+    }
+
     // Close the file
     public static int close()
     {
@@ -366,6 +436,11 @@ public class CsExcel
 
         string str = ec.getrow(n);
 
+        return keepString(str);
+    }
+
+    private static unsafe char* keepString(string str)
+    {
         // The buffer from the previous getrow call is freed here, so a pointer returned earlier
         // becomes invalid once getrow is called again; callers must copy the text before the next
         // call.

@@ -496,6 +496,205 @@ namespace galtedor
             return OK;
         }
 
+        public int openread(string filename)
+        {
+            _Filename = filename;
+
+            Debug.WriteLine(string.Format("openread: {0}", _Filename));
+
+            ClearState();
+
+            if (_Filename.Trim().Length == 0)
+            {
+                _LastError = "Illegal_filename";
+                return ERROR;
+            }
+            // As in openwrite, ".xlsx" is appended only when that file exists.
+            if (File.Exists(string.Format("{0}.xlsx", _Filename)))
+                _Filename += ".xlsx";
+
+            // A missing file fails before Excel is started.
+            if (!File.Exists(_Filename))
+            {
+                _LastError = "Unable_to_open_file_for_reading";
+                Debug.WriteLine(string.Format("Error: {0}", _LastError));
+                return ERROR;
+            }
+
+            Excel.Workbook opendedWorkbook = CheckAlreadyOpenedFile(_Filename);
+            if (opendedWorkbook != null)
+            {
+                _Workbook = opendedWorkbook;
+            }
+            else
+            {
+                StartExcel();
+                Excel.Workbooks workbooks = null;
+                try
+                {
+                    workbooks = _Application.Workbooks;
+                    _Workbook = workbooks.Open(_Filename
+                                               ,
+                                               Missing.Value // UpdateLinks
+                                               ,
+                                               true // ReadOnly
+                        );
+                }
+                catch (Exception)
+                {
+                    _LastError = "Unable_to_open_file_for_reading";
+                    Debug.WriteLine(string.Format("Error: {0}", _LastError));
+                    return ERROR;
+                }
+                finally
+                {
+                    releaseObject(workbooks);
+                }
+            }
+            _NewFile = false;
+
+            _State = READ;
+
+            return OK;
+        }
+
+        /// <summary>
+        /// Selects the sheet by name, in any case; an empty name keeps the active sheet. Writing to
+        /// a sheet that does not exist adds it after the last sheet; reading needs it.
+        /// </summary>
+        public int setsheet(string sheet)
+        {
+            Debug.WriteLine(string.Format("setsheet: {0}", sheet));
+
+            if (_State == CLOSED)
+            {
+                _LastError = "Internal_error";
+                return ERROR;
+            }
+
+            releaseObject(_Worksheet);
+            _Worksheet = null;
+
+            Excel.Sheets sheets = null;
+            try
+            {
+                sheets = _Workbook.Worksheets;
+                Excel.Worksheet last = null;
+                foreach (Excel.Worksheet ws in sheets)
+                {
+                    last = ws;
+                    if (sheet.Trim().Length == 0 ? ws == _Workbook.ActiveSheet : string.Equals(ws.Name, sheet, StringComparison.OrdinalIgnoreCase))
+                    {
+                        _Worksheet = ws;
+                        break;
+                    }
+                }
+
+                if (_Worksheet == null)
+                {
+                    if (_State != WRITE)
+                    {
+                        _LastError = "Illegal_sheet";
+                        Debug.WriteLine(string.Format("Error: {0}. {1}", _LastError, sheet));
+                        return ERROR;
+                    }
+                    _Worksheet = (Excel.Worksheet)sheets.Add(Missing.Value, last);
+                    _Worksheet.Name = sheet;
+                }
+            }
+            finally
+            {
+                releaseObject(sheets);
+            }
+
+            return OK;
+        }
+
+        /// <summary>
+        /// A single cell, e.g. "B2", sets where the rows start, with no limit on rows or columns.
+        /// A block, e.g. "B2:D5", also limits them to its size (3 columns, 4 rows). An empty range
+        /// is "A1".
+        /// </summary>
+        public int setcell(string range)
+        {
+            Debug.WriteLine(string.Format("setcell: {0}", range));
+
+            if (_State == CLOSED || _Worksheet == null)
+            {
+                _LastError = "Internal_error";
+                return ERROR;
+            }
+
+            Excel.Range cells = null;
+            Excel.Range columns = null;
+            try
+            {
+                cells = _Worksheet.Range[range.Trim().Length == 0 ? "A1" : range];
+                columns = cells.Columns;
+                _RowNum = cells.Row;
+                _ColNum = cells.Column;
+                if (cells.Count > 1)
+                {
+                    _RangeNumberOfColumns = columns.Count;
+                    _RangeNumberOfRows = cells.Count / columns.Count;
+                }
+                else
+                {
+                    _RangeNumberOfColumns = null;
+                    _RangeNumberOfRows = null;
+                }
+            }
+            catch (Exception)
+            {
+                _LastError = "Illegal_range";
+                Debug.WriteLine(string.Format("Error: {0}. {1}", _LastError, range));
+                return ERROR;
+            }
+            finally
+            {
+                releaseObject(columns);
+                releaseObject(cells);
+            }
+
+            _NumRows = 0;
+            _NumCols = 0;
+
+            return OK;
+        }
+
+        /// <summary>
+        /// Ends a read or a write and always closes. A workbook this object opened for writing is
+        /// saved first, a new one under the name given to openwrite; a workbook the user had open
+        /// is left open and unsaved.
+        /// </summary>
+        public int close()
+        {
+            Debug.WriteLine(string.Format("close: {0}", _Filename));
+
+            int result = OK;
+            if (_State == WRITE && _StartedByApi)
+            {
+                try
+                {
+                    if (_NewFile)
+                        _Workbook.SaveAs(_Filename);
+                    else
+                        _Workbook.Save();
+                }
+                catch (Exception)
+                {
+                    _LastError = "Error_while_writing_Excel_file";
+                    Debug.WriteLine(string.Format("Error: {0}", _LastError));
+                    result = ERROR;
+                }
+            }
+
+            CloseExcel();
+            _State = CLOSED;
+
+            return result;
+        }
+
         /// <summary>
         /// Returns true when the cell's Value2 is null or formats as an empty string. Otherwise it
         /// records "The_cell_is_not_empty" and returns false.

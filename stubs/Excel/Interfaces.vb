@@ -77,11 +77,15 @@ Namespace Microsoft.Office.Interop.Excel
         ReadOnly Property [ReadOnly] As Boolean
         ReadOnly Property Worksheets As Sheets
         Sub Close(Optional SaveChanges As Object = Nothing, Optional Filename As Object = Nothing, Optional RouteWorkbook As Object = Nothing)
+        Sub Save()
+        Sub SaveAs(Optional Filename As Object = Nothing)
     End Interface
 
     <ComImport, Guid("8f0d3c52-61a4-4c0b-9d2e-1b7e5a40c905")>
     Public Interface Sheets
         Inherits IEnumerable
+        Function Add(Optional Before As Object = Nothing, Optional After As Object = Nothing,
+                               Optional Count As Object = Nothing, Optional Type As Object = Nothing) As <Dynamic> Object
     End Interface
 
     <ComImport, Guid("8f0d3c52-61a4-4c0b-9d2e-1b7e5a40c906")>

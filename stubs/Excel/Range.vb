@@ -54,7 +54,7 @@ Namespace Microsoft.Office.Interop.Excel
             Return n
         End Function
 
-        Private Shared Function ColumnLetters(column As Integer) As String
+        Friend Shared Function ColumnLetters(column As Integer) As String
             Dim letters = ""
             While column > 0
                 letters = ChrW(AscW("A"c) + (column - 1) Mod 26) & letters

@@ -2,8 +2,8 @@
 ' its open workbooks, each with worksheets that keep cell values (a formula is kept as given, as
 ' text starting with "="; nothing is calculated), fonts and borders, comments, names, pictures and
 ' custom document properties in memory. Setting a cell raises SheetChange while events are on.
-' Workbooks.Open reads the sheets, cell values, formulas and defined names of an .xlsx file; the
-' stand-in writes no files, so Close does not save.
+' Workbooks.Open reads the sheets, cell values, formulas and defined names of an .xlsx file; Save
+' and SaveAs write the sheets, cell values and formulas as one; Close does not save.
 Imports System.Collections
 Imports System.Collections.Generic
 Imports System.Globalization
@@ -194,8 +194,8 @@ Namespace Microsoft.Office.Interop.Excel
         Friend ReadOnly NameList As NamesClass
         Friend ActiveSheetClass As WorksheetClass
         Friend IsReadOnly As Boolean
-        Private ReadOnly _name As String
-        Private ReadOnly _fullName As String
+        Private _name As String
+        Private _fullName As String
         Private ReadOnly _properties As New CustomProperties()
 
         Friend Sub New(app As ApplicationClass, name As String, fullName As String)
@@ -261,11 +261,82 @@ Namespace Microsoft.Office.Interop.Excel
             End Get
         End Property
 
-        ''' <summary>Closes without saving: the stand-in writes no files.</summary>
+        ''' <summary>Closes without saving.</summary>
         Public Sub Close(Optional SaveChanges As Object = Nothing, Optional Filename As Object = Nothing, Optional RouteWorkbook As Object = Nothing) Implements Workbook.Close
             App.Books.Remove(Me)
             If App.Active Is Me Then App.Active = App.Books.LastOrDefault()
         End Sub
+
+        Public Sub Save() Implements Workbook.Save
+            Write()
+        End Sub
+
+        ''' <summary>Saves under a new name; a name without extension gets ".xlsx", as Excel's default format.</summary>
+        Public Sub SaveAs(Optional Filename As Object = Nothing) Implements Workbook.SaveAs
+            Dim target = Path.GetFullPath(CStr(Filename))
+            If Path.GetExtension(target) = "" Then target &= ".xlsx"
+            _fullName = target
+            _name = Path.GetFileName(target)
+            Write()
+        End Sub
+
+        ''' <summary>
+        ''' Writes FullName as an .xlsx package with the parts Load reads: each sheet's cells, a
+        ''' formula as &lt;f&gt;, text inline, numbers and booleans as values. Names are not written.
+        ''' </summary>
+        Private Sub Write()
+            If IsReadOnly Then Throw Fail("'" & _name & "' is read-only.")
+            Dim main As XNamespace = "http://schemas.openxmlformats.org/spreadsheetml/2006/main"
+            Dim rel As XNamespace = "http://schemas.openxmlformats.org/officeDocument/2006/relationships"
+            Dim pkg As XNamespace = "http://schemas.openxmlformats.org/package/2006/relationships"
+            Dim types As XNamespace = "http://schemas.openxmlformats.org/package/2006/content-types"
+            Dim relType = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/"
+            Dim numbers = Enumerable.Range(1, SheetList.Count).ToList()
+            Dim parts As New Dictionary(Of String, XElement) From {
+                {"[Content_Types].xml", New XElement(types + "Types",
+                    New XElement(types + "Default", New XAttribute("Extension", "rels"), New XAttribute("ContentType", "application/vnd.openxmlformats-package.relationships+xml")),
+                    New XElement(types + "Default", New XAttribute("Extension", "xml"), New XAttribute("ContentType", "application/xml")),
+                    New XElement(types + "Override", New XAttribute("PartName", "/xl/workbook.xml"), New XAttribute("ContentType", "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml")),
+                    numbers.Select(Function(n) New XElement(types + "Override", New XAttribute("PartName", "/xl/worksheets/sheet" & n & ".xml"),
+                                                            New XAttribute("ContentType", "application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml"))))},
+                {"_rels/.rels", New XElement(pkg + "Relationships", New XElement(pkg + "Relationship", New XAttribute("Id", "rId1"),
+                    New XAttribute("Type", relType & "officeDocument"), New XAttribute("Target", "xl/workbook.xml")))},
+                {"xl/workbook.xml", New XElement(main + "workbook", New XAttribute(XNamespace.Xmlns + "r", rel.NamespaceName),
+                    New XElement(main + "sheets", numbers.Select(Function(n) New XElement(main + "sheet", New XAttribute("name", SheetList(n - 1).Name),
+                        New XAttribute("sheetId", n), New XAttribute(rel + "id", "rId" & n)))))},
+                {"xl/_rels/workbook.xml.rels", New XElement(pkg + "Relationships", numbers.Select(Function(n) New XElement(pkg + "Relationship",
+                    New XAttribute("Id", "rId" & n), New XAttribute("Type", relType & "worksheet"), New XAttribute("Target", "worksheets/sheet" & n & ".xml"))))}
+            }
+            For Each n In numbers
+                Dim rows = SheetList(n - 1).Data.Where(Function(c) c.Value.Value IsNot Nothing).GroupBy(Function(c) c.Key \ WorksheetClass.MaxRows)
+                parts.Add("xl/worksheets/sheet" & n & ".xml", New XElement(main + "worksheet", New XElement(main + "sheetData",
+                    rows.Select(Function(r) New XElement(main + "row", New XAttribute("r", r.Key),
+                        r.Select(Function(c) CellElement(main, RangeClass.ColumnLetters(CInt(c.Key Mod WorksheetClass.MaxRows)) & r.Key, c.Value.Value)))))))
+            Next
+            If File.Exists(_fullName) Then File.Delete(_fullName)
+            Using zip = ZipFile.Open(_fullName, ZipArchiveMode.Create)
+                For Each part In parts
+                    Using stream = zip.CreateEntry(part.Key).Open()
+                        part.Value.Save(stream)
+                    End Using
+                Next
+            End Using
+        End Sub
+
+        Private Shared Function CellElement(main As XNamespace, reference As String, value As Object) As XElement
+            Dim cell = New XElement(main + "c", New XAttribute("r", reference))
+            Dim text = TryCast(value, String)
+            If text IsNot Nothing AndAlso text.StartsWith("=") Then
+                cell.Add(New XElement(main + "f", text.Substring(1)))
+            ElseIf text IsNot Nothing Then
+                cell.Add(New XAttribute("t", "inlineStr"), New XElement(main + "is", New XElement(main + "t", text)))
+            ElseIf TypeOf value Is Boolean Then
+                cell.Add(New XAttribute("t", "b"), New XElement(main + "v", If(CBool(value), "1", "0")))
+            Else
+                cell.Add(New XElement(main + "v", Convert.ToString(value, CultureInfo.InvariantCulture)))
+            End If
+            Return cell
+        End Function
 
         ''' <summary>
         ''' Reads the sheets, the cell values and formulas and the defined names of the .xlsx file
@@ -346,6 +417,21 @@ Namespace Microsoft.Office.Interop.Excel
 
         Public Function GetEnumerator() As IEnumerator Implements IEnumerable.GetEnumerator
             Return _sheets.ToArray().GetEnumerator()
+        End Function
+
+        ''' <summary>A new sheet named as Excel names one, after the sheet After, else before Before, else first; it becomes active.</summary>
+        Public Function Add(Optional Before As Object = Nothing, Optional After As Object = Nothing,
+                            Optional Count As Object = Nothing, Optional Type As Object = Nothing) As Object Implements Sheets.Add
+            Dim number = _sheets.Count + 1
+            While _sheets.Any(Function(s) String.Equals(s.Name, "Sheet" & number, StringComparison.OrdinalIgnoreCase))
+                number += 1
+            End While
+            Dim sheet = New WorksheetClass(_sheets(0).Book, "Sheet" & number)
+            Dim index = If(Given(After), _sheets.IndexOf(DirectCast(After, WorksheetClass)) + 1,
+                           If(Given(Before), _sheets.IndexOf(DirectCast(Before, WorksheetClass)), 0))
+            _sheets.Insert(index, sheet)
+            sheet.Select()
+            Return sheet
         End Function
     End Class
 
