@@ -175,6 +175,11 @@ namespace Rennetor.Tests.NativeCommunication
             return path;
         }
 
+        private Dictionary<string, object> Import(string file, params string[] cadProp)
+        {
+            return Run("NCadRunExternalImport", "ClientPath", file, "CadType", "Step", "ModelPath", work, "ModelSearchDir", work, "CadProp", cadProp);
+        }
+
         [Fact]
         public void ExternalImportRunsTheImporterWithHexEncodedPaths()
         {
@@ -185,8 +190,7 @@ namespace Rennetor.Tests.NativeCommunication
             File.WriteAllText(step, "ISO-10303-21;");
             try
             {
-                Dictionary<string, object> reply = Run("NCadRunExternalImport", "ClientPath", step, "CadType", "Step",
-                    "ModelPath", work, "ModelSearchDir", work, "CadProp", new[] { "--heal=yes" });
+                Dictionary<string, object> reply = Import(step, "--heal=yes");
 
                 string[][] result = Rows(reply["Result"]);
                 Assert.Equal("3", result[0][0]);
@@ -216,14 +220,12 @@ namespace Rennetor.Tests.NativeCommunication
             File.WriteAllText(step, "ISO-10303-21;");
             try
             {
-                Dictionary<string, object> reply = Run("NCadRunExternalImport", "ClientPath", step, "CadType", "Step",
-                    "ModelPath", work, "ModelSearchDir", work, "CadProp", new string[0]);
+                Dictionary<string, object> reply = Import(step);
                 string[][] pairs = Rows(reply["ErrorParamPairs"]);
                 Assert.Equal(new[] { "Detail", "TranslationLogFile" }, pairs[0]);
                 Assert.Equal("Unsupported entity", pairs[1][0]);
 
-                reply = Run("NCadRunExternalImport", "ClientPath", "gone.stp", "CadType", "Step",
-                    "ModelPath", work, "ModelSearchDir", work, "CadProp", new string[0]);
+                reply = Import("gone.stp");
                 pairs = Rows(reply["ErrorParamPairs"]);
                 Assert.Equal(new[] { "Filename", "TranslationLogFile" }, pairs[0]);
                 Assert.Equal("gone.stp", pairs[1][0]);
