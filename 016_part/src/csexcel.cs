@@ -8,8 +8,7 @@ using System.Collections;
 
 public class CsExcel
 {
-    // The system drive's root; Mono has no system folder ("") and takes "/".
-    private static string _debugFolder = Path.GetPathRoot(Environment.SystemDirectory + "/") + "comsoltemp";
+    private static string _debugFolder = Path.GetPathRoot(Environment.SystemDirectory + Path.DirectorySeparatorChar) + "comsoltemp";
     private static string _logFile = "csextest.log";
 
     // Keep track of the latest string returned

@@ -395,8 +395,7 @@ public partial class Llbridge
     /*** Private Variables ***/
 
     // Debug file at the location debugFolder
-    // The system drive's root; Mono has no system folder ("") and takes "/".
-    private static string _debugFolder = Path.GetPathRoot(Environment.SystemDirectory + "/") + "RennetorTemp";
+    private static string _debugFolder = Path.GetPathRoot(Environment.SystemDirectory + Path.DirectorySeparatorChar) + "RennetorTemp";
     private static string _logFile = "bridge_log.txt";
 }
 

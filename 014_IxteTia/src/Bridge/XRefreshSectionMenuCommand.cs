@@ -7,11 +7,7 @@ namespace IxteTia.Bridge
     using IxteTia.XFiles;
 
     using Xceed.Wpf.AvalonDock.Layout;
-    using IxteTia.Xfunc;
     using Xceed.Wpf.AvalonDock.Controls;
-    using IxteTia.Controls.DialogForm;
-    using IxteTia.Controls.ToolBar;
-    using IxteTia.Controls.AvalonDock;
 
     using IxteTia.Controls;
     using Xceed.Wpf.AvalonDock;
@@ -26,7 +22,7 @@ namespace IxteTia.Bridge
 /// </summary>
 public class XRefreshSectionMenuCommand : MainWindowCommand
     {
-        public XRefreshSectionMenuCommand(MainWindow mainWindow, string viewTag, string sectionTag, string menuTag) : base(mainWindow, BridgeCommand.CommandType.XRefreshSectionMenu)
+        public XRefreshSectionMenuCommand(MainWindow mainWindow, string viewTag, string sectionTag, string menuTag) : base(mainWindow, BridgeCommand.CommandType.XREFRESHSECTIONMENU)
         {
             AddParameter("ViewTag", viewTag);
             AddParameter("SectionTag", sectionTag);
