@@ -242,21 +242,33 @@ namespace Rennetor.CadInterface.Selections {
             Add(documentName, selectionName, selectionEntityObject);
         }
 
+        /// <summary>
+        /// The info read at deserialization, kept for the reader to pick apart.
+        /// </summary>
+        public System.Runtime.Serialization.SerializationInfo infoSaved;
+
         // This constructor is called at deserialization time
         protected DocumentDictionary(SerializationInfo info,
                                     StreamingContext context)
             : base(info, context) {
+            this.infoSaved = info;
         }
 
         public override void OnDeserialization(object sender) {
         }
 
         /// <summary>
-        /// Only the document count is written, and the base data is never added, so the entries are
-        /// not carried by this override.
+        /// The base data is not written: the count and the ItemN pairs of document name and
+        /// selections are.
         /// </summary>
         public override void GetObjectData(SerializationInfo si, StreamingContext ctxt) {
-            si.AddValue("DocumentsCount", Count);
+            si.AddValue("DocumentCount", Count);
+
+            int index = 0;
+            foreach (KeyValuePair<string, SelectionsDictionary> item in this) {
+                si.AddValue(string.Format("Item{0}", index), item, typeof(KeyValuePair<string, SelectionsDictionary>));
+                index++;
+            }
         }
 
         

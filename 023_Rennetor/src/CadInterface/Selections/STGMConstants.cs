@@ -3,7 +3,7 @@ namespace Rennetor.CadInterface.Selections
     /// <summary>
     /// Defines the access modes for the different types of files in the storage.
     /// </summary>
-    internal struct STGMConstants
+    internal struct STGM
     {
         /// <summary>
         /// Indicates that, in direct mode, each change to a storage or stream element is written as it occurs.
@@ -157,7 +157,7 @@ namespace Rennetor.CadInterface.Selections
     /// <summary>
     /// Defines the conditions for performing a commit operation on a storage.
     /// </summary>
-    internal struct tagSTGC
+    internal struct STGC
     {
         /// <summary>
         /// The default commit behaviour; can be combined with STGC_CONSOLIDATE or the other commit flags.
