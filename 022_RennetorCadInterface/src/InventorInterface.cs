@@ -12,11 +12,9 @@ using System.Reflection;
 using System.Diagnostics;
 using Rennetor.CadInterface;
 using Rennetor.CadInterface.Selections;
-using Rennetor.CadInterface.Parameters;
 using Rennetor.CadInterface.Associativity;
-using Rennetor.CadInterface.ParameterUpdate;
-using Rennetor.CadInterface.Util;
 using Rennetor.CadInterface.CADParameters;
+using Rennetor.LiveLink.Inventor.BidirectionalOneWindowShared.Logging;
 
 
 namespace Rennetor.CadInterface
@@ -141,7 +139,7 @@ namespace Rennetor.CadInterface
                 // The GUID is wrapped in braces, the form in which Inventor identifies add-ins.
                 string guid = "{" + gAttr.Value + "}";
 
-                m_bidirectionalHandler = new BidirectionalHandler(m_inventorApplication, this, guid, this);
+                m_bidirectionalHandler = new BidirectionalHandler(m_inventorApplication, this, guid, this, new LogHandler { logToTrace = true });
             }
             catch ( Exception ex)
             {
@@ -565,7 +563,7 @@ namespace Rennetor.CadInterface
                 }
             }
 
-            SaveGeometryToSatAndTxt.OutputBodiesToFiles(faceDic, edgeDic, nde, cadAssocDictionary, previouslySavedAssocDictionary, doc, refIdContextData, x, filename, filenames, keepAssocBetweenSessions);
+            SaveGeometryToSatAndTxt.OutputBodiesToFiles(faceDic, edgeDic, nde, cadAssocDictionary, previouslySavedAssocDictionary, doc, refIdContextData, x, filename, filenames, keepAssocBetweenSessions, m_bidirectionalHandler);
             
             #region Save GeomContextDataDictionary before closing back to Rennetor Java Server
             if (cadAssocDictionary.Keys.Count != 0)
@@ -1043,7 +1041,7 @@ namespace Rennetor.CadInterface
 
             }
 
-            SaveGeometryToSatAndTxt.OutputBodiesToFiles(faceDic, edgeDic, nde, cadAssocDictionary, previouslySavedAssocDictionary, doc, refIdContextData, x, filepath, filenames, keepAssocBetweenSessions);
+            SaveGeometryToSatAndTxt.OutputBodiesToFiles(faceDic, edgeDic, nde, cadAssocDictionary, previouslySavedAssocDictionary, doc, refIdContextData, x, filepath, filenames, keepAssocBetweenSessions, m_bidirectionalHandler);
 
             #region Save GeomContextDataDictionary before closing back to Rennetor Java Server
             if (cadAssocDictionary.Keys.Count != 0)

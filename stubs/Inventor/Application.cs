@@ -31,7 +31,7 @@ namespace Inventor
         public Application Application { get; private set; }
     }
 
-    public class Environment
+    public class UIEnvironment
     {
         public string InternalName { get; set; }
     }
@@ -42,10 +42,10 @@ namespace Inventor
         {
             Documents = new Documents(this);
             ApplicationAddIns = new ApplicationAddIns(this);
-            ActiveEnvironment = new Environment { InternalName = "PMxPartEnvironment" };
+            ActiveEnvironment = new UIEnvironment { InternalName = "PMxPartEnvironment" };
         }
 
-        public Document ActiveDocument { get { return Documents.Active; } }
+        public _Document ActiveDocument { get { return Documents.Active; } }
         public Documents Documents { get; private set; }
         public ApplicationAddIns ApplicationAddIns { get; private set; }
         public ApplicationEvents ApplicationEvents { get; } = new ApplicationEvents();
@@ -55,7 +55,7 @@ namespace Inventor
         public TransactionManager TransactionManager { get; } = new TransactionManager();
         public TransientObjects TransientObjects { get; } = new TransientObjects();
         public FileManager FileManager { get; } = new FileManager();
-        public Environment ActiveEnvironment { get; set; }
+        public UIEnvironment ActiveEnvironment { get; set; }
         public string LanguageCode { get; set; } = "en-US";
         public int MainFrameHWND { get; set; }
         public string StatusBarText { get; set; } = "Ready";

@@ -9,17 +9,17 @@ using System.Xml.Linq;
 
 namespace Inventor
 {
-    public class Documents : InvList<Document>
+    public class Documents : InvList<_Document>
     {
         private readonly Application _application;
-        internal Document Active;
+        internal _Document Active;
         private int _newCount;
         internal Documents(Application application) { _application = application; }
 
         /// <summary>Creates a new, unsaved document and makes it active.</summary>
-        public Document Add(DocumentTypeEnum documentType, string templateFileName = "", bool createVisible = true)
+        public _Document Add(DocumentTypeEnum documentType, string templateFileName = "", bool createVisible = true)
         {
-            Document document = Create(documentType);
+            _Document document = Create(documentType);
             document.DisplayNameUnsaved = (documentType == DocumentTypeEnum.kPartDocumentObject ? "Part" : "Assembly") + (++_newCount);
             _application.ApplicationEvents.FireNew(document, EventTimingEnum.kBefore);
             Items.Add(document);
@@ -29,16 +29,16 @@ namespace Inventor
         }
 
         /// <summary>Opens a document saved by SaveAs, or activates it when it is already open.</summary>
-        public Document Open(string fullFileName, bool openVisible = true)
+        public _Document Open(string fullFileName, bool openVisible = true)
         {
-            Document open = Items.FirstOrDefault(d => string.Equals(d.FullFileName, Path.GetFullPath(fullFileName), StringComparison.OrdinalIgnoreCase));
+            _Document open = Items.FirstOrDefault(d => string.Equals(d.FullFileName, Path.GetFullPath(fullFileName), StringComparison.OrdinalIgnoreCase));
             if (open != null)
             {
                 open.Activate();
                 return open;
             }
             XElement root = XDocument.Load(fullFileName).Root;
-            Document document = Create((DocumentTypeEnum)Enum.Parse(typeof(DocumentTypeEnum), (string)root.Attribute("type")));
+            _Document document = Create((DocumentTypeEnum)Enum.Parse(typeof(DocumentTypeEnum), (string)root.Attribute("type")));
             document.FullFileName = Path.GetFullPath(fullFileName);
             _application.ApplicationEvents.FireOpen(document, EventTimingEnum.kBefore);
             DocumentStore.Load(document, root);
@@ -48,9 +48,9 @@ namespace Inventor
             return document;
         }
 
-        public Document OpenWithOptions(string fullFileName, NameValueMap options, bool openVisible = true)
+        public _Document OpenWithOptions(string fullFileName, NameValueMap options, bool openVisible = true)
         {
-            Document document = Open(fullFileName, openVisible);
+            _Document document = Open(fullFileName, openVisible);
             if (options != null && options.Has("DesignViewRepresentation"))
             {
                 string name = (string)options.get_Value("DesignViewRepresentation");
@@ -62,18 +62,18 @@ namespace Inventor
 
         public void CloseAll(bool unreferencedOnly)
         {
-            foreach (Document document in Items.ToList())
+            foreach (_Document document in Items.ToList())
                 document.Close(true);
         }
 
-        private Document Create(DocumentTypeEnum type)
+        private _Document Create(DocumentTypeEnum type)
         {
             if (type == DocumentTypeEnum.kPartDocumentObject)
                 return new PartDocument(_application);
             return new AssemblyDocument(_application);
         }
 
-        internal void Remove(Document document)
+        internal void Remove(_Document document)
         {
             Items.Remove(document);
             if (Active == document)
@@ -93,7 +93,8 @@ namespace Inventor
         internal DocumentsEnumerator(IEnumerable<Document> documents) { Items.AddRange(documents); }
     }
 
-    public abstract class _Document
+    /// <summary>Every document; _Document, its one subclass, is what the application hands out.</summary>
+    public abstract class Document
     {
         internal readonly Application App;
         internal string DisplayNameUnsaved = "";
@@ -101,7 +102,7 @@ namespace Inventor
         internal int NextTransientKey;
         internal readonly Dictionary<string, Dictionary<string, byte[]>> Storages = new Dictionary<string, Dictionary<string, byte[]>>();
 
-        internal _Document(Application application)
+        internal Document(Application application)
         {
             App = application;
             InternalName = "{" + Guid.NewGuid().ToString().ToUpper() + "}";
@@ -139,7 +140,7 @@ namespace Inventor
 
         public void Activate()
         {
-            App.Documents.Active = (Document)this;
+            App.Documents.Active = (_Document)this;
             App.ApplicationEvents.FireActivate((Document)this);
         }
 
@@ -176,7 +177,7 @@ namespace Inventor
         public void Close(bool skipSave = false)
         {
             App.ApplicationEvents.FireClose((Document)this, EventTimingEnum.kBefore);
-            App.Documents.Remove((Document)this);
+            App.Documents.Remove((_Document)this);
             App.ApplicationEvents.FireClose((Document)this, EventTimingEnum.kAfter);
         }
 
@@ -198,12 +199,12 @@ namespace Inventor
         internal object FindByPid(string pid) { return Definition.FindByPid(pid); }
     }
 
-    public abstract class Document : _Document
+    public abstract class _Document : Document
     {
-        internal Document(Application application) : base(application) { }
+        internal _Document(Application application) : base(application) { }
     }
 
-    public class PartDocument : Document
+    public class PartDocument : _Document
     {
         internal PartDocument(Application application) : base(application) { ComponentDefinition = new PartComponentDefinition(this); }
         public override DocumentTypeEnum DocumentType { get { return DocumentTypeEnum.kPartDocumentObject; } }
@@ -211,7 +212,7 @@ namespace Inventor
         internal override ComponentDefinition Definition { get { return ComponentDefinition; } }
     }
 
-    public class AssemblyDocument : Document
+    public class AssemblyDocument : _Document
     {
         internal AssemblyDocument(Application application) : base(application) { ComponentDefinition = new AssemblyComponentDefinition(this); }
         public override DocumentTypeEnum DocumentType { get { return DocumentTypeEnum.kAssemblyDocumentObject; } }

@@ -56,6 +56,7 @@ namespace Rennetor.CadInterface
             ParameterUi = new ParameterUI(m_inventorApplication, addInCLSIDString, addin);
             oneWindowHandling = new OneWindowHandling(m_inventorApplication, addInCLSIDString, ParameterUi, rootDirectory.FullName, LogHandler, m_inventorApplication.FileUIEvents);
             applicationsHandling = new ApplicationsHandling(m_inventorApplication, addInCLSIDString, ParameterUi, rootDirectory.FullName, LogHandler);
+            new Associativity.SaveGeometryToSatAndTxt(LogHandler);
             // The service is started last, so incoming requests only arrive once the UI and
             // handlers above exist.
             StartBidirectionalService("net.pipe://pipe/com.rennetor.bidirectional.llinv.52a", "llinv", false);

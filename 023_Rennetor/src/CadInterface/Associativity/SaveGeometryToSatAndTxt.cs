@@ -315,7 +315,7 @@ namespace Rennetor.CadInterface.Associativity
                                             sw.Write(Environment.NewLine);
                                         }
 
-                                        object obj = Rennetor.CadInterface.Selections.Utils.GetSelectionObjectFromReferenceKey(documentDictionary[tempDocName], document.ReferenceKeyManager);
+                                        Rennetor.CadInterface.Selections.Utils.GetSelectionObjectFromReferenceKey(documentDictionary[tempDocName], document.ReferenceKeyManager);
 
                                         sw.Write(Rennetor.CadInterface.Selections.CustomSelections.GetCustomSelection(document, surfaceBody, surfaceBodyProxy, bodyHeader, body.BodyNumber, entityString.ToString(), body, documentDictionary, tempDocName));
                                     }
@@ -349,7 +349,7 @@ namespace Rennetor.CadInterface.Associativity
                                         sw.Write(Environment.NewLine);
                                     }
 
-                                    object obj = Rennetor.CadInterface.Selections.Utils.GetSelectionObjectFromReferenceKey(documentDictionary[tempDocName], document.ReferenceKeyManager);
+                                    Rennetor.CadInterface.Selections.Utils.GetSelectionObjectFromReferenceKey(documentDictionary[tempDocName], document.ReferenceKeyManager);
 
                                     sw.Write(Rennetor.CadInterface.Selections.CustomSelections.GetCustomSelection(document, surfaceBody, surfaceBodyProxy, bodyHeader, body.BodyNumber, entityString.ToString(), body, documentDictionary, tempDocName));
                                 }
