@@ -144,7 +144,7 @@ namespace InventorHost
 
         /// <summary>
         /// Clicks Parameters. While the dialog is shown, ticks the rows of the given names and
-        /// presses Done, as the user would; then saves, closes and reopens the part.
+        /// "Save List In Inventor File" and presses Done, as the user would; then saves, closes and reopens the part.
         /// </summary>
         public void RunParametersButton(string[] names)
         {
@@ -163,6 +163,7 @@ namespace InventorHost
                     if (name != null && names.Contains(name))
                         row.Cells["transferToRennetorColumn"].Value = true;
                 }
+                dialog.Controls.OfType<CheckBox>().First(b => b.Name == "saveCheckBox").Checked = true;
                 dialog.Controls.OfType<Button>().First(b => b.Name == "doneButton").PerformClick();
             };
             timer.Start();
@@ -178,8 +179,8 @@ namespace InventorHost
         }
 
         /// <summary>
-        /// Selects a face and an edge, clicks Selections, saves the part (the selections go to
-        /// its private storage), reopens it, reads the stored selections back and exports.
+        /// Selects a face and an edge, clicks Selections, exports, saves the part (the selections
+        /// go to its private storage), reopens it and reads the stored selections back.
         /// </summary>
         public void RunSelectionsButton()
         {
@@ -187,6 +188,7 @@ namespace InventorHost
             Part.SelectSet.Select(body.Faces[1]);
             Part.SelectSet.Select(body.Edges[1]);
             ((ButtonDefinition)Application.CommandManager.ControlDefinitions["id_RennetorSelectionsPart"]).Execute();
+            RunBridge(new[] { "exportModel3", Path.Combine(_workDir, "selections.assoc"), "1" });
             Part.Save();
             Console.WriteLine("private storage InvSel after saving: " + Part.HasPrivateStorage("InvSel"));
             Part.Close();
@@ -209,7 +211,6 @@ namespace InventorHost
             foreach (System.Collections.DictionaryEntry document in selections)
                 foreach (System.Collections.DictionaryEntry selection in (System.Collections.IDictionary)document.Value)
                     Console.WriteLine("read back: " + document.Key + ": " + selection.Key + " (" + ((System.Collections.ICollection)selection.Value).Count + ")");
-            RunBridge(new[] { "exportModel3", Path.Combine(_workDir, "selections.assoc"), "1" });
         }
 
         /// <summary>
@@ -270,7 +271,8 @@ namespace InventorHost
                 case "getGeomUnit": return bridge.getGeomUnit(int.Parse(a[0]));
                 case "selectDocument":
                     int selected = bridge.selectDocument(a.Length, a.Select(s => s == "_" ? " " : s).ToArray());
-                    return selected + ", now: " + bridge.getActiveDocument(0).Replace('\0', '|');
+                    string selectError = bridge.getLastError();
+                    return selected + (selectError == "" ? "" : " (" + selectError + ")") + ", now: " + bridge.getActiveDocument(0).Replace('\0', '|');
                 case "getActiveDocument":
                     string active = bridge.getActiveDocument(int.Parse(a[0]));
                     return active == null ? "null" : active.Replace('\0', '|');

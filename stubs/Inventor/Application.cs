@@ -63,14 +63,23 @@ namespace Inventor
 
         public void CreateFileDialog(out FileDialog dialog) { dialog = new FileDialog(); }
 
-        /// <summary>Closes every document and deactivates the add-ins, as the host does on exit.</summary>
+        /// <summary>
+        /// Closes every document and deactivates the add-ins, as the host does on exit; an add-in
+        /// that fails to deactivate does not stop it.
+        /// </summary>
         public void Quit()
         {
             Documents.CloseAll(false);
             foreach (ApplicationAddIn addIn in ApplicationAddIns)
             {
-                if (addIn.Activated)
+                try
+                {
                     addIn.Deactivate();
+                }
+                catch (Exception ex)
+                {
+                    System.Diagnostics.Trace.WriteLine(addIn.DisplayName + ": " + ex.Message);
+                }
             }
         }
     }
