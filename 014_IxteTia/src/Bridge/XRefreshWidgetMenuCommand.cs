@@ -7,11 +7,7 @@ namespace IxteTia.Bridge
     using IxteTia.XFiles;
 
     using Xceed.Wpf.AvalonDock.Layout;
-    using IxteTia.Xfunc;
     using Xceed.Wpf.AvalonDock.Controls;
-    using IxteTia.Controls.DialogForm;
-    using IxteTia.Controls.ToolBar;
-    using IxteTia.Controls.AvalonDock;
 
     using IxteTia.Controls;
     using Xceed.Wpf.AvalonDock;
@@ -26,7 +22,7 @@ namespace IxteTia.Bridge
 /// </summary>
 public class XRefreshWidgetMenuCommand : MainWindowCommand
     {
-        public XRefreshWidgetMenuCommand(MainWindow mainWindow, string viewTag, string widgetTag, string menuTag) : base(mainWindow, BridgeCommand.CommandType.XRefreshWidgetMenu)
+        public XRefreshWidgetMenuCommand(MainWindow mainWindow, string viewTag, string widgetTag, string menuTag) : base(mainWindow, BridgeCommand.CommandType.XREFRESHWIDGETMENU)
         {
             AddParameter("ViewTag", viewTag);
             AddParameter("WidgetTag", widgetTag);

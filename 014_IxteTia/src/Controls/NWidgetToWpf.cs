@@ -8,25 +8,16 @@ using System.Windows.Controls;
 using Xceed.Wpf.Toolkit;
 using System.Windows.Media.Imaging;
 using IxteTia.Bridge;
-using Rennetor.Communication.Client;
 using Rennetor.Command;
 using Rennetor;
 using IxteTia.Util;
 using System.Windows.Input;
 using System.Windows.Media.Effects;
-using Rennetor.ScriptBuilder;
-using STM = IxteTia.Common.STM;
 using System.Windows.Forms.Integration;
-using IxteTia.Text_Control;
 using System.Drawing;
-using IxteTia.Editor;
 using SolnoRen;
 using System.Runtime.InteropServices;
-using IxteTia.Common;
-using Rennetor.NativeCommunication.Client;
-using IxteTia.Editor.Code;
 using MineLia;
-using IxteTia.PreviewForm;
 
 namespace IxteTia.Controls
 {
@@ -521,7 +512,7 @@ namespace IxteTia.Controls
                         {
                             if (i >= widget.LayoutInfo.Row && i < (widget.LayoutInfo.Row + widget.LayoutInfo.RowSpan))
                             {
-                                if (NLayoutInfo.SizePolicy.Expanding == widget.LayoutInfo.FillPolicy() || NLayoutInfo.SizePolicy.MinimumExpanding == widget.LayoutInfo.FillPolicy())
+                                if (NLayoutInfo.SizePolicy.EXPANDING == widget.LayoutInfo.FillPolicy() || NLayoutInfo.SizePolicy.MINIMUM_EXPANDING == widget.LayoutInfo.FillPolicy())
                                 {
                                     rowDef.Height = new GridLength(1, GridUnitType.Star);
                                     break;
