@@ -4,17 +4,10 @@ using System.Runtime.CompilerServices;
 using System.Security;
 using System.Windows.Forms;
 using Rennetor.LiveLink.ApplicationsLaunching;
+using static ProToolkit;
 
 internal partial class Module1
 {
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe ProErrors ProUIDialogExit(sbyte* dialog, int status);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe ProErrors ProArrayObjectAdd(void** array, int index, int count, void* item);
-
     /// <summary>
     /// Reads the shared version notes in the temp folder and reports whether no listed add-in is
     /// newer than this one.
