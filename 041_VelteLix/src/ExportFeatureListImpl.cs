@@ -1,4 +1,3 @@
-using com.rennetor.clientapi;
 using VelteLix.Engine;
 using System;
 

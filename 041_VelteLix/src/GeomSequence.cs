@@ -1,4 +1,3 @@
-using VelteLix.ModelPkg;
 
 namespace VelteLix
 {

@@ -1,8 +1,3 @@
-using com.rennetor.mesh;
-using com.rennetor.mesh.feature;
-using com.rennetor.mesh.sequence.boundary.adapted;
-using com.rennetor.model;
-using com.rennetor.model.util;
 
 namespace VelteLix
 {

@@ -1,4 +1,3 @@
-using Communication.Server;
 namespace VelteLix
 {
     /// <summary>

@@ -1,12 +1,3 @@
-using com.rennetor.api;
-using com.rennetor.feature.util;
-using com.rennetor.geom.sequence;
-using com.rennetor.matcomp;
-using com.rennetor.mesh;
-using com.rennetor.mesh.feature;
-using com.rennetor.mesh.sequence.boundary.adapted;
-using com.rennetor.model;
-using com.rennetor.model.util;
 
 namespace VelteLix
 {

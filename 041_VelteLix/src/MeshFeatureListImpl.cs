@@ -1,10 +1,3 @@
-using com.rennetor.model.util;
-using com.rennetor.api;
-using com.rennetor.feature.util;
-using com.rennetor.mesh;
-using com.rennetor.mesh.feature;
-using com.rennetor.mesh.sequence.boundary.adapted;
-using com.rennetor.model;
 
 namespace VelteLix
 {

@@ -1,10 +1,3 @@
-using com.rennetor.api;
-using com.rennetor.feature.util;
-using com.rennetor.geom.feature.infeature;
-using com.rennetor.mesh;
-using com.rennetor.mesh.sequence.boundary.adapted;
-using com.rennetor.model;
-using com.rennetor.model.util;
 
 namespace VelteLix
 {

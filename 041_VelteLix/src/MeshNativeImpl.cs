@@ -1,6 +1,3 @@
-using com.rennetor.mesh;
-using com.rennetor.model;
-using com.rennetor.model.util;
 
 namespace VelteLix
 {

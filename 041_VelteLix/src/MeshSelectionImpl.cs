@@ -1,9 +1,3 @@
-using com.rennetor.mesh;
-using com.rennetor.model;
-using com.rennetor.model.util;
-using com.rennetor.mesh.sequence.boundary.adapted;
-using com.rennetor.feature.util;
-using com.rennetor.matcomp;
 
 namespace VelteLix
 {

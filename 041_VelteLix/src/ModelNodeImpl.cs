@@ -1,14 +1,7 @@
 namespace VelteLix
 {
 	using VelteLix.Engine;
-	using ModelUtil;
-	using VelteLix.Internal;
 	using VelteLix.ApplicationPkg;
-	using VelteLix.Data;
-	using VelteLix.ModelDescription;
-	using VelteLix.Grids;
-	using VelteLix.NodeGroups;
-	using VelteLix.Physics;
 	using VelteLix.PhysicsPkg;
 
 	/// <summary>

@@ -1,8 +1,5 @@
 namespace VelteLix
 {
-	using ModelUtil;
-	using VelteLixBase.Internal;
-	using VelteLix.Internal;
 	using VelteLix.Engine;
 
 	/// <summary>

@@ -1,11 +1,7 @@
 namespace VelteLix
 {
 	using VelteLix.Engine;
-	using ModelUtil;
-	using VelteLix.Internal;
 	using VelteLix.PhysicsPkg;
-	using RennetorLib.java.lang;
-	using VelteLixBase.Internal;
 
 	/// <summary>
 	/// Adds no members. Everything comes from ParamBaseImpl, and this class only supplies the

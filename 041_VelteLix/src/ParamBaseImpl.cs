@@ -1,21 +1,8 @@
 namespace VelteLix
 {
 	using VelteLix.Engine;
-	using ModelUtil;
-	using Component;
-	using VelteLix.Studies;
-	using VelteLix.Results;
-	using VelteLix.Data;
-	using RennetorLib.java.lang;
-	using VelteLix.NodeGroups;
-	using VelteLix.ModelDescription;
-	using VelteLix.Grids;
-	using VelteLix.Geometries;
-	using VelteLix.Materials;
-	using VelteLix.Internal;
 	using VelteLix.ApplicationPkg;
 	using VelteLix.PhysicsPkg;
-	using VelteLix.Points;
 
 	/// <summary>
 	/// Shared base for parameter sets. It forwards evaluation and file exchange to the engine with

@@ -18,6 +18,17 @@ namespace VelteLix
     /// </summary>
     public class PrimitiveModelEntityImpl : PrimitiveModelEntity
     {
+        /// <summary>
+        /// Type codes of the arguments that proxies send: a scalar's code, plus TYPE_Array1 for
+        /// its array or TYPE_Array2 for its matrix (DataTypeSerializer's numbering).
+        /// </summary>
+        protected const int TYPE_String = DataTypeSerializer.STRING;
+        protected const int TYPE_Boolean = DataTypeSerializer.BOOLEAN;
+        protected const int TYPE_Integer = DataTypeSerializer.INT;
+        protected const int TYPE_Double = DataTypeSerializer.DOUBLE;
+        protected const int TYPE_Array1 = 1;
+        protected const int TYPE_Array2 = 2;
+
         public int ModelID { get; private set; }
         public int ObjectID { get; private set; }
         public int[] ObjectLocation { get; private set; }

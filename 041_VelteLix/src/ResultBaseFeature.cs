@@ -1,11 +1,6 @@
 using System;
 using Rennetor;
 using RallaVik;
-using RallaVik.Math;
-using RallaVik.UI;
-using RallaVik.Java;
-using RallaVik.Struct.Container;
-using RallaVik.Struct.Base;
 namespace VelteLix
 {
 	/// Type interface for PostProc elements that contain plot groups. Allows the plot group contents to be shared between multiple plot groups. Example node: the title for the Line Graph plot group.

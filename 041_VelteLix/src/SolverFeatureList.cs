@@ -1,11 +1,6 @@
 using System.Collections.Generic;
 using Rennetor;
 using RallaVik;
-using RallaVik.Math;
-using RallaVik.UI;
-using RallaVik.Java;
-using RallaVik.Struct.Container;
-using RallaVik.Struct.Base;
 namespace VelteLix
 {
 	public interface SolverFeatureList : PropFeatureList, ModelEntityList<PropFeature>, ModelEntity, PrimitiveModelEntity, System.Collections.Generic.IEnumerable<PropFeature>, System.Collections.IEnumerable, IListMove

@@ -1,6 +1,5 @@
 using System;
 using VelteLix.Engine;
-using VelteLix.Mirror;
 
 namespace VelteLix {
   /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using VelteLix.Engine;
 using System.Runtime.CompilerServices;
-using VelteLix.Mirror;
 
 namespace VelteLix {
   /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using VelteLix.Mirror;
 using VelteLix.Engine;
 
 namespace VelteLix {

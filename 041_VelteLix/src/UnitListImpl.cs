@@ -1,5 +1,4 @@
 using Rennetor;
-using Rennetor.Mph;
 using Communication;
 using VelteLix.Engine;
 

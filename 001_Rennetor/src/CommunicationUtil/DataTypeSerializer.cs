@@ -39,6 +39,17 @@ namespace Rennetor.CommunicationUtil
         public const int CHAR = 21;
 
         /// <summary>
+        /// Markers of the argument arrays that API calls send: a null value is a lone void byte,
+        /// as in Deserialize, and a boolean is the byte 1 for true.
+        /// </summary>
+        public const byte DATA_TYPE_VOID = 0;
+        public const byte DATA_TYPE_NON_VOID = 1;
+        public const byte DATA_TYPE_BOOLEAN_FALSE = 0;
+        public const byte DATA_TYPE_BOOLEAN_TRUE = 1;
+        public const byte DATA_TYPE_PRIMARY = 2;
+        public const byte DATA_TYPE_PRIMARY_ARRAY = 3;
+
+        /// <summary>
         /// Deserializes a byte array into an object.
         /// </summary>
         /// <param name="value">Value to deserialize</param>

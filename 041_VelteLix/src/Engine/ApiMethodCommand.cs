@@ -16,7 +16,7 @@ namespace VelteLix.Engine
         /// ArgSize tells the server how many attachment bytes to expect.
         /// </summary>
         internal ApiMethodCommand(PrimitiveModelEntityImpl entity, string method, object[] args)
-            : base(BridgeCommand.CommandType.API_METHOD_CALL)
+            : base(BridgeCommand.CommandType.APIMETHOD)
         {
             AddParameter("ModelID", entity.ModelID);
             AddParameter("ObjectID", entity.ObjectID);

@@ -13,7 +13,7 @@ namespace VelteLix.Engine
         /// ApiMethodCommand.
         /// </summary>
         internal ApiUtilCommand(string method, object[] args)
-            : base(BridgeCommand.CommandType.API_UTIL_CALL)
+            : base(BridgeCommand.CommandType.APIUTILMETHOD)
         {
             AddParameter("Method", method);
             if (args.Length > 0)

@@ -12,7 +12,7 @@ namespace VelteLix.Engine
     internal class ListIteratorCommand<T> : BridgeCommand
     {
         internal ListIteratorCommand(ModelEntityListImpl<T> list, int origSize, int item)
-            : base(BridgeCommand.CommandType.API_LIST_ITERATOR)
+            : base(BridgeCommand.CommandType.LISTITERATORCSHARP)
         {
             AddParameter("ModelID", list.ModelID);
             AddParameter("ObjectID", list.ObjectID);

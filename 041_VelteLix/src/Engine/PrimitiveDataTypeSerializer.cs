@@ -40,67 +40,67 @@ namespace VelteLix.Engine
                     // that is not listed throws only when its value is non-null.
                     switch ((int)objects[i])
                     {
-                        case VALUE_STRING:
+                        case STRING:
                             writeString(mem, (string)objects[i + 1]);
                             break;
-                        case VALUE_STRING_ARRAY:
+                        case STRINGARRAY:
                             writeStringArray(mem, (string[])objects[i + 1]);
                             break;
-                        case VALUE_STRING_MATRIX:
+                        case STRINGMATRIX:
                             writeStringMatrix(mem, (string[][])objects[i + 1]);
                             break;
-                        case VALUE_BOOLEAN:
+                        case BOOLEAN:
                             mem.WriteByte((bool)objects[i + 1] ? DATA_TYPE_BOOLEAN_TRUE : DATA_TYPE_BOOLEAN_FALSE);
                             break;
-                        case VALUE_BOOLEAN_ARRAY:
+                        case BOOLEANARRAY:
                             writeBooleanArray(mem, (bool[])objects[i + 1]);
                             break;
-                        case VALUE_BOOLEAN_MATRIX:
+                        case BOOLEANMATRIX:
                             writeBooleanMatrix(mem, (bool[][])objects[i + 1]);
                             break;
-                        case VALUE_INT:
+                        case INT:
                             writeInt(mem, (int)objects[i + 1]);
                             break;
-                        case VALUE_INT_ARRAY:
+                        case INTARRAY:
                             writeIntArray(mem, (int[])objects[i + 1]);
                             break;
-                        case VALUE_INT_MATRIX:
+                        case INTMATRIX:
                             writeIntMatrix(mem, (int[][])objects[i + 1]);
                             break;
-                        case VALUE_INT_3D_ARRAY:
+                        case INTTRIARRAY:
                             writeInt3DArray(mem, (int[][][])objects[i + 1]);
                             break;
-                        case VALUE_INT_4D_ARRAY:
+                        case INTQUADARRAY:
                             writeInt4DArray(mem, (int[][][][])objects[i + 1]);
                             break;
-                        case VALUE_BYTE_ARRAY:
+                        case BYTEARRAY:
                             writeByteArray(mem, (byte[])objects[i + 1]);
                             break;
-                        case VALUE_LONG:
+                        case LONG:
                             writeLong(mem, (long)objects[i + 1]);
                             break;
-                        case VALUE_DOUBLE:
+                        case DOUBLE:
                             writeDouble(mem, (double)objects[i + 1]);
                             break;
-                        case VALUE_DOUBLE_ARRAY:
+                        case DOUBLEARRAY:
                             writeDoubleArray(mem, (double[])objects[i + 1]);
                             break;
-                        case VALUE_DOUBLE_MATRIX:
+                        case DOUBLEMATRIX:
                             writeDoubleMatrix(mem, (double[][])objects[i + 1]);
                             break;
-                        case VALUE_DOUBLE_3D_ARRAY:
+                        case DOUBLETRIARRAY:
                             writeDouble3DArray(mem, (double[][][])objects[i + 1]);
                             break;
-                        case VALUE_DOUBLE_4D_ARRAY:
+                        case DOUBLEQUADARRAY:
                             writeDouble4DArray(mem, (double[][][][])objects[i + 1]);
                             break;
-                        case VALUE_FLOAT_ARRAY:
+                        case FLOATARRAY:
                             writeFloatArray(mem, (float[])objects[i + 1]);
                             break;
-                        case VALUE_FLOAT_MATRIX:
+                        case FLOATMATRIX:
                             writeFloatMatrix(mem, (float[][])objects[i + 1]);
                             break;
-                        case VALUE_CHAR:
+                        case CHAR:
                             writeChar(mem, (char)objects[i + 1]);
                             break;
                         case PRIMITIVE_MODEL_ENTITY:
@@ -131,47 +131,47 @@ namespace VelteLix.Engine
             mem.ReadByte();
             switch (dataType)
             {
-                case VALUE_STRING:
+                case STRING:
                     return readString(mem);
-                case VALUE_STRING_ARRAY:
+                case STRINGARRAY:
                     return readStringArray(mem);
-                case VALUE_STRING_MATRIX:
+                case STRINGMATRIX:
                     return readStringMatrix(mem);
-                case VALUE_BOOLEAN:
+                case BOOLEAN:
                     return mem.ReadByte() == DATA_TYPE_BOOLEAN_TRUE;
-                case VALUE_BOOLEAN_ARRAY:
+                case BOOLEANARRAY:
                     return readBooleanArray(mem);
-                case VALUE_BOOLEAN_MATRIX:
+                case BOOLEANMATRIX:
                     return readBooleanMatrix(mem);
-                case VALUE_INT:
+                case INT:
                     return readInt(mem);
-                case VALUE_INT_ARRAY:
+                case INTARRAY:
                     return readIntArray(mem);
-                case VALUE_INT_MATRIX:
+                case INTMATRIX:
                     return readIntMatrix(mem);
-                case VALUE_INT_3D_ARRAY:
+                case INTTRIARRAY:
                     return readInt3DArray(mem);
-                case VALUE_INT_4D_ARRAY:
+                case INTQUADARRAY:
                     return readInt4DArray(mem);
-                case VALUE_BYTE_ARRAY:
+                case BYTEARRAY:
                     return readByteArray(mem);
-                case VALUE_LONG:
+                case LONG:
                     return readLong(mem);
-                case VALUE_DOUBLE:
+                case DOUBLE:
                     return readDouble(mem);
-                case VALUE_DOUBLE_ARRAY:
+                case DOUBLEARRAY:
                     return readDoubleArray(mem);
-                case VALUE_DOUBLE_MATRIX:
+                case DOUBLEMATRIX:
                     return readDoubleMatrix(mem);
-                case VALUE_DOUBLE_3D_ARRAY:
+                case DOUBLETRIARRAY:
                     return readDouble3DArray(mem);
-                case VALUE_DOUBLE_4D_ARRAY:
+                case DOUBLEQUADARRAY:
                     return readDouble4DArray(mem);
-                case VALUE_FLOAT_ARRAY:
+                case FLOATARRAY:
                     return readFloatArray(mem);
-                case VALUE_FLOAT_MATRIX:
+                case FLOATMATRIX:
                     return readFloatMatrix(mem);
-                case VALUE_CHAR:
+                case CHAR:
                     return readChar(mem);
                 default:
                     throw new Exception("Unknown data type.");

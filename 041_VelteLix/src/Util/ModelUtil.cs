@@ -164,7 +164,7 @@ namespace VelteLix.Util
 
             try
             {
-                if (ClientType.API.Equals(commandManager.ClientType))
+                if (ClientType.SERVICECLIENT.Equals(commandManager.ClientType))
                 {
                     commandManager.RunAndWait(new ConnectCommand());
                     commandManager.RunAndWait(
@@ -180,7 +180,7 @@ namespace VelteLix.Util
                     string answer = commandManager.NewClient(commandManager.Host, commandManager.Port,
                                                      commandManager.BasePath,
                                                      commandManager.Encryption,
-                                                     ClientType.API, "new=VELTELIX|VELTELIX Client", null);
+                                                     ClientType.SERVICECLIENT, "new=VELTELIX|VELTELIX Client", null);
                     if ("failed".Equals(answer))
                     {
                         throw new Exception("Failed to start Application Server");
@@ -205,10 +205,10 @@ namespace VelteLix.Util
                                             commandManager.SessionToken));
                 commandManager.RunAndWait(new InitializeSystemPropertiesCommand());
                 commandManager.RunAndWait(new InitializePreferencesCommand());
-                commandManager.RunAndWait(new BasicInitializeCommand(BridgeCommand.CommandType.INITIALIZE_SETTINGS,
+                commandManager.RunAndWait(new BasicInitializeCommand(BridgeCommand.CommandType.INITIALIZE_BASIC,
                     false, new string[] { }, new string[] { }));
                 commandManager.RunAndWait(
-                    new BasicPostInitializeCommand(BridgeCommand.CommandType.POST_INITIALIZE_SETTINGS));
+                    new BasicPostInitializeCommand(BridgeCommand.CommandType.POSTINITIALIZE_BASIC));
                 // Conflicts are reported to the server only when Connect found some.
                 if (conflicts)
                 {

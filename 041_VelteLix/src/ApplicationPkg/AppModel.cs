@@ -1,0 +1,6 @@
+namespace VelteLix.ApplicationPkg
+{
+	public interface AppModel : ModelEntity
+	{
+	}
+}

@@ -1,0 +1,12 @@
+namespace VelteLix
+{
+	using VelteLix.Engine;
+
+	/// <summary>
+	/// Proxy of BEMFeatureList: each member forwards to APIEngine.RunMethod.
+	/// </summary>
+	public class BEMFeatureListImpl : PropFeatureListImpl, BEMFeatureList
+	{
+		internal BEMFeatureListImpl(int ModelID, int ObjectID, int[] ObjectLocation) : base(ModelID, ObjectID, ObjectLocation) { }
+	}
+}

@@ -1,0 +1,7 @@
+namespace VelteLix
+{
+	public interface FileResourceList : GenericModelEntityList<FileResource>
+	{
+	}
+}
+

@@ -1,0 +1,6 @@
+namespace VelteLix.PhysicsPkg
+{
+	public interface FeatureInfoList : ModelEntityList<FeatureInfo>
+	{
+	}
+}

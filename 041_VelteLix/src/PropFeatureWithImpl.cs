@@ -1,0 +1,7 @@
+namespace VelteLix
+{
+	public interface PropFeatureWithImpl : PropFeature, SelectionEntity, ModelEntity, PrimitiveModelEntity, SelectionContainer
+	{
+	}
+}
+

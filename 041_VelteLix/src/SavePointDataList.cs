@@ -1,0 +1,7 @@
+namespace VelteLix
+{
+	public interface SavePointDataList : GenericModelEntityList<SavePointData>, ModelEntityList<SavePointData>, ModelEntity, PrimitiveModelEntity
+	{
+	}
+}
+

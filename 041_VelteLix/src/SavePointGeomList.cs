@@ -1,0 +1,7 @@
+namespace VelteLix
+{
+	public interface SavePointGeomList : GenericModelEntityList<SavePointGeom>, ModelEntityList<SavePointGeom>, ModelEntity, PrimitiveModelEntity
+	{
+	}
+}
+

@@ -1,0 +1,7 @@
+namespace VelteLix
+{
+	public interface SavePointHideGeom : HideGeom, LocalSelection, Selection, AbstractSelection, ModelEntity, PrimitiveModelEntity
+	{
+	}
+}
+

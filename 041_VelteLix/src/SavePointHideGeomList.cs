@@ -1,0 +1,7 @@
+namespace VelteLix
+{
+	public interface SavePointHideGeomList : HideGeomList, ModelEntityList<HideGeom>, ModelEntity, PrimitiveModelEntity, SelectionContainer
+	{
+	}
+}
+

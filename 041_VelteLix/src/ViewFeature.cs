@@ -1,0 +1,7 @@
+namespace VelteLix
+{
+	public interface ViewFeature : PropFeature
+	{
+	}
+}
+

@@ -1,0 +1,7 @@
+namespace VelteLix
+{
+	public interface WeakList : GenericModelEntityList<Weak>
+	{
+	}
+}
+
