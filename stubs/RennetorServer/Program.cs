@@ -15,6 +15,7 @@ namespace RennetorServer
             var server = new Server(port);
             ConnectionCommands.Register(server);
             TestUtilCommands.Register(server);
+            ApiCommands.Register(server);
             server.Start();
             Console.WriteLine("Server stand-in listening on ws://127.0.0.1:" + port + Server.WebSocketPath);
             server.WaitForStop();

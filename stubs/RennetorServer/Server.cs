@@ -31,8 +31,11 @@ namespace RennetorServer
 
         public CommandDispatcher Dispatcher { get; private set; }
 
+        public int Port { get; private set; }
+
         public Server(int port)
         {
+            Port = port;
             listener = new TcpListener(IPAddress.Loopback, port);
             Dispatcher = new CommandDispatcher();
         }
@@ -105,10 +108,22 @@ namespace RennetorServer
                 session.Closed = true;
         }
 
-        /// <summary>Locked while a client on another connection is logged in.</summary>
+        /// <summary>Locked while a client of another user on another connection is logged in.</summary>
         public bool IsLockedFor(Connection connection)
         {
-            return sessions.Values.Any(s => s.Authenticated && !s.Closed && s.Connection != connection && connections.ContainsKey(s.Connection));
+            return LockingSession(connection) != null;
+        }
+
+        /// <summary>The session of another user, logged in on another open connection, if any.</summary>
+        public Session LockingSession(Connection connection)
+        {
+            string user = connection.Session != null ? connection.Session.UserName : null;
+            return sessions.Values.FirstOrDefault(s => s.Authenticated && !s.Closed && s.Connection != connection && IsOpen(s.Connection) && s.UserName != user);
+        }
+
+        public bool IsOpen(Connection connection)
+        {
+            return connections.ContainsKey(connection);
         }
 
         public void Remove(Connection connection)
