@@ -177,6 +177,8 @@ namespace RennetorServer
                 // property that the first argument names; it returns the node itself.
                 changed = true;
                 node.Properties[args.Length == 1 ? Attribute(method) : Key(method, name)] = args.Length == 1 ? args[0] : args[1];
+                if (method == "set" && args.Length == 3 && args[2] is string)
+                    node.Properties["descr:" + name] = args[2];
                 return returnsEntity ? node : null;
             }
             if (args.Length == 0 && (method == "varnames" || method == "properties"))
