@@ -395,7 +395,7 @@ public partial class Llbridge
     /*** Private Variables ***/
 
     // Debug file at the location debugFolder
-    private static string _debugFolder = Environment.SystemDirectory.Substring(0, 3) + "RennetorTemp";
+    private static string _debugFolder = Path.GetPathRoot(Environment.SystemDirectory + Path.DirectorySeparatorChar) + "RennetorTemp";
     private static string _logFile = "bridge_log.txt";
 }
 
