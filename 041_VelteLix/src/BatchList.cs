@@ -18,5 +18,6 @@ namespace VelteLix
         string[] tags();
         int size();
         BatchFeature get(string tag);
-    };
+    		 void clear();
+};
 };

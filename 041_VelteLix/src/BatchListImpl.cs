@@ -26,5 +26,8 @@ namespace VelteLix
 		public BatchFeature get(string tag) {
 			return (BatchFeature) APIEngine.RunMethod(this, "get", 0, tag);
 		}
+		public void clear() {
+			APIEngine.RunMethod(this, "clear");
+		}
 	}
 }

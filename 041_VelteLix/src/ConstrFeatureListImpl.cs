@@ -1,3 +1,4 @@
+using VelteLix.Engine;
 using VelteLix.PhysicsPkg;
 namespace VelteLix {
   /// <summary>
@@ -7,7 +8,18 @@ namespace VelteLix {
     
     internal ConstrFeatureListImpl(int ModelID, int ObjectID, int[] ObjectLocation) : base(ModelID, ObjectID, ObjectLocation) {
     }
-
+		public void docMarker() {
+			APIEngine.RunMethod(this, "docMarker");
+  }
+		public void docMarker(string _o1) {
+			APIEngine.RunMethod(this, "docMarker", 0, _o1);
+  }
+		public long timeCreated() {
+			return (long) APIEngine.RunMethod(this, "timeCreated");
+  }
+		public long timeModified() {
+			return (long) APIEngine.RunMethod(this, "timeModified");
+  }
   }
   
 

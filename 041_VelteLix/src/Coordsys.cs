@@ -19,5 +19,8 @@ namespace VelteLix
         bool isLinear();
         FeatureInfoList featureInfo();
         FeatureInfo featureInfo( System.String  tag);
+    		 void create(string tag, string type);
+		 void feature();
+		 void feature(string tag);
     }
 }

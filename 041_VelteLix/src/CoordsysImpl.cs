@@ -1,3 +1,4 @@
+using VelteLix.Engine;
 using System;
 
 using VelteLix.PhysicsPkg;
@@ -44,5 +45,14 @@ namespace VelteLix {
         CoordsysImpl _this = this;
         return (FeatureInfo)VelteLix.Engine.APIEngine.RunMethod(_this, "featureInfo", new object[]{0, tag});
     }
+		public void create(string tag, string type) {
+			APIEngine.RunMethod(this, "create", 0, tag, 0, type);
+  }
+		public void feature() {
+			APIEngine.RunMethod(this, "feature");
+  }
+		public void feature(string tag) {
+			APIEngine.RunMethod(this, "feature", 0, tag);
+  }
   }
 }

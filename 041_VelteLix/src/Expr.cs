@@ -28,5 +28,15 @@ namespace VelteLix
         void saveFile(  System.String  path,  System.String  sheet,  System.String  range,  bool  includeHeaders,  bool  overwrite);
         void saveFile(  System.String  path,  System.String  sheet,  System.String  range,  bool  includeHeaders,  bool  overwrite,  bool  separateUnitColumns);
 
-    };
+    		 string descr(string var);
+		 ExpressionBase descr(string var, string descr);
+		 string get(string var);
+		 ExpressionBase remove(string var);
+		 ExpressionBase rename(string oldName, string newName);
+		 void set(string arg1, string arg2);
+		 void set(string arg1, double arg2);
+		 void set(string arg1, string arg2, string arg3);
+		 void set(string arg1, double arg2, string arg3);
+		 string[] varnames();
+};
 };

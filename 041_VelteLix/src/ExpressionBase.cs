@@ -24,5 +24,6 @@ namespace VelteLix
         /// Renames the variable oldName to newName.
         /// </summary>
         ExpressionBase rename(System.String  oldName,  System.String  newName);
+    		 ExpressionBase clear();
     }
 }

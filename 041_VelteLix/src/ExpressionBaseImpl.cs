@@ -62,5 +62,8 @@ namespace VelteLix
         {
             return (VelteLix.ExpressionBase) APIEngine.RunMethod(this,"rename",new Object[]{0,oldName,0,newName});
         }
+		public ExpressionBase clear() {
+			return (ExpressionBase) APIEngine.RunMethod(this, "clear");
+    }
     }
 }

@@ -1,6 +1,6 @@
 namespace VelteLix
 {
-	public interface ExpressionEntity : SelectionEntity
+	public interface ExpressionEntity : SelectionEntity, ExpressionBase
 	{
 		 VelteLix.ExpressionBase set(string var,string expr);
 		 VelteLix.ExpressionBase set(string var,string expr,string descr);

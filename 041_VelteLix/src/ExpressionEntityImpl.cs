@@ -67,5 +67,8 @@ namespace VelteLix
         {
             return (VelteLix.ExpressionBase) APIEngine.RunMethod(this,"rename",new Object[]{0,oldName,0,newName});
         }
+		public ExpressionBase clear() {
+			return (ExpressionBase) APIEngine.RunMethod(this, "clear");
+    }
     }
 }

@@ -11,7 +11,7 @@ namespace VelteLix
 		public FunctionFeature create(string tag, string oper) {
 			return (FunctionFeature) APIEngine.RunMethod(this, "create", 0, tag, 0, oper);
 		}
-			public void move(string tag,int newPosition) {
+		public void move(string tag,int newPosition) {
 			APIEngine.RunMethod(this, "move", 0, tag, 5, newPosition);
 		}
 }

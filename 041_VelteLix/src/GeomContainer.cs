@@ -1,6 +1,6 @@
 namespace VelteLix
 {
-	public interface GeomContainer : ModelEntity
+	public interface GeomContainer : GeomInfo
 	{
 	}
 }

@@ -44,5 +44,8 @@ namespace VelteLix
         /// </summary>
         void updateCadParamTable( bool  addParameters,  bool  overwriteValues);
         void importData();
-    };
+    		 GeomFeature create(string featureTag, string featureType);
+		 GeomFeatureList feature();
+		 GeomFeature feature(string tag);
+};
 };

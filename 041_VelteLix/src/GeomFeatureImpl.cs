@@ -62,5 +62,14 @@ namespace VelteLix
 		public void importData() {
 			APIEngine.RunMethod(this, "importData");
 		}
+		public GeomFeature create(string featureTag, string featureType) {
+			return (GeomFeature) APIEngine.RunMethod(this, "create", 0, featureTag, 0, featureType);
+		}
+		public GeomFeatureList feature() {
+			return (GeomFeatureList) APIEngine.RunMethod(this, "feature");
+		}
+		public GeomFeature feature(string tag) {
+			return (GeomFeature) APIEngine.RunMethod(this, "feature", 0, tag);
+		}
 	}
 }

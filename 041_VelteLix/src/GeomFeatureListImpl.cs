@@ -14,7 +14,7 @@ namespace VelteLix
 		public GeomFeature createAfter(string featureTag, string featureType, string positionTag) {
 			return (GeomFeature) APIEngine.RunMethod(this, "createAfter", 0, featureTag, 0, featureType, 0, positionTag);
 		}
-			public void move(string tag,int newPosition) {
+		public void move(string tag,int newPosition) {
 			APIEngine.RunMethod(this, "move", 0, tag, 5, newPosition);
 		}
 }

@@ -94,5 +94,10 @@ namespace VelteLix
         /// </summary>
         bool exists();
         bool voidsAreLabeled();
-    };
+    		 int[][] getAdjExt(int fromDim, int toDim);
+		 int[] getAdjExt(int fromDim, int toDim, int fromIdx);
+		 int[][] getAdjExtOrient(int fromDim, int toDim);
+		 int[] getAdjExtOrient(int fromDim, int toDim, int fromIdx);
+		 int getNFiniteVoids();
+};
 };

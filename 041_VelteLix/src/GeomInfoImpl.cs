@@ -155,5 +155,20 @@ namespace VelteLix
 		public bool voidsAreLabeled() {
 			return (bool) APIEngine.RunMethod(this, "voidsAreLabeled");
 		}
+		public int[][] getAdjExt(int fromDim, int toDim) {
+			return (int[][]) APIEngine.RunMethod(this, "getAdjExt", 5, fromDim, 5, toDim);
+		}
+		public int[] getAdjExt(int fromDim, int toDim, int fromIdx) {
+			return (int[]) APIEngine.RunMethod(this, "getAdjExt", 5, fromDim, 5, toDim, 5, fromIdx);
+		}
+		public int[][] getAdjExtOrient(int fromDim, int toDim) {
+			return (int[][]) APIEngine.RunMethod(this, "getAdjExtOrient", 5, fromDim, 5, toDim);
+		}
+		public int[] getAdjExtOrient(int fromDim, int toDim, int fromIdx) {
+			return (int[]) APIEngine.RunMethod(this, "getAdjExtOrient", 5, fromDim, 5, toDim, 5, fromIdx);
+		}
+		public int getNFiniteVoids() {
+			return (int) APIEngine.RunMethod(this, "getNFiniteVoids");
+		}
 	}
 }

@@ -26,7 +26,7 @@ namespace VelteLix
 		public void link(string[] tags, string filename, string[] partTagsInFile) {
 			APIEngine.RunMethod(this, "link", 1, tags, 0, filename, 1, partTagsInFile);
 		}
-			public void move(string tag,int newPosition) {
+		public void move(string tag,int newPosition) {
 			APIEngine.RunMethod(this, "move", 0, tag, 5, newPosition);
 		}
 }

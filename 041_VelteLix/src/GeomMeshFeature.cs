@@ -16,5 +16,8 @@ namespace VelteLix
         System.String message();
         System.String  status();
         void importData();
-    };
+    		 string[] errors();
+		 string[] problems();
+		 string[] warnings();
+};
 };

@@ -29,5 +29,14 @@ namespace VelteLix
 		public void importData() {
 			APIEngine.RunMethod(this, "importData");
 		}
+		public string[] errors() {
+			return (string[]) APIEngine.RunMethod(this, "errors");
+		}
+		public string[] problems() {
+			return (string[]) APIEngine.RunMethod(this, "problems");
+		}
+		public string[] warnings() {
+			return (string[]) APIEngine.RunMethod(this, "warnings");
+		}
 	}
 }

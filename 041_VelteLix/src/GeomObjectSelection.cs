@@ -31,5 +31,9 @@ namespace VelteLix
         /// </summary>
         GeomObjectSelection named(string selTag);
         string named();
+    		 GeomObjectSelection add(string[] arg1, int[][] arg2);
+		 GeomObjectSelection all(string[] arg1);
+		 GeomObjectSelection clear(string[] arg1);
+		 GeomObjectSelection remove(string[] arg1, int[][] arg2);
     }
 }

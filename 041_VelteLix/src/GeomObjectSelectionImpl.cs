@@ -89,5 +89,17 @@ namespace VelteLix {
     /// </summary>
     public String named()
       => (String)APIEngine.RunMethod(this, "named", new object[]{});
+		public GeomObjectSelection add(string[] arg1, int[][] arg2) {
+			return (GeomObjectSelection) APIEngine.RunMethod(this, "add", 1, arg1, 7, arg2);
+  }
+		public GeomObjectSelection all(string[] arg1) {
+			return (GeomObjectSelection) APIEngine.RunMethod(this, "all", 1, arg1);
+  }
+		public GeomObjectSelection clear(string[] arg1) {
+			return (GeomObjectSelection) APIEngine.RunMethod(this, "clear", 1, arg1);
+  }
+		public GeomObjectSelection remove(string[] arg1, int[][] arg2) {
+			return (GeomObjectSelection) APIEngine.RunMethod(this, "remove", 1, arg1, 7, arg2);
+  }
   }
 }

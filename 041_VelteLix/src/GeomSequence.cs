@@ -119,5 +119,8 @@ namespace VelteLix
         /// </summary>
         void move(string[] obj, double[] dist);
         GeomSequence runAll();
-    };
+    		 bool partVariant();
+		 GeomSequence partVariant(bool isPartVariant);
+		 string[] problems();
+};
 };

@@ -11,7 +11,7 @@ namespace VelteLix
 		public Group create(string tag, string type) {
 			return (Group) APIEngine.RunMethod(this, "create", 0, tag, 0, type);
 		}
-			public void move(string tag,int newPosition) {
+		public void move(string tag,int newPosition) {
 			APIEngine.RunMethod(this, "move", 0, tag, 5, newPosition);
 		}
 }

@@ -42,5 +42,9 @@ namespace VelteLix
         FunctionFeature func(string tag);
         FeatureInfoList featureInfo();
         FeatureInfo featureInfo(string tag);
+    		 string descr(string pname);
+		 MaterialModel descr(string pname, string descr);
+		 MaterialModel removeOutput(string quantity);
+		 MaterialModel removeParam(string property);
     }
 }

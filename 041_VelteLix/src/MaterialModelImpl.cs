@@ -142,5 +142,17 @@ namespace VelteLix
         {
             return (string[]) APIEngine.RunMethod(this, "param");
         }
+		public string descr(string pname) {
+			return (string) APIEngine.RunMethod(this, "descr", 0, pname);
+    }
+		public MaterialModel descr(string pname, string descr) {
+			return (MaterialModel) APIEngine.RunMethod(this, "descr", 0, pname, 0, descr);
+    }
+		public MaterialModel removeOutput(string quantity) {
+			return (MaterialModel) APIEngine.RunMethod(this, "removeOutput", 0, quantity);
+    }
+		public MaterialModel removeParam(string property) {
+			return (MaterialModel) APIEngine.RunMethod(this, "removeParam", 0, property);
+    }
     }
 }

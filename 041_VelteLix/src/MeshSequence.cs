@@ -81,5 +81,7 @@ namespace VelteLix
 		 MeshSequence current(string fname);
 		 GeomInfo info();
 		 GeomInfo infoCurrent();
+		 bool hasSecondOrderElements();
+		 string[] problems();
 	}
 }

@@ -1,3 +1,4 @@
+using VelteLix.Engine;
 
 namespace VelteLix
 {
@@ -222,6 +223,12 @@ namespace VelteLix
 		public GeomInfo infoCurrent()
 		{
 			return (GeomInfo) Engine.APIEngine.RunMethod(this, "infoCurrent");
+		}
+		public bool hasSecondOrderElements() {
+			return (bool) APIEngine.RunMethod(this, "hasSecondOrderElements");
+		}
+		public string[] problems() {
+			return (string[]) APIEngine.RunMethod(this, "problems");
 		}
 	}
 }

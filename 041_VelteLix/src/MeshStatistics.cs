@@ -34,5 +34,7 @@ namespace VelteLix
 		 double getMeanGrowthRate();
 		 bool isComplete();
 		 bool isEmpty();
+		 string getQualityMeasure();
+		 MeshStatistics setQualityMeasure(string measure);
 	}
 }

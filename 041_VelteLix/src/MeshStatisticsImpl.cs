@@ -1,3 +1,4 @@
+using VelteLix.Engine;
 
 namespace VelteLix
 {
@@ -106,6 +107,12 @@ namespace VelteLix
 		public bool isEmpty()
 		{
 			return (bool) Engine.APIEngine.RunMethod(this, "isEmpty");
+		}
+		public string getQualityMeasure() {
+			return (string) APIEngine.RunMethod(this, "getQualityMeasure");
+		}
+		public MeshStatistics setQualityMeasure(string measure) {
+			return (MeshStatistics) APIEngine.RunMethod(this, "setQualityMeasure", 0, measure);
 		}
 	}
 }

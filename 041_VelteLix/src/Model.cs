@@ -134,5 +134,13 @@ namespace VelteLix
 		 /// </summary>
 		 ProbeFeatureList massProp();
 		 ProbeFeature massProp(string tag);
+		 ModelNodeList component();
+		 ModelNode component(string tag);
+		 string getThumbnail();
+		 bool isReadOnly();
+		 ReducedModelList reduced();
+		 ReducedModel reduced(string tag);
+		 void setThumbnail(string thumbnailPath);
+		 object shortcutTarget(string shortcut);
 	}
 }

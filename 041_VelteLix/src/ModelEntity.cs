@@ -36,5 +36,9 @@ namespace VelteLix
 		 ModelEntity resetAuthor(string name);
 		 string name();
 		 ModelEntity name(string name);
+		 string docMarker();
+		 string docMarker(string arg1);
+		 long timeCreated();
+		 long timeModified();
 	}
 }

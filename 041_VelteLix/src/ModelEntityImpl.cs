@@ -81,5 +81,17 @@ namespace VelteLix
 		public ModelEntity name(string name) {
 			return (ModelEntity) APIEngine.RunMethod(this, "name", 0, name);
 		}
+		public string docMarker() {
+			return (string) APIEngine.RunMethod(this, "docMarker");
+		}
+		public string docMarker(string arg1) {
+			return (string) APIEngine.RunMethod(this, "docMarker", 0, arg1);
+		}
+		public long timeCreated() {
+			return (long) APIEngine.RunMethod(this, "timeCreated");
+		}
+		public long timeModified() {
+			return (long) APIEngine.RunMethod(this, "timeModified");
+		}
 	}
 }

@@ -362,5 +362,29 @@ namespace VelteLix
 		public ProbeFeature massProp (string tag) {
 			return (ProbeFeature) APIEngine.RunMethod(this, "massProp", 0, tag);
 		}
+		public ModelNodeList component() {
+			return (ModelNodeList) APIEngine.RunMethod(this, "component");
+		}
+		public ModelNode component(string tag) {
+			return (ModelNode) APIEngine.RunMethod(this, "component", 0, tag);
+		}
+		public string getThumbnail() {
+			return (string) APIEngine.RunMethod(this, "getThumbnail");
+		}
+		public bool isReadOnly() {
+			return (bool) APIEngine.RunMethod(this, "isReadOnly");
+		}
+		public ReducedModelList reduced() {
+			return (ReducedModelList) APIEngine.RunMethod(this, "reduced");
+		}
+		public ReducedModel reduced(string tag) {
+			return (ReducedModel) APIEngine.RunMethod(this, "reduced", 0, tag);
+		}
+		public void setThumbnail(string thumbnailPath) {
+			APIEngine.RunMethod(this, "setThumbnail", 0, thumbnailPath);
+		}
+		public object shortcutTarget(string shortcut) {
+			return (object) APIEngine.RunMethod(this, "shortcutTarget", 0, shortcut);
+		}
 	}
 }

@@ -12,5 +12,6 @@ namespace VelteLix
 		 ModelNode create(string tag);
 		 ModelNode create(string tag, string type);
 		 ModelNode createExtraDim(string tag);
+		 ModelNode create(string arg1, bool arg2);
 	}
 }

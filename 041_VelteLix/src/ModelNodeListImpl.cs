@@ -22,5 +22,8 @@ namespace VelteLix
 			// Sends only the tag. Any node kind is chosen by the engine for this call.
 			return (ModelNode) APIEngine.RunMethod(this, "createExtraDim", 0, tag);
 		}
+		public ModelNode create(string arg1, bool arg2) {
+			return (ModelNode) APIEngine.RunMethod(this, "create", 0, arg1, 3, arg2);
+		}
 	}
 }

@@ -60,5 +60,6 @@ namespace VelteLix
 		 ParameterEntity set(string name, bool value);
 		 ParameterEntity setIndex(string name, bool value, int index);
 		 bool getBoolean(string name);
+		 LocalSelection selection(string extraSel);
 	}
 }

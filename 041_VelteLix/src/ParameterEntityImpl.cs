@@ -134,5 +134,8 @@ namespace VelteLix
 		public string[] param() {
 			return (string[]) APIEngine.RunMethod(this, "param");
 		}
+		public LocalSelection selection(string extraSel) {
+			return (LocalSelection) APIEngine.RunMethod(this, "selection", 0, extraSel);
+		}
 	}
 }

@@ -36,5 +36,7 @@ namespace VelteLix
 		 int getSDim();
 		 ResultFeature create(string tag, string type);
 		 float[][] getNormals(int renderIndex, int groupIndex);
+		 string[] getAxisUnits();
+		 ViewFeature prepareView(bool create);
 	}
 }

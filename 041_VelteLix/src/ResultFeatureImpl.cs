@@ -181,5 +181,11 @@ namespace VelteLix
         {
             return (ViewFeature) APIEngine.RunMethod(this, "light", new object[] { 0, tag });
         }
+		public string[] getAxisUnits() {
+			return (string[]) APIEngine.RunMethod(this, "getAxisUnits");
+    }
+		public ViewFeature prepareView(bool create) {
+			return (ViewFeature) APIEngine.RunMethod(this, "prepareView", 3, create);
+    }
     }
 }

@@ -31,5 +31,6 @@ namespace VelteLix
 		 ResultFeature duplicate(string newTag, string tag);
 		 string[] tags();
 		 ResultFeature get(string tag);
+		 void clear();
 	}
 }

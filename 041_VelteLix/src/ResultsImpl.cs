@@ -120,5 +120,8 @@ namespace VelteLix
             // Reorders by tag; the position is sent as an int with code 5.
             APIEngine.RunMethod(this, "move", new object[] { 0, tag, 5, newPosition });
         }
+		public void clear() {
+			APIEngine.RunMethod(this, "clear");
+    }
     }
 }

@@ -25,5 +25,6 @@ namespace VelteLix
 		 Selection inherit(bool flag);
 		 int inputDimension();
 		 int[] inputEntities();
+		 Selection allVoids();
 	}
 }

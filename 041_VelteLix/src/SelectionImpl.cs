@@ -96,5 +96,8 @@ namespace VelteLix
         {
             return (int[]) APIEngine.RunMethod(this, "inputEntities");
         }
+		public Selection allVoids() {
+			return (Selection) APIEngine.RunMethod(this, "allVoids");
+    }
     }
 }

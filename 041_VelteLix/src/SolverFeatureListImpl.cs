@@ -14,7 +14,7 @@ namespace VelteLix
 		public string[] problemNames() {
 			return (string[]) APIEngine.RunMethod(this, "problemNames");
 		}
-			public void move(string tag,int newPosition) {
+		public void move(string tag,int newPosition) {
 			APIEngine.RunMethod(this, "move", 0, tag, 5, newPosition);
 		}
 }

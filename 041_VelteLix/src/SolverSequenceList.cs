@@ -17,5 +17,9 @@ namespace VelteLix
 
         void run();
 
+    		 string docMarker();
+		 string docMarker(string arg1);
+		 long timeCreated();
+		 long timeModified();
     }
 }

@@ -30,5 +30,17 @@ namespace VelteLix {
       // This calls run on the list object itself, not on each sequence from this side.
       APIEngine.RunMethod(this, "run");
     }
+		public string docMarker() {
+			return (string) APIEngine.RunMethod(this, "docMarker");
+  }
+		public string docMarker(string arg1) {
+			return (string) APIEngine.RunMethod(this, "docMarker", 0, arg1);
+  }
+		public long timeCreated() {
+			return (long) APIEngine.RunMethod(this, "timeCreated");
+  }
+		public long timeModified() {
+			return (long) APIEngine.RunMethod(this, "timeModified");
+  }
   }
 }

@@ -34,5 +34,6 @@ namespace VelteLix
         /// </summary>
         string getLastComputationTime(string format);
 
+    		 void continueRun();
     }
 }

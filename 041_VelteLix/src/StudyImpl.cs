@@ -39,6 +39,8 @@ namespace VelteLix //-----------------------------------------------------------
   /// </summary>
   public string getLastComputationTime(string format) { return (string) APIEngine.RunMethod(this, "getLastComputationTime", TYPE_String, format); }
   #endregion Study interface
-
-  } //-------------------------------------------------------------------------
+		public void continueRun() {
+			APIEngine.RunMethod(this, "continueRun");
+		}
+	} //-------------------------------------------------------------------------
 } //-------------------------------------------------------------------------

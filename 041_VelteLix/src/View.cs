@@ -12,6 +12,9 @@ namespace VelteLix
 		 ViewFeature camera();
 		 ViewFeatureList light();
 		 ViewFeature light(string tag);
+		 GeomSequence geom();
+		 int getSDim();
+		 bool isCurrent();
 	}
 }
 

@@ -82,6 +82,14 @@ namespace VelteLix
         {
             return ( ViewFeature )APIEngine.RunMethod( this, "light", 0, tag );
         }
-
+		public GeomSequence geom() {
+			return (GeomSequence) APIEngine.RunMethod(this, "geom");
+    }
+		public int getSDim() {
+			return (int) APIEngine.RunMethod(this, "getSDim");
+    }
+		public bool isCurrent() {
+			return (bool) APIEngine.RunMethod(this, "isCurrent");
+    }
     }
 }

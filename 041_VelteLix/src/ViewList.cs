@@ -17,5 +17,9 @@ namespace VelteLix
         View copyToGeometry(String newTag, String tag, String geom);
 
         View copyToWorkPlane(String newTag, String tag, String geom, String workPlane);
+    		 string docMarker();
+		 string docMarker(string arg1);
+		 long timeCreated();
+		 long timeModified();
     }
 }

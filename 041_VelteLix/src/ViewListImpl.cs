@@ -57,5 +57,17 @@ namespace VelteLix
         {
              APIEngine.RunMethod( this, "move", 0, tag, 5, newPosition );
         }
+		public string docMarker() {
+			return (string) APIEngine.RunMethod(this, "docMarker");
+    }
+		public string docMarker(string arg1) {
+			return (string) APIEngine.RunMethod(this, "docMarker", 0, arg1);
+    }
+		public long timeCreated() {
+			return (long) APIEngine.RunMethod(this, "timeCreated");
+    }
+		public long timeModified() {
+			return (long) APIEngine.RunMethod(this, "timeModified");
+    }
     }
 }

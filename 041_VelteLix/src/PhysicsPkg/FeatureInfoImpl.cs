@@ -29,7 +29,7 @@ namespace VelteLix.PhysicsPkg
 		public FeatureInfo clearLocks() {
 			return (FeatureInfo) APIEngine.RunMethod(this, "clearLocks");
 		}
-			public FeatureInfo @set(string name, string[] expr) {
+		public FeatureInfo @set(string name, string[] expr) {
 			return (FeatureInfo) APIEngine.RunMethod(this, "set", 0, name, 1, expr);
 		}
 		public FeatureInfo @set(string name, int sdim, string[] expr) {

@@ -14,7 +14,7 @@ namespace VelteLix.PhysicsPkg
 		public MultiphysicsCoupling create(string tag, string feature, string geom) {
 			return (MultiphysicsCoupling) APIEngine.RunMethod(this, "create", 0, tag, 0, feature, 0, geom);
 		}
-			public void move(string tag,int newPosition) {
+		public void move(string tag,int newPosition) {
 			APIEngine.RunMethod(this, "move", 0, tag, 5, newPosition);
 		}
 }

@@ -25,5 +25,7 @@ namespace VelteLix.PhysicsPkg
         new PhysicsFeature create(String tag, String feature);
 
         new PhysicsFeature create(String tag, String feature, int dim);
+    		 void discardData();
+		 void importData();
     }
 }

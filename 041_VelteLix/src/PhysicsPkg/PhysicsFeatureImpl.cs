@@ -32,5 +32,11 @@ namespace VelteLix.PhysicsPkg
 		public PhysicsFeature create(string tag, string feature, int dim) {
 			return (PhysicsFeature) APIEngine.RunMethod(this, "create", 0, tag, 0, feature, 5, dim);
 		}
+		public void discardData() {
+			APIEngine.RunMethod(this, "discardData");
+		}
+		public void importData() {
+			APIEngine.RunMethod(this, "importData");
+		}
 	}
 }

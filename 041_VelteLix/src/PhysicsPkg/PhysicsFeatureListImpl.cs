@@ -14,7 +14,7 @@ namespace VelteLix.PhysicsPkg
 		public PhysicsFeature create(string tag, string feature, int dim) {
 			return (PhysicsFeature) APIEngine.RunMethod(this, "create", 0, tag, 0, feature, 5, dim);
 		}
-			public void move(string tag,int newPosition) {
+		public void move(string tag,int newPosition) {
 			APIEngine.RunMethod(this, "move", 0, tag, 5, newPosition);
 		}
 }

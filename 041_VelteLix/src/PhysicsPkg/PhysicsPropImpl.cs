@@ -128,7 +128,7 @@ namespace VelteLix.PhysicsPkg
 		public bool getBoolean(string name) {
 			return (bool) APIEngine.RunMethod(this, "getBoolean", 0, name);
 		}
-			public bool hasParam(string pname) {
+		public bool hasParam(string pname) {
 			return (bool) APIEngine.RunMethod(this, "hasParam", 0, pname);
 		}
 		public string[] param() {

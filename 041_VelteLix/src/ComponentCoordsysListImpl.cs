@@ -1,0 +1,12 @@
+namespace VelteLix
+{
+	using VelteLix.Engine;
+
+	/// <summary>
+	/// Proxy of ComponentCoordsysList: each member forwards to APIEngine.RunMethod.
+	/// </summary>
+	public class ComponentCoordsysListImpl : CoordsysListImpl, ComponentCoordsysList
+	{
+		internal ComponentCoordsysListImpl(int ModelID, int ObjectID, int[] ObjectLocation) : base(ModelID, ObjectID, ObjectLocation) { }
+	}
+}

@@ -1,0 +1,7 @@
+namespace VelteLix
+{
+	public interface ComponentMeshList : MeshList
+	{
+			 MeshSequence create(string arg1);
+}
+}

@@ -1,0 +1,6 @@
+namespace VelteLix
+{
+	public interface GeomSubsequenceCallFeature : GeomFeature
+	{
+	}
+}
