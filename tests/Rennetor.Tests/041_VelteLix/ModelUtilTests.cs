@@ -48,6 +48,18 @@ namespace Rennetor.Tests.VelteLixTests
             ModelUtil.connect("localhost", server.Port);
             Assert.Equal(new[] { "m1" }, ModelUtil.tags());
 
+            // A LiveLink client (the Excel add-in) connects to the server itself, with no server of its own.
+            APIEngine.ClientType = Rennetor.Communication.ClientType.LLEXCEL;
+            try
+            {
+                ModelUtil.connect("localhost", server.Port, StandInServer.User, "secret");
+                Assert.Equal(new[] { "m1" }, ModelUtil.tags());
+            }
+            finally
+            {
+                APIEngine.ClientType = Rennetor.Communication.ClientType.SERVICECLIENT;
+            }
+
             var refused = Assert.Throws<CsServerException>(() => ModelUtil.connect("localhost", server.Port, StandInServer.User, "wrong"));
             Assert.StartsWith("Login failed", refused.Message);
             Assert.Null(APIEngine.CommandManager);
