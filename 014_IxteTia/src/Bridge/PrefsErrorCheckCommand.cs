@@ -1,13 +1,12 @@
 using Rennetor.Command;
 using RallaVik;
-using IxteTia.Devel;
 
 namespace IxteTia.Bridge {
     /// <summary>
     /// Asks the back end to check preferences for errors.
     /// </summary>
     class PrefsErrorCheckCommand : BridgeCommand {
-        public PrefsErrorCheckCommand() : base(CommandType.PrefsErrorCheck) {
+        public PrefsErrorCheckCommand() : base(CommandType.PREFSERRORCHECK) {
         }
     }
 }
