@@ -68,7 +68,7 @@ namespace Rennetor.Bidirectional.Base {
     [ServiceBehavior (InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Single)]
     public abstract class BidirectionalBase : IBidirectionalService {
 
-        protected string debugFolder = Environment.SystemDirectory.Substring(0, 3) + "RennetorTemp";
+        protected string debugFolder = Path.GetPathRoot(Environment.SystemDirectory + Path.DirectorySeparatorChar) + "RennetorTemp";
 
         protected string _lastError = String.Empty;
         protected string _lastErrorDetails = String.Empty;
@@ -152,6 +152,14 @@ namespace Rennetor.Bidirectional.Base {
 
         public void StartBidirectionalService(string baseAddress, string endpointRelAddress, bool exposeMetadata) {
             _bidirServiceHost = new ServiceHost(this, new Uri(baseAddress));
+            // WCF named pipes do not run under Mono: there the service is built but not opened,
+            // and its operations are called on this object directly.
+            if (Type.GetType("Mono.Runtime") == null) {
+                OpenServiceHost(endpointRelAddress, exposeMetadata);
+            }
+        }
+
+        private void OpenServiceHost(string endpointRelAddress, bool exposeMetadata) {
             try {
                 if (exposeMetadata) {
                     System.ServiceModel.Description.ServiceMetadataBehavior metaBehavior = _bidirServiceHost.Description.Behaviors.Find<System.ServiceModel.Description.ServiceMetadataBehavior>();
