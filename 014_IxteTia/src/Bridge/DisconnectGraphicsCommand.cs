@@ -1,5 +1,4 @@
 using Rennetor.Command;
-using Rennetor.UI;
 using Rennetor.Logging;
 
 namespace IxteTia.Bridge {
@@ -9,7 +8,7 @@ namespace IxteTia.Bridge {
     /// <summary>
     /// Needs no window and carries no parameters; creating it is logged.
     /// </summary>
-    public DisconnectGraphicsCommand() : base(CommandType.DisconnectGraphics) {
+    public DisconnectGraphicsCommand() : base(CommandType.DISCONNECTGRAPHICS) {
       Logger.Log("Create DisconnectGraphicsCommand in WPF Client");
     }
   }

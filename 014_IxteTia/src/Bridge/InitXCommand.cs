@@ -7,11 +7,7 @@ namespace IxteTia.Bridge
     using IxteTia.XFiles;
 
     using Xceed.Wpf.AvalonDock.Layout;
-    using IxteTia.Xfunc;
     using Xceed.Wpf.AvalonDock.Controls;
-    using IxteTia.Controls.DialogForm;
-    using IxteTia.Controls.ToolBar;
-    using IxteTia.Controls.AvalonDock;
 
     using IxteTia.Controls;
     using Xceed.Wpf.AvalonDock;
@@ -20,11 +16,10 @@ namespace IxteTia.Bridge
     using System.Windows.Automation.Peers;
     using System.Windows.Controls;
 
-    using Rennetor.Computation;
 
     public class InitXCommand : MainWindowCommand
     {
-        public InitXCommand(MainWindow mainWindow, bool reset, int step) : base(mainWindow, BridgeCommand.CommandType.InitX)
+        public InitXCommand(MainWindow mainWindow, bool reset, int step) : base(mainWindow, BridgeCommand.CommandType.INITX)
         {
             // Sent as a name and value pair so the server can read the client's cs.path property.
             AddParameter("SystemProperties", new string[]{"cs.path", SystemUtil.GetProperty("cs.path") });
