@@ -24,9 +24,26 @@ namespace Rennetor.CadInterface.CADParameters
                 Unit = unit;
             }
 
+            /// <summary>
+            /// A parameter as the Solid Edge dialog lists it: also its kind ("Dim" or "Var"), its
+            /// formula, its unit family and the document's unit code in that family.
+            /// </summary>
+            public ParameterWrapper(string name, string value, string unit, string type, string formula, int unitFamilyType, int unitType)
+                : this(name, value, unit)
+            {
+                Type = type;
+                Formula = formula;
+                UnitFamilyType = unitFamilyType;
+                UnitType = unitType;
+            }
+
             public string Name { get; set; }
             public string Value { get; set; }
             public string Unit { get; set; }
+            public string Type { get; private set; }
+            public string Formula { get; private set; }
+            public int UnitFamilyType { get; private set; }
+            public int UnitType { get; private set; }
         }
 
         /// <summary>
@@ -85,6 +102,14 @@ namespace Rennetor.CadInterface.CADParameters
         public bool ParameterListEquals(List<string> first, List<string> second)
         {
             return new HashSet<string>(first).SetEquals(second);
+        }
+
+        /// <summary>
+        /// The file name and extension of a CAD path.
+        /// </summary>
+        public static string GetFileNameWithExtension(string cadPathFileName)
+        {
+            return Path.GetFileName(cadPathFileName);
         }
 
         /// <summary>

@@ -20,6 +20,7 @@ using System.Collections;
 using RevisionManager;
 using Rennetor.SolidEdgeAddIn.Selections;
 using Rennetor.SolidEdgeAddIn.CADParameters;
+using Rennetor.CadInterface.CADParameters;
 #endregion
 
 namespace Rennetor.SolidEdgeAddIn
@@ -400,7 +401,7 @@ namespace Rennetor.SolidEdgeAddIn
                         }
                     }
 
-                    CADParameters.IDuplicateParameterResolver resolver = new CADParameters.DuplicateParameterResolver();
+                    CadInterface.IDuplicateParameterResolver resolver = new CadInterface.CADParameters.DuplicateParameterResolver();
                     // The warning about duplicate names is appended whether or not any name was
                     // missing.
                     warningsBuildString.Append(resolver.GetDuplicateNamesWarning(names, Path.GetFileName(GetTopLevelDocument(solidEdgeDocument).FullName)));

@@ -10,6 +10,7 @@ using System.Diagnostics;
 
 using Rennetor.SolidEdgeAddIn.Common;
 using Rennetor.SolidEdgeAddIn.CADParameters;
+using Rennetor.CadInterface.CADParameters;
 using SolidEdgeAddIn.UI;
 
 using SolidEdgeFramework;

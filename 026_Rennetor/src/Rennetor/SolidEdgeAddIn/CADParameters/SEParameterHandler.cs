@@ -7,6 +7,8 @@ using Rennetor.SolidEdgeAddIn.Common;
 using System.Text;
 using System.Runtime.InteropServices;
 using SolidEdgeAddIn.UserControls;
+using Rennetor.CadInterface;
+using Rennetor.CadInterface.CADParameters;
 using Rennetor.CadInterface.CsTreeGridView;
 using System.Windows.Forms;
 using Dimension = SolidEdgeFrameworkSupport.Dimension;
