@@ -136,6 +136,21 @@ namespace Rennetor.Tests.SolidEdge
         }
 
         [Fact]
+        public void ExportModel_OfAnAssemblyWritesEachOccurrencesBodiesAtItsPlace()
+        {
+            var assembly = (SolidEdgeAssembly.AssemblyDocument)_host.Application.Documents.Add("SolidEdge.AssemblyDocument");
+            assembly.Occurrences.AddByFilename(_host.PartFile);
+            assembly.Occurrences.AddByFilename(_host.PartFile).Move(0.1, 0, 0.025);
+            assembly.SaveAs(Path.Combine(_dir, "Frame.asm"));
+
+            List<string> files = _bridge.exportModel2(Path.Combine(_dir, "frame.assoc"));
+            Assert.Equal(4, files.Count);
+            Assert.Contains("Transform: 1,0,0,0,0,1,0,0,0,0,1,0,0,0,0,1", File.ReadAllLines(files[1]));
+            Assert.Contains("Transform: 1,0,0,100.000000,0,1,0,0,0,0,1,25.000000,0,0,0,1", File.ReadAllLines(files[3]));
+            Assert.Contains("InstanceID: Obj2", File.ReadAllLines(files[3]));
+        }
+
+        [Fact]
         public void ExportModel_RestoresTheUsersParasolidOptions()
         {
             string ini = Path.Combine(new SEInstallDataLib.SEInstallDataClass().GetInstalledPath(), "PSXMT.INI");
