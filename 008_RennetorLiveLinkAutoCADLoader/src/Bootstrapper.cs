@@ -294,6 +294,8 @@ namespace Rennetor.LiveLink.AutoCAD.Loader
             {
                 this._BootLog.AddToLog("attempting to compose parts");
                 this._Container.ComposeParts(this._Root);
+                // new bit to do further initialisation in the bootstrapper
+                this._BootLog.AddToLog("parts composed, initializing further");
             }
             catch (CompositionException ex)
             {
@@ -303,13 +305,12 @@ namespace Rennetor.LiveLink.AutoCAD.Loader
                 this._BootLog.WriteToFile(this._BootLogPath, this._BootLogName);
                 throw;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // swallow everything else (if there is anything else)
+                // swallow everything else (if there is anything else), but keep it in the boot log
+                this._BootLog.AddToLog(ex.ToString());
             }
 
-            // new bit to do further initialisation in the bootstrapper
-            this._BootLog.AddToLog("parts composed, initializing further");
             // No document may be open during start-up, so the greeting is skipped then.
             if (Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager != null 
                 && Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument != null)

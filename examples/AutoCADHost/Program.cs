@@ -2,14 +2,16 @@
 // in stubs/AutoCAD and no more: it builds a drawing, loads the plug-in as AutoCAD does (its
 // IExtensionApplication, which composes the add-in with MEF from the plug-in folder), runs the
 // commands named on its command line, and plays the solver's side of the bridge by calling the
-// composed bridge object directly (WCF named pipes do not run under Mono).
+// bridge object directly (WCF named pipes do not run under Mono).
 //
 //   AutoCADHost.exe [CMPH_PARAMS|CMPH_HELP|CMPH_RUNAPP|CMPH_CSERVER|drawing|bridge] ...
 //
-// Under Mono the loader's MEF composition stops at DwgOperations, whose interface method
-// ShowModalWindow takes a WPF Window: Mono cannot lay out that class. "drawing" then runs the
-// drawing side the way DwgOperations drives it (units, parameters with their tags, values set
-// back, geometry export, the test automation's file commands); "bridge" reports what is missing.
+// Under Mono no object can implement IDwgOperations (its ShowModalWindow takes a WPF Window, and
+// Mono can lay out neither DwgOperations nor a proxy of the interface), so MEF composes nothing:
+// the transaction manager, the state manager and the composition root all import it. The example
+// then builds the parts as the composition builds them (Assemble), without that import: the
+// bridge's file operations run through the test automation; the others stop where the transaction
+// manager calls IDwgOperations, and "drawing" runs that drawing side as DwgOperations drives it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -21,6 +23,7 @@ using Autodesk.AutoCAD.Runtime;
 using Microsoft.Win32;
 using Rennetor.Bidirectional.Base;
 using Rennetor.LiveLink.AutoCAD;
+using Rennetor.LiveLink.AutoCAD.Bridge;
 using Rennetor.LiveLink.AutoCAD.Interfaces;
 using Rennetor.LiveLink.AutoCAD.Loader;
 using AcadApp = Autodesk.AutoCAD.ApplicationServices.Core.Application;
@@ -29,28 +32,25 @@ namespace AutoCADHost
 {
     public static class Program
     {
-        private static readonly string PlugInFolder = Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), "autocad");
+        public static readonly string PlugInFolder = Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), "autocad");
         private static readonly Dictionary<Type, object> CommandObjects = new Dictionary<Type, object>();
         private static string _Work;
         private static IExtensionApplication _PlugIn;
 
+        /// <summary>The solver's end of the add-in: the composed bridge of release 5.2a, else the one Assemble built.</summary>
+        public static IBidirectionalService Bridge { get; private set; }
+
         public static int Main(string[] args)
         {
             AppDomain.CurrentDomain.AssemblyResolve += ResolvePlugIn;
-            _Work = Path.Combine(Path.GetTempPath(), "AutoCADHost");
-            Directory.CreateDirectory(_Work);
-            StartHost();
-            Document drawing = BuildDrawing(Windows(Path.Combine(_Work, "model.dwg")));
-            Console.WriteLine("Drawing {0}", drawing.Name);
+            return Run(args);
+        }
 
-            // NETLOAD: the editor runs the load as a command and is quiescent again after it.
-            drawing.Editor.Command(LoadPlugIn);
-            Console.WriteLine(File.ReadAllText(Path.Combine(Environment.GetEnvironmentVariable("ALLUSERSPROFILE"), @"RENNETOR\LiveLinkforAutoCAD\BootLog.txt")));
-            if (Composed.TransactionManager == null)
-            {
-                Console.WriteLine("MEF composition did not complete (see above); the AutoCAD state manager is started as MEF starts it.");
-                drawing.Editor.Command(StartStateManager);
-            }
+        private static int Run(string[] args)
+        {
+            Document drawing = Start(Path.Combine(Path.GetTempPath(), "AutoCADHost"));
+            Console.WriteLine("Drawing {0}", drawing.Name);
+            Console.WriteLine(string.Join(Environment.NewLine, File.ReadAllLines(BootLogFile).Where(x => !x.StartsWith("  at ", StringComparison.Ordinal))));
             Console.WriteLine("Partial menus loaded: {0}", string.Join(", ", AcadApp.LoadedPartialMenus));
 
             int failures = 0;
@@ -76,8 +76,35 @@ namespace AutoCADHost
             return failures;
         }
 
+        /// <summary>
+        /// The host's session with the drawing of BuildDrawing saved in the work folder, and the
+        /// plug-in loaded into it. ResolvePlugIn must be in place before this method is compiled.
+        /// </summary>
+        public static Document Start(string work)
+        {
+            _Work = work;
+            Directory.CreateDirectory(_Work);
+            StartHost();
+            Document drawing = BuildDrawing(Windows(Path.Combine(_Work, "model.dwg")));
+
+            // NETLOAD: the editor runs the load as a command and is quiescent again after it.
+            drawing.Editor.Command(LoadPlugIn);
+            Bridge = Composed.Bridges == null ? null : Composed.Bridges.FirstOrDefault(x => x.GetType().Name == "Bridge52a");
+            if (Bridge == null)
+            {
+                Console.WriteLine("MEF composed nothing (see the boot log); the parts are built as the composition builds them.");
+                drawing.Editor.Command(Assemble);
+            }
+            return drawing;
+        }
+
+        public static string BootLogFile
+        {
+            get { return Path.Combine(Environment.GetEnvironmentVariable("ALLUSERSPROFILE"), @"RENNETOR\LiveLinkforAutoCAD\BootLog.txt"); }
+        }
+
         /// <summary>The host finds the plug-in's assemblies in the plug-in's folder.</summary>
-        private static Assembly ResolvePlugIn(object sender, ResolveEventArgs e)
+        public static Assembly ResolvePlugIn(object sender, ResolveEventArgs e)
         {
             string file = Path.Combine(PlugInFolder, new AssemblyName(e.Name).Name + ".dll");
             return File.Exists(file) ? Assembly.LoadFrom(file) : null;
@@ -106,7 +133,7 @@ namespace AutoCADHost
         /// inserted 50 mm along x, and the associative parameters: a distance d1, an angle ang1
         /// in degrees-minutes-seconds, a user parameter width and a formula height = width/2.
         /// </summary>
-        private static Document BuildDrawing(string fileName)
+        public static Document BuildDrawing(string fileName)
         {
             Document document = AcadApp.DocumentManager.Add(string.Empty);
             Database database = document.Database;
@@ -169,7 +196,7 @@ namespace AutoCADHost
         }
 
         /// <summary>The drawing paths AutoCAD and the solver pass on are Windows paths; Mono maps them back (MONO_IOMAP=all).</summary>
-        private static string Windows(string path)
+        public static string Windows(string path)
         {
             return path.Replace('/', '\\');
         }
@@ -184,15 +211,38 @@ namespace AutoCADHost
         }
 
         /// <summary>What the plug-in composed (the solver reaches these through the pipe).</summary>
-        private static CompositionRoot Composed
+        public static CompositionRoot Composed
         {
             get { return (CompositionRoot)Field(Field(_PlugIn, "_Bootstrapper"), "_Root"); }
         }
 
-        /// <summary>As MEF starts the state manager: its optional test commands set, then OnImportsSatisfied.</summary>
-        private static void StartStateManager()
+        /// <summary>
+        /// The parts as MEF creates them for the composition root: the transaction manager, then the
+        /// state manager with the test automation it imports (OnImportsSatisfied), then the bridge
+        /// on both. No IDwgOperations can be handed in, and the transaction manager's
+        /// OnImportsSatisfied, which subscribes to its events, is not run.
+        /// </summary>
+        private static void Assemble()
         {
-            new Rennetor.LiveLink.AutoCAD.Dwg.AutocadStateManager { _TestCommands = new Rennetor.LiveLink.AutoCAD.Dwg.TestAutomation() }.OnImportsSatisfied();
+            var transactions = new Rennetor.LiveLink.AutoCAD.Core.TransactionManager();
+            var tests = new Rennetor.LiveLink.AutoCAD.Dwg.TestAutomation();
+            var state = new Rennetor.LiveLink.AutoCAD.Dwg.AutocadStateManager { _TestCommands = tests };
+            state.OnImportsSatisfied();
+            Import(transactions, "_ErrorResources", new Rennetor.LiveLink.AutoCAD.Core.Resources.ErrorMessageResource());
+            Import(transactions, "_StateManager", state);
+            Import(transactions, "_TestCommands", tests);
+            Bridge = new Bridge52a(transactions, state);
+        }
+
+        /// <summary>Sets an imported field or property, as MEF does.</summary>
+        private static void Import(object part, string name, object value)
+        {
+            const BindingFlags Members = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+            FieldInfo field = part.GetType().GetField(name, Members);
+            if (field != null)
+                field.SetValue(part, value);
+            else
+                part.GetType().GetProperty(name, Members).SetValue(part, value);
         }
 
         /// <summary>The drawing side as DwgOperations drives it, on the active drawing.</summary>
@@ -232,15 +282,6 @@ namespace AutoCADHost
                 foreach (string line in File.ReadAllLines(file))
                     Console.WriteLine("    {0}", line);
             }
-
-            // saveModel, close, openModel: the test automation's commands.
-            var automation = new Rennetor.LiveLink.AutoCAD.Dwg.TestAutomation { FileName = AcadApp.DocumentManager.MdiActiveDocument.Name };
-            automation.CMPH_SAVE();
-            automation.CMPH_CLOSE();
-            Console.WriteLine("closed; active now {0}", AcadApp.DocumentManager.MdiActiveDocument.Name);
-            automation.CMPH_OPEN();
-            Console.WriteLine("opened {0}; its parameters:", AcadApp.DocumentManager.MdiActiveDocument.Name);
-            Print(new Rennetor.LiveLink.AutoCAD.Dwg.DwgParameterResolver(AcadApp.DocumentManager.MdiActiveDocument.Database, builder).GetConstraintParameters());
         }
 
         private static void Print(IEnumerable<IParameterEntity> parameters)
@@ -259,7 +300,7 @@ namespace AutoCADHost
         /// As AutoCAD runs a command: the method that carries its CommandMethod attribute, on an
         /// object of its class created at the first call, between the editor's quiescent states.
         /// </summary>
-        private static void RunCommand(string name)
+        public static void RunCommand(string name)
         {
             MethodInfo method = AppDomain.CurrentDomain.GetAssemblies()
                 .Where(x => x.GetName().Name.StartsWith("RennetorLiveLinkAutoCAD", StringComparison.Ordinal))
@@ -296,45 +337,38 @@ namespace AutoCADHost
             }
         }
 
-        /// <summary>The solver's calls on the bridge of release 5.2a.</summary>
+        /// <summary>The solver's calls on the bridge of release 5.2a; each prints its answer or where it stopped.</summary>
         private static void CallBridge()
         {
-            if (Composed.Bridges == null)
-                throw new InvalidOperationException("no bridge was composed (MEF stops at DwgOperations under Mono)");
-            IBidirectionalService bridge = Composed.Bridges.First(x => x.GetType().Name == "Bridge52a");
-            Console.WriteLine("getActiveDocument: {0}", bridge.getActiveDocument(0).TrimEnd('\0'));
-            Console.WriteLine("selectDocument(model.dwg): {0}", bridge.selectDocument(1, new[] { "model.dwg" }));
-            Console.WriteLine("getGeomUnit: length {0}, angle {1}", bridge.getGeomUnit(1), bridge.getGeomUnit(2));
-            PrintParameters(bridge);
-            Console.WriteLine("setEquations(d1=30, ang1=45.5, width=42, nosuch=1): {0}",
-                bridge.setEquations(4, new[] { "d1", "ang1", "width", "nosuch" }, new[] { "30", "45.5", "42", "1" }));
-            Console.WriteLine("warnings: {0}", Composed.TransactionManager.LastWarnings);
-            PrintParameters(bridge);
-
+            IBidirectionalService bridge = Bridge;
             string assocFile = Windows(Path.Combine(_Work, "solver", "model.mph"));
             Directory.CreateDirectory(Path.Combine(_Work, "solver"));
-            foreach (string file in bridge.exportModel2(assocFile))
-            {
-                Console.WriteLine("exportModel2: {0}", file);
-                foreach (string line in File.ReadAllLines(file))
-                    Console.WriteLine("    {0}", line);
-            }
-
-            Console.WriteLine("exportModel3: {0} files", bridge.exportModel3(assocFile, 1).Count);
-            Console.WriteLine("saveModel: {0}", bridge.saveModel(string.Empty));
-            Console.WriteLine("close: {0}, active now {1}", bridge.close(), AcadApp.DocumentManager.MdiActiveDocument.Name);
-            Console.WriteLine("openModel(?model.dwg): {0}, active now {1}", bridge.openModel("?" + Windows(Path.Combine(_Work, "model.dwg"))), AcadApp.DocumentManager.MdiActiveDocument.Name);
-            Console.WriteLine("getActiveDocument in test mode: {0}", bridge.getActiveDocument(0).TrimEnd('\0'));
-            PrintParameters(bridge);
-            bridge.quit();
-            Console.WriteLine("quit: {0} drawings open", AcadApp.DocumentManager.Count);
+            string warning = string.Empty;
+            Call("getActiveDocument", () => bridge.getActiveDocument(0).TrimEnd('\0'));
+            Call("selectDocument(model.dwg)", () => bridge.selectDocument(1, new[] { "model.dwg" }));
+            Call("getGeomUnit", () => bridge.getGeomUnit(1) + " " + bridge.getGeomUnit(2));
+            Call("getParameterInfo", () => string.Join(" ", bridge.getParameterInfo(null, ref warning)) + " " + warning);
+            Call("setEquations(d1=30, ang1=45.5)", () => bridge.setEquations(2, new[] { "d1", "ang1" }, new[] { "30", "45.5" }));
+            Call("exportModel2", () => string.Join(" ", bridge.exportModel2(assocFile)));
+            Call("exportModel3", () => string.Join(" ", bridge.exportModel3(assocFile, 1)));
+            Call("saveModel", () => bridge.saveModel(string.Empty) + ", saved " + File.Exists(Path.Combine(_Work, "model.dwg")));
+            Call("close", () => bridge.close() + ", active now " + AcadApp.DocumentManager.MdiActiveDocument.Name);
+            Call("openModel(?model.dwg)", () => bridge.openModel("?" + Windows(Path.Combine(_Work, "model.dwg"))) + ", active now " + AcadApp.DocumentManager.MdiActiveDocument.Name);
+            Call("quit", () => { bridge.quit(); return AcadApp.DocumentManager.Count + " drawings open"; });
         }
 
-        private static void PrintParameters(IBidirectionalService bridge)
+        private static void Call(string operation, Func<object> call)
         {
-            string warning = string.Empty;
-            List<string> info = bridge.getParameterInfo(null, ref warning);
-            Console.WriteLine("getParameterInfo: {0}{1}", string.Join(" ", info), warning.Length > 0 ? " (" + warning + ")" : string.Empty);
+            try
+            {
+                Console.WriteLine("{0}: {1}", operation, call());
+            }
+            catch (System.Exception e)
+            {
+                while (e is TargetInvocationException && e.InnerException != null)
+                    e = e.InnerException;
+                Console.WriteLine("{0}: stops in {1}.{2} ({3}: {4})", operation, e.TargetSite.DeclaringType.Name, e.TargetSite.Name, e.GetType().Name, e.Message);
+            }
         }
     }
 }
