@@ -15,6 +15,14 @@ Namespace Microsoft.Office.Interop.Excel
         xlA1 = 1
     End Enum
 
+    Public Enum XlApplicationInternational
+        xlCountryCode = 1
+        xlCountrySetting = 2
+        xlDecimalSeparator = 3
+        xlListSeparator = 5
+        xlNonEnglishFunctions = 34
+    End Enum
+
     Public Enum XlLineStyle
         xlLineStyleNone = 0
         xlContinuous = 1
@@ -40,13 +48,20 @@ Namespace Microsoft.Office.Interop.Excel
         Property DisplayAlerts As Boolean
         Property EnableEvents As Boolean
         ReadOnly Property Hwnd As Integer
+        <Dynamic> ReadOnly Property International(Optional Index As Object = Nothing) As <Dynamic> Object
         ''' <summary>The language id in use for the given part (user interface, help ...).</summary>
         ReadOnly Property LanguageSettings(Id As Object) As Integer
         ReadOnly Property Name As String
         Property ScreenUpdating As Boolean
         <Dynamic> ReadOnly Property Selection As <Dynamic> Object
+        <Dynamic> Property StatusBar As <Dynamic> Object
         ReadOnly Property Version As String
         ReadOnly Property Workbooks As Workbooks
+        Function InputBox(Prompt As String, Optional Title As Object = Nothing, Optional [Default] As Object = Nothing,
+                                    Optional Left As Object = Nothing, Optional Top As Object = Nothing, Optional HelpFile As Object = Nothing,
+                                    Optional HelpContextID As Object = Nothing, Optional Type As Object = Nothing) As <Dynamic> Object
+        Function Intersect(Arg1 As Range, Arg2 As Range) As Range
+        Function Union(Arg1 As Range, Arg2 As Range) As Range
         Sub Quit()
         Event SheetChange As AppEvents_SheetChangeEventHandler
     End Interface
@@ -179,6 +194,8 @@ Namespace Microsoft.Office.Interop.Excel
     <ComImport, Guid("8f0d3c52-61a4-4c0b-9d2e-1b7e5a40c90f")>
     Public Interface Name
         Property Name As String
+        ReadOnly Property RefersToRange As Range
+        Sub Delete()
     End Interface
 
     <ComImport, Guid("8f0d3c52-61a4-4c0b-9d2e-1b7e5a40c910")>

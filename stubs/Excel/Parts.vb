@@ -32,16 +32,16 @@ Namespace Microsoft.Office.Interop.Excel
         Friend Function Define(name As String, target As RangeClass) As NameClass
             Dim defined = Items.FirstOrDefault(Function(n) String.Equals(n.Name, name, StringComparison.OrdinalIgnoreCase))
             If defined Is Nothing Then
-                defined = New NameClass With {.Name = name}
+                defined = New NameClass With {.Name = name, .Owner = Me}
                 Items.Add(defined)
             End If
-            defined.RefersToRange = target
+            defined.Target = target
             Return defined
         End Function
 
         Friend Function Lookup(name As String) As RangeClass
             Dim defined = Items.FirstOrDefault(Function(n) String.Equals(n.Name, name, StringComparison.OrdinalIgnoreCase))
-            Return If(defined Is Nothing, Nothing, defined.RefersToRange)
+            Return If(defined Is Nothing, Nothing, defined.Target)
         End Function
 
         Public Function GetEnumerator() As IEnumerator Implements IEnumerable.GetEnumerator
@@ -52,9 +52,22 @@ Namespace Microsoft.Office.Interop.Excel
     Public Class NameClass
         Implements Name
 
-        Friend RefersToRange As RangeClass
+        Friend Target As RangeClass
+        Friend Owner As NamesClass
 
         Public Property Name As String Implements Name.Name
+
+        ''' <summary>The cells the name refers to; an error once its sheet is gone, as in Excel (#REF!).</summary>
+        Public ReadOnly Property RefersToRange As Range Implements Name.RefersToRange
+            Get
+                If Not Target.Sheet.Book.SheetList.Contains(Target.Sheet) Then Throw Fail("The name '" & Name & "' refers to no range.")
+                Return Target
+            End Get
+        End Property
+
+        Public Sub Delete() Implements Name.Delete
+            Owner.Items.Remove(Me)
+        End Sub
     End Class
 
     Public Class CommentsClass

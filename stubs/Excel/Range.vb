@@ -219,7 +219,7 @@ Namespace Microsoft.Office.Interop.Excel
         ''' <summary>The defined name that covers exactly these cells.</summary>
         Public ReadOnly Property Name As Object Implements Range.Name
             Get
-                Dim found = Sheet.Book.NameList.Items.FirstOrDefault(Function(n) SameCells(n.RefersToRange))
+                Dim found = Sheet.Book.NameList.Items.FirstOrDefault(Function(n) SameCells(n.Target))
                 If found Is Nothing Then Throw Fail("No name refers to " & Address() & ".")
                 Return found
             End Get

@@ -38,6 +38,10 @@ Namespace Microsoft.Office.Interop.Excel
         Public Property DisplayAlerts As Boolean = True Implements Application.DisplayAlerts
         Public Property EnableEvents As Boolean = True Implements Application.EnableEvents
         Public Property ScreenUpdating As Boolean = True Implements Application.ScreenUpdating
+        ''' <summary>The status bar's text; False while it shows its default, as in Excel.</summary>
+        Public Property StatusBar As Object = False Implements Application.StatusBar
+        ''' <summary>What the user will type into the next InputBox prompts, given by the host in advance; none is a cancel.</summary>
+        Public ReadOnly Property InputAnswers As New Queue(Of String)
 
         Public ReadOnly Property ActiveWorkbook As Workbook Implements Application.ActiveWorkbook
             Get
@@ -110,6 +114,54 @@ Namespace Microsoft.Office.Interop.Excel
                 Return New WorkbooksClass(Me)
             End Get
         End Property
+
+        ''' <summary>
+        ''' The user's next answer from InputAnswers; with Type 8 (a range) the range it names on the
+        ''' active sheet. Cancel gives False, as in Excel.
+        ''' </summary>
+        Public Function InputBox(Prompt As String, Optional Title As Object = Nothing, Optional [Default] As Object = Nothing,
+                                 Optional Left As Object = Nothing, Optional Top As Object = Nothing, Optional HelpFile As Object = Nothing,
+                                 Optional HelpContextID As Object = Nothing, Optional Type As Object = Nothing) As Object Implements Application.InputBox
+            If InputAnswers.Count = 0 Then Return False
+            Dim answer = InputAnswers.Dequeue()
+            If Given(Type) AndAlso Convert.ToInt32(Type) = 8 Then Return Active.Resolve(answer, True, Active.ActiveSheetClass)
+            Return answer
+        End Function
+
+        ''' <summary>The user's culture's separators; country codes as the culture's calling code is not known: 1.</summary>
+        Public ReadOnly Property International(Optional Index As Object = Nothing) As Object Implements Application.International
+            Get
+                Dim culture = CultureInfo.CurrentCulture
+                Select Case CType(Convert.ToInt32(Index), XlApplicationInternational)
+                    Case XlApplicationInternational.xlListSeparator : Return culture.TextInfo.ListSeparator
+                    Case XlApplicationInternational.xlDecimalSeparator : Return culture.NumberFormat.NumberDecimalSeparator
+                    Case XlApplicationInternational.xlNonEnglishFunctions : Return culture.TwoLetterISOLanguageName <> "en"
+                    Case Else : Return 1
+                End Select
+            End Get
+        End Property
+
+        ''' <summary>The cells both ranges cover; Nothing when they share none.</summary>
+        Public Function Intersect(Arg1 As Range, Arg2 As Range) As Range Implements Application.Intersect
+            Dim a = DirectCast(Arg1, RangeClass), b = DirectCast(Arg2, RangeClass)
+            If a.Sheet IsNot b.Sheet Then Throw Fail("The ranges lie on different sheets.")
+            Dim r1 = Math.Max(a.Row1, b.Row1), c1 = Math.Max(a.Col1, b.Col1), r2 = Math.Min(a.Row2, b.Row2), c2 = Math.Min(a.Col2, b.Col2)
+            If r1 > r2 OrElse c1 > c2 Then Return Nothing
+            Return New RangeClass(a.Sheet, r1, c1, r2, c2)
+        End Function
+
+        ''' <summary>
+        ''' The cells of both ranges. A stand-in range is one rectangle: ranges whose cells together
+        ''' do not fill one are refused.
+        ''' </summary>
+        Public Function Union(Arg1 As Range, Arg2 As Range) As Range Implements Application.Union
+            Dim a = DirectCast(Arg1, RangeClass), b = DirectCast(Arg2, RangeClass)
+            If a.Sheet IsNot b.Sheet Then Throw Fail("The ranges lie on different sheets.")
+            Dim box = New RangeClass(a.Sheet, Math.Min(a.Row1, b.Row1), Math.Min(a.Col1, b.Col1), Math.Max(a.Row2, b.Row2), Math.Max(a.Col2, b.Col2))
+            Dim common = Intersect(a, b)
+            If a.Count + b.Count - If(common Is Nothing, 0, common.Count) <> box.Count Then Throw Fail("The stand-in keeps no range of several areas.")
+            Return box
+        End Function
 
         Public Sub Quit() Implements Application.Quit
             For Each book In Books.ToArray()

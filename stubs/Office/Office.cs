@@ -23,6 +23,8 @@ namespace Microsoft.Office.Core
     public interface IRibbonUI
     {
         void Invalidate();
+
+        void InvalidateControl(string ControlID);
     }
 
     /// <summary>The control whose callback the host calls: its id and tag from the ribbon XML.</summary>

@@ -1,6 +1,6 @@
 using System;
 
-namespace ExcelAddIn1
+namespace Rennetor.LiveLink.Excel.Ribbon
 {
     // This class describes the state of a FileNameControl instance.
     public class FileNameControlState

@@ -1,7 +1,8 @@
 using System;
 using Microsoft.Office.Interop.Excel;
+using Rennetor.LiveLink.Excel.Core.Interfaces;
 
-namespace ExcelAddIn1
+namespace Rennetor.LiveLink.Excel.Core
 {
     public class RennetorModelInfo : IRennetorModelInfo
     {

@@ -4,9 +4,10 @@ using RallaVik;
 using VelteLix;
 using System.Reflection;
 using Microsoft.Office.Interop.Excel;
+using Rennetor.LiveLink.Excel.Core.Interfaces;
 using Office = Microsoft.Office.Core;
 
-namespace ExcelAddIn1
+namespace Rennetor.LiveLink.Excel.Core
 {
     public class RennetorModels : IRennetorModels
     {

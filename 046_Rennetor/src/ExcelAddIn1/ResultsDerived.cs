@@ -1,14 +1,13 @@
 using System;
 using System.Windows.Forms;
 using VelteLix;
-using ExcelAddIn1.llex;
-using LLbl;
-using LLrg;
-using LLutil;
+using Rennetor.LiveLink.Excel.Core;
+using Rennetor.LiveLink.Excel.Core.Interfaces;
+using Rennetor.LiveLink.Excel.Core.Util;
 using Microsoft.Office.Interop.Excel;
 using Range = Microsoft.Office.Interop.Excel.Range;
 
-namespace ExcelAddIn1
+namespace Rennetor.LiveLink.Excel.Ribbon
 {
     /// <summary>
     /// Ribbon command that writes a derived value operation's result at the active cell.
@@ -23,11 +22,9 @@ namespace ExcelAddIn1
 
         #region field members
 
-        private readonly ICommonServiceBuilder _Builder;
-        private readonly ILiveLinkRibbon _Ribbon;
+        private readonly IRibbonServiceBuilder _Builder;
         private readonly IRennetorModelService _RennetorModelService;
         private readonly ILocalisationResolver _Localisation;
-        private IRennetorDiagnostics _Rennetor;
         private IDialogService _Dialog;
         private IExcelUtil _ExcelUtil;
         private readonly IExcelActive _Active;
@@ -49,8 +46,7 @@ namespace ExcelAddIn1
 
         #region constructors
 
-        public ResultsDerived(
-            ICommonServiceBuilder commonServiceBuilder, IRennetorModelService rennetorModelService, ILiveLinkRibbon ribbon)
+        public ResultsDerived(IRibbonServiceBuilder commonServiceBuilder, IRennetorModelService rennetorModelService)
         {
             if (commonServiceBuilder == null)
             {
@@ -60,18 +56,12 @@ namespace ExcelAddIn1
             {
                 throw new ArgumentNullException("rennetorModelService");
             }
-            if (ribbon == null)
-            {
-                throw new ArgumentNullException("ribbon");
-            }
 
             _Builder = commonServiceBuilder;
             _RennetorModelService = rennetorModelService;
-            _Ribbon = ribbon;
 
             _Localisation = _Builder.CreateLocalisationResolver();
             _Dialog = _Builder.CreateDialogService();
-            _Rennetor = _Builder.CreateRennetorDiagnostics();
             _ExcelUtil = _Builder.CreateExcelUtil();
             _Active = _Builder.CreateExcelActive();
             _ResultAction = _Builder.CreateResultAction();
@@ -91,11 +81,6 @@ namespace ExcelAddIn1
         {
             try
             {
-                if (!_Rennetor.IsServerRunning(_Ribbon, true))
-                {
-                    return;
-                }
-
                 if (!_RennetorModelService.AnySolutionData(false))
                 {
                     _Dialog.ShowWarningDialog("No_solution_data_available");
@@ -141,11 +126,6 @@ namespace ExcelAddIn1
                 {
                     _Dialog.Dispose();
                     _Dialog = null;
-                }
-                if (_Rennetor != null)
-                {
-                    _Rennetor.Dispose();
-                    _Rennetor = null;
                 }
                 if (_ExcelUtil != null)
                 {

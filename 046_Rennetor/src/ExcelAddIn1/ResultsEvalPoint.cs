@@ -1,12 +1,10 @@
 using System;
 using System.Windows.Forms;
-using ExcelAddIn1.llex;
-using ExcelAddIn1.llutil;
-using LLbl;
-using LLrg;
-using LLutil;
+using Rennetor.LiveLink.Excel.Core;
+using Rennetor.LiveLink.Excel.Core.Interfaces;
+using Rennetor.LiveLink.Excel.Core.Util;
 
-namespace ExcelAddIn1
+namespace Rennetor.LiveLink.Excel.Ribbon
 {
     /// <summary>
     /// Ribbon command that evaluates an expression at selected points and writes the result at the
@@ -17,11 +15,9 @@ namespace ExcelAddIn1
 
         #region field members
 
-        private readonly ICommonServiceBuilder _Builder;
-        private readonly ILiveLinkRibbon _Ribbon;
+        private readonly IRibbonServiceBuilder _Builder;
         private readonly IExcelActive _Active;
         private IResultAction _ResultAction;
-        private IRennetorDiagnostics _Rennetor;
         private IDialogService _Dialog;
         private IPointSelector _PointSelector;
         private readonly IRennetorModelService _RennetorModelService;
@@ -30,7 +26,7 @@ namespace ExcelAddIn1
 
         #region constructors
 
-        public ResultsEvalPoint(ICommonServiceBuilder commonServiceBuilder, IRennetorModelService rennetorModelService, ILiveLinkRibbon ribbon)
+        public ResultsEvalPoint(IRibbonServiceBuilder commonServiceBuilder, IRennetorModelService rennetorModelService)
         {
             if (commonServiceBuilder == null)
             {
@@ -40,18 +36,12 @@ namespace ExcelAddIn1
             {
                 throw new ArgumentNullException("rennetorModelService");
             }
-            if (ribbon == null)
-            {
-                throw new ArgumentNullException("ribbon");
-            }
 
             _Builder = commonServiceBuilder;
             _RennetorModelService = rennetorModelService;
-            _Ribbon = ribbon;
 
             _Active = _Builder.CreateExcelActive();
             _ResultAction = _Builder.CreateResultAction();
-            _Rennetor = _Builder.CreateRennetorDiagnostics();
             _Dialog = _Builder.CreateDialogService();
         }
 
@@ -66,11 +56,6 @@ namespace ExcelAddIn1
         {
             try
             {
-                if (!_Rennetor.IsServerRunning(_Ribbon, true))
-                {
-                    return;
-                }
-
                 // Unlike the derived-values command, solution data is checked with the true flag.
                 if (!_RennetorModelService.AnySolutionData(true))
                 {
@@ -101,11 +86,6 @@ namespace ExcelAddIn1
                 {
                     _Dialog.Dispose();
                     _Dialog = null;
-                }
-                if (_Rennetor != null)
-                {
-                    _Rennetor.Dispose();
-                    _Rennetor = null;
                 }
                 if (_ResultAction != null)
                 {

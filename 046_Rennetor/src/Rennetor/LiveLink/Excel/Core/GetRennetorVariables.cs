@@ -2,11 +2,8 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
-using Rennetor.LiveLink.Excel.Communication;
-using Rennetor.LiveLink.Excel.Communication.ErrorHandling;
 using Rennetor.LiveLink.Excel.Core.Interfaces;
 using Rennetor.LiveLink.Excel.Core.Util;
-using Rennetor.LiveLink.Excel.External.FormInterop;
 using Rennetor.LiveLink.Excel.Ribbon;
 using Range = Microsoft.Office.Interop.Excel.Range;
 

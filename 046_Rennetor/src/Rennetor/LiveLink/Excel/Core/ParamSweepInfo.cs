@@ -11,7 +11,6 @@ namespace Rennetor.LiveLink.Excel.Core
 	using Rennetor.LiveLink.Excel.Core.Interfaces;
 
 
-	using Microsoft.Office.Tools.Excel;
 
 
 	public class ParamSweepInfo : IParamSweepInfo

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Microsoft.VisualStudio.Tools.Applications.Runtime;
 using System.Diagnostics;
 using System.Linq;
 using System.Runtime.InteropServices;

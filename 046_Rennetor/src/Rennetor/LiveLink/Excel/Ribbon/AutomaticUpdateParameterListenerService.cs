@@ -65,6 +65,21 @@ namespace Rennetor.LiveLink.Excel.Ribbon
 		readonly IExcelUtil _ExcelUtil;
 
 		/// <summary>
+		/// Listens to the application's SheetChange with the helpers the ribbon's builder makes.
+		/// </summary>
+		public AutomaticUpdateParameterListenerService(Application application, IRibbonServiceBuilder builder)
+		{
+			_Application = application;
+			_Builder = builder;
+			_Settings = builder.Settings;
+			_ExcelRangeUtil = builder.CreateExcelRangeUtil();
+			_LocalisationResolver = builder.CreateLocalisationResolver();
+			_ParameterTable = builder.CreateParameterTable();
+			_ExcelUtil = builder.CreateExcelUtil();
+			_Application.SheetChange += Application_SheetChange;
+		}
+
+		/// <summary>
 		/// Function <c>Application_SheetChange</c>
 		/// 
 		/// </summary>

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Rennetor.LiveLink.Excel.Core.Interfaces;
 using Rennetor.LiveLink.Excel.Core.Util;
 using Rennetor.LiveLink.Excel.Ribbon.Properties;
-using Microsoft.Office.Tools.Ribbon;
 
 namespace Rennetor.LiveLink.Excel.Ribbon
 {

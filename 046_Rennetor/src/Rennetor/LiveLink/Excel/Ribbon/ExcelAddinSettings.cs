@@ -327,6 +327,49 @@ namespace Rennetor.LiveLink.Excel.Ribbon
         /// Returns the stored collection itself, so edits made through the getter are kept in
         /// settings only after Save.
         /// </summary>
+        /// <summary>
+        /// Excel's separators and country settings, read from the running Excel on every access.
+        /// </summary>
+        public string ExcelListSeparator
+        {
+            get
+            {
+                return Globals.ThisAddIn.Application.International[Microsoft.Office.Interop.Excel.XlApplicationInternational.xlListSeparator];
+            }
+        }
+
+        public string ExcelDecimalPointSeparator
+        {
+            get
+            {
+                return Globals.ThisAddIn.Application.International[Microsoft.Office.Interop.Excel.XlApplicationInternational.xlDecimalSeparator];
+            }
+        }
+
+        public double? ExcelCountryCode
+        {
+            get
+            {
+                return System.Convert.ToDouble(Globals.ThisAddIn.Application.International[Microsoft.Office.Interop.Excel.XlApplicationInternational.xlCountryCode]);
+            }
+        }
+
+        public double? ExcelCountrySetting
+        {
+            get
+            {
+                return System.Convert.ToDouble(Globals.ThisAddIn.Application.International[Microsoft.Office.Interop.Excel.XlApplicationInternational.xlCountrySetting]);
+            }
+        }
+
+        public bool? ExcelNonEnglishFunctions
+        {
+            get
+            {
+                return Globals.ThisAddIn.Application.International[Microsoft.Office.Interop.Excel.XlApplicationInternational.xlNonEnglishFunctions];
+            }
+        }
+
         public StringCollection SelectedParameterUpdateRanges
         {
             get

@@ -12,6 +12,7 @@ using Rennetor.LiveLink.Excel.Core.Interfaces;
 using Rennetor.LiveLink.Excel.Core.Util;
 
 using Application = System.Windows.Forms.Application;
+using Shape = Microsoft.Office.Interop.Excel.Shape;
 
 
 using VelteLix;

@@ -3,7 +3,7 @@ namespace Rennetor.LiveLink.Excel.Ribbon
     /// <summary>
     /// Multiple interfaces for the Ribbon Controller class.
     /// </summary>
-    public interface ILiveLinkRibbon
+    public partial interface ILiveLinkRibbon
     {
         /// <summary>
         /// By default the ribbon is invalidated at once; pass false to batch several changes and

@@ -6,7 +6,7 @@ namespace Rennetor.LiveLink.Excel.Ribbon
     /// <summary>
     /// Ribbon XML callbacks, each keyed on the control that raised it.
     /// </summary>
-    public interface ILiveLinkRibbon
+    public partial interface ILiveLinkRibbon
     {
         #region Event Handlers
 

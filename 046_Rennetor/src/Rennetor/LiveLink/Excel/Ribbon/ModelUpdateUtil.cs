@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Rennetor.LiveLink.Excel;
 using Microsoft.Office.Interop.Excel;
-using ExcelAddIn1.XML;
 using Rennetor.LiveLink.Excel.Core.Util;
 using Rennetor.LiveLink.Excel.Core.Core;
 

@@ -4,7 +4,6 @@ using System.Text;
 using Rennetor.LiveLink.Excel.Core.Util;
 using System.Windows.Forms;
 using Rennetor.LiveLink.Excel.Core.Interfaces;
-using Microsoft.Office.Tools.Excel;
 using Rennetor.LiveLink.Excel.Ribbon.Properties;
 
 namespace Rennetor.LiveLink.Excel.Ribbon

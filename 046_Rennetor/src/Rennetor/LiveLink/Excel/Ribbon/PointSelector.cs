@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Rennetor.LiveLink.Excel.Core;
-using Rennetor.LiveLink.Excel.Core.Enums;
 using Rennetor.LiveLink.Excel.Core.Interfaces;
 using Rennetor.LiveLink.Excel.Core.Util;
 using Microsoft.Office.Interop.Excel;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using VelteLix;
 using VelteLix.Engine;
 
-using Rennetor.Communication;
 using RallaVik;
 
 using Rennetor.LiveLink.Excel.Core;

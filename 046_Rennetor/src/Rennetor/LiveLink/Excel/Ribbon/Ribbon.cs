@@ -899,5 +899,49 @@ namespace Rennetor.LiveLink.Excel.Ribbon
     }
 
     #endregion // Helper Methods      
+
+    #region Control state (ILiveLinkRibbon.2)
+
+    public void SetVisible( string controlId, bool visible, bool invalidate = true )
+    {
+      _ControlVisibleState[controlId] = visible;
+      if ( invalidate )
+      {
+        Invalidate();
+      }
+    }
+
+    public void SetEnable( bool enable, bool invalidate = true )
+    {
+      foreach ( string id in new List<string>( _ControlEnableState.Keys ) )
+      {
+        _ControlEnableState[id] = enable;
+      }
+      if ( invalidate )
+      {
+        Invalidate();
+      }
+    }
+
+    public void Invalidate()
+    {
+      _Ribbon.Invalidate();
+    }
+
+    public void InvalidateControl( string controlId )
+    {
+      _Ribbon.InvalidateControl( controlId );
+    }
+
+    /// <summary>
+    /// The control's label becomes the given label id, localized as the other labels are.
+    /// </summary>
+    public void ChangeButtonLabel( string controlId, string label )
+    {
+      _ControlIDMap[string.Format( "{0}_label", controlId )] = label;
+      InvalidateControl( controlId );
+    }
+
+    #endregion
   }
 }

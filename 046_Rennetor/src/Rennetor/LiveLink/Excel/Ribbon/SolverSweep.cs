@@ -8,7 +8,6 @@ using VelteLix;
 using Rennetor.LiveLink.Excel.Core;
 using Rennetor.LiveLink.Excel.Core.Interfaces;
 using Rennetor.LiveLink.Excel.Core.Util;
-using Rennetor.LiveLink.Excel.Ribbon.Forms;
 using Rennetor.LiveLink.Excel.Ribbon.Properties;
 using Microsoft.Office.Interop.Excel;
 

@@ -1,11 +1,9 @@
 using System;
 using System.Diagnostics;
 using Rennetor.LiveLink.Excel.Core;
-using Rennetor.LiveLink.Excel.Core.Excel;
 using Rennetor.LiveLink.Excel.Core.Interfaces;
 using Rennetor.LiveLink.Excel.Core.Util;
 using Microsoft.Office.Interop.Excel;
-using Microsoft.Office.Tools.Ribbon;
 using Application = Microsoft.Office.Interop.Excel.Application;
 
 namespace Rennetor.LiveLink.Excel.Ribbon

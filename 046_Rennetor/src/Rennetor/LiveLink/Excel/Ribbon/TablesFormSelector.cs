@@ -6,7 +6,6 @@ using Rennetor.LiveLink.Excel.Core;
 using Rennetor.LiveLink.Excel.Core.Interfaces;
 using Rennetor.LiveLink.Excel.Core.Util;
 using Rennetor.LiveLink.Excel.Ribbon.Properties;
-using Microsoft.Office.Tools.Ribbon;
 
 namespace Rennetor.LiveLink.Excel.Ribbon
 {
