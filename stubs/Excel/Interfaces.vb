@@ -109,6 +109,7 @@ Namespace Microsoft.Office.Interop.Excel
         ReadOnly Property Cells As Range
         ReadOnly Property Comments As Comments
         Property Name As String
+        <Dynamic> ReadOnly Property Parent As <Dynamic> Object
         ReadOnly Property Range(Cell1 As Object, Optional Cell2 As Object = Nothing) As Range
         ReadOnly Property Shapes As Shapes
         Sub [Select](Optional Replace As Object = Nothing)

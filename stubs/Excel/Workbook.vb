@@ -557,6 +557,13 @@ Namespace Microsoft.Office.Interop.Excel
             End Set
         End Property
 
+        ''' <summary>The workbook the sheet belongs to.</summary>
+        Public ReadOnly Property Parent As Object Implements _Worksheet.Parent
+            Get
+                Return Book
+            End Get
+        End Property
+
         ''' <summary>Cell1 and Cell2 are each a Range or a reference; with both, the rectangle spanning them.</summary>
         Public ReadOnly Property Range(Cell1 As Object, Optional Cell2 As Object = Nothing) As Range Implements _Worksheet.Range
             Get

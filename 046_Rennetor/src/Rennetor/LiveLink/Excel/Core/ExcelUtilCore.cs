@@ -403,7 +403,7 @@ namespace Rennetor.LiveLink.Excel.Core
         public virtual void RemoveIntersectingComments(Range range, string end)
         {
             var activeWorkSheet = _Active.GetActiveSheet();
-            var newRange = ((Worksheet)activeWorkSheet)[range, end];
+            var newRange = ((Worksheet)activeWorkSheet).Range[range, end];
             var comments= _RangeUtil.GetIntersectingComments(newRange);
             if (comments != null && comments.Count() > 0)
                 DeleteComments(comments);

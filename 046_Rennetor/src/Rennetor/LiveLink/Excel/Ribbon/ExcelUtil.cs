@@ -26,6 +26,7 @@ namespace Rennetor.LiveLink.Excel.Ribbon
         private readonly ILocalisationResolver _Localisation;
         private readonly IExcelAddinSettings _Settings;
         private readonly IExcelRangeUtil _RangeUtil;
+        private readonly IExcelRangeUtilCore cr;
         private readonly IRibbonServiceBuilder _Builder;
 
         public ExcelUtil(IRibbonServiceBuilder ribbonServiceBuilder, IExcelAddinSettings settings, IExcelAddinGlobals globals)

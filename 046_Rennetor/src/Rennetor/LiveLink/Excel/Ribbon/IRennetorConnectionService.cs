@@ -6,7 +6,7 @@ namespace Rennetor.LiveLink.Excel.Ribbon
     /// <summary>
     /// Adds server checks and localisation to the core connection service.
     /// </summary>
-    public interface IRennetorConnectionService : Rennetor.LiveLink.Excel.Core.Interfaces.IRennetorConnectionServiceCore
+    public interface IRennetorConnectionService : Rennetor.LiveLink.Excel.Core.Interfaces.IRennetorConnectionServiceCore, System.IDisposable
     {
         Core.Interfaces.IModelUtil ModelUtil { get; set; }
         /// <summary>

@@ -96,7 +96,7 @@ namespace Rennetor.LiveLink.Excel.Ribbon
               return;
             }
 
-            if (_Selector.LockDialogResult == LockResponse.ReadOnly)
+            if (_Selector.LockDialogResult == LockResponse.OpenReadOnly)
             {
               // Read Only
               _FileLockResolver.AddReadOnlyFile(filename);

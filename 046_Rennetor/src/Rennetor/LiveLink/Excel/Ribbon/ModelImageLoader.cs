@@ -102,7 +102,7 @@ namespace Rennetor.LiveLink.Excel.Ribbon
                 //get the entry of modelimage.png in zipfile
                 bool found = false;
                 // Placeholder entry; it is only read when a matching entry replaced it.
-                var entry = new CompressedFileMetaData(mphfile);
+                ICompressedFileMetaData entry = new CompressedFileMetaData(mphfile);
                 foreach (var file in m_owFiles)
                 {
                     // The match is exact and case-sensitive, so an entry in a subfolder or with
@@ -141,7 +141,7 @@ namespace Rennetor.LiveLink.Excel.Ribbon
                         // Places the picture two rows down, below the heading row and the filename
                         // row written by the model loader.
                         row += 2;
-                        Excel.Shape modelimage = _ExcelUtil.AddPicture(tmpfilepath, MsoTriState.msoFalse, MsoTriState.msoTrue, row, column, 240, 200);
+                        Microsoft.Office.Interop.Excel.Shape modelimage = _ExcelUtil.AddPicture(tmpfilepath, MsoTriState.msoFalse, MsoTriState.msoTrue, row, column, 240, 200);
                         _ExcelUtil.SetThumbnailDefaults(modelimage);
                     }
                     // The temp file is deleted only when an image was written; if AddPicture

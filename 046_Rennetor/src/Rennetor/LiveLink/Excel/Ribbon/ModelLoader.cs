@@ -153,7 +153,7 @@ namespace Rennetor.LiveLink.Excel.Ribbon
 
                 isOk = true;
             }
-            catch (Util.CsServerException ex)
+            catch (RallaVik.CsServerException ex)
             {
                 isOk = false;
 
@@ -192,9 +192,9 @@ namespace Rennetor.LiveLink.Excel.Ribbon
 
                     message = string.Format("{0}\n{1}", msg1, msg2);
                 }
-                else if (ex is Util.CsServerLicenseException)
+                else if (ex is RallaVik.CsServerLicenseException)
                 {
-                    var exception = ex as Util.CsServerLicenseException;
+                    var exception = ex as RallaVik.CsServerLicenseException;
                     message =  string.Format("{0}\n{1}\n{2}",
                         _Localisation.LocalizeError("Cannot_connect_to_RENNETOR_server"),
                         exception.Message,
@@ -215,7 +215,7 @@ namespace Rennetor.LiveLink.Excel.Ribbon
 
                 throw new LiveLinkException(message, ex);
             }
-            catch (Util.UnexpectedServerException ex)
+            catch (RallaVik.UnexpectedServerException ex)
             {
                 isOk = false;
                 Debug.WriteLine(string.Format("Unexpected Server Exception while attempting to load model.  Model will be unloaded.  The caught exception contained the following message: {0}", ex.Message));

@@ -55,7 +55,7 @@ namespace Rennetor.LiveLink.Excel.Ribbon
           // The comment range is used from here on, so the comment, the update and the write-back
           // all refer to the same cells.
           adjustBaseRange = _ExcelRangeUtil.GetCommentRange(adjustBaseRange);
-          string comment = adjustBaseRange.Comment;
+          Comment comment = adjustBaseRange.Comment;
           Rennetor.LiveLink.Excel.Core.Interfaces.DefinitionTypes commentType = _ExcelRangeUtil.GetCommentType(comment);
           // Only update Parameters
           if (commentType == Rennetor.LiveLink.Excel.Core.Interfaces.DefinitionTypes.Parameters)
@@ -69,7 +69,7 @@ namespace Rennetor.LiveLink.Excel.Ribbon
             settings.OverWriteCheck = false;
 
             ParameterHeaderAndComment headerAndComment = parameterTable.GetHeaderAndComment(localisationResolver, settings.SplitValue, _externType);
-            excelUtil.SetCells(adjustBaseRange, headerAndComment.Header, table, headerAndComment.Comment);
+            excelUtil.SetCells(adjustBaseRange, headerAndComment.Header, table, headerAndComment.Comment, true);
           }
         }
       }

@@ -96,5 +96,16 @@ namespace Rennetor.LiveLink.Excel.Ribbon
 
             return running;
         }
+
+        /// <summary>
+        /// Disposes the dialog service it was given.
+        /// </summary>
+        public void Dispose()
+        {
+            if (_Dialog != null)
+            {
+                _Dialog.Dispose();
+            }
+        }
     }
 }

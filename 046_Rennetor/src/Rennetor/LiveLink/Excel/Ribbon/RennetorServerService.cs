@@ -437,7 +437,7 @@ namespace Rennetor.LiveLink.Excel.Ribbon
             {
                 // The client type must be set before any connect call so the server sees the host
                 // spreadsheet as its client.
-                VelteLix.Engine.APIEngine.ClientType = ClientType.CLIENT_MS_EXCEL;
+                VelteLix.Engine.APIEngine.ClientType = Communication.ClientType.LLEXCEL;
 
                 //show messagebox on exception
                 try

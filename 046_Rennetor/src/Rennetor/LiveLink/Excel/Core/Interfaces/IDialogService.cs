@@ -5,7 +5,7 @@ namespace Rennetor.LiveLink.Excel.Core.Interfaces
     /// <summary>
     /// Wraps message boxes and file dialogs so callers can be tested without showing real windows.
     /// </summary>
-    public interface IDialogService
+    public interface IDialogService : System.IDisposable
     {
         void ShowErrorDialog(System.Exception ex, string messagePrefix);
 

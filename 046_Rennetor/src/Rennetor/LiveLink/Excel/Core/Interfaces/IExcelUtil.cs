@@ -10,7 +10,7 @@ namespace Rennetor.LiveLink.Excel.Core.Interfaces
     /// Extends the core cell helpers with status text, localisation and writing tables that carry a
     /// link comment.
     /// </summary>
-    public interface IExcelUtil
+    public interface IExcelUtil : System.IDisposable
     {
         void ClearLiveLinkCommentsFromActiveSelection();
 

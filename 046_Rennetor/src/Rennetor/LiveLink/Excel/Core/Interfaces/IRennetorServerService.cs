@@ -2,7 +2,7 @@ using System.Diagnostics;
 
 namespace Rennetor.LiveLink.Excel.Core.Interfaces
 {
-    public interface IRennetorServerService
+    public interface IRennetorServerService : System.IDisposable
     {
         IAPIEngine APIEngine { get; }
         bool Connect(string host, int port, string username, string password, bool passwordIsHashed);

@@ -3,7 +3,7 @@ using Microsoft.Office.Interop.Excel;
 
 namespace Rennetor.LiveLink.Excel.Core.Interfaces
 {
-    public interface IResultAction : IResultsActionCore
+    public interface IResultAction : IResultsActionCore, System.IDisposable
     {
         /// <summary>
         /// Each action takes the target cell range first, then the model service that supplies the
