@@ -6,6 +6,11 @@
 //   <control id>           RibbonClickCallback, e.g. model_connect, model_open, model_status
 //   <menu id>:<tag>        DynamicMenuItemSelected for an item of a dynamic menu, e.g. dynamicmenu_study:std1
 //   cell=<A1>              select that cell; input=<text>: what the user types in the next range prompt
+//   <A1>=<text>            type the text into that cell (Excel raises SheetChange)
+//   file=<path>            the file the user picks in the next file dialog
+//   select=<text>          select the item starting with that text in the next dialog's lists and combo boxes
+//   button=<text>          press that button (or tick that box) in the next dialog first, e.g. a dialog's Export
+//   newmodel=<file>        build a model through the add-in's model utility and save it (see ModelBuilder.cs)
 //   sheet                  print the active sheet's cells, comments, names and pictures
 // A modal dialog the add-in opens is printed and answered with its default (OK) button, as a user
 // who accepts what it shows; "cancel" before a command answers the next dialogs with Cancel.
@@ -41,6 +46,9 @@ namespace ExcelHost
     internal static class Program
     {
         private static bool _Cancel;
+        private static readonly System.Collections.Generic.Queue<string> _Files = new System.Collections.Generic.Queue<string>();
+        private static string _Button;
+        private static string _Select;
 
         [STAThread]
         private static int Main(string[] args)
@@ -107,6 +115,27 @@ namespace ExcelHost
             {
                 app.InputAnswers.Enqueue(arg.Substring(6));
             }
+            else if (arg.StartsWith("file="))
+            {
+                _Files.Enqueue(arg.Substring(5));
+            }
+            else if (arg.StartsWith("select="))
+            {
+                _Select = arg.Substring(7);
+            }
+            else if (arg.StartsWith("button="))
+            {
+                _Button = arg.Substring(7);
+            }
+            else if (arg.StartsWith("newmodel="))
+            {
+                ModelBuilder.Build(ribbon, arg.Substring(9));
+            }
+            else if (Regex.IsMatch(arg, "^[A-Z]+[0-9]+="))
+            {
+                var parts = arg.Split(new[] { '=' }, 2);
+                ((Worksheet)app.ActiveSheet).Range[parts[0]].Value2 = parts[1];
+            }
             else if (arg.Contains(":"))
             {
                 var parts = arg.Split(new[] { ':' }, 2);
@@ -127,8 +156,53 @@ namespace ExcelHost
                 return;
             }
 
-            Console.WriteLine("  dialog '{0}': {1}", form.Text,
+            // Mono's message box draws its text itself (kept in its msgbox_text field).
+            var message = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            Console.WriteLine("  dialog '{0}': {1}{2}", form.Text, message == null ? "" : message.GetValue(form) + " | ",
                 string.Join(" | ", Descendants(form).Where(c => !string.IsNullOrEmpty(c.Text)).Select(c => c.Text)));
+            // A file dialog takes the next file given (typed into its editable file name box).
+            var fileName = Descendants(form).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+            if (fileName != null && _Files.Count > 0 && !_Cancel)
+            {
+                fileName.Text = _Files.Dequeue();
+            }
+
+            foreach (var list in Descendants(form).OfType<ListControl>().Where(l => _Select != null))
+            {
+                int index = list is ListBox ? ((ListBox)list).FindString(_Select) : list is ComboBox ? ((ComboBox)list).FindString(_Select) : -1;
+                if (index >= 0 && list is ListBox)
+                {
+                    ((ListBox)list).SetSelected(index, true);
+                }
+                else if (index >= 0)
+                {
+                    list.SelectedIndex = index;
+                }
+            }
+
+            _Select = null;
+
+            // The button (or check box, radio button) named first; the dialog stays open.
+            var named = _Button == null ? null : Descendants(form).OfType<ButtonBase>().FirstOrDefault(b => b.Text == _Button);
+            _Button = null;
+            if (named is Button)
+            {
+                ((Button)named).PerformClick();
+                return;
+            }
+
+            if (named is CheckBox)
+            {
+                ((CheckBox)named).Checked = !((CheckBox)named).Checked;
+                return;
+            }
+
+            if (named is RadioButton)
+            {
+                ((RadioButton)named).Checked = true;
+                return;
+            }
+
             var button = _Cancel ? form.CancelButton : form.AcceptButton ?? form.CancelButton;
             if (button != null)
             {

@@ -51,10 +51,10 @@ namespace RennetorServer
 
         public static CommandAnswer ErrorAnswer(Exception e)
         {
-            return new CommandAnswer
-            {
-                Exception = new NException { Message = e.Message, RennetorError = e is CommandException }
-            };
+            var exception = new NException { Message = e.Message, RennetorError = e is CommandException };
+            if (e is ExpressionException)
+                ((ExpressionException)e).Describe(exception);
+            return new CommandAnswer { Exception = exception };
         }
     }
 }

@@ -30,7 +30,7 @@ namespace RennetorServer
 
         public bool IsList
         {
-            get { return Interface.GetInterfaces().Concat(new[] { Interface }).Any(i => i.Name.StartsWith("ModelEntityList")); }
+            get { return Interface.GetInterfaces().Concat(new[] { Interface }).Any(i => i.Name.StartsWith("ModelEntityList")) || Interface.GetMethod("tags", System.Type.EmptyTypes) != null; }
         }
 
         public ModelNode Model
@@ -109,6 +109,17 @@ namespace RennetorServer
         /// </summary>
         public object Call(ModelNode node, string method, object[] args, out bool changed)
         {
+            object computed;
+            if (!Computations.TryCall(this, node, method, args, out computed, out changed))
+                computed = CallStored(node, method, args, out changed);
+            if (changed)
+                node.Model.Properties["@dateModified"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+            return computed;
+        }
+
+        /// <summary>The call answered from the store alone.</summary>
+        public object CallStored(ModelNode node, string method, object[] args, out bool changed)
+        {
             changed = false;
             if (method == "toString" || method == "getDisplayString")
                 return node.Tag;
@@ -157,6 +168,7 @@ namespace RennetorServer
             }
             if (method == "save" && args.Length > 0 && args[0] is string)
             {
+                node.Model.Properties["@filePath"] = Path.GetFullPath((string)args[0]);
                 Save(node.Model, (string)args[0]);
                 return null;
             }
@@ -320,6 +332,7 @@ namespace RennetorServer
                 Remove(tag);
             ModelNode model = Create(tag);
             Read(root, model);
+            model.Properties["@filePath"] = Path.GetFullPath(file);
             return model;
         }
 

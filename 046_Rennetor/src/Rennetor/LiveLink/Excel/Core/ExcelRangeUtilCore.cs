@@ -118,10 +118,16 @@ namespace Rennetor.LiveLink.Excel.Core
             return null;
         }
 
+        /// <summary>
+        /// The comments on the range's cells but its first: a block written from its first cell
+        /// keeps the comment that describes it there.
+        /// </summary>
         public IEnumerable<Comment> GetIntersectingComments(Range range)
         {
             Worksheet sheet = range.Parent;
-            return sheet.Comments.Cast<Comment>().Where(c => GetIntersection(c.Parent, range) != null).ToList();
+            Range first = GetTopLeftCell(range);
+            return sheet.Comments.Cast<Comment>()
+                .Where(c => GetIntersection(c.Parent, range) != null && !IsEqualRange(c.Parent, first)).ToList();
         }
 
         public IEnumerable<string> GetIntersectingNamedRanges(Range range)

@@ -26,7 +26,6 @@ namespace Rennetor.LiveLink.Excel.Ribbon
         private readonly ILocalisationResolver _Localisation;
         private readonly IExcelAddinSettings _Settings;
         private readonly IExcelRangeUtil _RangeUtil;
-        private readonly IExcelRangeUtilCore cr;
         private readonly IRibbonServiceBuilder _Builder;
 
         public ExcelUtil(IRibbonServiceBuilder ribbonServiceBuilder, IExcelAddinSettings settings, IExcelAddinGlobals globals)
@@ -42,7 +41,8 @@ namespace Rennetor.LiveLink.Excel.Ribbon
             _PropertiesUtil = _Builder.CreatePropertyUtil();
             _RangeUtil = _Builder.CreateExcelRangeUtil();
             _Constants = _Builder.CreateConstants();
-            cr = _Builder.CreateExcelRangeUtilCore();
+            // The base class's range helper, which its methods use (this class's own field hides it).
+            base._RangeUtil = _Builder.CreateExcelRangeUtilCore();
             _Localisation = _Builder.CreateLocalisationResolver();
             _Dialog = _Builder.CreateDialogService();
             _Constants = _Builder.CreateConstants();
