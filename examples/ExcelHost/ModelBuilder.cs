@@ -42,6 +42,7 @@ namespace ExcelHost
             model.func("an1").set("expr", "2*x+1");
             model.geom().create("geom1", 3).name("Geometry 1");
             model.geom("geom1").feature().create("blk1", "Block").set("size", new[] { "L", "W", "externH" });
+            model.geom("geom1").feature().create("fin", "Union");
             model.mesh().create("mesh1", "geom1").name("Mesh 1");
             model.study().create("std1").name("Study 1");
             model.study("std1").feature().create("stat", "Stationary");

@@ -7,9 +7,11 @@
 //   <menu id>:<tag>        DynamicMenuItemSelected for an item of a dynamic menu, e.g. dynamicmenu_study:std1
 //   cell=<A1>              select that cell; input=<text>: what the user types in the next range prompt
 //   <A1>=<text>            type the text into that cell (Excel raises SheetChange)
-//   file=<path>            the file the user picks in the next file dialog
-//   select=<text>          select the item starting with that text in the next dialog's lists and combo boxes
-//   button=<text>          press that button (or tick that box) in the next dialog first, e.g. a dialog's Export
+//   file=<path>, text=<box>=<text>, select=<text>, button=<text>
+//                          what the user does in the next dialogs, in this order: picks the file in a file
+//                          dialog, types in the text box of that name, selects the list, combo box, tree or
+//                          grid item starting with the text, presses the button (ticks the box) of that text
+//   saveas=<file>          save the active workbook as that .xlsx file
 //   newmodel=<file>        build a model through the add-in's model utility and save it (see ModelBuilder.cs)
 //   sheet                  print the active sheet's cells, comments, names and pictures
 // A modal dialog the add-in opens is printed and answered with its default (OK) button, as a user
@@ -46,13 +48,18 @@ namespace ExcelHost
     internal static class Program
     {
         private static bool _Cancel;
-        private static readonly System.Collections.Generic.Queue<string> _Files = new System.Collections.Generic.Queue<string>();
-        private static string _Button;
-        private static string _Select;
+        private static readonly System.Collections.Generic.Queue<System.Collections.Generic.KeyValuePair<string, string>> _Actions =
+            new System.Collections.Generic.Queue<System.Collections.Generic.KeyValuePair<string, string>>();
 
         [STAThread]
         private static int Main(string[] args)
         {
+            // The Windows profile folder the add-in keeps its material libraries under.
+            if (Environment.GetEnvironmentVariable("USERPROFILE") == null)
+            {
+                Environment.SetEnvironmentVariable("USERPROFILE", Environment.GetFolderPath(Environment.SpecialFolder.UserProfile));
+            }
+
             var app = new ApplicationClass();
             app.Workbooks.Add();
             var addIn = new ThisAddIn(app);
@@ -115,17 +122,14 @@ namespace ExcelHost
             {
                 app.InputAnswers.Enqueue(arg.Substring(6));
             }
-            else if (arg.StartsWith("file="))
+            else if (Regex.IsMatch(arg, "^(file|text|select|button)="))
             {
-                _Files.Enqueue(arg.Substring(5));
+                var parts = arg.Split(new[] { '=' }, 2);
+                _Actions.Enqueue(new System.Collections.Generic.KeyValuePair<string, string>(parts[0], parts[1]));
             }
-            else if (arg.StartsWith("select="))
+            else if (arg.StartsWith("saveas="))
             {
-                _Select = arg.Substring(7);
-            }
-            else if (arg.StartsWith("button="))
-            {
-                _Button = arg.Substring(7);
+                app.ActiveWorkbook.SaveAs(arg.Substring(7));
             }
             else if (arg.StartsWith("newmodel="))
             {
@@ -160,57 +164,113 @@ namespace ExcelHost
             var message = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             Console.WriteLine("  dialog '{0}': {1}{2}", form.Text, message == null ? "" : message.GetValue(form) + " | ",
                 string.Join(" | ", Descendants(form).Where(c => !string.IsNullOrEmpty(c.Text)).Select(c => c.Text)));
-            // A file dialog takes the next file given (typed into its editable file name box).
-            var fileName = Descendants(form).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-            if (fileName != null && _Files.Count > 0 && !_Cancel)
+            // What the user does in it, in the order given, up to a button pressed (the dialog may
+            // stay open: the next actions are done at the next look).
+            while (_Actions.Count > 0 && !_Cancel)
             {
-                fileName.Text = _Files.Dequeue();
-            }
-
-            foreach (var list in Descendants(form).OfType<ListControl>().Where(l => _Select != null))
-            {
-                int index = list is ListBox ? ((ListBox)list).FindString(_Select) : list is ComboBox ? ((ComboBox)list).FindString(_Select) : -1;
-                if (index >= 0 && list is ListBox)
+                var action = _Actions.Dequeue();
+                if (Act(form, action.Key, action.Value))
                 {
-                    ((ListBox)list).SetSelected(index, true);
+                    return;
                 }
-                else if (index >= 0)
-                {
-                    list.SelectedIndex = index;
-                }
-            }
-
-            _Select = null;
-
-            // The button (or check box, radio button) named first; the dialog stays open.
-            var named = _Button == null ? null : Descendants(form).OfType<ButtonBase>().FirstOrDefault(b => b.Text == _Button);
-            _Button = null;
-            if (named is Button)
-            {
-                ((Button)named).PerformClick();
-                return;
-            }
-
-            if (named is CheckBox)
-            {
-                ((CheckBox)named).Checked = !((CheckBox)named).Checked;
-                return;
-            }
-
-            if (named is RadioButton)
-            {
-                ((RadioButton)named).Checked = true;
-                return;
             }
 
             var button = _Cancel ? form.CancelButton : form.AcceptButton ?? form.CancelButton;
             if (button != null)
             {
-                button.PerformClick();
+                // Pressed from the message loop, so that a dialog the press opens is answered too.
+                form.BeginInvoke(new Action(button.PerformClick));
             }
             else
             {
                 form.Close();
+            }
+        }
+
+        /// <summary>Does one user action in the dialog; true when a button was pressed.</summary>
+        private static bool Act(Form form, string kind, string value)
+        {
+            var controls = Descendants(form).ToList();
+            if (kind == "file")
+            {
+                // A file dialog's editable file name box.
+                var fileName = controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                if (fileName != null)
+                {
+                    fileName.Text = value;
+                }
+            }
+            else if (kind == "text")
+            {
+                var parts = value.Split(new[] { '=' }, 2);
+                var box = controls.OfType<TextBoxBase>().FirstOrDefault(c => c.Name == parts[0]);
+                if (box != null)
+                {
+                    box.Text = parts[1];
+                }
+            }
+            else if (kind == "select")
+            {
+                // An item of a grid, tree, list or combo box whose text starts with the value.
+                foreach (var grid in controls.OfType<DataGridView>())
+                {
+                    var row = grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToString(r.Cells[0].Value).StartsWith(value));
+                    if (row != null)
+                    {
+                        grid.CurrentCell = row.Cells[0];
+                    }
+                }
+
+                foreach (var tree in controls.OfType<TreeView>())
+                {
+                    var node = Nodes(tree.Nodes).FirstOrDefault(n => n.Text.StartsWith(value));
+                    if (node != null)
+                    {
+                        tree.SelectedNode = node;
+                    }
+                }
+
+                foreach (var list in controls.OfType<ListBox>().Where(l => l.FindString(value) >= 0))
+                {
+                    list.SetSelected(list.FindString(value), true);
+                }
+
+                foreach (var combo in controls.OfType<ComboBox>().Where(c => c.FindString(value) >= 0))
+                {
+                    combo.SelectedIndex = combo.FindString(value);
+                }
+            }
+            else
+            {
+                // The button, or the check box ticked or radio button chosen, of that text.
+                var named = controls.OfType<ButtonBase>().FirstOrDefault(b => b.Text == value);
+                if (named is CheckBox)
+                {
+                    ((CheckBox)named).Checked = !((CheckBox)named).Checked;
+                }
+                else if (named is RadioButton)
+                {
+                    ((RadioButton)named).Checked = true;
+                }
+                else if (named is Button)
+                {
+                    form.BeginInvoke(new Action(((Button)named).PerformClick));
+                    return true;
+                }
+            }
+
+            return false;
+        }
+
+        private static System.Collections.Generic.IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                yield return node;
+                foreach (var child in Nodes(node.Nodes))
+                {
+                    yield return child;
+                }
             }
         }
 
@@ -228,7 +288,7 @@ namespace ExcelHost
 
         private static void PrintSheet(Worksheet sheet)
         {
-            var cells = (RangeClass)sheet.Range["A1", "H30"];
+            var cells = (RangeClass)sheet.Range["A1", "P40"];
             foreach (Range cell in cells)
             {
                 if (cell.Value2 != null || cell.Comment != null)

@@ -106,6 +106,8 @@ namespace RennetorServer
                 switch (method)
                 {
                     case "create":
+                        if (store.Tags().Contains(arg(0)))
+                            store.Remove(arg(0)); // A new model replaces one of the same tag.
                         ModelNode created = store.Create(arg(0));
                         Notify(command.Connection, created.Tag);
                         return Answer(command, created);

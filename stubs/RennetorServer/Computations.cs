@@ -45,18 +45,27 @@ namespace RennetorServer
             }
             if (node.IsList && method == "remove" && name != null && node.Members.All(m => m.Tag != name))
                 return Answer(out result, null); // Removing what is not there leaves the list as it is.
-            if (node.IsList && method == "create" && (type == typeof(MeshList) || type == typeof(MaterialList) || type == typeof(NumericalFeatureList)))
+            if (node.IsList && method == "create" && type == typeof(StudyFeatureList))
+            {
+                // A study step starts with an empty (auxiliary) parameter sweep.
+                var step = (ModelNode)store.CallStored(node, method, args, out changed);
+                step.Properties["pname"] = new string[0];
+                step.Properties["plistarr"] = new string[0];
+                return Answer(out result, step);
+            }
+            object[] first;
+            if (node.IsList && method == "create" && FirstChild.TryGetValue(type, out first))
             {
                 // What the server gives a new node: a mesh its size feature, a material its basic
-                // property group, an evaluation a new table of its own.
+                // property group, an evaluation a new table.
                 var created = (ModelNode)store.CallStored(node, method, args, out changed);
-                if (type == typeof(NumericalFeatureList))
-                    created.Properties["table"] = "new";
+                if (first.Length == 1)
+                    created.Properties["table"] = first[0];
                 else
                 {
                     bool ignored;
-                    var list = (ModelNode)store.CallStored(created, type == typeof(MeshList) ? "feature" : "propertyGroup", new object[0], out ignored);
-                    store.CallStored(list, "create", type == typeof(MeshList) ? new object[] { "size", "Size" } : new object[] { "def", "def" }, out ignored);
+                    var list = (ModelNode)store.CallStored(created, (string)first[0], new object[0], out ignored);
+                    store.CallStored(list, "create", first.Skip(1).ToArray(), out ignored);
                 }
                 return Answer(out result, created);
             }
@@ -135,6 +144,13 @@ namespace RennetorServer
             return false;
         }
 
+        private static readonly Dictionary<Type, object[]> FirstChild = new Dictionary<Type, object[]>
+        {
+            { typeof(MeshList), new object[] { "feature", "size", "Size" } },
+            { typeof(MaterialList), new object[] { "propertyGroup", "def", "def" } },
+            { typeof(NumericalFeatureList), new object[] { "new" } },
+        };
+
         private static bool Answer(out object result, object value)
         {
             result = value;
@@ -191,9 +207,9 @@ namespace RennetorServer
         }
 
         /// <summary>The vertices of a geometry's block (8 corners from pos and size) and point features, in feature order.</summary>
-        private static List<double[]> Vertices(ModelNode geom)
+        private static List<double[]> Vertices(ModelNode geom, Scope scope = null)
         {
-            var scope = new Scope(geom.Model, true);
+            scope = scope ?? new Scope(geom.Model, true);
             Func<ModelNode, string, double[]> coordinates = (f, p) =>
             {
                 string[] values = Texts(f, p) ?? new[] { "0" };
@@ -203,6 +219,8 @@ namespace RennetorServer
             ModelNode features;
             foreach (ModelNode feature in geom.Accessors.TryGetValue("feature", out features) ? features.Members : new List<ModelNode>())
             {
+                if (feature.Type == "Union")
+                    continue;
                 if (feature.Type == "Point")
                     vertices.Add(coordinates(feature, "p"));
                 else if (feature.Type == "Block")
@@ -272,6 +290,10 @@ namespace RennetorServer
                     return Answer(out result, done ? solved : "None");
                 case "isRealPVals":
                     return Answer(out result, true);
+                case "getParamNames":
+                    return Answer(out result, new string[0]); // A sweep inside one solution: no outer parameters.
+                case "getParamVals":
+                    return Answer(out result, new double[0]);
                 case "getPVals":
                 case "getPValsImag":
                     if (!done)
@@ -300,6 +322,7 @@ namespace RennetorServer
             if (exprs == null)
                 throw new CommandException("No expression to evaluate in " + numerical.Tag);
             List<double[]> points;
+            Func<double[], List<double[]>> pointsOf = null;
             string[] axes = { "x", "y", "z" };
             switch (numerical.Type)
             {
@@ -307,14 +330,20 @@ namespace RennetorServer
                     points = new List<double[]> { new double[0] };
                     break;
                 case "EvalPoint":
-                    List<double[]> vertices = Vertices(Member(model, "geom", Text(dataset, "geom")));
                     ModelNode selection;
                     object selected;
                     if (!numerical.Accessors.TryGetValue("selection", out selection) || !selection.Properties.TryGetValue("@set", out selected))
                         throw new CommandException("No points selected in " + numerical.Tag);
-                    points = ((int[])selected).Select(i => i >= 1 && i <= vertices.Count ? vertices[i - 1] : null).ToList();
-                    if (points.Contains(null))
-                        throw new CommandException("No such vertex in the geometry");
+                    // The vertices where the geometry is for each parameter value.
+                    ModelNode geom = Member(model, "geom", Text(dataset, "geom"));
+                    points = null;
+                    pointsOf = combo =>
+                    {
+                        List<double[]> vertices = Vertices(geom, new Scope(model, true, names, combo));
+                        if (((int[])selected).Any(i => i < 1 || i > vertices.Count))
+                            throw new CommandException("No such vertex in the geometry");
+                        return ((int[])selected).Select(i => vertices[i - 1]).ToList();
+                    };
                     break;
                 case "Interp":
                     object coordinates;
@@ -326,19 +355,20 @@ namespace RennetorServer
                 default:
                     throw new CommandException("A " + numerical.Type + " evaluation needs a solved field, which this server does not compute");
             }
+            pointsOf = pointsOf ?? (combo => points);
             if (data)
             {
                 object outer;
                 int index = numerical.Properties.TryGetValue("outersolnum", out outer) ? Convert.ToInt32(outer, CultureInfo.InvariantCulture) - 1 : 0;
                 if (index < 0 || index >= combos.Length)
                     throw new CommandException("No solution number " + (index + 1));
-                return new[] { points.Select(p => new Scope(model, false, names, combos[index], axes, p).Evaluate(exprs[0]).Value).ToArray() };
+                return new[] { pointsOf(combos[index]).Select(p => new Scope(model, false, names, combos[index], axes, p).Evaluate(exprs[0]).Value).ToArray() };
             }
-            var headers = names.Concat(points[0].Select((v, i) => axes[i])).ToList();
+            var headers = names.Concat(pointsOf(combos[0]).First().Select((v, i) => axes[i])).ToList();
             var rows = new List<double[]>();
             Quantity[] last = null;
             foreach (double[] combo in combos)
-                foreach (double[] point in points)
+                foreach (double[] point in pointsOf(combo))
                 {
                     var scope = new Scope(model, false, names, combo, axes, point);
                     last = exprs.Select(scope.Evaluate).ToArray();

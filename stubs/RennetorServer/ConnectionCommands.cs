@@ -14,7 +14,11 @@ namespace RennetorServer
         {
             CommandDispatcher dispatcher = server.Dispatcher;
             dispatcher.Register("CONNECT", command =>
-                new CommandAnswer { SessionToken = server.NewSession(command.Connection, command.Get("HostName")).Token }, false);
+                new CommandAnswer
+                {
+                    SessionToken = server.NewSession(command.Connection, command.Get("HostName")).Token,
+                    IsGraphicsServer = server.Graphics ? "True" : null
+                }, false);
             dispatcher.Register("AUTHENTICATE", Authenticate, false);
             dispatcher.Register("CLOSEALLTEMPORARYVIEWS", command => null, false);
             dispatcher.Register("RESPONSE", command => null, false);

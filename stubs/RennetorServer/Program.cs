@@ -12,7 +12,7 @@ namespace RennetorServer
         {
             SystemUtil.ParseCommandLineArguments(args);
             int port = int.Parse(SystemUtil.GetProperty("cs.port", "2036"));
-            var server = new Server(port);
+            var server = new Server(port) { Graphics = Array.IndexOf(args, "-graphics") >= 0 };
             ConnectionCommands.Register(server);
             TestUtilCommands.Register(server);
             CadOperationCommands.Register(server);

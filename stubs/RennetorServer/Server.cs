@@ -33,6 +33,9 @@ namespace RennetorServer
 
         public int Port { get; private set; }
 
+        /// <summary>Started with -graphics: the clients are told that it shows graphics (which it draws nowhere).</summary>
+        public bool Graphics { get; set; }
+
         public Server(int port)
         {
             Port = port;

@@ -122,6 +122,7 @@ namespace Rennetor.LiveLink.Excel.Core
             _RennetorModelService.Model.result().dataset().create(meshTag, "Mesh");
             _RennetorModelService.Model.result().dataset(meshTag).set("mesh", meshTag);
 
+            _RennetorModelService.Model.result().remove(meshTag);
             _RennetorModelService.Model.result().create(meshTag, sdim);
             _RennetorModelService.Model.result(meshTag).set("data", meshTag);
             _RennetorModelService.Model.result(meshTag).feature().remove(meshTag);

@@ -52,8 +52,9 @@ namespace Rennetor.LiveLink.Excel.Core
             rennetorModelService.Model.result().dataset().remove(meshTag);
             rennetorModelService.Model.result().dataset().create(meshTag, "Mesh");
             rennetorModelService.Model.result().dataset(meshTag).set("mesh", tag);
-            // Only the dataset is removed before it is created. Running the same tag twice may
-            // fail if the plot group from an earlier run still exists.
+            // The plot group is removed before it is created too, so that a plot made earlier
+            // under the same tag (a geometry or mesh plot) does not make this one fail.
+            rennetorModelService.Model.result().remove(meshTag);
             rennetorModelService.Model.result().create(meshTag, sdim);
             rennetorModelService.Model.result(meshTag).set("data", meshTag);
             rennetorModelService.Model.result(meshTag).feature().create("mesh1", "Mesh");

@@ -1,34 +1,29 @@
-// The derived values dialog (results_derived) (missing from the sources): minimal, the view state the controller binds kept in
-// properties, with the buttons; issue 12 lays out its controls.
-using Rennetor.LiveLink.Excel.Core.Interfaces;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Windows.Forms;
 using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Rennetor.LiveLink.Excel.Core.Interfaces;
 
 namespace Rennetor.LiveLink.Excel.Ribbon
 {
+  /// <summary>The derived values dialog (results_derived): the model's derived values nodes, one to evaluate.</summary>
   public partial class DerivedValuesForm : Form, IDerivedValuesView
   {
     private readonly DerivedValuesController _Controller;
-    private readonly Button btn_ok = new Button { Text = "OK", Location = new Point(116, 227), Size = new Size(75, 23) };
-    private readonly Button btn_cancel = new Button { Text = "Cancel", Location = new Point(197, 227), Size = new Size(75, 23), DialogResult = DialogResult.Cancel };
 
     public DerivedValuesForm(ICommand command)
     {
       if (command == null) throw new ArgumentNullException("command");
 
-      ClientSize = new Size(284, 262);
-      Controls.Add(btn_ok);
-      Controls.Add(btn_cancel);
-      CancelButton = btn_cancel;
-      btn_ok.Click += btn_ok_Click;
-      AcceptButton = btn_ok;
+      InitializeComponent();
       _Controller = new DerivedValuesController(this, command);
     }
 
     private void btn_ok_Click(object sender, EventArgs e)
     {
+      if (list_names.SelectedIndex < 0)
+        return;
+
       _Controller.OnOkClick();
       DialogResult = DialogResult.OK;
       Close();
@@ -36,23 +31,36 @@ namespace Rennetor.LiveLink.Excel.Ribbon
 
     public string Title { get { return Text; } set { Text = value ?? string.Empty; } }
 
-    public System.Drawing.Icon FormIcon { get { return Icon; } set { if (value != null) Icon = value; } }
+    public Icon FormIcon { get { return Icon; } set { if (value != null) Icon = value; } }
 
-    public string OkButton { get; set; }
+    public string OkButton { get { return btn_ok.Text; } set { btn_ok.Text = value ?? string.Empty; } }
 
-    public string CancelButtonText { get; set; }
+    public string CancelButtonText { get { return btn_cancel.Text; } set { btn_cancel.Text = value ?? string.Empty; } }
 
-    public string DerivedValuesLabel { get; set; }
+    public string DerivedValuesLabel { get { return label_names.Text; } set { label_names.Text = value ?? string.Empty; } }
 
-    public string[] NamesList { get; set; }
+    /// <summary>The names listed; the first is selected.</summary>
+    public string[] NamesList
+    {
+      get { return list_names.Items.Cast<string>().ToArray(); }
+      set
+      {
+        list_names.Items.Clear();
+        if (value != null && value.Length > 0)
+        {
+          list_names.Items.AddRange(value);
+          list_names.SelectedIndex = 0;
+        }
+      }
+    }
 
     public string[] TagsList { get; set; }
 
-    public SelectionMode NamesListSelectionMode { get; set; }
+    public SelectionMode NamesListSelectionMode { get { return list_names.SelectionMode; } set { list_names.SelectionMode = value; } }
 
-    public int NamesListSelectedSingle { get; private set; }
+    public int NamesListSelectedSingle { get { return list_names.SelectedIndex; } }
 
-    public int[] NamesListSelectedMulti { get; private set; }
+    public int[] NamesListSelectedMulti { get { return list_names.SelectedIndices.Cast<int>().ToArray(); } }
 
     public IDialogProperties DialogProperties { get; set; }
   }

@@ -1,30 +1,37 @@
-// The particle evaluation dialog (results_particle) (missing from the sources): minimal, the view state the controller binds kept in
-// properties, with the buttons; issue 12 lays out its controls.
-using Rennetor.LiveLink.Excel.Core.Interfaces;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Windows.Forms;
 using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Rennetor.LiveLink.Excel.Core.Interfaces;
 
 namespace Rennetor.LiveLink.Excel.Ribbon
 {
+  /// <summary>
+  /// The particle evaluation dialog (results_particle): the particle data set, what to evaluate
+  /// (positions, velocities, an expression) and how many particles.
+  /// </summary>
   public partial class ParticlesForm : Form, IParticlesView
   {
     private readonly ParticlesFormController _Controller;
-    private readonly Button btn_ok = new Button { Text = "OK", Location = new Point(116, 227), Size = new Size(75, 23) };
-    private readonly Button btn_cancel = new Button { Text = "Cancel", Location = new Point(197, 227), Size = new Size(75, 23), DialogResult = DialogResult.Cancel };
 
     public ParticlesForm(ICommand command)
     {
       if (command == null) throw new ArgumentNullException("command");
 
-      ClientSize = new Size(284, 262);
-      Controls.Add(btn_ok);
-      Controls.Add(btn_cancel);
-      CancelButton = btn_cancel;
-      btn_ok.Click += btn_ok_Click;
-      AcceptButton = btn_ok;
+      InitializeComponent();
       _Controller = new ParticlesFormController(this, command);
+      // The count of the data set shown, which OK needs.
+      _Controller.OnParticlesDatasetChanged();
+    }
+
+    private void combo_dataset_SelectedIndexChanged(object sender, EventArgs e)
+    {
+      if (_Controller != null) _Controller.OnParticlesDatasetChanged();
+    }
+
+    private void check_expression_CheckedChanged(object sender, EventArgs e)
+    {
+      if (_Controller != null) _Controller.OnExpressionChecked();
     }
 
     private void btn_ok_Click(object sender, EventArgs e)
@@ -34,50 +41,58 @@ namespace Rennetor.LiveLink.Excel.Ribbon
       Close();
     }
 
-    public string OkButton { get; set; }
+    public string OkButton { get { return btn_ok.Text; } set { btn_ok.Text = value ?? string.Empty; } }
 
-    public string CancelButtonText { get; set; }
+    public string CancelButtonText { get { return btn_cancel.Text; } set { btn_cancel.Text = value ?? string.Empty; } }
 
     public string Title { get { return Text; } set { Text = value ?? string.Empty; } }
 
     public Icon FormIcon { get { return Icon; } set { if (value != null) Icon = value; } }
 
-    public string EvaluateGroupBox { get; set; }
+    public string EvaluateGroupBox { get { return group_evaluate.Text; } set { group_evaluate.Text = value ?? string.Empty; } }
 
-    public string LimitGroupBox { get; set; }
+    public string LimitGroupBox { get { return group_limit.Text; } set { group_limit.Text = value ?? string.Empty; } }
 
-    public string InfoLabel { get; set; }
+    public string InfoLabel { get { return label_info.Text; } set { label_info.Text = value ?? string.Empty; } }
 
-    public string ParticleNumberLabel { get; set; }
+    public string ParticleNumberLabel { get { return label_number.Text; } set { label_number.Text = value ?? string.Empty; } }
 
-    public string DataSetLabel { get; set; }
+    public string DataSetLabel { get { return label_dataset.Text; } set { label_dataset.Text = value ?? string.Empty; } }
 
-    public string[] DataSetComboBox { get; set; }
+    public string[] DataSetComboBox
+    {
+      get { return combo_dataset.Items.Cast<string>().ToArray(); }
+      set
+      {
+        combo_dataset.Items.Clear();
+        if (value != null) combo_dataset.Items.AddRange(value);
+      }
+    }
 
-    public Int32 DataSetSelected { get; set; }
+    public int DataSetSelected { get { return combo_dataset.SelectedIndex; } set { combo_dataset.SelectedIndex = value; } }
 
-    public Boolean DataSetEnabled { get; set; }
+    public bool DataSetEnabled { get { return combo_dataset.Enabled; } set { combo_dataset.Enabled = value; } }
 
-    public string ParticlesTotalText { get; set; }
+    public string ParticlesTotalText { get { return label_total.Text; } set { label_total.Text = value ?? string.Empty; } }
 
-    public Int32 ParticlesTotal { get; set; }
+    public int ParticlesTotal { get; set; }
 
-    public string ExpressionText { get; set; }
+    public string ExpressionText { get { return text_expression.Text; } set { text_expression.Text = value ?? string.Empty; } }
 
-    public Boolean ExpressionEnabled { get; set; }
+    public bool ExpressionEnabled { get { return text_expression.Enabled; } set { text_expression.Enabled = value; } }
 
-    public string ParticlesEvaluationLimit { get; set; }
+    public string ParticlesEvaluationLimit { get { return text_limit.Text; } set { text_limit.Text = value ?? string.Empty; } }
 
-    public string CheckPosition { get; set; }
+    public string CheckPosition { get { return check_position.Text; } set { check_position.Text = value ?? string.Empty; } }
 
-    public Boolean PositionChecked { get; set; }
+    public bool PositionChecked { get { return check_position.Checked; } set { check_position.Checked = value; } }
 
-    public string CheckVelocity { get; set; }
+    public string CheckVelocity { get { return check_velocity.Text; } set { check_velocity.Text = value ?? string.Empty; } }
 
-    public Boolean VelocityChecked { get; set; }
+    public bool VelocityChecked { get { return check_velocity.Checked; } set { check_velocity.Checked = value; } }
 
-    public string CheckExpression { get; set; }
+    public string CheckExpression { get { return check_expression.Text; } set { check_expression.Text = value ?? string.Empty; } }
 
-    public Boolean ExpressionChecked { get; set; }
+    public bool ExpressionChecked { get { return check_expression.Checked; } set { check_expression.Checked = value; } }
   }
 }

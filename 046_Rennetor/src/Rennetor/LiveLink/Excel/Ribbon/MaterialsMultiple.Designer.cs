@@ -1,0 +1,174 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Rennetor.LiveLink.Excel.Ribbon
+{
+  partial class MaterialsMultiple
+  {
+    private GroupBox group_template;
+    private Label label_workbook;
+    private TextBox text_template;
+    private Label label_sheet;
+    private TextBox text_sheet;
+    private Label label_properties;
+    private DataGridView grid_properties;
+    private DataGridViewTextBoxColumn col_name;
+    private DataGridViewTextBoxColumn col_range;
+    private DataGridViewCheckBoxColumn col_keep;
+    private GroupBox group_source;
+    private Label label_directory;
+    private TextBox text_directory;
+    private Button btn_browse;
+    private CheckBox check_subdirectory;
+    private Label label_files;
+    private ListBox list_files;
+    private Button btn_update;
+    private Button btn_open;
+    private GroupBox group_output;
+    private RadioButton radio_new;
+    private RadioButton radio_append;
+    private Button btn_run;
+    private Button btn_close;
+
+    private void InitializeComponent()
+    {
+      group_template = new GroupBox();
+      label_workbook = new Label();
+      text_template = new TextBox();
+      label_sheet = new Label();
+      text_sheet = new TextBox();
+      label_properties = new Label();
+      grid_properties = new DataGridView();
+      col_name = new DataGridViewTextBoxColumn();
+      col_range = new DataGridViewTextBoxColumn();
+      col_keep = new DataGridViewCheckBoxColumn();
+      group_source = new GroupBox();
+      label_directory = new Label();
+      text_directory = new TextBox();
+      btn_browse = new Button();
+      check_subdirectory = new CheckBox();
+      label_files = new Label();
+      list_files = new ListBox();
+      btn_update = new Button();
+      btn_open = new Button();
+      group_output = new GroupBox();
+      radio_new = new RadioButton();
+      radio_append = new RadioButton();
+      btn_run = new Button();
+      btn_close = new Button();
+      SuspendLayout();
+
+      label_workbook.AutoSize = true;
+      label_workbook.Location = new Point(10, 22);
+      label_workbook.Name = "label_workbook";
+      text_template.Location = new Point(100, 19);
+      text_template.Name = "text_template";
+      text_template.ReadOnly = true;
+      text_template.Size = new Size(250, 20);
+      label_sheet.AutoSize = true;
+      label_sheet.Location = new Point(10, 48);
+      label_sheet.Name = "label_sheet";
+      text_sheet.Location = new Point(100, 45);
+      text_sheet.Name = "text_sheet";
+      text_sheet.ReadOnly = true;
+      text_sheet.Size = new Size(250, 20);
+      label_properties.AutoSize = true;
+      label_properties.Location = new Point(10, 74);
+      label_properties.Name = "label_properties";
+      col_name.Name = "Name";
+      col_name.ReadOnly = true;
+      col_range.Name = "Range";
+      col_range.ReadOnly = true;
+      col_keep.Name = "Keep";
+      grid_properties.AllowUserToAddRows = false;
+      grid_properties.AllowUserToDeleteRows = false;
+      grid_properties.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+      grid_properties.Columns.AddRange(new DataGridViewColumn[] { col_name, col_range, col_keep });
+      grid_properties.Location = new Point(10, 92);
+      grid_properties.Name = "grid_properties";
+      grid_properties.RowHeadersVisible = false;
+      grid_properties.Size = new Size(340, 90);
+      group_template.Controls.AddRange(new Control[] { label_workbook, text_template, label_sheet, text_sheet, label_properties, grid_properties });
+      group_template.Location = new Point(12, 12);
+      group_template.Name = "group_template";
+      group_template.Size = new Size(360, 192);
+      group_template.TabStop = false;
+
+      label_directory.AutoSize = true;
+      label_directory.Location = new Point(10, 22);
+      label_directory.Name = "label_directory";
+      text_directory.Location = new Point(100, 19);
+      text_directory.Name = "text_directory";
+      text_directory.Size = new Size(215, 20);
+      text_directory.TextChanged += text_directory_TextChanged;
+      btn_browse.Location = new Point(321, 18);
+      btn_browse.Name = "btn_browse";
+      btn_browse.Size = new Size(29, 22);
+      btn_browse.Text = "...";
+      btn_browse.UseVisualStyleBackColor = true;
+      btn_browse.Click += btn_browse_Click;
+      check_subdirectory.AutoSize = true;
+      check_subdirectory.Location = new Point(100, 45);
+      check_subdirectory.Name = "check_subdirectory";
+      label_files.AutoSize = true;
+      label_files.Location = new Point(10, 70);
+      label_files.Name = "label_files";
+      list_files.FormattingEnabled = true;
+      list_files.HorizontalScrollbar = true;
+      list_files.Location = new Point(10, 88);
+      list_files.Name = "list_files";
+      list_files.Size = new Size(340, 95);
+      btn_update.Location = new Point(194, 189);
+      btn_update.Name = "btn_update";
+      btn_update.Size = new Size(75, 23);
+      btn_update.UseVisualStyleBackColor = true;
+      btn_update.Click += btn_update_Click;
+      btn_open.Location = new Point(275, 189);
+      btn_open.Name = "btn_open";
+      btn_open.Size = new Size(75, 23);
+      btn_open.UseVisualStyleBackColor = true;
+      btn_open.Click += btn_open_Click;
+      group_source.Controls.AddRange(new Control[] { label_directory, text_directory, btn_browse, check_subdirectory, label_files, list_files, btn_update, btn_open });
+      group_source.Location = new Point(12, 210);
+      group_source.Name = "group_source";
+      group_source.Size = new Size(360, 222);
+      group_source.TabStop = false;
+
+      radio_new.AutoSize = true;
+      radio_new.Checked = true;
+      radio_new.Location = new Point(10, 20);
+      radio_new.Name = "radio_new";
+      radio_append.AutoSize = true;
+      radio_append.Location = new Point(180, 20);
+      radio_append.Name = "radio_append";
+      group_output.Controls.AddRange(new Control[] { radio_new, radio_append });
+      group_output.Location = new Point(12, 438);
+      group_output.Name = "group_output";
+      group_output.Size = new Size(360, 48);
+      group_output.TabStop = false;
+
+      btn_run.Location = new Point(216, 496);
+      btn_run.Name = "btn_run";
+      btn_run.Size = new Size(75, 23);
+      btn_run.UseVisualStyleBackColor = true;
+      btn_run.Click += btn_run_Click;
+      btn_close.DialogResult = DialogResult.Cancel;
+      btn_close.Location = new Point(297, 496);
+      btn_close.Name = "btn_close";
+      btn_close.Size = new Size(75, 23);
+      btn_close.UseVisualStyleBackColor = true;
+
+      AcceptButton = btn_close;
+      CancelButton = btn_close;
+      ClientSize = new Size(384, 531);
+      Controls.AddRange(new Control[] { group_template, group_source, group_output, btn_run, btn_close });
+      FormBorderStyle = FormBorderStyle.FixedDialog;
+      MaximizeBox = false;
+      MinimizeBox = false;
+      Name = "MaterialsMultiple";
+      StartPosition = FormStartPosition.CenterParent;
+      ResumeLayout(false);
+      PerformLayout();
+    }
+  }
+}
