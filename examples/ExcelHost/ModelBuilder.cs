@@ -28,7 +28,7 @@ namespace ExcelHost
 
             var util = builder.CreateModelUtility();
             Model model = util.Create("Built").Model;
-            model.param().set("L", "2[m]", "Length");
+            model.param().set("L", "3[m]", "Length");
             model.param().set("W", "0.5[m]", "Width");
             model.param().set("externH", "L/4", "Height");
             model.variable().create("var1");

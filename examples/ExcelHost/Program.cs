@@ -288,7 +288,7 @@ namespace ExcelHost
 
         private static void PrintSheet(Worksheet sheet)
         {
-            var cells = (RangeClass)sheet.Range["A1", "P40"];
+            var cells = (RangeClass)sheet.Range["A1", "Z60"];
             foreach (Range cell in cells)
             {
                 if (cell.Value2 != null || cell.Comment != null)

@@ -32,11 +32,11 @@ namespace Rennetor.Tests.ExcelAddIn
         }
 
         private static readonly object Lock = new object();
-        private static ApplicationClass _App;
+        internal static ApplicationClass _App;
         private static Ribbon _Ribbon;
         private static string _Xml;
 
-        private static Ribbon Start()
+        internal static Ribbon Start()
         {
             lock (Lock)
             {

@@ -1,4 +1,4 @@
-// The point evaluation dialog (missing from the sources; issue 12 fills it out): data set, its
+// The point evaluation dialog (results_pointdata; missing from the sources): the data set, its
 // points and the expression, bound by SelectPointController.
 using System;
 using System.Drawing;

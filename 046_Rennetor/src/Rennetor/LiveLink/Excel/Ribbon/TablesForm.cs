@@ -1,5 +1,5 @@
-// The table import dialog (missing from the sources; issue 12 fills it out): the model's tables
-// and the size of the chosen one, bound by TablesController.
+// The table import dialog (results_tables; missing from the sources): the model's tables and the
+// size of the chosen one, bound by TablesController.
 using System;
 using System.Drawing;
 using System.Linq;
