@@ -9,7 +9,7 @@ namespace ExcelHost
     internal static class ModelBuilder
     {
         /// <summary>
-        /// A block L x W x H with variables, an interpolation and an analytic function, a study with a
+        /// Blocks L x W x externH and W x W x W with variables, an interpolation and an analytic function, a study with a
         /// sweep of W, a global evaluation into a table, a cut-point-free solution data set and a plot group.
         /// </summary>
         public static void Build(Ribbon ribbon, string file)
@@ -43,7 +43,11 @@ namespace ExcelHost
             model.geom().create("geom1", 3).name("Geometry 1");
             model.geom("geom1").feature().create("blk1", "Block").set("size", new[] { "L", "W", "externH" });
             model.geom("geom1").feature().create("fin", "Union");
+            model.geom().create("geom2", 3).name("Geometry 2");
+            model.geom("geom2").feature().create("blk2", "Block").set("size", new[] { "W", "W", "W" });
+            model.geom("geom2").feature().create("fin", "Union");
             model.mesh().create("mesh1", "geom1").name("Mesh 1");
+            model.mesh().create("mesh2", "geom2").name("Mesh 2");
             model.study().create("std1").name("Study 1");
             model.study("std1").feature().create("stat", "Stationary");
             StudyFeature sweep = model.study("std1").feature().create("param", "Parametric");

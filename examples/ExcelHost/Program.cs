@@ -11,6 +11,7 @@
 //                          what the user does in the next dialogs, in this order: picks the file in a file
 //                          dialog, types in the text box of that name, selects the list, combo box, tree or
 //                          grid item starting with the text, presses the button (ticks the box) of that text
+//   content=<menu id>      print the items of a dynamic menu
 //   saveas=<file>          save the active workbook as that .xlsx file
 //   newmodel=<file>        build a model through the add-in's model utility and save it (see ModelBuilder.cs)
 //   sheet                  print the active sheet's cells, comments, names and pictures
@@ -126,6 +127,10 @@ namespace ExcelHost
             {
                 var parts = arg.Split(new[] { '=' }, 2);
                 _Actions.Enqueue(new System.Collections.Generic.KeyValuePair<string, string>(parts[0], parts[1]));
+            }
+            else if (arg.StartsWith("content="))
+            {
+                Console.WriteLine(ribbon.GetContent(new Control { Id = arg.Substring(8) }));
             }
             else if (arg.StartsWith("saveas="))
             {

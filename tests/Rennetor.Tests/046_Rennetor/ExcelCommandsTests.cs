@@ -40,7 +40,7 @@ namespace Rennetor.Tests.ExcelAddIn
             "study_compute", "cell=P1", "button=# Export[file]", "study_sweep", "R2=2", "cell=P1", "study_sweep", "study_compute",
             "results_update", "sheet",
             // 4: plots
-            "plot_geom", "plot_mesh", "dynamicmenu_geom:geom1", "dynamicmenu_mesh:mesh1", "dynamicmenu_study:std1",
+            "content=dynamicmenu_geom", "content=dynamicmenu_mesh", "plot_geom", "plot_mesh", "dynamicmenu_geom:geom1", "dynamicmenu_mesh:mesh1", "dynamicmenu_study:std1",
             "dynamicmenu_plotgroups:pg1", "plotgroups_plotsettings", "cell=X1", "insert_graphics", "sheet",
             // 7: materials
             "A40=Material", "B40=Density", "C40=Young's modulus", "A41=Steel", "B41=7850", "C41=200e9", "A42=Copper", "B42=8960", "C42=110e9",
@@ -140,6 +140,10 @@ namespace Rennetor.Tests.ExcelAddIn
         public void PlotsMenusAndGraphicsRunOnTheModel()
         {
             NoError("plot_geom", "plot_mesh", "dynamicmenu_geom:geom1", "dynamicmenu_mesh:mesh1", "dynamicmenu_study:std1", "dynamicmenu_plotgroups:pg1", "insert_graphics");
+            // Two geometries and meshes: a menu of them each, from the model.
+            Assert.Contains("<button id=\"dynamicmenu_geom_geom2\" label=\"Geometry 2 (global.geom2)\" onAction=\"DynamicMenuItemSelected\" tag=\"geom2\" />",
+                Part("content=dynamicmenu_geom"));
+            Assert.Contains("tag=\"mesh1\"", Part("content=dynamicmenu_mesh"));
             Assert.Contains("3D Plot Group 1 (pg1) | # Plot_group:", Part("plotgroups_plotsettings"));
             Assert.Contains("| 0.5 |", Part("plotgroups_plotsettings"));
             Assert.Contains("  pictures: 1", Part("sheet", 5));

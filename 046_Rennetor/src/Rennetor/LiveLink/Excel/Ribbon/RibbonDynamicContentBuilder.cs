@@ -118,9 +118,8 @@ namespace Rennetor.LiveLink.Excel.Ribbon
             _Ribbon.PlotGroupTag = _PlotManager.PlotGroupTag;
 
 
-            // The mesh count is taken from the model's variable list, so one entry is dropped when
-            // a mesh tag matches the mesh constant.
-            var tags = _RennetorModelService.Model.variable().size();
+            // The mesh count, less one when a mesh tag matches the mesh constant.
+            var tags = _RennetorModelService.Model.mesh().size();
             // verification necessary to avoid considering the mesh = "none" variable
             if (((VelteLix.ModelEntityList<VelteLix.MeshSequence>) _RennetorModelService.Model.mesh()).tags().Any(_Constants.MeshTag.Contains))
             {
