@@ -131,7 +131,7 @@ namespace RENNETOR.External.DesktopLauncher
         public void ViewCreated(string viewID)
         {
             m_CadEmbeddedDesktop.SynchronizationControl.InvokeIfNecessary(delegate{
-                m_CadEmbeddedDesktop.ViewCreated(viewID);
+                Utils.EmbedView(viewID, m_MainWindowInitializer, m_CadEmbeddedDesktop.GetHostForView(viewID));
             });
         	// The ID is recorded after the UI call, whether or not that call ran synchronously,
         	// and duplicates are skipped so each view is closed once on shutdown.
@@ -248,7 +248,7 @@ namespace RENNETOR.External.DesktopLauncher
         
         public void PostApplicationStartup()
         {
-            m_CadEmbeddedDesktop.SynchronizationControl.InvokeIfNecessary(() => m_CadEmbeddedDesktop.PostApplicationStartup());          
+            m_CadEmbeddedDesktop.SynchronizationControl.InvokeIfNecessary(() => m_CadEmbeddedDesktop.PostApplicationStartupAction?.Invoke());          
         }
         
         public void SetBlockingClose(string viewId, bool blockingClose)

@@ -299,8 +299,8 @@ namespace RENNETOR.External.DesktopLauncher
           Environment.GetCommandLineArgs().Contains("mphclient") || CommandLineArgs.Contains("mphclient"))
       {
         var serverProgram = Utils.TargetPlatform == Utils.Platform.X64
-          ? Path.Combine(CsPaths.CsRoot, @"bin\win64\comsolmphserver.exe")
-          : Path.Combine(CsPaths.CsRoot, @"bin\win32\comsolmphserver.exe");
+          ? Path.Combine(CsPaths.CsRoot, "bin", "win64", "comsolmphserver.exe")
+          : Path.Combine(CsPaths.CsRoot, "bin", "win32", "comsolmphserver.exe");
         ProcessStartInfo startInfo = new ProcessStartInfo(serverProgram);
         startInfo.UseShellExecute = false;
         startInfo.CreateNoWindow = true;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using Rennetor.ComAddIn.AddIn.Menus;
 
 namespace Rennetor.ComAddIn.AddIn
 {

@@ -2,20 +2,11 @@ using System;
 using RallaVik;
 using MineLia.Controls;
 using Rennetor.ComAddIn.AddIn.DesktopHostHandling;
-using Rennetor.Server;
 using System.Windows.Controls;
-using MineLia.Controls.ContextButtons;
-using MineLia.Controls.TitanBinding;
 using MineLia.Data;
-using MineLia.Controls.ModelTree;
 using MineLia;
-using MineLia.Controls.CanvasComponent;
 using Timer = System.Windows.Forms.Timer;
 using System.Runtime.Versioning;
-using Rennetor.ComAddIn.Message;
-using MineLia.Controls.Color;
-using MineLia.Controls.QuickProgressIndicator;
-using MineLia.Controls.QuickProgressIndicator.ProgressMethods;
 
 namespace MainWindowInitializer 
 {

@@ -1,7 +1,6 @@
 using System;
 using MineLia.Data;
 using RallaVik;
-using RallaVik.Message;
 using MineLia.Controls;
 using Rennetor.ComAddIn.AddIn.DesktopHostHandling;
 

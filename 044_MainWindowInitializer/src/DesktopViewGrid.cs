@@ -9,14 +9,9 @@ using System.Windows.Media;
 using IntPtr = System.IntPtr;
 using Rennetor.ComAddIn.AddIn.DesktopHostHandling;
 using MineLia.Controls;
-using QuickProgressIndicator = MineLia.Controls.QuickProgressIndicator;
-using Rennetor.Server;
 using MineLia.Data;
 using RallaVik;
-using MineLia.Controls.ModelTree;
-using MineLia.Controls.CanvasComponent;
 using System.Runtime.Versioning;
-using Rennetor.ComAddIn.Message;
 using MineLia;
 
 namespace MainWindowInitializer
@@ -86,35 +81,6 @@ namespace MainWindowInitializer
             catch (Exception) { }
         }
 
-        /// <summary>
-        /// Depth-first, parent before descendants. The result is lazy, so the visual tree is walked
-        /// only while it is enumerated.
-        /// </summary>
-        public static IEnumerable<T> FindVisualChildrenByType<T>(DependencyObject dependencyObject) where T : DependencyObject
-        {
-            if (dependencyObject != null)
-            {
-                var children = VisualTreeHelper.GetChildrenCount(dependencyObject);
-                for (var i = 0; i < children; ++i)
-                {
-                    var child = VisualTreeHelper.GetChild(dependencyObject, i);
-
-                    if (child != null)
-                    {
-                        if (child is T)
-                        {
-                            yield return (T)child;
-                        }
-
-                        foreach (var childOfChild in FindVisualChildrenByType<T>(child))
-                        {
-                            yield return childOfChild;
-                        }
-                    }
-                }
-            }
-        }
-
         private void DesktopViewGrid_LostKeyboardFocus(Object sender, KeyboardFocusChangedEventArgs e)
         {
             try
@@ -133,7 +99,7 @@ namespace MainWindowInitializer
                 if (grid != null) 
                 {
                     // Only the first focused text box is handled.
-                    foreach (TextBox tb in FindVisualChildrenByType<TextBox>(this))
+                    foreach (TextBox tb in this.FindVisualChildrenByType<TextBox>())
                     {
                         if (tb.IsFocused)
                         {

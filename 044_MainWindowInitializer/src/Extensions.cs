@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Controls;
 using System.AddIn.Pipeline;
 using System.AddIn.Contract;
 using MineLia.Controls;
 using System.Windows;
+using System.Windows.Media;
 using Rennetor.ComAddIn.AddIn.DesktopHostHandling;
 
 namespace MainWindowInitializer
@@ -70,6 +72,35 @@ namespace MainWindowInitializer
                 return func();
             else
                 return frameworkElement.Dispatcher.Invoke(func);
+        }
+
+        /// <summary>
+        /// Depth-first, parent before descendants. The result is lazy, so the visual tree is walked
+        /// only while it is enumerated.
+        /// </summary>
+        public static IEnumerable<T> FindVisualChildrenByType<T>(this DependencyObject dependencyObject) where T : DependencyObject
+        {
+            if (dependencyObject != null)
+            {
+                var children = VisualTreeHelper.GetChildrenCount(dependencyObject);
+                for (var i = 0; i < children; ++i)
+                {
+                    var child = VisualTreeHelper.GetChild(dependencyObject, i);
+
+                    if (child != null)
+                    {
+                        if (child is T)
+                        {
+                            yield return (T)child;
+                        }
+
+                        foreach (var childOfChild in FindVisualChildrenByType<T>(child))
+                        {
+                            yield return childOfChild;
+                        }
+                    }
+                }
+            }
         }
 
         public static void ShowAsPopup(this CadDesktopView cadDesktopView, Window owner, System.ComponentModel.CancelEventHandler OnClosing = null) {

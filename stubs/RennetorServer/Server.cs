@@ -34,6 +34,9 @@ namespace RennetorServer
         public Server(int port)
         {
             listener = new TcpListener(IPAddress.Loopback, port);
+            // A port that a stopped server left in TIME_WAIT is taken again at once, as on Windows
+            // (the desktop launcher picks the first port with no listener).
+            listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             Dispatcher = new CommandDispatcher();
         }
 
