@@ -15,6 +15,7 @@ using RallaVik;
 using Rennetor.Communication;
 using Rennetor.Communication.Util;
 using global::Util;
+using MineLia;
 
 namespace IxteTia
 {
@@ -329,7 +330,7 @@ namespace IxteTia
 
                 try {
 					cmdMgr.NewClient(host, port, basePath, encryption,
-                        MainWindow.MainView.IsCadWindowView()? Rennetor.Communication.ClientType.CADDESKTOP : Rennetor.Communication.ClientType.APP,
+                        MainWindow.MainView.IsCadWindowView()? Rennetor.Communication.ClientType.CADDESKTOP : Rennetor.Communication.ClientType.DESKTOP,
 						connectionString, staleSessionToken);
 
 					cmdMgr.Host = host;
@@ -341,7 +342,7 @@ namespace IxteTia
 
 					// A server browser cannot run the normal initialise step. It only connects and
 					// reads session info, while MainWindow keeps a null manager.
-					if (cmdMgr.ClientType.Equals(ClientType.SERVER_BROWSER)) {
+					if (cmdMgr.ClientType.Equals(ClientType.SERVICECLIENT)) {
 						this.MainWindow.CommandManager = new NullBridgeCommandManager();
 						ops = new List<IConnectWindowApplyOperation>() { new ConnectApplyOperation(), new SessionInfoOperation() }.ToArray();
 					} else if (SystemUtil.IsApplicationClient()) {
@@ -370,7 +371,7 @@ namespace IxteTia
 					throw;
 				}
 				
-				if (cmdMgr.ClientType.Equals(ClientType.SERVER_BROWSER)) {
+				if (cmdMgr.ClientType.Equals(ClientType.SERVICECLIENT)) {
 					if (SystemUtil.IsApplicationClient())
 					{
 						// With no application property, the user picks one in a browser window.
@@ -392,7 +393,7 @@ namespace IxteTia
 								// The connection string is "new=<application>|<title>". The title
 								// comes from the matching node in availableApplications. Without a
 								// node, it is the file name if the path exists, else "undefined".
-								string response = cmdMgr.NewClient(cmdMgr.Host, cmdMgr.Port, cmdMgr.BasePath, cmdMgr.Encryption, ClientType.SERVER_BROWSER, "new=" + application + "|" + (getAppDataNode(cmdMgr, application) == null ? (!File.Exists(application) ? "undefined" : Path.GetFileName(application)) : getAppDataNode(cmdMgr, application)["title"]),
+								string response = cmdMgr.NewClient(cmdMgr.Host, cmdMgr.Port, cmdMgr.BasePath, cmdMgr.Encryption, ClientType.SERVICECLIENT, "new=" + application + "|" + (getAppDataNode(cmdMgr, application) == null ? (!File.Exists(application) ? "undefined" : Path.GetFileName(application)) : getAppDataNode(cmdMgr, application)["title"]),
 									null);
 
 								if (!"failed".Equals(response))
@@ -418,7 +419,7 @@ namespace IxteTia
 									this.MainWindow.CommandManager = cmdMgr;
 
                                     // Invoke ReInit
-									cmdMgr.ReInitDesktopServerConnection(newUris, MainWindow.MainView.IsCadWindowView() ? ClientType.CADDESKTOP : ClientType.APP, staleSessionToken);
+									cmdMgr.ReInitDesktopServerConnection(newUris, MainWindow.MainView.IsCadWindowView() ? ClientType.CADDESKTOP : ClientType.DESKTOP, staleSessionToken);
 
                                     // These run against the relaunched session from
                                     // ReInitDesktopServerConnection, not the browser session.

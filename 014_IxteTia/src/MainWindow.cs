@@ -978,7 +978,7 @@ namespace IxteTia
 		{
 			ITaskBarProgress taskBar = MainView.GetTaskBarProgress();
 
-			if (info.ProgressTarget() == ProgressTarget.SPINNER_WINDOW || info.ProgressTarget() == ProgressTarget.DETAILED_PROGRESS_WINDOW)
+			if (info.ProgressTarget() == ProgressTarget.PROGRESS_WINDOW || info.ProgressTarget() == ProgressTarget.USER_PROGRESS_WINDOW)
 			{
 				if (ProgressWindow != null)
 				{
@@ -1018,7 +1018,7 @@ namespace IxteTia
 					ProgressWindow.Cancel.Visibility = cancelVisible ? Visibility.Visible : Visibility.Collapsed;
 					ProgressWindow.Cancel.Content = info.CancelTooltip;
 					ProgressWindow.CurrentTarget = info.ProgressTarget();
-					if (info.ProgressTarget() == ProgressTarget.DETAILED_PROGRESS_WINDOW)
+					if (info.ProgressTarget() == ProgressTarget.USER_PROGRESS_WINDOW)
 					{
 						bool[] enabled = info.DetailLevelEnabled;
 						// The shown level count is the length of the leading run of true flags.
@@ -1045,7 +1045,7 @@ namespace IxteTia
 				}
 				else
 				{
-					if (info.ProgressTarget() == ProgressTarget.DETAILED_PROGRESS_WINDOW)
+					if (info.ProgressTarget() == ProgressTarget.USER_PROGRESS_WINDOW)
 					{
 						ProgressWindow.Progress.IsIndeterminate = info.Work < 0;
 						if (info.Work >= 0)
@@ -1112,7 +1112,7 @@ namespace IxteTia
 			{
 				if (ProgressWindow != null)
 				{
-					if (ProgressWindow.CurrentTarget == ProgressTarget.DETAILED_PROGRESS_WINDOW)
+					if (ProgressWindow.CurrentTarget == ProgressTarget.USER_PROGRESS_WINDOW)
 					{
 						return;
 					}
@@ -1668,7 +1668,7 @@ namespace IxteTia
 				// example, "42.5 %" gives 42.5, and text that does not parse leaves 0.
 				if (toUpd != null && toUpd.IsLoaded)
 				{
-					if (info.ProgressTarget() == ProgressTarget.STATUS_BAR
+					if (info.ProgressTarget() == ProgressTarget.PROGRESS_VIEW
 						&& info.DetailLevelEnabled.Length > progLevel
 						&& info.DetailLevelEnabled[progLevel]
 						&& info.DetailLevels.Count > progLevel)

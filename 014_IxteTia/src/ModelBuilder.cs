@@ -27,7 +27,7 @@ namespace IxteTia
         public void ApplyChanges(NMainWindow data)
         {
             // Mute is set for the whole apply and is always reset in finally, even if Rebuild or
-            // Update throws.
+            // ApplyChanges throws.
             Mute = true;
             try
             {
@@ -42,7 +42,7 @@ namespace IxteTia
                 // list applies nothing.
                 foreach (NTreeDelta delta in data.TreeDelta)
                 {
-                    Update(delta);
+                    ApplyChanges(delta);
                 }
                 if (data.TreeContext != null)
                 {

@@ -3,9 +3,9 @@ using MineLia.Data;
 
 namespace IxteTia
 {
-    class NDataToExternalDataConverter
+    static class NDataToExternalDataConverter
     {
-        public static StatusBarData ToData(NStatusBar nStatusBar)
+        public static StatusBarData ToData(this NStatusBar nStatusBar)
         {
             // Copies each setting one-to-one; the only renamed member is ShowMouseCoordinates,
             // which maps to ShowMouseInfo. A null nStatusBar throws NullReferenceException here

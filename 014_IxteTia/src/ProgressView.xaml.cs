@@ -115,7 +115,7 @@ namespace IxteTia
                 }
                 return;
             }
-            else if (info.ProgressTarget() == ProgressTarget.OPERATIONAL)
+            else if (info.ProgressTarget() == ProgressTarget.PROGRESS_VIEW)
             {
                 this.message.Content = info.Message;
                 if (statusBar != null)

@@ -12,9 +12,9 @@ namespace IxteTia
     {
         private readonly bool blocking;
         private readonly byte[] data;
-        private readonly string mergeId;
+        private readonly int mergeId;
 
-        public RendererMessage(string messageType, bool blocking, byte[] data, string mergeId)
+        public RendererMessage(string messageType, bool blocking, byte[] data, int mergeId)
         {
             MessageType = messageType;
             this.blocking = blocking;
@@ -26,7 +26,7 @@ namespace IxteTia
 
         public bool isBlocking() => blocking;
 
-        public string getMessageMergeId() => mergeId;
+        public int getMessageMergeId() => mergeId;
 
         /// <summary>
         /// The bytes in chunks of at most chunkSize bytes; an empty message gives no chunk.

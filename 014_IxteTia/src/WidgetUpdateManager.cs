@@ -321,12 +321,12 @@ namespace IxteTia
                                             mainWindow.UpdateRibbonTabEnableMap(toEnable, enabled);
 
                                             // Quick-access menu items are recognised by a name
-                                            // prefix built from the QUICKMENU context type
+                                            // prefix built from the WIDGET context type
                                             // followed by "quickmenu". Their enabled state is
                                             // routed through the main view instead of being set
                                             // directly.
                                             if (toEnable.Name != null 
-                                                && toEnable.Name.StartsWith(NAction.ActionContextType.QUICKMENU.ToString() + "quickmenu"))
+                                                && toEnable.Name.StartsWith(NAction.ActionContextType.WIDGET.ToString() + "quickmenu"))
                                             {
                                                 mainWindow.MainView.SetQuickAccessMenuItemEnable(toEnable, enabled);
                                             }

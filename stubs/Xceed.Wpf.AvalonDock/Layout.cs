@@ -32,7 +32,7 @@ namespace Xceed.Wpf.AvalonDock.Layout
         DockingManager Manager { get; }
     }
 
-    public abstract class LayoutElement : ILayoutElement
+    public abstract class LayoutElement : System.Windows.DependencyObject, ILayoutElement
     {
         public ILayoutContainer Parent { get; internal set; }
 
@@ -76,6 +76,10 @@ namespace Xceed.Wpf.AvalonDock.Layout
 
         public int ChildrenCount => Children.Count;
 
+        public int IndexOfChild(ILayoutElement element) => Children.IndexOf(element as T);
+
+        public void InsertChildAt(int index, ILayoutElement element) => Children.Insert(index, element as T);
+
         void ILayoutGroup.Add(ILayoutElement child) => Children.Add(child as T);
 
         void ILayoutGroup.Remove(ILayoutElement child) => Children.Remove(child as T);
@@ -111,6 +115,7 @@ namespace Xceed.Wpf.AvalonDock.Layout
         public bool IsSelected { get; set; }
         public bool IsFloating => Root == null ? false : !(Root is LayoutRoot);
         public bool CanClose { get; set; } = true;
+        public bool CanFloat { get; set; } = true;
         public object ToolTip { get; set; }
 
         public bool IsActive
@@ -149,14 +154,18 @@ namespace Xceed.Wpf.AvalonDock.Layout
         public bool IsVisible => Parent != null && !IsHidden;
         public bool IsAutoHidden { get; private set; }
         public bool CanHide { get; set; } = true;
+        public bool CanAutoHide { get; set; } = true;
 
         public event EventHandler<CancelEventArgs> Hiding;
 
-        public void Hide()
+        /// <summary>
+        /// Only a cancelable hide asks the Hiding handlers.
+        /// </summary>
+        public void Hide(bool cancelable = true)
         {
             if (IsHidden || Parent == null) return;
             CancelEventArgs args = new CancelEventArgs();
-            Hiding?.Invoke(this, args);
+            if (cancelable) Hiding?.Invoke(this, args);
             if (args.Cancel) return;
             hiddenFrom = Parent;
             this.RemoveFromParent();
@@ -197,6 +206,8 @@ namespace Xceed.Wpf.AvalonDock.Layout
         public LayoutPanel() { }
         public LayoutPanel(ILayoutPanelElement firstChild) { Children.Add(firstChild); }
         public Orientation Orientation { get; set; }
+        public System.Windows.GridLength DockWidth { get; set; } = new System.Windows.GridLength(1, System.Windows.GridUnitType.Star);
+        public System.Windows.GridLength DockHeight { get; set; } = new System.Windows.GridLength(1, System.Windows.GridUnitType.Star);
     }
 
     public class LayoutAnchorableFloatingWindow : LayoutGroup<ILayoutPanelElement>, ILayoutRoot

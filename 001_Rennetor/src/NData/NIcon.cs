@@ -18,16 +18,19 @@ namespace Rennetor.NData {
             DISABLED,
             DISABLED_TREE,
             EDITED,
+            ENABLED,
             ENABLED_TREE,
             ERROR,
             FALLBACK,
             HARMONIC_PERTURBATION,
+            INACTIVE,
             LOAD_GROUP,
             LOCKED,
             NEEDS_REBUILD,
             OVERRIDDEN,
             OVERRIDES,
             PHYSICS_DEFAULT,
+            PLAIN,
             SKIP,
             USE_AS_SOURCE,
             WARNING
@@ -112,6 +115,9 @@ namespace Rennetor.NData {
                 case Decoration.PHYSICS_DEFAULT:
                     return "phys_default_overlay.png";
                 case Decoration.SKIP:
+                case Decoration.ENABLED:
+                case Decoration.INACTIVE:
+                case Decoration.PLAIN:
                     return null;
                 case Decoration.USE_AS_SOURCE:
                     return "app_use_as_source_overlay.png";

@@ -15,6 +15,7 @@ namespace IxteTia.Bridge
     using RallaVik;
     using Xceed.Wpf.AvalonDock.Layout;
     using IxteTia.Util;
+    using MineLia;
     using IxteTia.Controls;
     using XFiles = IxteTia.XFiles;
 
@@ -36,7 +37,7 @@ namespace IxteTia.Bridge
 
         /// <summary>
         /// Only answers that carry GUI data are queued, and of those only ones without a command
-        /// type or ones the server sent as an UPDATE. Anything else never reaches the queue, so
+        /// type or ones the server sent as a GUI command. Anything else never reaches the queue, so
         /// processAnswerQueue will ignore it.
         /// </summary>
         public void QueueAnswer(CommandAnswer data)
@@ -46,7 +47,7 @@ namespace IxteTia.Bridge
             if (data.HasGUIData == "True")
             {
                 if (data.CommandType == null || 
-                    data.ServerCommand() == ServerCommandType.UPDATE)
+                    data.ServerCommand() == ServerCommandType.GUI)
                 {
                     answerQueue.Enqueue(data);
                 }
@@ -117,7 +118,7 @@ namespace IxteTia.Bridge
         {
             // An answer that was never queued, or was already drained by an earlier call, is
             // skipped entirely. Answers queued before it are applied first, in arrival order, so
-            // an earlier UPDATE is never applied after a later one.
+            // an earlier GUI command is never applied after a later one.
             if (answerQueue.Contains(data))
             {
                 CommandAnswer queuedAnswer = null;
@@ -272,16 +273,16 @@ namespace IxteTia.Bridge
         {
             switch (data.ServerCommand())
             {
-                case ServerCommandType.UPDATE:
-                    // UPDATE answers were queued by QueueAnswer, so they are applied through the
+                case ServerCommandType.GUI:
+                    // GUI answers were queued by QueueAnswer, so they are applied through the
                     // queue on the dispatcher thread.
                     desktopApp.WindowManager.GetDispatcher().BeginInvoke((System.Action)(() =>
                     {
                         processAnswerQueue(data);
                     }));
                     break;
-                case ServerCommandType.REFRESH:
-                    // REFRESH answers skip the queue and are applied on a background worker
+                case ServerCommandType.BACKGROUND:
+                    // BACKGROUND answers skip the queue and are applied on a background worker
                     // thread. Other command types are ignored.
                     var worker = new BackgroundWorker();
                     worker.DoWork += (s, e) =>

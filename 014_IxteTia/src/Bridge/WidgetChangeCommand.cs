@@ -86,7 +86,7 @@ namespace IxteTia.Bridge
             {
                 // Only a control inside a DialogViewWindow sets the parent; otherwise it stays
                 // null and the command is always sendable here.
-                this.parent = control.GetParentWindow() as DialogViewWindow;
+                this.parent = WidgetUtil.GetParentWindow(control) as DialogViewWindow;
             }
         }
 

@@ -27,6 +27,14 @@ namespace IxteTia.Bridge
             AddParameter("Rows", rows.ToArray());
         }
 
+        /// <summary>
+        /// A click on the header of the column, sent as the value; no rows.
+        /// </summary>
+        public WidgetDisplayTableChangeCommand(MainWindow mainWindow, string tag, string viewTag, int column)
+            : this(mainWindow, tag, viewTag, ChangeType.CLICKED_COLUMN_HEADER, new List<int>(), column.ToString(), false)
+        {
+        }
+
         public override bool IsBlocking()
         {
             return isBlocking;

@@ -27,6 +27,17 @@ namespace IxteTia.Bridge {
             AddParameter("Column", column);
         }
 
+        public WidgetTableChangeCommand(MainWindow mainWindow, string tag, string viewTag, ChangeType changeType, int row, int column)
+            : this(mainWindow, tag, viewTag, changeType, row, column, null) {
+        }
+
+        /// <summary>
+        /// A click on the header of the column; no row is meant (-1).
+        /// </summary>
+        public WidgetTableChangeCommand(MainWindow mainWindow, string tag, string viewTag, int column)
+            : this(mainWindow, tag, viewTag, ChangeType.CLICKED_COLUMN_HEADER, -1, column, null) {
+        }
+
         /// <summary>
         /// Identifies the row by name in column nameColIndex instead of by index; the change type
         /// is always NAMEDDATA.

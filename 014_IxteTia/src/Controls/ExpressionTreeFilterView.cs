@@ -50,7 +50,7 @@ namespace IxteTia.Controls
 
         public void SetEditFocus() => filterBox.Focus();
 
-        public void InitContextMenuAction(string text, NIcon icon) => expressionTree.InitContextMenuAction(text, icon == null ? null : icon.Name);
+        public void InitContextMenuAction(string text, string icon) => expressionTree.InitContextMenuAction(text, icon);
 
         /// <summary>
         /// Asks the server for the menu again; the answer fills the tree.

@@ -28,9 +28,56 @@ namespace IxteTia.Controls
 
         public AbstractMultiTreeViewModel Model => DataContext as AbstractMultiTreeViewModel;
 
+        /// <summary>
+        /// The item that last had the keyboard focus.
+        /// </summary>
+        public FrameworkElement inFocus;
+
+        /// <summary>
+        /// The items whose models are selected, in tree order.
+        /// </summary>
+        public SortedSet<MultiTreeViewItem> SelectedItems { get; } = new SortedSet<MultiTreeViewItem>(new TreeOrder());
+
+        public event RoutedEventHandler DoubleClick;
+
+        /// <summary>
+        /// The user confirms the selection with Enter.
+        /// </summary>
+        public event RoutedEventHandler SelectionConfirmed;
+
         protected override DependencyObject GetContainerForItemOverride() => new MultiTreeViewItem();
 
         protected override bool IsItemItsOwnContainerOverride(object item) => item is MultiTreeViewItem;
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (e.Key == Key.Enter && SelectionConfirmed != null)
+            {
+                SelectionConfirmed(this, e);
+                e.Handled = true;
+                return;
+            }
+            base.OnKeyDown(e);
+        }
+
+        internal void RaiseDoubleClick(RoutedEventArgs e) => DoubleClick?.Invoke(this, e);
+
+        /// <summary>
+        /// Items by the positions of their models from the root down.
+        /// </summary>
+        private class TreeOrder : IComparer<MultiTreeViewItem>
+        {
+            public int Compare(MultiTreeViewItem x, MultiTreeViewItem y)
+            {
+                int[] a = x.Model?.SortKey ?? new int[0];
+                int[] b = y.Model?.SortKey ?? new int[0];
+                for (int i = 0; i < Math.Min(a.Length, b.Length); i++)
+                {
+                    if (a[i] != b[i]) return a[i].CompareTo(b[i]);
+                }
+                return a.Length != b.Length ? a.Length.CompareTo(b.Length) : ReferenceEquals(x, y) ? 0 : x.GetHashCode().CompareTo(y.GetHashCode());
+            }
+        }
     }
 
     /// <summary>
@@ -41,8 +88,56 @@ namespace IxteTia.Controls
     {
         public TreeViewItemModel Model => DataContext as TreeViewItemModel;
 
+        public MultiTreeViewItem()
+        {
+            DataContextChanged += (s, e) =>
+            {
+                var oldModel = e.OldValue as TreeViewItemModel;
+                var newModel = e.NewValue as TreeViewItemModel;
+                if (oldModel != null) oldModel.PropertyChanged -= ModelChanged;
+                if (newModel != null) newModel.PropertyChanged += ModelChanged;
+                UpdateSelected();
+            };
+            Unloaded += (s, e) => ParentTree?.SelectedItems.Remove(this);
+        }
+
         public MultiTreeView ParentTree => ItemsControl.ItemsControlFromItemContainer(this) is MultiTreeView tree
             ? tree : (ItemsControl.ItemsControlFromItemContainer(this) as MultiTreeViewItem)?.ParentTree;
+
+        /// <summary>
+        /// The tree or item that holds this item (generated items have no logical parent).
+        /// </summary>
+        public ItemsControl ParentView => ItemsControl.ItemsControlFromItemContainer(this);
+
+        private void ModelChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == "IsSelected") UpdateSelected();
+        }
+
+        private void UpdateSelected()
+        {
+            MultiTreeView tree = ParentTree;
+            if (tree == null) return;
+            tree.SelectedItems.Remove(this);
+            if (Model != null && Model.IsSelected) tree.SelectedItems.Add(this);
+        }
+
+        protected override void OnGotFocus(RoutedEventArgs e)
+        {
+            base.OnGotFocus(e);
+            MultiTreeView tree = ParentTree;
+            if (tree != null && e.OriginalSource == this) tree.inFocus = this;
+        }
+
+        protected override void OnMouseDoubleClick(MouseButtonEventArgs e)
+        {
+            base.OnMouseDoubleClick(e);
+            if (!e.Handled)
+            {
+                ParentTree?.RaiseDoubleClick(e);
+                e.Handled = true;
+            }
+        }
 
         protected override DependencyObject GetContainerForItemOverride() => new MultiTreeViewItem();
 
@@ -108,7 +203,10 @@ namespace IxteTia.Controls
 
         public MultiTreeView TreeView => treeView;
 
-        public IEnumerable<TreeViewItemModel> Selection => selection;
+        /// <summary>
+        /// The selected items in the order they were selected.
+        /// </summary>
+        public IReadOnlyList<TreeViewItemModel> SelectedItems => selection;
 
         private void OnExpandedChanged(object sender, RoutedEventArgs e)
         {
@@ -145,7 +243,7 @@ namespace IxteTia.Controls
         /// moved under their parents (the tree itself where the parent is null), then labels and
         /// icons.
         /// </summary>
-        public void Update(NTreeDelta delta)
+        public void ApplyChanges(NTreeDelta delta)
         {
             if (delta.ClearTree)
             {

@@ -618,7 +618,7 @@ namespace IxteTia.Controls
                     }
                 };
             }
-            addToGrid(panel, tabPane, widget, checkAccepted: false);
+            addToGrid(panel, tabPane, widget, applyAppearance: false);
 
             // Preloading runs after the pane is added to the grid, so the tabs are built inside
             // the visual tree.

@@ -41,7 +41,7 @@ namespace IxteTia.Controls
 
             tableData.SetTableContent(nTable.Content);
 
-            Table control = new Table(this.mainWindow, this, addToolTips: true, addExpressionCompletion: false);
+            Table control = new Table(this.mainWindow, this, editable: true, multiSelect: false);
             if (!nTable.VerticalScroll)
             {
                 control.TableGrid.VerticalScrollBarVisibility = ScrollBarVisibility.Hidden;
@@ -371,7 +371,7 @@ namespace IxteTia.Controls
                         }
                     }
                     break;
-                case NTableColumn.Type.TEXT:
+                case NTableColumn.Type.TEXT_AUTO_COMPLETE:
                     c = new DataGridTemplateColumn();
                     ((DataGridTemplateColumn) c).ClipboardContentBinding = tableData.GetBinding(colIdx);
                     // The column is marked for expression completion even though the table is
@@ -566,7 +566,7 @@ namespace IxteTia.Controls
             switch (nCol.DataType())
             {
                 case NTableColumn.Type.TEXT:
-                case NTableColumn.Type.TEXT:
+                case NTableColumn.Type.TEXT_AUTO_COMPLETE:
                 case NTableColumn.Type.CHOICE:
                     c.CanUserResize = nCol.Resizable;
 
@@ -659,7 +659,7 @@ namespace IxteTia.Controls
             }
 
             // attention: order matters here! important to do AFTER setting editability!!
-            this.SetSizeSettings(textArea, nTextArea.Width, nTextArea.Height, nTextArea);
+            SetSizeSettings(textArea, nTextArea.Width, nTextArea.Height, nTextArea);
 
             //For non-fixed multiline text area widgets, make the scrollbar visible
             if (widget.LayoutInfo.FillPolicy() == NLayoutInfo.SizePolicy.NONE ||

@@ -189,9 +189,9 @@ namespace IxteTia.Controls
                         bool completionMenu = false;
                         // The move counts as going to a completion menu only when focus lands
                         // inside an ExpressionCompletionBox or on an element tagged with a
-                        // WidgetPath. Fields whose completion type is Text never take part.
+                        // WidgetPath. Fields whose completion type is NONE never take part.
                         if (focusedElement != null && (WidgetUtil.GetParentOfType<ExpressionCompletionBox>(focusedElement) != null || focusedElement.Tag is WidgetPath)
-                            && !Rennetor.NData.NTextField.ExpressionCompletionType.Text.Equals(textField.GetExpressionCompletionType()))
+                            && !Rennetor.NData.NTextField.ExpressionCompletionType.NONE.Equals(textField.GetExpressionCompletionType()))
                         {
                             if (focusedElement is PushButton)
                             {
@@ -249,7 +249,7 @@ namespace IxteTia.Controls
                     // Fields with completion are wrapped in an ExpressionCompletionBox. The
                     // wrapper, not the text control, goes into the grid and is returned, under the
                     // tag and path tag with "_completion" appended.
-                    if(! Rennetor.NData.NTextField.ExpressionCompletionType.Text.Equals(textField.GetExpressionCompletionType()))
+                    if(! Rennetor.NData.NTextField.ExpressionCompletionType.NONE.Equals(textField.GetExpressionCompletionType()))
                     {
                         ExpressionCompletionBox expressionCompletion = new ExpressionCompletionBox(this);
 

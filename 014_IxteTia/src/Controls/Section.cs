@@ -33,7 +33,7 @@ namespace IxteTia.Controls
 
         public Grid SectionGrid { get; private set; }
 
-        public ToolBar ToolBar { get; private set; }
+        public SimpleToolBar ToolBar { get; private set; }
 
         /// <summary>
         /// True while a preloaded form opens its sections; the expand handlers report nothing then.
@@ -47,7 +47,7 @@ namespace IxteTia.Controls
 
         public bool ResetSemiBlocked { get; set; }
 
-        public void SetToolBar(ToolBar toolBar)
+        public void SetToolBar(SimpleToolBar toolBar)
         {
             if (ToolBar != null)
             {

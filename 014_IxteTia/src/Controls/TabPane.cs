@@ -3,10 +3,23 @@ using System.Windows.Controls;
 namespace IxteTia.Controls
 {
     /// <summary>
-    /// A server tabbed pane.
+    /// A server tabbed pane. While semi-blocked a tab the user selects is selected back
+    /// (ResetSemiBlocked marks that reselection); a selection the server makes is let through
+    /// (ProcessingChangeFromServer).
     /// </summary>
     public class TabPane : TabControl
     {
+        public bool SemiBlocked { get; set; }
+
+        public bool ResetSemiBlocked { get; set; }
+
+        public bool ProcessingChangeFromServer { get; set; }
+
+        /// <summary>
+        /// True while the tabs are selected one by one to build them; those selections are not
+        /// the user's.
+        /// </summary>
+        public bool SelectingDuringPreload { get; protected set; }
     }
 
     /// <summary>
@@ -16,13 +29,21 @@ namespace IxteTia.Controls
     {
         public void PreloadTabs()
         {
-            int selected = SelectedIndex;
-            for (int i = 0; i < Items.Count; i++)
+            SelectingDuringPreload = true;
+            try
             {
-                SelectedIndex = i;
-                UpdateLayout();
+                int selected = SelectedIndex;
+                for (int i = 0; i < Items.Count; i++)
+                {
+                    SelectedIndex = i;
+                    UpdateLayout();
+                }
+                SelectedIndex = selected;
             }
-            SelectedIndex = selected;
+            finally
+            {
+                SelectingDuringPreload = false;
+            }
         }
     }
 }

@@ -335,7 +335,7 @@ namespace IxteTia.Controls
                             }
                         });
                     inlineTextBox.Style = (Style) mainWindow.MainView.TryFindResource("TextBoxInTableStyle");
-                    box.AttachTextBox(inlineTextBox, (Tag as WidgetPath).PathTag, NTextField.ExpressionCompletionType.Expression, "expr");
+                    box.AttachTextBox(inlineTextBox, (Tag as WidgetPath).PathTag, NTextField.ExpressionCompletionType.FULL, "expr");
 
                     // Both grids share one handling state, so the grid that owns the editor is
                     // picked by whether the pop-out is open.
@@ -463,7 +463,7 @@ namespace IxteTia.Controls
             // is used instead.
             if (tb == null)
             {
-                var ecb = Rennetor.UI.WidgetUtil.GetChildControl(grid, "ECB") as IxteTia.Controls.ExpressionCompletionBox;
+                var ecb = IxteTia.Controls.WidgetUtil.GetChildControl(grid, "ECB") as IxteTia.Controls.ExpressionCompletionBox;
                 if (ecb != null)
                     tb = ecb.ExpressionEdit;
             }

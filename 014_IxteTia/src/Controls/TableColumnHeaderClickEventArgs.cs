@@ -9,9 +9,9 @@ namespace IxteTia.Controls
     {
         public TableColumnHeaderClickEventArgs(int columnIndex)
         {
-            ColumnIndex = columnIndex;
+            Column = columnIndex;
         }
 
-        public int ColumnIndex { get; private set; }
+        public int Column { get; private set; }
     }
 }

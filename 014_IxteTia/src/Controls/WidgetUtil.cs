@@ -297,7 +297,7 @@ namespace IxteTia.Controls {
 					int error = ResourceUnpacker.CopyFromArchive(
 						archivePath,
 						targetFolder,
-						String.Join( "/", sourcePath ) );
+						String.Join( "/", sourcePath ), 0 );
 
 					if( error != 0 ) {
 						throw new CsException( "Error when unpacking resources. Error code: " + error );

@@ -256,9 +256,9 @@ namespace IxteTia.Controls
 
         private String GetSearchString()
         {
-            // In EXPRESSION mode the filter is empty and the whole tree shows. SelectReplacePart
+            // In FULL mode the filter is empty and the whole tree shows. SelectReplacePart
             // likewise leaves the selection alone in this mode.
-            if (expressionCompletionType == NTextField.ExpressionCompletionType.EXPRESSION)
+            if (expressionCompletionType == NTextField.ExpressionCompletionType.FULL)
             {
                 return "";
             }
@@ -282,7 +282,7 @@ namespace IxteTia.Controls
         public void SelectReplacePart()
         {
             // A selection the user already made is kept as the part to replace.
-            if (this.ExpressionEdit.SelectionLength > 0 || expressionCompletionType == NTextField.ExpressionCompletionType.EXPRESSION)
+            if (this.ExpressionEdit.SelectionLength > 0 || expressionCompletionType == NTextField.ExpressionCompletionType.FULL)
             {
                 return;
             }

@@ -122,7 +122,7 @@ namespace IxteTia.ControlsImpl
             {
                 // For an existing widget the main grid is the content itself when it is a Grid,
                 // otherwise its first logical Grid child. First throws when no Grid is found.
-                MainGrid = content is Grid ? content as Grid : content.FindLogicalChildren<Grid>().First();
+                MainGrid = content is Grid ? content as Grid : Controls.WidgetUtil.GetAllChildrenOfType<Grid>(content).First();
                 Content = content;
             }
         }
@@ -252,6 +252,13 @@ namespace IxteTia.ControlsImpl
                 case MineLia.ContentType.CustomView:
                     Grid customView = new Grid();
                     this.Content = customView;
+                    break;
+                default:
+                    // Settings and the other server views: the tool bar above the content.
+                    Grid viewGrid = new Grid();
+                    viewGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+                    viewGrid.RowDefinitions.Add(new RowDefinition());
+                    this.Content = viewGrid;
                     break;
             }
             // The style resource is looked up by key. A key that is not found gives null, which

@@ -2132,7 +2132,7 @@ namespace IxteTia.ControlsImpl
 
     public FrameworkElement GetRibbonControl(String name)
     {
-      if (name.StartsWith(NAction.ActionContextType.APPLICATION_MENU.ToString() + "application_toolbar")
+      if (name.StartsWith(NAction.ActionContextType.WIDGET.ToString() + "application_toolbar")
           || name.StartsWith("application_toolbar"))
       {
         if (MainToolbar != null)
@@ -2149,7 +2149,7 @@ namespace IxteTia.ControlsImpl
         // The tag prefix with its trailing '%' removed, so names both with and without the
         // separator match.
         String menuTag = "application_menu%".Substring(0, "application_menu%".Length - 1);
-        if (name.StartsWith(NAction.ActionContextType.APPLICATION_MENU.ToString() + menuTag) || name.StartsWith(menuTag))
+        if (name.StartsWith(NAction.ActionContextType.WIDGET.ToString() + menuTag) || name.StartsWith(menuTag))
         {
           if (MainMenu != null)
           {

@@ -1,3 +1,4 @@
+using Communication.Communication.DocClient;
 using IxteTia.Bridge;
 using IxteTia.Controls;
 using IxteTia.Help;
@@ -981,11 +982,11 @@ namespace IxteTia.ControlsImpl
             NColor textColor = new NColor();
             if (menuItem.IsEnabled)
             {
-              textColor.Type = NColor.SystemType.ENABLED.ToString();
+              textColor.Type = NColor.SystemType.TEXT_FOREGROUND.ToString();
             }
             else
             {
-              textColor.Type = NColor.SystemType.DISABLED.ToString();
+              textColor.Type = NColor.SystemType.TEXT_DISABLED_FOREGROUND.ToString();
             }
             textBlock.Foreground = NWidgetToWpf.GetColorBrush(mainWindow, textColor);
           }

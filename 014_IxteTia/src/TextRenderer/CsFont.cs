@@ -38,9 +38,9 @@ namespace IxteTia.TextRenderer
 
         public FontFamily GetFontFamily() => new FontFamily(Name);
 
-        public FontWeight GetFontWeight() => IsBold() ? FontWeights.Bold : FontWeights.Normal;
+        public FontWeight getFontWeight() => IsBold() ? FontWeights.Bold : FontWeights.Normal;
 
-        public FontStyle GetFontStyle() => IsItalic() ? FontStyles.Italic : FontStyles.Normal;
+        public FontStyle getFontStyle() => IsItalic() ? FontStyles.Italic : FontStyles.Normal;
 
         public TextDecorationCollection getTextDecorations() => IsUnderline() ? TextDecorations.Underline : null;
     }

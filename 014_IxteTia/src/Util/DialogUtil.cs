@@ -244,7 +244,7 @@ namespace IxteTia.Util
                     break;
                 }
                 case (NFileDialog.Type.Save):
-                case (NFileDialog.Type.ExportData):
+                case (NFileDialog.Type.SaveAndOverwrite):
                 {
 
                     Microsoft.Win32.SaveFileDialog dialog = new Microsoft.Win32.SaveFileDialog();
@@ -276,7 +276,7 @@ namespace IxteTia.Util
                     dialog.FilterIndex = nFileDialog.FilterIndex + 1;
                     // Export targets skip the overwrite prompt, while ordinary saves ask before
                     // replacing an existing file.
-                    dialog.OverwritePrompt = (type == NFileDialog.Type.ExportData) ? false : true;
+                    dialog.OverwritePrompt = (type == NFileDialog.Type.SaveAndOverwrite) ? false : true;
 
                     if (null != owner)
                     {

@@ -33,10 +33,10 @@ namespace IxteTia.Util {
                         // session either is idle or has recovery data.
                         var canSaveAndExit = (licenseConnection.HasRecovery || !licenseConnection.RunningSelf) && !licenseConnection.RunningOther;
                         var viewType = eventType == NLicenseConnection.EventType.LOST ?
-                                                        canSaveAndExit ? LicenseServerConnectionLostView.Type.Lost_SaveAndExit :
-                                                                         LicenseServerConnectionLostView.Type.Lost_Exit :
-                                                        canSaveAndExit ? LicenseServerConnectionLostView.Type.Timeout_SaveAndExit :
-                                                                         LicenseServerConnectionLostView.Type.Timeout_Exit;
+                                                        canSaveAndExit ? LicenseServerConnectionLostView.Type.LOST :
+                                                                         LicenseServerConnectionLostView.Type.LOST_NO_SAVE :
+                                                        canSaveAndExit ? LicenseServerConnectionLostView.Type.EXPIRED :
+                                                                         LicenseServerConnectionLostView.Type.EXPIRED_NO_SAVE;
                         view = new LicenseServerConnectionLostView(viewType);
                         var mainWindow = findMainwindow();
                         view.SaveHandler = () => {

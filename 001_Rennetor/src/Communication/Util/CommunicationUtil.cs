@@ -13,7 +13,7 @@ namespace Communication.Util
         /// </summary>
         /// <param name="clientCommand"></param>
         /// <param name="args"></param>
-        public static void AddObjectArguments(BridgeCommand clientCommand, object[] args)
+        public static void AddObjectArguments(BridgeCommand clientCommand, params object[] args)
         {
             // A null args array is sent as zero arguments, not as an error.
             int n = 0;

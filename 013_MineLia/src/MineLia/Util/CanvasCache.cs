@@ -35,10 +35,26 @@ namespace MineLia.Util
         }
 
         /// <summary>
-        /// Disposes the canvases of the view and forgets them.
+        /// Disposes the canvases of every view.
+        /// </summary>
+        public void DisposeCanvases()
+        {
+            foreach (string viewTag in new List<string>(canvases.Keys))
+            {
+                DisposeCanvases(viewTag);
+            }
+        }
+
+        /// <summary>
+        /// Disposes the canvases of the view (of every view for null) and forgets them.
         /// </summary>
         public void DisposeCanvases(string viewTag)
         {
+            if (viewTag == null)
+            {
+                DisposeCanvases();
+                return;
+            }
             Dictionary<string, ICanvas3D> viewCanvases;
             if (canvases.TryGetValue(viewTag, out viewCanvases))
             {

@@ -1,6 +1,7 @@
 using System;
 using RallaVik;
 using IxteTia.Bridge;
+using Rennetor.NData;
 
 namespace IxteTia.Controls.DragDrop
 {
