@@ -3,7 +3,8 @@ using System.Windows.Controls.Ribbon;
 namespace IxteTia
 {
     /// <summary>
-    /// A ribbon button that keeps the size the server asked for (for example "LARGE").
+    /// A ribbon button that remembers the size the server asked for ("LARGE" shows the large
+    /// image), as CsRibbonToggleButton does.
     /// </summary>
     public class CsRibbonButton : RibbonButton
     {

@@ -1,9 +1,9 @@
-using Communication.Communication.DocClient;
 using IxteTia.Bridge;
 using IxteTia.Controls;
 using IxteTia.Help;
 using IxteTia.XFiles;
 using IxteTia.XFiles.XML;
+using Communication.Communication.DocClient;
 using Rennetor.Command;
 using Rennetor.NData;
 using RallaVik;
