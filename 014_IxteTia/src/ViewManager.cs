@@ -191,7 +191,8 @@ namespace IxteTia
 
         public void ApplyFormEditorChanges(NWidgetChange change)
         {
-            var editor = GetLogicalControl(change.PathTag, change.ViewTag, change.ViewContainer) as FormEditorPanel;
+            DependencyObject root = GetRoot(change.ViewTag, change.ViewContainer);
+            FormEditorPanel editor = root == null ? null : WidgetUtil.GetAllChildrenOfType<FormEditorPanel>(root).FirstOrDefault();
             if (editor != null)
             {
                 editor.ApplyChanges(change.FormEditorChange);

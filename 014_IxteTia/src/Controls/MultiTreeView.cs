@@ -252,11 +252,11 @@ namespace IxteTia.Controls
             foreach (NRemovedTreeItem removed in delta.Removed ?? new List<NRemovedTreeItem>())
             {
                 if (removed.Parent == null) { selection.Remove(Children[removed.Position]); Children.RemoveAt(removed.Position); }
-                else Find(removed.Parent)?.RemoveChild(removed);
+                else GetTreeNode(removed.Parent)?.RemoveChild(removed);
             }
             foreach (NAddedTreeItem added in delta.Added ?? new List<NAddedTreeItem>())
             {
-                if (added.Parent != null) { Find(added.Parent)?.AddChild(added); continue; }
+                if (added.Parent != null) { GetTreeNode(added.Parent)?.AddChild(added); continue; }
                 TreeViewItemModel model = new TreeViewItemModel(this, added) { Position = added.Position };
                 Children.Insert(added.Position, model);
                 model.AddChildren(added);
@@ -264,17 +264,22 @@ namespace IxteTia.Controls
             foreach (NMovedTreeItem moved in delta.Moved ?? new List<NMovedTreeItem>())
             {
                 if (moved.Parent == null) Children.Move(moved.OldPosition, moved.NewPosition);
-                else Find(moved.Parent)?.MoveChild(moved);
+                else GetTreeNode(moved.Parent)?.MoveChild(moved);
             }
             foreach (NTreeIconLabelUpdate update in delta.IconLabel ?? new List<NTreeIconLabelUpdate>())
             {
-                TreeViewItemModel item = Find(update.Tag);
+                TreeViewItemModel item = GetTreeNode(update.Tag);
                 if (item != null && update.Label != null) item.UpdateLabel(update.Label);
                 if (item != null && update.Icon != null) item.UpdateIcon(update.Icon);
             }
         }
 
-        public TreeViewItemModel Find(string tag) => All(Children).FirstOrDefault(i => i.Tag == tag);
+        /// <summary>
+        /// The item with the tag, anywhere in the tree; null when there is none.
+        /// </summary>
+        public TreeViewItemModel GetTreeNode(string tag) => All(Children).FirstOrDefault(i => i.Tag == tag);
+
+        public bool HasTreeNode(string tag) => GetTreeNode(tag) != null;
 
         private static IEnumerable<TreeViewItemModel> All(IEnumerable<TreeViewItemModel> items)
         {
@@ -347,7 +352,7 @@ namespace IxteTia.Controls
             if (clearOld) ClearSelection();
             foreach (string tag in tags ?? Enumerable.Empty<string>())
             {
-                TreeViewItemModel item = Find(tag);
+                TreeViewItemModel item = GetTreeNode(tag);
                 if (item != null && !selection.Contains(item)) AddSelected(item);
             }
         }

@@ -508,7 +508,7 @@ namespace IxteTia.XFiles
                 TreeViewItemModel node = null;
                 for (int tries = 0; node == null && tries < 100; tries++)
                 {
-                    X.Player.Execute(() => node = GetMultiTreeViewModel(treeTag).Find(nodeTag));
+                    X.Player.Execute(() => node = GetMultiTreeViewModel(treeTag).GetTreeNode(nodeTag));
                     if (node == null)
                     {
                         Thread.Sleep(100);
