@@ -170,8 +170,14 @@ namespace RennetorServer
         }
 
         /// <summary>A command from the server to the client, answered by the client's handlers.</summary>
+        /// <summary>
+        /// A server command the client serves in the background (file requests, CAD operations)
+        /// unless it is marked otherwise.
+        /// </summary>
         public void SendServerCommand(CommandAnswer command)
         {
+            if (command.CommandType == null)
+                command.CommandType = ServerCommandType.BACKGROUND.ToString();
             Send(SERVER_COMMAND, SERVER_COMMAND_ATTACHMENT, Interlocked.Increment(ref nextServerCommandID), command,
                 new List<KeyValuePair<int, byte[]>>());
         }

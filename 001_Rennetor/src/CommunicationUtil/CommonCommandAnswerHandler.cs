@@ -25,7 +25,7 @@ namespace Rennetor.CommunicationUtil
         }
 
         /// <summary>
-        /// A file request is served off the receiving thread, since serving it runs commands whose
+        /// Requests are served off the receiving thread, since serving them runs commands whose
         /// answers arrive on that thread.
         /// </summary>
         public void HandleServerCommand(CommandAnswer data)
@@ -37,7 +37,8 @@ namespace Rennetor.CommunicationUtil
             }
             if (data.CadOperation != null && cadOperation != null)
             {
-                cadOperation.HandleOperation(data.CadOperation);
+                NCadOperation operation = data.CadOperation;
+                Task.Run(() => cadOperation.HandleOperation(operation));
             }
         }
 

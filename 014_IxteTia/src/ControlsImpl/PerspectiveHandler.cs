@@ -89,7 +89,8 @@ namespace IxteTia.ControlsImpl
 
         /// <summary>
         /// Makes the desktop views of the perspectives' permanent views (the definitions are
-        /// already in PerspectiveDefinition) and notes the perspective the server marks current.
+        /// already in PerspectiveDefinition) and notes the perspective the server marks current,
+        /// which a loaded window without a perspective shows at once.
         /// </summary>
         public void InitPerspectives(List<NPerspective> nPerspectives)
         {
@@ -101,6 +102,10 @@ namespace IxteTia.ControlsImpl
                 {
                     initialPerspective = type;
                 }
+            }
+            if (CurrentPerspective == null && initialPerspective != null && mainWindowView.DockingManagerGrid.IsLoaded)
+            {
+                SetPerspective((PerspectiveUtil.PerspectiveType)initialPerspective, null, false);
             }
         }
 

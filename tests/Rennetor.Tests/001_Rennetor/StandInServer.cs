@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
-using System.Threading.Tasks;
 using RallaVik;
 using Rennetor.Command;
 using Rennetor.Communication;
@@ -61,7 +60,7 @@ namespace Rennetor.Tests.CommunicationTests
     /// <summary>
     /// The client's side as a desktop or API client hands it to the command manager: answer
     /// handler (server file services go to 001's FileManager, CAD operations to 047's
-    /// CadOperation, off the receiving thread), blocker,
+    /// CadOperation, through the desktop's CommonCommandAnswerHandler), blocker,
     /// error handler and lost-connection listener.
     /// </summary>
     public sealed class TestClient : ICommandAnswerHandler, IClientBlocker, ICommunicationErrorHandler, ILostConnectionListener
@@ -93,12 +92,10 @@ namespace Rennetor.Tests.CommunicationTests
             return client;
         }
 
+        /// <summary>The desktop's handler of the server's file requests and CAD operations.</summary>
         public void HandleServerCommand(CommandAnswer data)
         {
-            if (data.FileTransfer != null)
-                Task.Run(() => Files.HandleFileTransfer(data.FileTransfer));
-            if (data.CadOperation != null)
-                Task.Run(() => CadOperation.HandleOperation(data.CadOperation));
+            new CommonCommandAnswerHandler(Files, CadOperation).HandleServerCommand(data);
         }
 
         public void HandleEventData(BridgeCommand command, CommandAnswer data)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Rennetor.NData;
 using Xunit;
 
@@ -17,6 +18,16 @@ namespace Rennetor.Tests.Desktop
 
             Assert.Equal(NWidgetChange.ChangeType.CLOSE_DIALOG, widgetChange.GetChangeType());
             Assert.Equal(NWidgetChange.WidgetType.CANVAS3D, widgetChange.GetWidgetType());
+        }
+
+        [Fact]
+        public void DecorationsDrawnWithoutOverlayHaveNoOverlayIcon()
+        {
+            NIcon icon = new NIcon { Name = "study.png", DecorationStrs = { "inactive", "error" } };
+
+            Assert.Equal(new List<NIcon.Decoration> { NIcon.Decoration.INACTIVE, NIcon.Decoration.ERROR }, icon.Decorations());
+            Assert.Null(NIcon.DecorationIcon(NIcon.Decoration.INACTIVE));
+            Assert.Equal("fail.png", NIcon.DecorationIcon(NIcon.Decoration.ERROR));
         }
 
         [Fact]
