@@ -1,19 +1,6 @@
 using VelteLix;
 using VelteLix.Engine;
-using VelteLix.Com;
 using VelteLix.PhysicsPkg;
-using VelteLix.GeomPkg;
-using VelteLix.MeshPkg;
-using VelteLix.MatPkg;
-using VelteLix.MultiphysPkg;
-using VelteLix.StudyPkg;
-using VelteLix.TableSheetPkg;
-using VelteLix.ResultsPkg;
-using VelteLix.GlobDefPkg;
-using VelteLix.BatchPkg;
-using VelteLix.ColPkg;
-using VelteLix.PlotPkg;
-using VelteLix.Domain.Property;
 
 namespace VelteLix
 {
@@ -23,5 +10,17 @@ namespace VelteLix
     public class IntRuleFeatureListImpl : GenericModelEntityListImpl<IntRuleFeature>, IntRuleFeatureList
     {
         internal IntRuleFeatureListImpl(int ModelID, int ObjectID, int[] ObjectLocation) : base(ModelID, ObjectID, ObjectLocation) { }
+		public string docMarker() {
+			return (string) APIEngine.RunMethod(this, "docMarker");
+    }
+		public string docMarker(string arg1) {
+			return (string) APIEngine.RunMethod(this, "docMarker", 0, arg1);
+    }
+		public long timeCreated() {
+			return (long) APIEngine.RunMethod(this, "timeCreated");
+    }
+		public long timeModified() {
+			return (long) APIEngine.RunMethod(this, "timeModified");
+    }
     }
 }

@@ -1,19 +1,6 @@
 using VelteLix;
 using VelteLix.Engine;
-using VelteLix.Com;
 using VelteLix.PhysicsPkg;
-using VelteLix.GeomPkg;
-using VelteLix.MeshPkg;
-using VelteLix.MatPkg;
-using VelteLix.MultiphysPkg;
-using VelteLix.StudyPkg;
-using VelteLix.TableSheetPkg;
-using VelteLix.ResultsPkg;
-using VelteLix.GlobDefPkg;
-using VelteLix.BatchPkg;
-using VelteLix.ColPkg;
-using VelteLix.PlotPkg;
-using VelteLix.Domain.Property;
 
 namespace VelteLix
 {
@@ -155,5 +142,17 @@ namespace VelteLix
         {
             return (string[]) APIEngine.RunMethod(this, "param");
         }
+		public string descr(string pname) {
+			return (string) APIEngine.RunMethod(this, "descr", 0, pname);
+    }
+		public MaterialModel descr(string pname, string descr) {
+			return (MaterialModel) APIEngine.RunMethod(this, "descr", 0, pname, 0, descr);
+    }
+		public MaterialModel removeOutput(string quantity) {
+			return (MaterialModel) APIEngine.RunMethod(this, "removeOutput", 0, quantity);
+    }
+		public MaterialModel removeParam(string property) {
+			return (MaterialModel) APIEngine.RunMethod(this, "removeParam", 0, property);
+    }
     }
 }

@@ -1,10 +1,5 @@
 using Rennetor;
 using RallaVik;
-using RallaVik.Math;
-using RallaVik.UI;
-using RallaVik.Java;
-using RallaVik.Struct.Container;
-using RallaVik.Struct.Base;
 namespace VelteLix
 {
 	/// <summary>
@@ -86,5 +81,7 @@ namespace VelteLix
 		 MeshSequence current(string fname);
 		 GeomInfo info();
 		 GeomInfo infoCurrent();
+		 bool hasSecondOrderElements();
+		 string[] problems();
 	}
 }

@@ -1,11 +1,4 @@
-using com.rennetor.api;
-using com.rennetor.feature.util;
-using com.rennetor.geom.feature.infeature;
-using com.rennetor.mesh.feature;
-using com.rennetor.mesh.sequence.boundary.adapted;
-using com.rennetor.mesh;
-using com.rennetor.model.util;
-using com.rennetor.model;
+using VelteLix.Engine;
 
 namespace VelteLix
 {
@@ -230,6 +223,12 @@ namespace VelteLix
 		public GeomInfo infoCurrent()
 		{
 			return (GeomInfo) Engine.APIEngine.RunMethod(this, "infoCurrent");
+		}
+		public bool hasSecondOrderElements() {
+			return (bool) APIEngine.RunMethod(this, "hasSecondOrderElements");
+		}
+		public string[] problems() {
+			return (string[]) APIEngine.RunMethod(this, "problems");
 		}
 	}
 }

@@ -1,8 +1,5 @@
 namespace VelteLix
 {
-	using ModelUtil;
-	using VelteLixBase.Internal;
-	using VelteLix.Internal;
 	using VelteLix.Engine;
 
 	/// <summary>
@@ -24,6 +21,9 @@ namespace VelteLix
 		{
 			// Sends only the tag. Any node kind is chosen by the engine for this call.
 			return (ModelNode) APIEngine.RunMethod(this, "createExtraDim", 0, tag);
+		}
+		public ModelNode create(string arg1, bool arg2) {
+			return (ModelNode) APIEngine.RunMethod(this, "create", 0, arg1, 3, arg2);
 		}
 	}
 }

@@ -1,10 +1,5 @@
 using Rennetor;
 using RallaVik;
-using RallaVik.Math;
-using RallaVik.UI;
-using RallaVik.Java;
-using RallaVik.Struct.Container;
-using RallaVik.Struct.Base;
 namespace VelteLix
 {
 	/// Interface for all classes in PropertyPackage and Features Packages
@@ -65,5 +60,6 @@ namespace VelteLix
 		 ParameterEntity set(string name, bool value);
 		 ParameterEntity setIndex(string name, bool value, int index);
 		 bool getBoolean(string name);
+		 LocalSelection selection(string extraSel);
 	}
 }

@@ -1,10 +1,5 @@
 using Rennetor;
 using RallaVik;
-using RallaVik.Math;
-using RallaVik.UI;
-using RallaVik.Java;
-using RallaVik.Struct.Container;
-using RallaVik.Struct.Base;
 namespace VelteLix
 {
 	/// Interface for the objects created by a user to create figures for plotting results data. 
@@ -41,5 +36,7 @@ namespace VelteLix
 		 int getSDim();
 		 ResultFeature create(string tag, string type);
 		 float[][] getNormals(int renderIndex, int groupIndex);
+		 string[] getAxisUnits();
+		 ViewFeature prepareView(bool create);
 	}
 }

@@ -1,5 +1,4 @@
 using Rennetor;
-using Rennetor.Mph;
 using Communication;
 using VelteLix.Engine;
 
@@ -40,6 +39,8 @@ namespace VelteLix //-----------------------------------------------------------
   /// </summary>
   public string getLastComputationTime(string format) { return (string) APIEngine.RunMethod(this, "getLastComputationTime", TYPE_String, format); }
   #endregion Study interface
-
-  } //-------------------------------------------------------------------------
+		public void continueRun() {
+			APIEngine.RunMethod(this, "continueRun");
+		}
+	} //-------------------------------------------------------------------------
 } //-------------------------------------------------------------------------

@@ -85,6 +85,20 @@ namespace Rennetor.Tests.OneWindow
         }
 
         [Fact]
+        public void TheLauncherMakesTheDesktopsDomainWithItsLoader()
+        {
+            var launcher = new Launcher();
+            launcher.SetCadEmbeddedDesktop(new TestCadHost());
+            launcher.IntitializeMainWindow(new[] { "-Dcs.gui=comemulator" });
+
+            // The initializer's window is WPF: under Mono the start stops after the loads.
+            var flags = BindingFlags.NonPublic | BindingFlags.Static;
+            var domain = (AppDomain)typeof(Launcher).GetField("appDomain", flags).GetValue(null);
+            Assert.Equal("CadIxteTia", domain.FriendlyName);
+            Assert.True(System.Runtime.Remoting.RemotingServices.IsTransparentProxy(typeof(Launcher).GetField("proxyLoader", flags).GetValue(null)));
+        }
+
+        [Fact]
         public void TheLauncherStartsTheServerOnAFreePortAndStopsIt()
         {
             var launcher = new Launcher { CommandLineArgs = new[] { "client", "-Dcs.gui=comemulator" } };
