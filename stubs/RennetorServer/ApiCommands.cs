@@ -50,7 +50,7 @@ namespace RennetorServer
                     File.WriteAllLines(api.preferencesFile, api.preferences.Select(p => p.Key + "=" + p.Value));
                 return null;
             });
-            foreach (string type in new[] { "INITIALIZE_SYSTEM_PROPS", "INITIALIZE_PREFS", "INITIALIZE_BASIC", "POSTINITIALIZE_BASIC", "CONNECTFINALIZED", "CLEARCONFLICTS" })
+            foreach (string type in new[] { "INITIALIZE_BASIC", "POSTINITIALIZE_BASIC", "CONNECTFINALIZED", "CLEARCONFLICTS" })
                 dispatcher.Register(type, command => null);
         }
 

@@ -17,6 +17,7 @@ namespace RennetorServer
             TestUtilCommands.Register(server);
             CadOperationCommands.Register(server);
             ApiCommands.Register(server);
+            DesktopCommands.Register(server);
             server.Start();
             Console.WriteLine("Server stand-in listening on ws://127.0.0.1:" + port + Server.WebSocketPath);
             server.WaitForStop();
