@@ -1,14 +1,18 @@
 // Stand-in for the CAD host's application services: the documents it holds, its version and
-// language, and the document events it raises.
+// language, its family templates, the creation methods and the document events it raises.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Events;
 
 namespace Autodesk.Revit.ApplicationServices
 {
-    public partial class Application
+    public class Application
     {
+        private readonly List<Document> documents = new List<Document>();
+        private readonly Dictionary<string, Document> savedDocuments = new Dictionary<string, Document>(StringComparer.OrdinalIgnoreCase);
+
         public Application(string versionNumber = "2021", LanguageType language = LanguageType.English_USA)
         {
             VersionNumber = versionNumber; Language = language;
@@ -19,7 +23,10 @@ namespace Autodesk.Revit.ApplicationServices
         public ProductType Product { get; set; } = ProductType.Revit;
         public LanguageType Language { get; set; }
         public string AllUsersAddinsLocation { get; set; } = System.IO.Path.GetTempPath();
-        public List<Document> Documents { get; } = new List<Document>();
+        /// <summary>The folder of the family templates (*.rft).</summary>
+        public string FamilyTemplatePath { get; set; } = System.IO.Path.GetTempPath();
+        public DocumentSet Documents => new DocumentSet(documents);
+        public Creation.Application Create { get; } = new Creation.Application();
 
         public event EventHandler<DocumentCreatedEventArgs> DocumentCreated;
         public event EventHandler<DocumentOpenedEventArgs> DocumentOpened;
@@ -33,19 +40,41 @@ namespace Autodesk.Revit.ApplicationServices
         public Document NewProjectDocument(string title)
         {
             var document = new Document(this, title);
-            Documents.Add(document);
+            documents.Add(document);
             DocumentCreated?.Invoke(this, new DocumentCreatedEventArgs(document, RevitAPIEventStatus.Succeeded));
             return document;
         }
 
-        /// <summary>Opens a project saved by Document.SaveAs, or makes one for a new path.</summary>
+        /// <summary>A new family document from a template file, which must exist.</summary>
+        public Document NewFamilyDocument(string templateFileName)
+        {
+            if (!System.IO.File.Exists(templateFileName)) throw new Exceptions.ArgumentException("The family template does not exist: " + templateFileName);
+            var document = new Document(this, "Family" + (documents.Count(d => d.IsFamilyDocument) + 1), string.Empty, true);
+            documents.Add(document);
+            return document;
+        }
+
+        /// <summary>
+        /// Opens a file: the open document of that path, the model last saved to it in this session,
+        /// or else a new empty document for it.
+        /// </summary>
         public Document OpenDocumentFile(string path)
         {
-            var document = Documents.Find(d => d.PathName == path) ?? new Document(this, System.IO.Path.GetFileName(path), path);
-            if (!Documents.Contains(document)) Documents.Add(document);
+            if (!System.IO.File.Exists(path)) throw new Exceptions.ArgumentException("The file does not exist: " + path);
+            var document = documents.Find(d => string.Equals(d.PathName, path, StringComparison.OrdinalIgnoreCase));
+            if (document != null) return document;
+            if (!savedDocuments.TryGetValue(path, out document))
+                document = new Document(this, System.IO.Path.GetFileName(path), path, path.EndsWith(".rfa", StringComparison.OrdinalIgnoreCase));
+            documents.Add(document);
             DocumentOpened?.Invoke(this, new DocumentOpenedEventArgs(document, RevitAPIEventStatus.Succeeded));
             return document;
         }
+
+        /// <summary>Opens a family file as a component document.</summary>
+        public Document OpenBuildingComponentDocument(string path) => OpenDocumentFile(path);
+
+        internal void AddDocument(Document document) { documents.Add(document); }
+        internal void DocumentSaved(Document document) { savedDocuments[document.PathName] = document; }
 
         public void SaveDocumentAs(Document document, string path)
         {
@@ -59,7 +88,7 @@ namespace Autodesk.Revit.ApplicationServices
         {
             int id = document.GetHashCode();
             DocumentClosing?.Invoke(this, new DocumentClosingEventArgs(document, id));
-            Documents.Remove(document);
+            documents.Remove(document);
             DocumentClosed?.Invoke(this, new DocumentClosedEventArgs(id, RevitAPIEventStatus.Succeeded));
         }
 
@@ -72,10 +101,10 @@ namespace Autodesk.Revit.ApplicationServices
     }
 
     /// <summary>The application as an add-in sees it while it starts.</summary>
-    public partial class ControlledApplication
+    public class ControlledApplication
     {
         public ControlledApplication(Application application) { Application = application; }
-        internal Application Application { get; }
+        public Application Application { get; }
         public string VersionNumber => Application.VersionNumber;
         public string VersionName => Application.VersionName;
         public ProductType Product => Application.Product;
@@ -91,45 +120,89 @@ namespace Autodesk.Revit.ApplicationServices
     }
 }
 
+namespace Autodesk.Revit.Creation
+{
+    /// <summary>Creation of geometry objects that belong to no document.</summary>
+    public class Application
+    {
+        public Plane NewPlane(XYZ normal, XYZ origin) => new Plane(normal, origin);
+
+        /// <summary>The plane through the curves' end points.</summary>
+        public Plane NewPlane(CurveArray curves)
+        {
+            var points = curves.Cast<Curve>().Select(c => c.GetEndPoint(0)).ToList();
+            var normal = Face.AreaVectorOf(points).Normalize();
+            if (normal.GetLength() == 0) throw new Exceptions.ArgumentException("The curves do not span a plane.");
+            return new Plane(normal, points[0]);
+        }
+
+        public Options NewGeometryOptions() => new Options();
+    }
+
+    /// <summary>Creation of family elements: model curves on sketch planes and forms capped by them.</summary>
+    public class FamilyItemFactory
+    {
+        private readonly Document document;
+        internal FamilyItemFactory(Document document) { this.document = document; }
+
+        public ModelCurve NewModelCurve(Curve curve, SketchPlane sketchPlane)
+        {
+            var modelCurve = document.Create(new ModelCurve { SketchPlane = sketchPlane });
+            modelCurve.GeometryCurve = curve.WithReference(new Reference(modelCurve, -1));
+            return modelCurve;
+        }
+
+        /// <summary>A planar sheet closing the profile that the referenced model curves form.</summary>
+        public Form NewFormByCap(bool isSolid, ReferenceArray profile)
+        {
+            var points = profile.Cast<Reference>().Select(r => (document.GetElement(r.ElementId) as ModelCurve)?.GeometryCurve.GetEndPoint(0)).ToList();
+            if (points.Count < 3 || points.Any(p => p == null)) throw new Exceptions.InvalidOperationException("The profile is not closed.");
+            var form = document.Create(new Form());
+            form.Geometry = new GeometryElement(new Solid(new[] { points }));
+            return form;
+        }
+    }
+}
+
 namespace Autodesk.Revit.DB.Events
 {
-    public partial class DocumentCreatedEventArgs : EventArgs
+    public class DocumentCreatedEventArgs : EventArgs
     {
         public DocumentCreatedEventArgs(Document document, RevitAPIEventStatus status) { Document = document; Status = status; }
         public Document Document { get; }
         public RevitAPIEventStatus Status { get; }
     }
-    public partial class DocumentOpenedEventArgs : EventArgs
+    public class DocumentOpenedEventArgs : EventArgs
     {
         public DocumentOpenedEventArgs(Document document, RevitAPIEventStatus status) { Document = document; Status = status; }
         public Document Document { get; }
         public RevitAPIEventStatus Status { get; }
     }
-    public partial class DocumentClosingEventArgs : EventArgs
+    public class DocumentClosingEventArgs : EventArgs
     {
         public DocumentClosingEventArgs(Document document, int documentId) { Document = document; DocumentId = documentId; }
         public Document Document { get; }
         public int DocumentId { get; }
     }
-    public partial class DocumentClosedEventArgs : EventArgs
+    public class DocumentClosedEventArgs : EventArgs
     {
         public DocumentClosedEventArgs(int documentId, RevitAPIEventStatus status) { DocumentId = documentId; Status = status; }
         public int DocumentId { get; }
         public RevitAPIEventStatus Status { get; }
     }
-    public partial class DocumentSavingAsEventArgs : EventArgs
+    public class DocumentSavingAsEventArgs : EventArgs
     {
         public DocumentSavingAsEventArgs(Document document, string pathName) { Document = document; PathName = pathName; }
         public Document Document { get; }
         public string PathName { get; }
     }
-    public partial class DocumentSavedAsEventArgs : EventArgs
+    public class DocumentSavedAsEventArgs : EventArgs
     {
         public DocumentSavedAsEventArgs(Document document, string originalPath) { Document = document; OriginalPath = originalPath; }
         public Document Document { get; }
         public string OriginalPath { get; }
     }
-    public partial class DocumentChangedEventArgs : EventArgs
+    public class DocumentChangedEventArgs : EventArgs
     {
         private readonly Document document;
         private readonly ICollection<ElementId> added, modified, deleted;

@@ -1,13 +1,15 @@
 // Stand-in for the CAD host's document model: elements with ids, unique ids, categories and
-// parameters held in memory by their document; transactions only check that they are open.
+// parameters held in memory by their document; transactions check that a change happens inside one.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace Autodesk.Revit.DB
 {
-    public partial class ElementId : IEquatable<ElementId>, IComparable<ElementId>
+    public class ElementId : IEquatable<ElementId>, IComparable<ElementId>
     {
         public static readonly ElementId InvalidElementId = new ElementId(-1);
         public ElementId(int id) { IntegerValue = id; }
@@ -17,22 +19,46 @@ namespace Autodesk.Revit.DB
         public override bool Equals(object obj) => Equals(obj as ElementId);
         public override int GetHashCode() => IntegerValue;
         public int CompareTo(ElementId other) => IntegerValue.CompareTo(other.IntegerValue);
-        public override string ToString() => IntegerValue.ToString();
+        public override string ToString() => IntegerValue.ToString(CultureInfo.InvariantCulture);
         public static bool operator ==(ElementId a, ElementId b) => a is null ? b is null : a.Equals(b);
         public static bool operator !=(ElementId a, ElementId b) => !(a == b);
     }
 
-    public partial class Category
+    /// <summary>A category of elements; its visibility is kept by each view.</summary>
+    public class Category
     {
-        public Category(BuiltInCategory category, string name) { Id = new ElementId(category); Name = name; }
+        public Category(BuiltInCategory category)
+        {
+            BuiltInCategory = category;
+            Id = new ElementId(category);
+            Name = Regex.Replace(category.ToString().Substring(4), "(?<=[a-z])([A-Z])", " $1");
+        }
+        public BuiltInCategory BuiltInCategory { get; }
         public ElementId Id { get; }
         public string Name { get; }
         public bool AllowsVisibilityControl => true;
         public bool get_AllowsVisibilityControl(View view) => true;
-        public void set_Visible(View view, bool visible) { view.CategoryVisibility[Id] = visible; }
+        public void set_Visible(View view, bool visible) { view.Document?.CheckModifiable(); view.CategoryVisibility[Id] = visible; }
     }
 
-    public partial class Definition
+    /// <summary>The categories of one document, one per built-in category.</summary>
+    public class Categories : IEnumerable
+    {
+        private readonly Dictionary<BuiltInCategory, Category> categories = Enum.GetValues(typeof(BuiltInCategory)).Cast<BuiltInCategory>()
+            .Where(c => c != BuiltInCategory.INVALID).Distinct().ToDictionary(c => c, c => new Category(c));
+        public Category get_Item(BuiltInCategory category) => categories[category];
+        [System.Runtime.CompilerServices.IndexerName("Items")]
+        public Category this[BuiltInCategory category] => categories[category];
+        public int Size => categories.Count;
+        public IEnumerator GetEnumerator() => categories.Values.GetEnumerator();
+    }
+
+    public class Settings
+    {
+        public Categories Categories { get; } = new Categories();
+    }
+
+    public class Definition
     {
         public Definition(string name, ParameterType parameterType, UnitType unitType, BuiltInParameterGroup group)
         {
@@ -45,36 +71,53 @@ namespace Autodesk.Revit.DB
     }
 
     /// <summary>
-    /// A value of an element: lengths and angles are kept in internal units (feet, radians).
+    /// A value of an element: lengths and angles are kept in internal units (feet, radians) and
+    /// shown in the display unit that the document's units give their unit type.
     /// </summary>
-    public partial class Parameter
+    public class Parameter
     {
         private object value;
         private static int nextId = 1;
 
-        public Parameter(Element element, Definition definition, StorageType storageType, object value, DisplayUnitType displayUnitType = DisplayUnitType.DUT_GENERAL)
+        public Parameter(Element element, Definition definition, StorageType storageType, object value)
         {
             Element = element; Definition = definition; StorageType = storageType; this.value = value;
-            DisplayUnitType = displayUnitType; Id = new ElementId(nextId++);
+            Id = new ElementId(nextId++);
         }
 
         public Element Element { get; }
         public Definition Definition { get; }
         public StorageType StorageType { get; }
-        public DisplayUnitType DisplayUnitType { get; }
         public ElementId Id { get; }
         public bool IsReadOnly { get; set; }
         public bool HasValue => value != null;
+
+        public DisplayUnitType DisplayUnitType
+        {
+            get
+            {
+                var unitType = Definition.UnitType;
+                if (StorageType != StorageType.Double || Element?.Document == null || (unitType != UnitType.UT_Length && unitType != UnitType.UT_Angle))
+                    return DisplayUnitType.DUT_GENERAL;
+                return Element.Document.GetUnits().GetFormatOptions(unitType).DisplayUnits;
+            }
+        }
+
         public double AsDouble() => value is double d ? d : 0.0;
         public int AsInteger() => value is int i ? i : 0;
         public string AsString() => value as string;
         public ElementId AsElementId() => value as ElementId ?? ElementId.InvalidElementId;
+
+        /// <summary>The value in its display unit, followed by the unit's symbol when the document shows one.</summary>
         public string AsValueString()
         {
-            if (StorageType == StorageType.Double)
-                return UnitUtils.ConvertFromInternalUnits(AsDouble(), DisplayUnitType).ToString(System.Globalization.CultureInfo.InvariantCulture);
-            return value?.ToString();
+            if (StorageType != StorageType.Double) return value?.ToString();
+            var display = DisplayUnitType;
+            string text = Math.Round(UnitUtils.ConvertFromInternalUnits(AsDouble(), display), 6).ToString(CultureInfo.InvariantCulture);
+            var symbol = Element?.Document == null || display == DisplayUnitType.DUT_GENERAL ? UnitSymbolType.UST_NONE : Element.Document.GetUnits().GetFormatOptions(Definition.UnitType).UnitSymbol;
+            return symbol == UnitSymbolType.UST_NONE ? text : text + " " + FormatOptions.SymbolText(symbol);
         }
+
         public bool Set(double v) { return SetValue(v); }
         public bool Set(int v) { return SetValue(v); }
         public bool Set(string v) { return SetValue(v); }
@@ -89,7 +132,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public partial class ParameterSet : IEnumerable
+    public class ParameterSet : IEnumerable
     {
         private readonly List<Parameter> parameters;
         public ParameterSet(IEnumerable<Parameter> parameters) { this.parameters = parameters.ToList(); }
@@ -97,13 +140,13 @@ namespace Autodesk.Revit.DB
         public IEnumerator GetEnumerator() => parameters.GetEnumerator();
     }
 
-    public partial class ParameterMap : IEnumerable
+    public class ParameterMap : IEnumerable
     {
         private readonly List<Parameter> parameters;
         public ParameterMap(IEnumerable<Parameter> parameters) { this.parameters = parameters.ToList(); }
         public int Size => parameters.Count;
         public bool Contains(string name) => parameters.Any(p => p.Definition.Name == name);
-        public Parameter get_Item(string name) => parameters.FirstOrDefault(p => p.Definition.Name == name);
+        public Parameter this[string name] => parameters.FirstOrDefault(p => p.Definition.Name == name);
         public IEnumerator GetEnumerator() => parameters.GetEnumerator();
     }
 
@@ -111,6 +154,7 @@ namespace Autodesk.Revit.DB
     {
         internal readonly List<Parameter> parameterList = new List<Parameter>();
         internal readonly Dictionary<Guid, ExtensibleStorage.Entity> entities = new Dictionary<Guid, ExtensibleStorage.Entity>();
+        private Location location;
 
         public Document Document { get; internal set; }
         public ElementId Id { get; internal set; } = ElementId.InvalidElementId;
@@ -118,21 +162,30 @@ namespace Autodesk.Revit.DB
         public virtual string Name { get; set; } = string.Empty;
         public Category Category { get; set; }
         public ElementId LevelId { get; set; } = ElementId.InvalidElementId;
-        public Location Location { get; set; }
         public ElementId TypeId { get; set; } = ElementId.InvalidElementId;
+        public bool IsValidObject => Document != null && Document.GetElement(Id) == this;
+        public Location Location
+        {
+            get => location;
+            set { location = value; if (value != null) value.Owner = this; }
+        }
         public bool IsHidden(View view) => view.HiddenElements.Contains(Id);
         public bool IsExternalFileReference() => false;
 
-        /// <summary>The solids of the element, as the example built them.</summary>
+        /// <summary>The solids of the element, as the example or a creation method built them.</summary>
         public GeometryElement Geometry { get; set; } = new GeometryElement();
-        public GeometryElement get_Geometry(Options options) => Geometry;
+        public GeometryElement get_Geometry(Options options) => Geometry.WithReferences(this);
         public BoundingBoxXYZ get_BoundingBox(View view) => Geometry.GetBoundingBox();
         public ElementId GetTypeId() => TypeId;
         public ElementOnPhaseStatus GetPhaseStatus(ElementId phaseId) => ElementOnPhaseStatus.Existing;
 
-        public Parameter AddParameter(string name, StorageType storageType, object value, ParameterType parameterType = ParameterType.Number, UnitType unitType = UnitType.UT_Length, DisplayUnitType displayUnitType = DisplayUnitType.DUT_GENERAL, BuiltInParameterGroup group = BuiltInParameterGroup.PG_DATA)
+        /// <summary>The face or edge a reference of this element's geometry points at.</summary>
+        public GeometryObject GetGeometryObjectFromReference(Reference reference) => get_Geometry(new Options()).Find(reference);
+
+        public Parameter AddParameter(string name, StorageType storageType, object value, UnitType unitType = UnitType.UT_Undefined, BuiltInParameterGroup group = BuiltInParameterGroup.PG_DATA)
         {
-            var parameter = new Parameter(this, new Definition(name, parameterType, unitType, group), storageType, value, displayUnitType);
+            var type = storageType == StorageType.String ? ParameterType.Text : unitType == UnitType.UT_Length ? ParameterType.Length : unitType == UnitType.UT_Angle ? ParameterType.Angle : ParameterType.Number;
+            var parameter = new Parameter(this, new Definition(name, type, unitType, group), storageType, value);
             parameterList.Add(parameter);
             return parameter;
         }
@@ -142,7 +195,7 @@ namespace Autodesk.Revit.DB
         public Parameter LookupParameter(string name) => parameterList.FirstOrDefault(p => p.Definition.Name == name);
         public Parameter get_Parameter(BuiltInParameter parameter)
         {
-            if (parameter == BuiltInParameter.ELEM_NAME_PARAM) return new Parameter(this, new Definition("Name", ParameterType.Text, UnitType.UT_Length, BuiltInParameterGroup.PG_IDENTITY_DATA), StorageType.String, Name);
+            if (parameter == BuiltInParameter.ELEM_NAME_PARAM) return new Parameter(this, new Definition("Name", ParameterType.Text, UnitType.UT_Undefined, BuiltInParameterGroup.PG_IDENTITY_DATA), StorageType.String, Name);
             return parameterList.FirstOrDefault(p => p.Definition.Name == parameter.ToString());
         }
 
@@ -161,44 +214,57 @@ namespace Autodesk.Revit.DB
         public void Dispose() { }
     }
 
-    public enum ElementOnPhaseStatus { None, Past, Existing, Demolished, New, Future, Temporary }
-
-    public partial class Level
-    {
-        public double Elevation { get; set; }
-    }
-
-    public partial class ProjectInfo { }
-
     /// <summary>
-    /// A model held in memory: its elements by id and unique id, its units and its file.
+    /// A model held in memory: its elements by id and unique id, its units and its file. A new
+    /// document holds what a template gives: the project information, a phase, the 3D and plan view
+    /// types and the default 3D view.
     /// </summary>
     public partial class Document : IDisposable
     {
         private readonly Dictionary<ElementId, Element> elements = new Dictionary<ElementId, Element>();
-        private int nextId = 100000;
+        private static int nextId = 100000;
         internal Transaction openTransaction;
         internal List<ElementId> added = new List<ElementId>(), modified = new List<ElementId>(), deleted = new List<ElementId>();
+        private MassDisplayTemporaryOverrideType massDisplayTemporaryOverride;
 
-        public Document(ApplicationServices.Application application, string title, string pathName = "")
+        public Document(ApplicationServices.Application application, string title, string pathName = "", bool isFamilyDocument = false)
         {
-            Application = application; Title = title; PathName = pathName ?? string.Empty;
-            ProjectInformation = new ProjectInfo { Name = title };
-            Add(ProjectInformation);
+            Application = application; Title = title; PathName = pathName ?? string.Empty; IsFamilyDocument = isFamilyDocument;
+            Add(new ViewFamilyType { Name = "3D View" });
+            Add(new View3D { Name = "{3D}" });
+            if (!isFamilyDocument)
+            {
+                ProjectInformation = Add(new ProjectInfo { Name = title });
+                Add(new ViewFamilyType { Name = "Floor Plan" });
+                Add(new Phase { Name = "New Construction" });
+                ActiveProjectLocation = Add(new ProjectLocation { Name = "Internal" });
+            }
+            added.Clear();
         }
 
         public ApplicationServices.Application Application { get; }
         public string Title { get; set; }
         public string PathName { get; internal set; }
-        public bool IsFamilyDocument { get; set; }
-        public ProjectInfo ProjectInformation { get; set; }
+        public bool IsFamilyDocument { get; }
+        public ProjectInfo ProjectInformation { get; }
+        public ProjectLocation ActiveProjectLocation { get; }
+        public Settings Settings { get; } = new Settings();
         public bool IsModifiable => openTransaction != null;
         public bool IsModified { get; internal set; }
         public bool IsReadOnly => false;
-        public Units Units { get; set; } = new Units();
+        public Units Units { get; private set; } = new Units();
         public Units GetUnits() => Units;
-        public void SetUnits(Units units) { Units = units; }
+        public void SetUnits(Units units) { CheckModifiable(); Units = units.Clone(); }
         public IEnumerable<Element> Elements => elements.Values;
+        public PhaseArray Phases => new PhaseArray(elements.Values.OfType<Phase>());
+        public FamilyManager FamilyManager { get; } = new FamilyManager();
+        public Creation.FamilyItemFactory FamilyCreate => new Creation.FamilyItemFactory(this);
+
+        public MassDisplayTemporaryOverrideType MassDisplayTemporaryOverride
+        {
+            get => massDisplayTemporaryOverride;
+            set { CheckModifiable(); massDisplayTemporaryOverride = value; }
+        }
 
         /// <summary>Adds an element to the model, giving it the next id and a unique id.</summary>
         public T Add<T>(T element) where T : Element
@@ -208,7 +274,15 @@ namespace Autodesk.Revit.DB
             element.UniqueId = element.UniqueId ?? Guid.NewGuid().ToString() + "-" + element.Id.IntegerValue.ToString("x8");
             elements[element.Id] = element;
             added.Add(element.Id);
+            IsModified = true;
             return element;
+        }
+
+        /// <summary>Adds an element created by an API method, which needs an open transaction.</summary>
+        internal T Create<T>(T element) where T : Element
+        {
+            CheckModifiable();
+            return Add(element);
         }
 
         public Element GetElement(ElementId id) => id != null && elements.TryGetValue(id, out var element) ? element : null;
@@ -218,12 +292,12 @@ namespace Autodesk.Revit.DB
         {
             CheckModifiable();
             if (elements.Remove(id)) { deleted.Add(id); IsModified = true; return new List<ElementId> { id }; }
-            return new List<ElementId>();
+            throw new Exceptions.ArgumentException("The element does not exist in the document.");
         }
 
         internal void CheckModifiable()
         {
-            if (openTransaction == null && !IsFamilyDocument)
+            if (openTransaction == null)
                 throw new Exceptions.ModificationOutsideTransactionException();
         }
 
@@ -233,30 +307,55 @@ namespace Autodesk.Revit.DB
             if (!modified.Contains(element.Id)) modified.Add(element.Id);
         }
 
+        /// <summary>The family of a family instance, opened as its own family document.</summary>
+        public Document EditFamily(Family family)
+        {
+            if (IsFamilyDocument || family == null) throw new Exceptions.ArgumentException("The family can not be edited.");
+            var familyDocument = new Document(Application, family.Name, string.Empty, true);
+            Application.AddDocument(familyDocument);
+            return familyDocument;
+        }
+
         public void Save() { SaveAs(PathName); }
-        public void SaveAs(string path) { SaveAs(path, null); }
+        public void SaveAs(string path) { SaveAs(path, new SaveAsOptions { OverwriteExistingFile = true }); }
+
+        /// <summary>Writes the unique id, class and name of each element, one line each.</summary>
         public void SaveAs(string path, SaveAsOptions options)
         {
-            if (!(options?.OverwriteExistingFile ?? true) && System.IO.File.Exists(path) && path != PathName)
+            if (string.IsNullOrWhiteSpace(path)) throw new Exceptions.InvalidOperationException("The document has no path.");
+            if (!(options?.OverwriteExistingFile ?? false) && System.IO.File.Exists(path) && path != PathName)
                 throw new Exceptions.InvalidOperationException("The file exists.");
-            System.IO.File.WriteAllText(path, string.Join(Environment.NewLine, elements.Values.Select(e => e.UniqueId + " " + e.Name)));
+            System.IO.File.WriteAllLines(path, elements.Values.Select(e => string.Join("\t", e.UniqueId, e.GetType().Name, e.Name)));
             PathName = path; Title = System.IO.Path.GetFileName(path); IsModified = false;
+            Application?.DocumentSaved(this);
         }
-        public bool Close() => Close(false);
-        public bool Close(bool saveModified) { Application?.CloseDocument(this); return true; }
+
+        public bool Close() => Close(true);
+        public bool Close(bool saveModified)
+        {
+            if (saveModified && IsModified && !string.IsNullOrEmpty(PathName)) Save();
+            Application?.CloseDocument(this);
+            return true;
+        }
         public void Dispose() { }
     }
 
-    public partial class Transaction : IDisposable
+    public class Transaction : IDisposable
     {
         private readonly Document document;
         private FailureHandlingOptions failureHandlingOptions = new FailureHandlingOptions();
         public Transaction(Document document) { this.document = document; }
         public Transaction(Document document, string name) : this(document) { }
-        public TransactionStatus Start() { document.openTransaction = this; return TransactionStatus.Started; }
-        public TransactionStatus Start(string name) => Start();
+        public TransactionStatus Start() => Start(string.Empty);
+        public TransactionStatus Start(string name)
+        {
+            if (document.openTransaction != null) throw new Exceptions.InvalidOperationException("A transaction is already open in the document.");
+            document.openTransaction = this;
+            return TransactionStatus.Started;
+        }
         public TransactionStatus Commit()
         {
+            failureHandlingOptions.Preprocessor?.PreprocessFailures(new FailuresAccessor(Enumerable.Empty<FailureMessageAccessor>()));
             document.openTransaction = null;
             document.Application?.RaiseDocumentChanged(document);
             return TransactionStatus.Committed;
@@ -265,41 +364,5 @@ namespace Autodesk.Revit.DB
         public FailureHandlingOptions GetFailureHandlingOptions() => failureHandlingOptions;
         public void SetFailureHandlingOptions(FailureHandlingOptions options) { failureHandlingOptions = options; }
         public void Dispose() { if (document.openTransaction == this) RollBack(); }
-    }
-
-    public enum TransactionStatus { Uninitialized, Started, RolledBack, Committed }
-
-    public partial class FailureHandlingOptions
-    {
-        public IFailuresPreprocessor Preprocessor { get; private set; }
-        public FailureHandlingOptions SetFailuresPreprocessor(IFailuresPreprocessor preprocessor) { Preprocessor = preprocessor; return this; }
-    }
-}
-
-namespace Autodesk.Revit.Exceptions
-{
-    public class ModificationOutsideTransactionException : System.InvalidOperationException
-    {
-        public ModificationOutsideTransactionException() : base("The document is modified outside a transaction.") { }
-    }
-    public class InvalidOperationException : System.InvalidOperationException
-    {
-        public InvalidOperationException(string message) : base(message) { }
-    }
-}
-
-namespace Autodesk.Revit.DB
-{
-    public partial class View
-    {
-        public HashSet<ElementId> HiddenElements { get; } = new HashSet<ElementId>();
-        public Dictionary<ElementId, bool> CategoryVisibility { get; } = new Dictionary<ElementId, bool>();
-        public ViewType ViewType { get; set; } = ViewType.ThreeD;
-        public ViewDetailLevel DetailLevel { get; set; } = ViewDetailLevel.Medium;
-        public Level GenLevel { get; set; }
-        public bool CanBePrinted => true;
-        public bool GetVisibility(Category category) => category == null || !CategoryVisibility.TryGetValue(category.Id, out var v) || v;
-        public void HideElements(ICollection<ElementId> ids) { foreach (var id in ids) HiddenElements.Add(id); }
-        public void UnhideElements(ICollection<ElementId> ids) { foreach (var id in ids) HiddenElements.Remove(id); }
     }
 }

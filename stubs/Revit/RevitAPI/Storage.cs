@@ -6,7 +6,9 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB.ExtensibleStorage
 {
-    public partial class Schema : IDisposable
+    public enum AccessLevel { Public, Vendor, Application }
+
+    public class Schema : IDisposable
     {
         private static readonly Dictionary<Guid, Schema> schemas = new Dictionary<Guid, Schema>();
         internal readonly List<Field> fields = new List<Field>();
@@ -20,7 +22,7 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         public void Dispose() { }
     }
 
-    public partial class Field
+    public class Field
     {
         internal Field(Schema schema, string name, Type valueType) { Schema = schema; FieldName = name; ValueType = valueType; }
         public Schema Schema { get; }
@@ -37,7 +39,7 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         public FieldBuilder SetDocumentation(string documentation) { Documentation = documentation; return this; }
     }
 
-    public partial class SchemaBuilder
+    public class SchemaBuilder
     {
         private readonly Guid guid;
         private readonly List<FieldBuilder> fieldBuilders = new List<FieldBuilder>();
@@ -63,7 +65,7 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         }
     }
 
-    public partial class Entity
+    public class Entity
     {
         private readonly Dictionary<string, object> values = new Dictionary<string, object>();
         public Entity() { }
@@ -81,16 +83,8 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         public void Set<T>(Field field, T value) { Set(field.FieldName, value); }
     }
 
-    public partial class DataStorage
+    public class DataStorage : Autodesk.Revit.DB.Element
     {
-        public static DataStorage Create(Document document) => document.Add(new DataStorage());
-    }
-}
-
-namespace Autodesk.Revit.DB
-{
-    public partial class SaveAsOptions
-    {
-        public bool OverwriteExistingFile { get; set; }
+        public static DataStorage Create(Autodesk.Revit.DB.Document document) => document.Create(new DataStorage());
     }
 }

@@ -4,7 +4,11 @@ using System.Collections.Generic;
 
 namespace Autodesk.Revit.DB
 {
-    public partial class Units
+    public enum UnitSymbolType { UST_NONE, UST_M, UST_FT, UST_DEGREE_SYMBOL }
+    public enum UnitType { UT_Undefined, UT_Length, UT_Angle, UT_Area, UT_Volume, UT_Number }
+    public enum DisplayUnitType { DUT_GENERAL, DUT_METERS, DUT_CENTIMETERS, DUT_MILLIMETERS, DUT_METERS_CENTIMETERS, DUT_DECIMAL_FEET, DUT_FEET_FRACTIONAL_INCHES, DUT_DECIMAL_INCHES, DUT_FRACTIONAL_INCHES, DUT_DECIMAL_DEGREES, DUT_RADIANS }
+
+    public class Units
     {
         private readonly Dictionary<UnitType, FormatOptions> formats = new Dictionary<UnitType, FormatOptions>
         {
@@ -13,13 +17,20 @@ namespace Autodesk.Revit.DB
         };
         public FormatOptions GetFormatOptions(UnitType unitType) => formats.TryGetValue(unitType, out var f) ? f : new FormatOptions(DisplayUnitType.DUT_GENERAL);
         public void SetFormatOptions(UnitType unitType, FormatOptions options) { formats[unitType] = options; }
+        internal Units Clone()
+        {
+            var units = new Units();
+            foreach (var format in formats) units.formats[format.Key] = new FormatOptions(format.Value.DisplayUnits) { UnitSymbol = format.Value.UnitSymbol };
+            return units;
+        }
     }
 
-    public partial class FormatOptions
+    public class FormatOptions
     {
         public FormatOptions(DisplayUnitType displayUnits) { DisplayUnits = displayUnits; }
         public DisplayUnitType DisplayUnits { get; set; }
         public UnitSymbolType UnitSymbol { get; set; }
+        internal static string SymbolText(UnitSymbolType symbol) => symbol == UnitSymbolType.UST_M ? "m" : symbol == UnitSymbolType.UST_FT ? "ft" : symbol == UnitSymbolType.UST_DEGREE_SYMBOL ? "\u00b0" : string.Empty;
         public static IList<UnitSymbolType> GetValidUnitSymbols(DisplayUnitType displayUnitType)
         {
             switch (displayUnitType)
@@ -32,7 +43,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public partial class UnitUtils
+    public static class UnitUtils
     {
         private static double Factor(DisplayUnitType unit)
         {

@@ -93,7 +93,7 @@ namespace LiveLinkForRevitUtils.AssocHandling
 						case DetailLevel.BoundingBox:
 							boundingBoxSimplifiedElements.Add(element.Id);
 							break;
-						case DetailLevel.NonSimplified:
+						case DetailLevel.Original:
 							nonSimplifiedElements.Add(element.Id);
 							break;
 					}

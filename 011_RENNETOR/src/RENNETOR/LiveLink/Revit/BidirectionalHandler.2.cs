@@ -534,7 +534,7 @@ namespace RENNETOR.LiveLink.Revit
         /// temporary views are deleted and the settings restored below, so the bridge call can
         /// resume while that cleanup is still running.
         /// </summary>
-        private static void ExportModel(UIApplication uiapp)
+        private void ExportModel(UIApplication uiapp)
         {
             string viewId = String.Empty;
             string massViewId = String.Empty;

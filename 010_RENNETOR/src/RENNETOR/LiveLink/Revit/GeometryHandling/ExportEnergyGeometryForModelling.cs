@@ -81,21 +81,21 @@ namespace RENNETOR.LiveLink.Revit.GeometryHandling
             // unknown Tier throws rather than counting as unchanged.
             switch (synchronizationOptions.Tier)
             {
-                case Tier.Zero:
+                case Tier.FirstLevel:
                     if (energyAnalysisDetailModelOptions.Tier != EnergyAnalysisDetailModelTier.FirstLevelBoundaries)
                     {
                         return true;
                     }
 
                     break;
-                case Tier.One:
+                case Tier.SecondLevel:
                     if (energyAnalysisDetailModelOptions.Tier != EnergyAnalysisDetailModelTier.SecondLevelBoundaries)
                     {
                         return true;
                     }
 
                     break;
-                case Tier.Two:
+                case Tier.Final:
                     if (energyAnalysisDetailModelOptions.Tier != EnergyAnalysisDetailModelTier.Final)
                     {
                         return true;
@@ -145,14 +145,14 @@ namespace RENNETOR.LiveLink.Revit.GeometryHandling
 
             // The interior enclosed volume path uses its own handler, which works without a detail
             // model, and returns straight after.
-            if (configurationSettings.RoomExtension == RoomExtension.InteriorEnclosedVolume)
+            if (configurationSettings.RoomExtension == RoomExtension.ExtendToWalls)
             {
                 var roomSurfacesHandler = new RoomSurfacesHandler(configurationSettings, Logger,
                     new RevitUIProgressPresenter());
                 roomSurfacesHandler.SetSpatialElementsFilter(configurationSettings.CompiledElements
                     .SpatialElementsIds);
                 roomSurfacesHandler.OnlyExportInteriorClosedShellToSAT =
-                    configurationSettings.RoomExtension == RoomExtension.InteriorEnclosedVolume;
+                    configurationSettings.RoomExtension == RoomExtension.ExtendToWalls;
                 roomSurfacesHandler.CreateSimplifiedGeometryWithoutEnergyAnalysisDetailModel(document,
                     createSimplifiedGeometry);
                 if (energyAnalysisDetailModel != null)
@@ -192,13 +192,13 @@ namespace RENNETOR.LiveLink.Revit.GeometryHandling
                     // must change together.
                     switch (synchronizationOptions.Tier)
                     {
-                        case Tier.Zero:
+                        case Tier.FirstLevel:
                             energyAnalysisDetailModelOptions.Tier = EnergyAnalysisDetailModelTier.FirstLevelBoundaries;
                             break;
-                        case Tier.One:
+                        case Tier.SecondLevel:
                             energyAnalysisDetailModelOptions.Tier = EnergyAnalysisDetailModelTier.SecondLevelBoundaries;
                             break;
-                        case Tier.Two:
+                        case Tier.Final:
                             energyAnalysisDetailModelOptions.Tier = EnergyAnalysisDetailModelTier.Final;
                             break;
                         default:
@@ -227,7 +227,7 @@ namespace RENNETOR.LiveLink.Revit.GeometryHandling
                 energyAnalysHandler = new EnergyAnalysHandler(energyAnalysisDetailModel, configurationSettings, Logger);
                 energyAnalysHandler.SetSpatialElementsFilter(configurationSettings.CompiledElements.SpatialElementsIds);
                 energyAnalysHandler.OnlyExportInteriorClosedShellToSAT =
-                    configurationSettings.RoomExtension == RoomExtension.InteriorEnclosedVolume;
+                    configurationSettings.RoomExtension == RoomExtension.ExtendToWalls;
                 energyAnalysHandler.CreateSimplifiedGeometry(document, createSimplifiedGeometry);
             }
             catch (Exception)

@@ -109,7 +109,7 @@ namespace RENNETOR.LiveLink.Revit.BidirectionalRequests
                 var concatenedString = tmpParameterNames.Aggregate((first, second) => { return $"{first}, {second}"; });
                 // The other product name in the shared message is replaced with "Revit", and "#"
                 // is replaced with the list.
-                var warning = Localization.LocalizeError("The_following_parameters_were_not_found_in_SolidWorks_X")
+                var warning = errorDialogUtils.Localization.LocalizeError("The_following_parameters_were_not_found_in_SolidWorks_X")
                     .Replace("SolidWorks", "Revit")
                     .Replace("#", concatenedString);
 
