@@ -315,12 +315,18 @@ namespace Autodesk.Revit.UI
         }
     }
 
-    /// <summary>A view of a document shown in a WPF control.</summary>
-    public class PreviewControl : System.Windows.Controls.UserControl, IDisposable
+    /// <summary>
+    /// A view of a document shown in a WPF control. The control is made when the preview is put on
+    /// screen, so that the class itself needs no WPF (which Mono lacks).
+    /// </summary>
+    public class PreviewControl : IDisposable
     {
+        private object control;
         public PreviewControl(Document document, ElementId viewId) { ViewId = viewId; }
         public ElementId ViewId { get; }
         public void Dispose() { }
+        public static implicit operator System.Windows.UIElement(PreviewControl preview) =>
+            (System.Windows.UIElement)(preview.control ?? (preview.control = new System.Windows.Controls.UserControl { Tag = preview.ViewId }));
     }
 }
 

@@ -288,6 +288,7 @@ namespace RENNETOR.LiveLink.Revit
 			this.Logger = new Logger();
 			AssocHandler.Logger = this.Logger;
 			ExtensibleStorageHandler.Logger = this.Logger;
+			ViewUtils.Logger = this.Logger;
 		}
 
 		public bool IsExportingModel()
