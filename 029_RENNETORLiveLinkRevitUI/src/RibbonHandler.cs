@@ -48,11 +48,6 @@ namespace RENNETOR.LiveLink.Revit.UI
             Localization = new Localization(revitApiProvider, rennetorPaths, logger,
                 Properties.Settings.Default.UseSameLanguageAsRevit, Properties.Settings.Default.SelectedLanguage);
 
-            ShowPreferencesViewCommand.Localization = Localization;
-            ShowPreferencesViewCommand.DialogsUtils = dialogUtils;
-            ShowPreferencesViewCommand.VersionHandler = versionHandler;
-            ParameterSelectionsWindowCommand.Localization = Localization;
-            ParameterSelectionsWindowCommand.DialogsUtils = dialogUtils;
             SynchronizationWindowCommand.Localization = Localization;
             SynchronizationWindowCommand.DialogsUtils = dialogUtils;
             HelpContents.RennetorPaths = rennetorPaths;
@@ -62,6 +57,21 @@ namespace RENNETOR.LiveLink.Revit.UI
             ShowHelpViewCommand.Logger = logger;
             ShowRennetorServerViewCommand.Logger = logger;
 
+            // The push buttons take WPF images and the window commands hold WPF windows. Where WPF
+            // can not be loaded (Mono) neither is set up, and the add-in runs without its ribbon.
+            try
+            {
+                CreateRibbon(revitApiProvider, commandsAssembly, ribbonCommandButtons);
+                HandOnToWindowCommands(dialogUtils, versionHandler);
+            }
+            catch (TypeLoadException exception)
+            {
+                logger.LogException(exception);
+            }
+        }
+
+        private void CreateRibbon(IRevitApiProvider revitApiProvider, string commandsAssembly, Dictionary<RibbonCommandButtons, string> ribbonCommandButtons)
+        {
             revitApiProvider.CreateRibbonTab(TabName);
             IRibbonPanel panel = revitApiProvider.CreateRibbonPanel(TabName, PanelName);
             foreach (var button in ribbonCommandButtons)
@@ -74,6 +84,15 @@ namespace RENNETOR.LiveLink.Revit.UI
                         : "RENNETOR.LiveLink.Revit.RibbonButtonCommandAvailability";
                 panel.AddItem(revitApiProvider.CreatePushButton(button.Key.ToString(), Localization.Localize(button.Key.ToString()), commandsAssembly, button.Value, availability));
             }
+        }
+
+        private void HandOnToWindowCommands(IDialogUtils dialogUtils, IVersionHandler versionHandler)
+        {
+            ShowPreferencesViewCommand.Localization = Localization;
+            ShowPreferencesViewCommand.DialogsUtils = dialogUtils;
+            ShowPreferencesViewCommand.VersionHandler = versionHandler;
+            ParameterSelectionsWindowCommand.Localization = Localization;
+            ParameterSelectionsWindowCommand.DialogsUtils = dialogUtils;
         }
     }
 }

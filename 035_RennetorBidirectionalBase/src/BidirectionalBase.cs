@@ -68,7 +68,7 @@ namespace Rennetor.Bidirectional.Base {
     [ServiceBehavior (InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Single)]
     public abstract class BidirectionalBase : IBidirectionalService {
 
-        protected string debugFolder = Environment.SystemDirectory.Substring(0, 3) + "RennetorTemp";
+        protected string debugFolder = Environment.GetEnvironmentVariable("SystemDrive") + "\\RennetorTemp";
 
         protected string _lastError = String.Empty;
         protected string _lastErrorDetails = String.Empty;
@@ -150,18 +150,24 @@ namespace Rennetor.Bidirectional.Base {
             }
         }
 
+        // A method of its own: Mono's WCF lacks MetadataExporter.PolicyVersion, and a method that
+        // names it does not compile there even when it is not called.
+        private void ExposeMetadata() {
+            System.ServiceModel.Description.ServiceMetadataBehavior metaBehavior = _bidirServiceHost.Description.Behaviors.Find<System.ServiceModel.Description.ServiceMetadataBehavior>();
+            if (metaBehavior == null) {
+                metaBehavior = new System.ServiceModel.Description.ServiceMetadataBehavior();
+            }
+            metaBehavior.HttpGetEnabled = false;
+            metaBehavior.MetadataExporter.PolicyVersion = System.ServiceModel.Description.PolicyVersion.Policy15;
+            _bidirServiceHost.Description.Behaviors.Add(metaBehavior);
+            _bidirServiceHost.AddServiceEndpoint(ServiceMetadataBehavior.MexContractName, MetadataExchangeBindings.CreateMexNamedPipeBinding(), "mex");
+        }
+
         public void StartBidirectionalService(string baseAddress, string endpointRelAddress, bool exposeMetadata) {
             _bidirServiceHost = new ServiceHost(this, new Uri(baseAddress));
             try {
                 if (exposeMetadata) {
-                    System.ServiceModel.Description.ServiceMetadataBehavior metaBehavior = _bidirServiceHost.Description.Behaviors.Find<System.ServiceModel.Description.ServiceMetadataBehavior>();
-                    if (metaBehavior == null) {
-                        metaBehavior = new System.ServiceModel.Description.ServiceMetadataBehavior();
-                    }
-                    metaBehavior.HttpGetEnabled = false;
-                    metaBehavior.MetadataExporter.PolicyVersion = System.ServiceModel.Description.PolicyVersion.Policy15;
-                    _bidirServiceHost.Description.Behaviors.Add(metaBehavior);
-                    _bidirServiceHost.AddServiceEndpoint(ServiceMetadataBehavior.MexContractName, MetadataExchangeBindings.CreateMexNamedPipeBinding(), "mex");
+                    ExposeMetadata();
                 }
                 NetNamedPipeBinding binding = new NetNamedPipeBinding(NetNamedPipeSecurityMode.None);
                 binding.ReceiveTimeout = new TimeSpan(0, 45, 0);

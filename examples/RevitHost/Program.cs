@@ -99,14 +99,13 @@ namespace RevitHost
         }
 
         /// <summary>
-        /// What the synchronization settings window does on OK (its WPF view does not run under
-        /// Mono): one configuration with the room, its level, the window and the mass, handed to the
-        /// add-in's model data provider and stored in the document.
+        /// What the synchronization settings window leaves on OK (its WPF view, and the model data
+        /// provider that hands it a preview control, do not load under Mono): one configuration with
+        /// the room, its level, the window and the mass as the add-in's configurations, stored in
+        /// the document.
         /// </summary>
         public static void ChooseSynchronizationSettings(SampleProject project)
         {
-            var provider = new RENNETOR.LiveLink.Revit.UI.IModelDataProviderImplementer(project.Document);
-            provider.GetConfigurations();
             var masses = new ConfigurationSettings.MassSynchronizationImplementer { Synchronize = true, CreateSelections = true };
             masses.MassElements.Add(new ConfigurationSettings.MassElementForExportImplementer(project.Mass.Id.IntegerValue.ToString(), project.Mass.UniqueId, "true"));
             int windows = project.Window.Category.Id.IntegerValue;
@@ -114,7 +113,8 @@ namespace RevitHost
             configuration.Settings = ConfigurationSettings.CreateSettings(RoomExtension.ExtendToWalls, true, true, false, true, true, false, true, true,
                 new List<string> { project.Window.UniqueId }, new List<int> { windows }, new List<string> { project.Room.UniqueId }, new List<int> { project.Level.Id.IntegerValue },
                 new List<Tuple<string, DetailLevel>> { Tuple.Create(project.Window.UniqueId, DetailLevel.Original) }, new List<int> { windows }, new List<string> { project.Window.UniqueId }, masses);
-            provider.SetConfigurationNodes(new XDocument(new XElement(Configuration.StringForConfigurations, configuration.GetConfigurationXml())));
+            AssocHandler.Configurations.Clear();
+            AssocHandler.Configurations.Add(configuration.Id, configuration);
             ExtensibleStorageHandler.StoreSynchronizationSettings(project.Document, true);
         }
 
@@ -134,6 +134,9 @@ namespace RevitHost
         /// <summary>Job 4: the solver's calls on the bridge service.</summary>
         public static void RunBridge(RevitHostSession host, SampleProject project)
         {
+            string tempDir = Path.Combine(host.WorkFolder, "solver");
+            Directory.CreateDirectory(tempDir);
+            host.CallService(s => s.setTempDir(tempDir));
             string active = host.CallService(s => s.getActiveDocument(0));
             Console.WriteLine("getActiveDocument: {0}", (active ?? "null").Replace('\0', '|'));
             Console.WriteLine("selectDocument: {0} {1}", host.CallService(s => s.selectDocument(2, new[] { project.Document.PathName, ConfigurationName })), host.CallService(s => s.getLastError()));

@@ -80,6 +80,12 @@ namespace RevitHost
                     if (result == Result.Succeeded) addIns.Add(application);
                     outcomes.Add(result.ToString());
                 }
+                catch (TypeLoadException e) when (application is RENNETOR.LiveLink.Revit.LiveLinkApplication liveLink && e.Message.Contains("PresentationFramework"))
+                {
+                    var result = StartWithoutWpf.Start(liveLink, UIControlledApplication);
+                    if (result == Result.Succeeded) addIns.Add(application);
+                    outcomes.Add(result + " without the server pane (the start needs WPF: " + e.Message + ")");
+                }
                 catch (Exception e)
                 {
                     outcomes.Add(e.GetType().Name + ": " + e.GetBaseException().Message);
@@ -135,6 +141,13 @@ namespace RevitHost
         /// </summary>
         public T CallService<T>(Func<IBidirectionalService, T> operation, object bidirectionalHandler = null)
         {
+            if (service == null)
+            {
+                // The add-in's worker makes its service first; Mono's service hosts can not be made
+                // by two threads at once. Its pipe fails there and it says so in a message box.
+                var until = DateTime.Now.AddSeconds(10);
+                PumpWhile(() => DismissedMessages.Count == 0 && DateTime.Now < until);
+            }
             T result = default(T);
             Exception failure = null;
             var thread = new Thread(() =>

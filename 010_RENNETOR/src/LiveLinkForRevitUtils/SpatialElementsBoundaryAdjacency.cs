@@ -17,21 +17,24 @@ namespace LiveLinkForRevitUtils
 	using ElementId2InstanceFacingMap = Dictionary<ElementId, Dictionary<string, double[]>>;
 
     /// <summary>
-    /// The boundary information of the selected rooms and spaces, keyed by their unique ids, and
-    /// the elements adjacent to all of them.
+    /// The boundary information of the selected rooms and spaces, in the order they were added,
+    /// the map of it by their unique ids that the caller fills, and the elements adjacent to all
+    /// of them.
     /// </summary>
     public class SpatialElementsBoundaryAdjacency : ISpatialElementsBoundaryAdjacency
     {
+        private readonly List<SpatialElementAdjacentsBoundaryInfo> infos = new List<SpatialElementAdjacentsBoundaryInfo>();
+
         public Dictionary<string, SpatialElementAdjacentsBoundaryInfo> SpatialElementAdjacentsBoundaryInfoMap { get; set; } = new Dictionary<string, SpatialElementAdjacentsBoundaryInfo>();
 
         public List<ISpatialElementAdjacentsBoundaryInfo> SpatialElementAdjacentsBoundaryInfos
         {
-            get { return SpatialElementAdjacentsBoundaryInfoMap.Values.Cast<ISpatialElementAdjacentsBoundaryInfo>().ToList(); }
+            get { return infos.Cast<ISpatialElementAdjacentsBoundaryInfo>().ToList(); }
         }
 
         public void AddSpatialElementAdjacentsBoundaryInfo(SpatialElementAdjacentsBoundaryInfo info)
         {
-            SpatialElementAdjacentsBoundaryInfoMap[info.SpatialElement.UniqueId] = info;
+            infos.Add(info);
         }
 
         /// <summary>
@@ -39,7 +42,7 @@ namespace LiveLinkForRevitUtils
         /// </summary>
         public IEnumerable<ElementId> GetAllAdjacents(SpatialBoundaryType type)
         {
-            return SpatialElementAdjacentsBoundaryInfoMap.Values.SelectMany(info => Adjacents(info, type)).Distinct();
+            return infos.SelectMany(info => Adjacents(info, type)).Distinct();
         }
 
         /// <summary>
