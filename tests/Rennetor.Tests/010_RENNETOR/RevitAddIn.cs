@@ -1,66 +1,47 @@
 using System;
 using System.IO;
-using LiveLinkForRevitUtils;
-using LiveLinkForRevitUtils.AssocHandling;
 using RENNETOR.LiveLink.Revit;
-using RENNETOR.LiveLink.Revit.UI;
-using RENNETOR.LiveLink.Revit.Utils.ExtensibleStorageHandling;
 using RevitHost;
 
 namespace Rennetor.Tests.RevitAddIn
 {
     /// <summary>
-    /// The add-in's parts as its start (LiveLinkApplication.OnStartup) makes them, which Mono can
-    /// not compile because the start also makes the server pane's WPF page: the logger handed to
-    /// the handlers, the dialogs with the ribbon's localization, the bridge handler; and a project
-    /// made current as the document events make it, with a chosen configuration.
+    /// The host example with the add-in installed and started as the host starts it (under Mono,
+    /// without its server pane), and a sample project built, configured and made current. Disposing shuts the
+    /// add-in down, as the host does on exit.
     /// </summary>
-    public sealed class RevitAddInParts : IDisposable
+    public sealed class StartedRevit : IDisposable
     {
-        public RevitAddInParts()
+        public StartedRevit(string revitVersion = "2021", bool withProject = true)
         {
-            Host = new RevitHostSession(Path.Combine(Path.GetTempPath(), "RevitAddInTests-" + Guid.NewGuid().ToString("N")));
-            Logger = new Logger();
-            AssocHandler.Logger = Logger;
-            ExtensibleStorageHandler.Logger = Logger;
-            ViewUtils.Logger = Logger;
-            var addIn = typeof(LiveLinkApplication).Assembly.Location;
-            Dialogs = new DialogUtils(new ViewUtils())
+            Host = new RevitHostSession(Path.Combine(Path.GetTempPath(), "RevitAddInTests-" + Guid.NewGuid().ToString("N")), revitVersion);
+            Host.InstallAddIn(typeof(LiveLinkApplication).Assembly.Location, Program.Commands);
+            Start = string.Join(", ", Host.StartAddIns());
+            if (withProject)
             {
-                Localization = new Localization(new RevitApiProvider(Host.UIControlledApplication), new RennetorPaths(addIn, Logger), Logger, true, string.Empty)
-            };
-
-            var document = Host.Application.NewProjectDocument("Project1");
-            Host.UIApplication.ActivateDocument(document);
-            Project = SampleProject.Build(document);
-            AssocHandler.CurrentAssocHandlerId = document.Title;
-            AssocHandler.Reset();
-            Program.ChooseSynchronizationSettings(Project);
-            UnitHandler.UpdateDocumentUnitSettings(document);
+                var document = Host.Application.NewProjectDocument("Project1");
+                Host.UIApplication.ActivateDocument(document);
+                Project = SampleProject.Build(document);
+                Program.ChooseSynchronizationSettings(Project);
+                Host.Application.SaveDocumentAs(document, Path.Combine(Host.WorkFolder, "Project1.rvt"));
+            }
         }
 
         public RevitHostSession Host { get; }
-        public Logger Logger { get; }
-        public DialogUtils Dialogs { get; }
+        public string Start { get; }
         public SampleProject Project { get; }
 
-        /// <summary>The bridge handler as the start makes it, with the current document.</summary>
-        public BidirectionalHandler StartBridge()
-        {
-            var handler = new BidirectionalHandler(Logger, Dialogs, new ViewUtils());
-            handler.ActiveDocument = Project.Document.Title;
-            return handler;
-        }
+        private bool stopped;
 
-        /// <summary>What the add-in's shutdown does with the handler (its stop is internal).</summary>
-        public static void StopBridge(BidirectionalHandler handler)
+        public System.Collections.Generic.List<Autodesk.Revit.UI.Result> Stop()
         {
-            handler.GetType().GetMethod("StopBidirectional", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(handler, null);
-            handler.CleanUp();
+            stopped = true;
+            return Host.Shutdown();
         }
 
         public void Dispose()
         {
+            if (!stopped) Stop();
             Directory.Delete(Host.WorkFolder, true);
         }
     }
