@@ -23,6 +23,8 @@ namespace RevitHost
         private readonly List<IExternalApplication> addIns = new List<IExternalApplication>();
         private IBidirectionalService service;
         private readonly HashSet<System.Windows.Forms.Form> dismissed = new HashSet<System.Windows.Forms.Form>();
+        private HashSet<System.Windows.Forms.Form> formsBeforeStart = new HashSet<System.Windows.Forms.Form>();
+        private int messagesSinceStart;
 
         public RevitHostSession(string workFolder, string revitVersion = "2021")
         {
@@ -71,6 +73,7 @@ namespace RevitHost
         public List<string> StartAddIns()
         {
             var outcomes = new List<string>();
+            formsBeforeStart = new HashSet<System.Windows.Forms.Form>(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>());
             foreach (var addIn in ManifestEntries("Application"))
             {
                 var application = (IExternalApplication)Assembly.LoadFrom(addIn.Element("Assembly").Value).CreateInstance(addIn.Element("FullClassName").Value);
@@ -141,13 +144,7 @@ namespace RevitHost
         /// </summary>
         public T CallService<T>(Func<IBidirectionalService, T> operation, object bidirectionalHandler = null)
         {
-            if (service == null)
-            {
-                // The add-in's worker makes its service first; Mono's service hosts can not be made
-                // by two threads at once. Its pipe fails there and it says so in a message box.
-                var until = DateTime.Now.AddSeconds(10);
-                PumpWhile(() => DismissedMessages.Count == 0 && DateTime.Now < until);
-            }
+            if (service == null) AwaitWorkerService();
             T result = default(T);
             Exception failure = null;
             var thread = new Thread(() =>
@@ -163,6 +160,17 @@ namespace RevitHost
             PumpWhile(() => thread.IsAlive);
             if (failure != null) throw new InvalidOperationException("The bridge call failed", failure);
             return result;
+        }
+
+        /// <summary>
+        /// The add-in's worker makes its service at the start; Mono's service hosts can not be made
+        /// by two threads at once. Its pipe fails there, and it says so in a message box that keeps
+        /// the worker until it is clicked away.
+        /// </summary>
+        private void AwaitWorkerService()
+        {
+            var until = DateTime.Now.AddSeconds(10);
+            PumpWhile(() => messagesSinceStart == 0 && DateTime.Now < until);
         }
 
         private static IBidirectionalService CreateService(object handler)
@@ -192,6 +200,7 @@ namespace RevitHost
                 {
                     if (form.GetType().Name == "MessageBoxForm" && dismissed.Add(form))
                     {
+                        if (!formsBeforeStart.Contains(form)) messagesSinceStart++;
                         DismissedMessages.Add(form.Text);
                         form.BeginInvoke(new Action(form.Close));
                     }
@@ -201,6 +210,10 @@ namespace RevitHost
             } while (condition());
         }
 
-        public List<Result> Shutdown() => addIns.Select(a => a.OnShutdown(UIControlledApplication)).ToList();
+        public List<Result> Shutdown()
+        {
+            if (addIns.Any()) AwaitWorkerService();
+            return addIns.Select(a => a.OnShutdown(UIControlledApplication)).ToList();
+        }
     }
 }

@@ -40,7 +40,7 @@ namespace RevitHost
 
         private void Add()
         {
-            Level = Add(new Level { Name = "Level 1", Elevation = 0 }, BuiltInCategory.OST_Levels);
+            Level = Add(new Level { Name = "Level 1" }, BuiltInCategory.OST_Levels);
             var phase = Document.Phases.Cast<Phase>().First();
 
             var wallType = Document.Add(new WallType { Name = "Generic - 200mm", FamilyName = "Basic Wall", Function = WallFunction.Exterior });

@@ -140,7 +140,6 @@ namespace Autodesk.Revit.DB.Analysis
     {
         private readonly List<EnergyAnalysisSpace> spaces = new List<EnergyAnalysisSpace>();
         public EnergyAnalysisDetailModelTier Tier { get; private set; }
-        public bool IsDestroyed { get; private set; }
 
         public static EnergyAnalysisDetailModel Create(Document document, EnergyAnalysisDetailModelOptions options)
         {
@@ -158,7 +157,7 @@ namespace Autodesk.Revit.DB.Analysis
             return model;
         }
 
-        public static void Destroy(EnergyAnalysisDetailModel model) { model.IsDestroyed = true; model.spaces.Clear(); }
+        public static void Destroy(EnergyAnalysisDetailModel model) { model.spaces.Clear(); }
         public IList<EnergyAnalysisSpace> GetAnalyticalSpaces() => spaces.ToList();
     }
 
@@ -209,7 +208,7 @@ namespace Autodesk.Revit.DB.Analysis
                 foreach (var insert in hostObject.FindInserts(false, false, false, false).Select(id => host.Document.GetElement(id)).OfType<FamilyInstance>())
                 {
                     var part = sheet.ClippedTo(insert.get_BoundingBox(null)).PlanarFaces.FirstOrDefault();
-                    if (part != null) surface.openings.Add(new EnergyAnalysisOpening(insert.Name, part.Corners, surface));
+                    if (part != null) surface.openings.Add(new EnergyAnalysisOpening(insert.Name, part.Corners));
                 }
             }
             return surface;
@@ -219,13 +218,11 @@ namespace Autodesk.Revit.DB.Analysis
     public class EnergyAnalysisOpening : Element
     {
         private readonly Polyloop polyloop;
-        private readonly EnergyAnalysisSurface surface;
-        internal EnergyAnalysisOpening(string name, IEnumerable<XYZ> points, EnergyAnalysisSurface surface)
+        internal EnergyAnalysisOpening(string name, IEnumerable<XYZ> points)
         {
-            OpeningName = name; Name = name; polyloop = new Polyloop(points); this.surface = surface;
+            OpeningName = name; Name = name; polyloop = new Polyloop(points);
         }
         public string OpeningName { get; }
         public Polyloop GetPolyloop() => polyloop;
-        public EnergyAnalysisSurface GetAnalyticalSurface() => surface;
     }
 }

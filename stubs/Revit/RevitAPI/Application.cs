@@ -147,7 +147,7 @@ namespace Autodesk.Revit.Creation
 
         public ModelCurve NewModelCurve(Curve curve, SketchPlane sketchPlane)
         {
-            var modelCurve = document.Create(new ModelCurve { SketchPlane = sketchPlane });
+            var modelCurve = document.Create(new ModelCurve());
             modelCurve.GeometryCurve = curve.WithReference(new Reference(modelCurve, -1));
             return modelCurve;
         }

@@ -143,7 +143,7 @@ namespace Autodesk.Revit.DB
     {
         public SiteLocation SiteLocation { get; set; } = new SiteLocation();
         public double AngleToTrueNorth { get; set; }
-        public ProjectPosition get_ProjectPosition(XYZ point) => new ProjectPosition(point.X, point.Y, point.Z, AngleToTrueNorth);
+        public ProjectPosition get_ProjectPosition(XYZ point) => new ProjectPosition(AngleToTrueNorth);
     }
 
     public class SiteLocation
@@ -155,10 +155,7 @@ namespace Autodesk.Revit.DB
 
     public class ProjectPosition
     {
-        public ProjectPosition(double eastWest, double northSouth, double elevation, double angle) { EastWest = eastWest; NorthSouth = northSouth; Elevation = elevation; Angle = angle; }
-        public double EastWest { get; }
-        public double NorthSouth { get; }
-        public double Elevation { get; }
+        public ProjectPosition(double angle) { Angle = angle; }
         public double Angle { get; }
     }
 

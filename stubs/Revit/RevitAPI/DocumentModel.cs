@@ -163,7 +163,6 @@ namespace Autodesk.Revit.DB
         public Category Category { get; set; }
         public ElementId LevelId { get; set; } = ElementId.InvalidElementId;
         public ElementId TypeId { get; set; } = ElementId.InvalidElementId;
-        public bool IsValidObject => Document != null && Document.GetElement(Id) == this;
         public Location Location
         {
             get => location;

@@ -27,10 +27,7 @@ namespace Autodesk.Revit.DB
     }
     public class ProjectInfo : Element { }
     public class Phase : Element { }
-    public class Level : Element
-    {
-        public double Elevation { get; set; }
-    }
+    public class Level : Element { }
     public class SelectionFilterElement : Element { }
 
     /// <summary>An element that hosts inserts (doors, windows, openings, embedded walls).</summary>
@@ -232,7 +229,6 @@ namespace Autodesk.Revit.DB
     public class ModelCurve : Element
     {
         public Curve GeometryCurve { get; internal set; }
-        public SketchPlane SketchPlane { get; internal set; }
     }
 
     public class GenericForm : Element { }

@@ -52,7 +52,6 @@ namespace Autodesk.Revit.DB
     {
         public XYZ Min { get; set; } = XYZ.Zero;
         public XYZ Max { get; set; } = XYZ.Zero;
-        public Transform Transform { get; set; } = Transform.Identity;
     }
 
     public class BoundingBoxUV
@@ -99,7 +98,6 @@ namespace Autodesk.Revit.DB
     {
         public bool ComputeReferences { get; set; }
         public ViewDetailLevel DetailLevel { get; set; } = ViewDetailLevel.Medium;
-        public bool IncludeNonVisibleObjects { get; set; }
     }
 
     /// <summary>Points at a face or edge of an element's geometry by its position there.</summary>
@@ -375,7 +373,6 @@ namespace Autodesk.Revit.DB
         protected XYZ start, end;
         public Reference Reference { get; private set; }
         public XYZ GetEndPoint(int index) => index == 0 ? start : end;
-        public double Length => start.DistanceTo(end);
         internal Curve WithReference(Reference reference)
         {
             var copy = (Curve)MemberwiseClone();
@@ -487,7 +484,6 @@ namespace Autodesk.Revit.DB
         }
 
         public static IList<Reference> GetTopFaces(HostObject hostObject) => Faces(hostObject, f => f.FaceNormal.Z > 0.9);
-        public static IList<Reference> GetBottomFaces(HostObject hostObject) => Faces(hostObject, f => f.FaceNormal.Z < -0.9);
 
         private static IList<Reference> Faces(HostObject hostObject, Func<PlanarFace, bool> select) =>
             hostObject.get_Geometry(new Options { ComputeReferences = true }).OfType<Solid>().SelectMany(s => s.PlanarFaces).Where(select).Select(f => f.Reference).ToList();

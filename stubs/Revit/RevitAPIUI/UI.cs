@@ -102,13 +102,6 @@ namespace Autodesk.Revit.UI
             Idling?.Invoke(this, new IdlingEventArgs());
         }
 
-        /// <summary>Host side: a dialog is about to show; returns whether a handler cancelled it.</summary>
-        public bool ShowingDialog(string dialogId)
-        {
-            var args = new DialogBoxShowingEventArgs(dialogId);
-            DialogBoxShowing?.Invoke(this, args);
-            return args.Cancelled;
-        }
     }
 
     public class AddInId
@@ -301,7 +294,6 @@ namespace Autodesk.Revit.UI
         }
 
         public void Show() { IsShown = true; }
-        public void Hide() { IsShown = false; }
     }
 
     public class TaskDialog
@@ -347,7 +339,6 @@ namespace Autodesk.Revit.UI.Events
         public DialogBoxShowingEventArgs(string dialogId) { DialogId = dialogId; }
         public string DialogId { get; }
         public bool Cancellable => true;
-        internal bool Cancelled { get; private set; }
-        public bool Cancel() { Cancelled = true; return true; }
+        public bool Cancel() => true;
     }
 }
