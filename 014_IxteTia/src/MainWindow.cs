@@ -9,7 +9,6 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using MineLia;
 using MineLia.Controls;
-using MineLia.ControlsImpl.Extensibility;
 using IxteTia;
 using IxteTia.Bridge;
 using IxteTia.Controls;
@@ -20,7 +19,6 @@ using IxteTia.XFiles;
 using Rennetor.Command;
 using Rennetor.Communication;
 using Rennetor.CommunicationUtil;
-using Rennetor.JavaCommunication;
 using Rennetor.Logging;
 using Rennetor.NativeCommunication;
 using Rennetor.NData;
@@ -483,7 +481,7 @@ namespace IxteTia
 									break;
 							}
 						}
-						else if (wc.GetChangeType() == NWidgetChange.ChangeType.SCREEN_SIZE)
+						else if (wc.GetChangeType() == NWidgetChange.ChangeType.GET_SCREEN_SIZE)
 						{
 							System.Drawing.Rectangle r = Screen.PrimaryScreen.WorkingArea;
 							CommandManager.Run(new ScreenSizeCommand(this, r.Width, r.Height));
@@ -912,7 +910,7 @@ namespace IxteTia
 				!ViewManager.IsDialogContainer(widgetChange.ViewContainer) &&
 				(
 					NWidgetChange.ChangeType.ADD.Equals(widgetChange.GetChangeType()) ||
-					NWidgetChange.ChangeType.CLOSE.Equals(widgetChange.GetChangeType()) ||
+					NWidgetChange.ChangeType.KILL.Equals(widgetChange.GetChangeType()) ||
 					NWidgetChange.ChangeType.CLOSE_ALL_BUT.Equals(widgetChange.GetChangeType()) ||
 					NWidgetChange.ChangeType.SHOW_HELP_FOR_WIDGET.Equals(widgetChange.GetChangeType())
 				);
@@ -927,14 +925,14 @@ namespace IxteTia
 				{
 					return true;
 				}
-				if (widgetChange.GetChangeType() == NWidgetChange.ChangeType.SPECIAL_STATE && IsBlocked())
+				if (widgetChange.GetChangeType() == NWidgetChange.ChangeType.ENTER_SPECIAL_STATE && IsBlocked())
 				{
 					blockedWidgetChanges.Add(widgetChange);
 					return true;
 				}
 				if (NWidgetChange.WidgetType.VIEW == widgetChange.GetWidgetType())
 				{
-					if ((widgetChange.GetChangeType() == NWidgetChange.ChangeType.CLOSE) ||
+					if ((widgetChange.GetChangeType() == NWidgetChange.ChangeType.KILL) ||
 						widgetChange.GetChangeType() == NWidgetChange.ChangeType.CLOSE_ALL_BUT)
 					{
 						killedViews.Add(widgetChange.ViewContainer);
@@ -980,7 +978,7 @@ namespace IxteTia
 		{
 			ITaskBarProgress taskBar = MainView.GetTaskBarProgress();
 
-			if (info.ProgressTarget() == ProgressTarget.SPINNER_WINDOW || info.ProgressTarget() == ProgressTarget.DETAILED_PROGRESS_WINDOW)
+			if (info.ProgressTarget() == ProgressTarget.PROGRESS_WINDOW || info.ProgressTarget() == ProgressTarget.USER_PROGRESS_WINDOW)
 			{
 				if (ProgressWindow != null)
 				{
@@ -1020,7 +1018,7 @@ namespace IxteTia
 					ProgressWindow.Cancel.Visibility = cancelVisible ? Visibility.Visible : Visibility.Collapsed;
 					ProgressWindow.Cancel.Content = info.CancelTooltip;
 					ProgressWindow.CurrentTarget = info.ProgressTarget();
-					if (info.ProgressTarget() == ProgressTarget.DETAILED_PROGRESS_WINDOW)
+					if (info.ProgressTarget() == ProgressTarget.USER_PROGRESS_WINDOW)
 					{
 						bool[] enabled = info.DetailLevelEnabled;
 						// The shown level count is the length of the leading run of true flags.
@@ -1047,7 +1045,7 @@ namespace IxteTia
 				}
 				else
 				{
-					if (info.ProgressTarget() == ProgressTarget.DETAILED_PROGRESS_WINDOW)
+					if (info.ProgressTarget() == ProgressTarget.USER_PROGRESS_WINDOW)
 					{
 						ProgressWindow.Progress.IsIndeterminate = info.Work < 0;
 						if (info.Work >= 0)
@@ -1114,7 +1112,7 @@ namespace IxteTia
 			{
 				if (ProgressWindow != null)
 				{
-					if (ProgressWindow.CurrentTarget == ProgressTarget.DETAILED_PROGRESS_WINDOW)
+					if (ProgressWindow.CurrentTarget == ProgressTarget.USER_PROGRESS_WINDOW)
 					{
 						return;
 					}
@@ -1670,7 +1668,7 @@ namespace IxteTia
 				// example, "42.5 %" gives 42.5, and text that does not parse leaves 0.
 				if (toUpd != null && toUpd.IsLoaded)
 				{
-					if (info.ProgressTarget() == ProgressTarget.STATUS_BAR
+					if (info.ProgressTarget() == ProgressTarget.PROGRESS_VIEW
 						&& info.DetailLevelEnabled.Length > progLevel
 						&& info.DetailLevelEnabled[progLevel]
 						&& info.DetailLevels.Count > progLevel)

@@ -1,4 +1,3 @@
-using com.rennetor.clientapi;
 using VelteLix.Engine;
 using System;
 
@@ -68,5 +67,8 @@ namespace VelteLix
         {
             return (VelteLix.ExpressionBase) APIEngine.RunMethod(this,"rename",new Object[]{0,oldName,0,newName});
         }
+		public ExpressionBase clear() {
+			return (ExpressionBase) APIEngine.RunMethod(this, "clear");
+    }
     }
 }

@@ -1,10 +1,5 @@
 using Rennetor;
 using RallaVik;
-using RallaVik.Math;
-using RallaVik.UI;
-using RallaVik.Java;
-using RallaVik.Struct.Container;
-using RallaVik.Struct.Base;
 namespace VelteLix
 {
 	/// <summary>
@@ -39,5 +34,7 @@ namespace VelteLix
 		 double getMeanGrowthRate();
 		 bool isComplete();
 		 bool isEmpty();
+		 string getQualityMeasure();
+		 MeshStatistics setQualityMeasure(string measure);
 	}
 }

@@ -1,10 +1,5 @@
 using Rennetor;
 using RallaVik;
-using RallaVik.Math;
-using RallaVik.UI;
-using RallaVik.Java;
-using RallaVik.Struct.Container;
-using RallaVik.Struct.Base;
 namespace VelteLix
 {
 	/// <summary>
@@ -139,5 +134,13 @@ namespace VelteLix
 		 /// </summary>
 		 ProbeFeatureList massProp();
 		 ProbeFeature massProp(string tag);
+		 ModelNodeList component();
+		 ModelNode component(string tag);
+		 string getThumbnail();
+		 bool isReadOnly();
+		 ReducedModelList reduced();
+		 ReducedModel reduced(string tag);
+		 void setThumbnail(string thumbnailPath);
+		 object shortcutTarget(string shortcut);
 	}
 }

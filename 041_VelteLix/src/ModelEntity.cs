@@ -1,10 +1,5 @@
 using Rennetor;
 using RallaVik;
-using RallaVik.Math;
-using RallaVik.UI;
-using RallaVik.Java;
-using RallaVik.Struct.Container;
-using RallaVik.Struct.Base;
 namespace VelteLix
 {
 	/// <summary>
@@ -41,5 +36,9 @@ namespace VelteLix
 		 ModelEntity resetAuthor(string name);
 		 string name();
 		 ModelEntity name(string name);
+		 string docMarker();
+		 string docMarker(string arg1);
+		 long timeCreated();
+		 long timeModified();
 	}
 }

@@ -1,11 +1,6 @@
 using System.Collections.Generic;
 using Rennetor;
 using RallaVik;
-using RallaVik.Math;
-using RallaVik.UI;
-using RallaVik.Java;
-using RallaVik.Struct.Container;
-using RallaVik.Struct.Base;
 namespace VelteLix
 {
 	public interface ModelNodeList : ModelEntityList<ModelNode>, ModelEntity, PrimitiveModelEntity, System.Collections.Generic.IEnumerable<ModelNode>, System.Collections.IEnumerable
@@ -17,5 +12,6 @@ namespace VelteLix
 		 ModelNode create(string tag);
 		 ModelNode create(string tag, string type);
 		 ModelNode createExtraDim(string tag);
+		 ModelNode create(string arg1, bool arg2);
 	}
 }

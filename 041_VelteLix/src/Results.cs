@@ -1,10 +1,5 @@
 using Rennetor;
 using RallaVik;
-using RallaVik.Math;
-using RallaVik.UI;
-using RallaVik.Java;
-using RallaVik.Struct.Container;
-using RallaVik.Struct.Base;
 namespace VelteLix
 {
 	/// This interface represents the Results node in a model builder tree.
@@ -36,5 +31,6 @@ namespace VelteLix
 		 ResultFeature duplicate(string newTag, string tag);
 		 string[] tags();
 		 ResultFeature get(string tag);
+		 void clear();
 	}
 }

@@ -23,8 +23,6 @@ namespace RevitHost
         private readonly List<IExternalApplication> addIns = new List<IExternalApplication>();
         private IBidirectionalService service;
         private readonly HashSet<System.Windows.Forms.Form> dismissed = new HashSet<System.Windows.Forms.Form>();
-        private HashSet<System.Windows.Forms.Form> formsBeforeStart = new HashSet<System.Windows.Forms.Form>();
-        private int messagesSinceStart;
 
         public RevitHostSession(string workFolder, string revitVersion = "2021")
         {
@@ -73,7 +71,6 @@ namespace RevitHost
         public List<string> StartAddIns()
         {
             var outcomes = new List<string>();
-            formsBeforeStart = new HashSet<System.Windows.Forms.Form>(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>());
             foreach (var addIn in ManifestEntries("Application"))
             {
                 var application = (IExternalApplication)Assembly.LoadFrom(addIn.Element("Assembly").Value).CreateInstance(addIn.Element("FullClassName").Value);
@@ -144,14 +141,19 @@ namespace RevitHost
         /// </summary>
         public T CallService<T>(Func<IBidirectionalService, T> operation, object bidirectionalHandler = null)
         {
-            if (service == null) AwaitWorkerService();
             T result = default(T);
             Exception failure = null;
             var thread = new Thread(() =>
             {
                 try
                 {
-                    if (service == null) service = CreateService(bidirectionalHandler ?? Field(addIns.First(a => a.GetType().FullName == AddInClass), "bidirectionalHandler"));
+                    for (int attempt = 1; service == null; attempt++)
+                    {
+                        // Mono's service hosts can not be made by two threads at once: the add-in's
+                        // worker may still be making its own.
+                        try { service = CreateService(bidirectionalHandler ?? Field(addIns.First(a => a.GetType().FullName == AddInClass), "bidirectionalHandler")); }
+                        catch (TargetInvocationException e) when (e.InnerException is InvalidOperationException && attempt < 20) { Thread.Sleep(100); }
+                    }
                     result = operation(service);
                 }
                 catch (Exception e) { failure = e; }
@@ -160,17 +162,6 @@ namespace RevitHost
             PumpWhile(() => thread.IsAlive);
             if (failure != null) throw new InvalidOperationException("The bridge call failed", failure);
             return result;
-        }
-
-        /// <summary>
-        /// The add-in's worker makes its service at the start; Mono's service hosts can not be made
-        /// by two threads at once. Its pipe fails there, and it says so in a message box that keeps
-        /// the worker until it is clicked away.
-        /// </summary>
-        private void AwaitWorkerService()
-        {
-            var until = DateTime.Now.AddSeconds(10);
-            PumpWhile(() => messagesSinceStart == 0 && DateTime.Now < until);
         }
 
         private static IBidirectionalService CreateService(object handler)
@@ -200,7 +191,6 @@ namespace RevitHost
                 {
                     if (form.GetType().Name == "MessageBoxForm" && dismissed.Add(form))
                     {
-                        if (!formsBeforeStart.Contains(form)) messagesSinceStart++;
                         DismissedMessages.Add(form.Text);
                         form.BeginInvoke(new Action(form.Close));
                     }
@@ -210,10 +200,6 @@ namespace RevitHost
             } while (condition());
         }
 
-        public List<Result> Shutdown()
-        {
-            if (addIns.Any()) AwaitWorkerService();
-            return addIns.Select(a => a.OnShutdown(UIControlledApplication)).ToList();
-        }
+        public List<Result> Shutdown() => addIns.Select(a => a.OnShutdown(UIControlledApplication)).ToList();
     }
 }

@@ -21,10 +21,21 @@ namespace IxteTia.Bridge {
         public WidgetTableChangeCommand(MainWindow mainWindow, string tag, string viewTag,
                                         ChangeType changeType, int row, int column,
                                         string value)
-            : base(mainWindow, null, tag, viewTag, ChangeWidgetType.TABLE, CommandType.INTERRUPTABLE_WIDGET_CHANGE_COMMAND, new string[]{value}) {
+            : base(mainWindow, null, tag, viewTag, ChangeWidgetType.TABLE, CommandType.WIDGETTABLECHANGE, new string[]{value}) {
             AddParameter("ChangeType", changeType.ToString());
             AddParameter("Row", row);
             AddParameter("Column", column);
+        }
+
+        public WidgetTableChangeCommand(MainWindow mainWindow, string tag, string viewTag, ChangeType changeType, int row, int column)
+            : this(mainWindow, tag, viewTag, changeType, row, column, null) {
+        }
+
+        /// <summary>
+        /// A click on the header of the column; no row is meant (-1).
+        /// </summary>
+        public WidgetTableChangeCommand(MainWindow mainWindow, string tag, string viewTag, int column)
+            : this(mainWindow, tag, viewTag, ChangeType.CLICKED_COLUMN_HEADER, -1, column, null) {
         }
 
         /// <summary>
@@ -34,7 +45,7 @@ namespace IxteTia.Bridge {
         public WidgetTableChangeCommand(MainWindow mainWindow, string tag, string viewTag,
                                         string rowName, int nameColIndex, int column, 
                                         string value)
-            : base(mainWindow, null, tag, viewTag, ChangeWidgetType.TABLE, CommandType.INTERRUPTABLE_WIDGET_CHANGE_COMMAND, new string[] { value }) {
+            : base(mainWindow, null, tag, viewTag, ChangeWidgetType.TABLE, CommandType.WIDGETTABLECHANGE, new string[] { value }) {
             AddParameter("ChangeType", ChangeType.NAMEDDATA.ToString());
             AddParameter("RowName", rowName);
             AddParameter("NameColIndex", nameColIndex);

@@ -7,11 +7,7 @@ namespace IxteTia.Bridge
     using IxteTia.XFiles;
 
     using Xceed.Wpf.AvalonDock.Layout;
-    using IxteTia.Xfunc;
     using Xceed.Wpf.AvalonDock.Controls;
-    using IxteTia.Controls.DialogForm;
-    using IxteTia.Controls.ToolBar;
-    using IxteTia.Controls.AvalonDock;
 
     using IxteTia.Controls;
     using Xceed.Wpf.AvalonDock;
@@ -20,18 +16,17 @@ namespace IxteTia.Bridge
     using System.Windows.Automation.Peers;
     using System.Windows.Controls;
 
-    using Rennetor.Computation;
 
     /// <summary>
     /// Data request for the X module; with no method only the command type is sent.
     /// </summary>
     public class XDataCommand : MainWindowCommand
     {
-        public XDataCommand(MainWindow mainWindow) : base(mainWindow, BridgeCommand.CommandType.XData)
+        public XDataCommand(MainWindow mainWindow) : base(mainWindow, BridgeCommand.CommandType.XDATA)
         {
         }
 
-        public XDataCommand(MainWindow mainWindow, string method) : base(mainWindow, BridgeCommand.CommandType.XData)
+        public XDataCommand(MainWindow mainWindow, string method) : base(mainWindow, BridgeCommand.CommandType.XDATA)
         {
             AddParameter("Method", method);
         }

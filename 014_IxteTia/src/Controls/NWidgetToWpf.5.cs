@@ -9,7 +9,6 @@ using System.Windows.Shapes;
 using IxteTia.Util;
 using Rennetor.Command;
 using IxteTia.Bridge;
-using Rennetor.Service.Internal;
 using System.Windows.Data;
 
 namespace IxteTia.Controls
@@ -49,7 +48,7 @@ namespace IxteTia.Controls
                 
                 if (!textField.NoGrowOnType)
                 {
-                    if (textField.Width == -1 || (!Rennetor.NData.NLayoutInfo.SizePolicy.FIXED.Equals(widget.LayoutInfo.FillPolicy()) && !Rennetor.NData.NLayoutInfo.SizePolicy.MINIMUM.Equals(widget.LayoutInfo.FillPolicy())))
+                    if (textField.Width == -1 || (!Rennetor.NData.NLayoutInfo.SizePolicy.NONE.Equals(widget.LayoutInfo.FillPolicy()) && !Rennetor.NData.NLayoutInfo.SizePolicy.MINIMUM.Equals(widget.LayoutInfo.FillPolicy())))
                     {
                         if (forDialogBox)
                         {
@@ -190,9 +189,9 @@ namespace IxteTia.Controls
                         bool completionMenu = false;
                         // The move counts as going to a completion menu only when focus lands
                         // inside an ExpressionCompletionBox or on an element tagged with a
-                        // WidgetPath. Fields whose completion type is Text never take part.
+                        // WidgetPath. Fields whose completion type is NONE never take part.
                         if (focusedElement != null && (WidgetUtil.GetParentOfType<ExpressionCompletionBox>(focusedElement) != null || focusedElement.Tag is WidgetPath)
-                            && !Rennetor.NData.NTextField.ExpressionCompletionType.Text.Equals(textField.GetExpressionCompletionType()))
+                            && !Rennetor.NData.NTextField.ExpressionCompletionType.NONE.Equals(textField.GetExpressionCompletionType()))
                         {
                             if (focusedElement is PushButton)
                             {
@@ -250,7 +249,7 @@ namespace IxteTia.Controls
                     // Fields with completion are wrapped in an ExpressionCompletionBox. The
                     // wrapper, not the text control, goes into the grid and is returned, under the
                     // tag and path tag with "_completion" appended.
-                    if(! Rennetor.NData.NTextField.ExpressionCompletionType.Text.Equals(textField.GetExpressionCompletionType()))
+                    if(! Rennetor.NData.NTextField.ExpressionCompletionType.NONE.Equals(textField.GetExpressionCompletionType()))
                     {
                         ExpressionCompletionBox expressionCompletion = new ExpressionCompletionBox(this);
 
@@ -398,10 +397,10 @@ namespace IxteTia.Controls
             // Any orientation value not handled below keeps the horizontal default.
             switch (nToolBar.getOrientation())
             {
-                case NToolBar.ToolbarOrientation.HORIZONTAL:
+                case NToolBar.ToolbarOrientation.Horizontal:
                     o = Orientation.Horizontal;
                     break;
-                case NToolBar.ToolbarOrientation.VERTICAL:
+                case NToolBar.ToolbarOrientation.Vertical:
                     o = Orientation.Vertical;
                     break;
             }

@@ -17,11 +17,9 @@ namespace IxteTia.Controls {
 
 	using RallaVik;
 	using Rennetor.Command;
-	using Rennetor.Diagnostics;
 	using Rennetor.NData;
 	using MineLia.Util;
 	using IxteTia.Bridge;
-	using IxteTia.Events;
 	using IxteTia.TextRenderer;
 	using System.Windows.Input;
     
@@ -299,7 +297,7 @@ namespace IxteTia.Controls {
 					int error = ResourceUnpacker.CopyFromArchive(
 						archivePath,
 						targetFolder,
-						String.Join( "/", sourcePath ) );
+						String.Join( "/", sourcePath ), 0 );
 
 					if( error != 0 ) {
 						throw new CsException( "Error when unpacking resources. Error code: " + error );
@@ -444,11 +442,11 @@ namespace IxteTia.Controls {
 
 			if (horMode == BgImageHorizontalMode.LEFT) {
 				bgImage.HorizontalAlignment = HorizontalAlignment.Left;
-			} else if( horMode == BgImageHorizontalMode.CENTERED ) {
+			} else if( horMode == BgImageHorizontalMode.CENTER ) {
 				bgImage.HorizontalAlignment = HorizontalAlignment.Center;
 			} else if( horMode == BgImageHorizontalMode.RIGHT ) {
 				bgImage.HorizontalAlignment = HorizontalAlignment.Right;
-			} else if (horMode == BgImageHorizontalMode.STRETCH) {
+			} else if (horMode == BgImageHorizontalMode.FILL) {
 				// Clearing the fixed width lets Stretch alignment fill the grid horizontally.
 				bgImage.ClearValue(FrameworkElement.WidthProperty);
 				bgImage.HorizontalAlignment = HorizontalAlignment.Stretch;
@@ -456,11 +454,11 @@ namespace IxteTia.Controls {
 			
 			if ( verMode == BgImageVerticalMode.TOP ) {
 				bgImage.VerticalAlignment = VerticalAlignment.Top;
-			} else if (verMode == BgImageVerticalMode.CENTERED) {
+			} else if (verMode == BgImageVerticalMode.CENTER) {
 				bgImage.VerticalAlignment = VerticalAlignment.Center;
 			} else if( verMode == BgImageVerticalMode.BOTTOM ) {
 				bgImage.VerticalAlignment = VerticalAlignment.Bottom;
-			} else if( verMode == BgImageVerticalMode.STRETCH ) {
+			} else if( verMode == BgImageVerticalMode.FILL ) {
 				bgImage.ClearValue(FrameworkElement.HeightProperty);
 				bgImage.VerticalAlignment = VerticalAlignment.Stretch;
 			}
@@ -618,7 +616,7 @@ namespace IxteTia.Controls {
 				}
 			}
 			switch( action.GetActionType() ) {
-				case NAction.ActionType.CHECK:
+				case NAction.ActionType.TOGGLE:
 				case NAction.ActionType.RADIO:
 					// Check and radio actions become checkable, but IsChecked is only ever set to
 					// true here and is not cleared when the action is unselected.
@@ -921,7 +919,7 @@ namespace IxteTia.Controls {
         /// Focus is dropped first so uncommitted input is handled before the action is sent. For
         /// undo and redo this is flagged separately.
         /// </summary>
-        public static void RunAction( MainWindow mainWindow, string actionTag, string viewTag, string context, string widgetTag, string menuContext, bool isBlocking, string[] arguments, bool isFocusable, bool modelBuilder, Action revertAction, Action<BridgeCommand> prepareAction, bool isX ) {
+        public static void RunAction( MainWindow mainWindow, string actionTag, string viewTag, string context, string widgetTag, string menuContext, bool isBlocking, string[] arguments, bool isFocusable, bool modelBuilder, Action revertAction, Action<BridgeCommand> prepareAction, bool isX = false ) {
 			if( isFocusable ) {
 				mainWindow.TriggerFocusLost( true, isUndoRedo( actionTag ) );
 			}

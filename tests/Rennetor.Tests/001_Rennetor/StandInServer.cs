@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
-using System.Threading.Tasks;
 using RallaVik;
 using Rennetor.Command;
 using Rennetor.Communication;
@@ -60,13 +59,15 @@ namespace Rennetor.Tests.CommunicationTests
 
     /// <summary>
     /// The client's side as a desktop or API client hands it to the command manager: answer
-    /// handler (server file services go to 001's FileManager, off the receiving thread), blocker,
+    /// handler (server file services go to 001's FileManager, CAD operations to 047's
+    /// CadOperation, through the desktop's CommonCommandAnswerHandler), blocker,
     /// error handler and lost-connection listener.
     /// </summary>
     public sealed class TestClient : ICommandAnswerHandler, IClientBlocker, ICommunicationErrorHandler, ILostConnectionListener
     {
         public WebSocketBridgeCommandManager Manager { get; private set; }
         public FileManager Files { get; private set; }
+        public global::Communication.Communication.ICadOperation CadOperation { get; set; }
         public readonly BlockingCollection<KeyValuePair<BridgeCommand, CommandAnswer>> Answers = new BlockingCollection<KeyValuePair<BridgeCommand, CommandAnswer>>();
         public readonly List<Exception> AnswerErrors = new List<Exception>();
         public readonly BlockingCollection<Exception> CommunicationErrors = new BlockingCollection<Exception>();
@@ -91,10 +92,10 @@ namespace Rennetor.Tests.CommunicationTests
             return client;
         }
 
+        /// <summary>The desktop's handler of the server's file requests and CAD operations.</summary>
         public void HandleServerCommand(CommandAnswer data)
         {
-            if (data.FileTransfer != null)
-                Task.Run(() => Files.HandleFileTransfer(data.FileTransfer));
+            new CommonCommandAnswerHandler(Files, CadOperation).HandleServerCommand(data);
         }
 
         public void HandleEventData(BridgeCommand command, CommandAnswer data)

@@ -1,7 +1,7 @@
 using System;
 using RallaVik;
 using IxteTia.Bridge;
-using IxteTia.Controls.Tree;
+using Rennetor.NData;
 
 namespace IxteTia.Controls.DragDrop
 {
