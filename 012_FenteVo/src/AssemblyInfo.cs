@@ -3,6 +3,7 @@
 using System;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
 //
 // General Information about an assembly is controlled through the following
 // set of attributes. Change these attribute values to modify the information
@@ -20,6 +21,7 @@ using System.Runtime.InteropServices;
 // Version information for an assembly consists of the following four values:
 //
 [assembly: AssemblyVersion("5.3.0.0")]
+[assembly: InternalsVisibleTo("Rennetor.Tests")]
 
 //
 // In order to sign your assembly you must specify a key to use. Refer to the
@@ -47,5 +49,5 @@ using System.Runtime.InteropServices;
 //       documentation for more information on this.
 //
 [assembly: AssemblyDelaySign(false)]
-[assembly: AssemblyKeyFile("strongnamekey/rennetor.snk")]
+// Built unsigned, the key file not being in the repo (README): [assembly: AssemblyKeyFile("strongnamekey/rennetor.snk")]
 #pragma warning restore 1591

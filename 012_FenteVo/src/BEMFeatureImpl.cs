@@ -18,6 +18,26 @@ public class BEMFeatureImpl : BEMFeature
     this.r = r;
   }
 
+  public BEMFeature create(string tag, string type) {
+    VelteLix.BEMFeature result = r.create(tag, type);
+    BEMFeature result_0 = new BEMFeatureImpl(result);
+    return result_0;
+  }
+  /// <summary>
+  /// Each call builds a new wrapper, so two results for the same engine object are different
+  /// references. Compare them with Equals.
+  /// </summary>
+  public BEMFeature feature() {
+    VelteLix.BEMFeature result = r.feature();
+    BEMFeature result_0 = new BEMFeatureImpl(result);
+    return result_0;
+  }
+  public BEMFeatureList featureList() {
+    VelteLix.BEMFeatureList result = r.featureList();
+    BEMFeatureList result_0 = new BEMFeatureListImpl(result);
+    return result_0;
+  }
+
 public LocalSelection selection ()
 {
   VelteLix.LocalSelection res = r.selection();

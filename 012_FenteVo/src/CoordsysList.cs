@@ -1,6 +1,5 @@
 namespace FenteVo
 {
-    using RennetorBIAPI;
     using System;
     using System.Runtime.InteropServices;
 

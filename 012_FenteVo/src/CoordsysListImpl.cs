@@ -35,7 +35,7 @@ namespace FenteVo
 			// The cast picks the two-argument create from the generic property-feature list view
 			// of the same object. The typed create2 below uses the three-argument overload
 			// instead.
-			VelteLix.PropFeature __result__ = ((VelteLix.PropFeatureList<VelteLix.PropFeature>) r).create ( tag, oper);
+			VelteLix.PropFeature __result__ = ((VelteLix.PropFeatureList) r).create ( tag, oper);
 			PropFeature __result = new PropFeatureImpl(__result__);
 			return (PropFeature) __result;
 		}

@@ -1,8 +1,6 @@
 using System;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using ConvertUtils = com.rennetor.util.ConvertUtils;
-using COMToClass = com.rennetor.util.COMToClass;
 
 namespace FenteVo {
 /// <summary>

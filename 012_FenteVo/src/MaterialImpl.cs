@@ -1,4 +1,3 @@
-using RENNETOR;
 
 namespace FenteVo
 {

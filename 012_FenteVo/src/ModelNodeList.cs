@@ -15,14 +15,14 @@ public interface ModelNodeList
   /// Both arguments are optional variants, so one COM signature covers several call forms; which
   /// combinations are accepted is decided by the engine, not here.
   /// </summary>
-  VelteLix.ModelNode create([Optional]object o1, [Optional]object o2);
-  VelteLix.ModelNode createExtraDim(string arg0);
+  ModelNode create([Optional]object o1, [Optional]object o2);
+  ModelNode createExtraDim(string arg0);
   void clear();
-  VelteLix.ModelNode copy([Optional]object o1, [Optional]object o2, [Optional]object o3);
-  VelteLix.ModelNode copyTo(string newTag, string tag, string insertAfter);
-  VelteLix.ModelNode duplicate(string newTag, string tag);
-  VelteLix.ModelNode duplicateTo(string newTag, string tag, string insertAfter);
-  VelteLix.ModelNode get(string tag);
+  ModelNode copy([Optional]object o1, [Optional]object o2, [Optional]object o3);
+  ModelNode copyTo(string newTag, string tag, string insertAfter);
+  ModelNode duplicate(string newTag, string tag);
+  ModelNode duplicateTo(string newTag, string tag, string insertAfter);
+  ModelNode get(string tag);
   int index(string tag);
   void remove(string tag);
   int size();
@@ -31,11 +31,11 @@ public interface ModelNodeList
   /// <summary>
   /// Setters of shared entity properties return the entity, so calls can be chained from a script.
   /// </summary>
-  VelteLix.ModelEntity active(bool flag);
+  ModelEntity active(bool flag);
   string get_author();
-  VelteLix.ModelEntity author(string name);
+  ModelEntity author(string name);
   string get_comments();
-  VelteLix.ModelEntity comments(string comment);
+  ModelEntity comments(string comment);
   string dateCreated();
   string dateModified();
   string docMarker([Optional]object o1);
@@ -43,20 +43,20 @@ public interface ModelNodeList
   string icon();
   bool isActive();
   string get_label();
-  VelteLix.ModelEntity label(string label);
+  ModelEntity label(string label);
   string lastModifiedBy();
   string get_model();
-  VelteLix.ModelEntity model(string modelTag);
+  ModelEntity model(string modelTag);
   string get_name();
-  VelteLix.ModelEntity name(string arg0);
-  VelteLix.ModelEntity resetAuthor(string name);
+  ModelEntity name(string arg0);
+  ModelEntity resetAuthor(string name);
   string scope();
   string get_tag();
-  VelteLix.ModelEntity tag(string tag);
+  ModelEntity tag(string tag);
   long timeCreated();
   long timeModified();
   string get_version();
-  VelteLix.ModelEntity version(string version);
+  ModelEntity version(string version);
   /// <summary>
   /// ToString, GetHashCode and Equals are redeclared so late-bound clients can reach them through
   /// the dual interface.
@@ -64,7 +64,7 @@ public interface ModelNodeList
   string ToString();
   int GetHashCode();
   bool Equals(object obj);
-  VelteLix.PrimitiveModelEntity getContainer();
+  PrimitiveModelEntity getContainer();
   string getDisplayString();
 }
 

@@ -23,23 +23,23 @@ public interface ModelParam
   /// boundary.
   /// </summary>
   void saveFile([Optional]object o1, [Optional]object o2, [Optional]object o3, [Optional]object o4, [Optional]object o5, [Optional]object o6);
-  VelteLix.ExpressionBase clear();
+  ExpressionBase clear();
   string get_descr(string var);
-  VelteLix.ExpressionBase descr(string var, string descr);
+  ExpressionBase descr(string var, string descr);
   string get(string var);
-  VelteLix.ExpressionBase remove(string var);
-  VelteLix.ExpressionBase rename(string oldName, string newName);
+  ExpressionBase remove(string var);
+  ExpressionBase rename(string oldName, string newName);
   /// <summary>
   /// Optional variants stand in for overloads, since COM interop cannot expose overloaded names on
   /// one interface.
   /// </summary>
   void set([Optional]object o1, [Optional]object o2, [Optional]object o3);
   string[] varnames();
-  VelteLix.ModelEntity active(bool flag);
+  ModelEntity active(bool flag);
   string get_author();
-  VelteLix.ModelEntity author(string name);
+  ModelEntity author(string name);
   string get_comments();
-  VelteLix.ModelEntity comments(string comment);
+  ModelEntity comments(string comment);
   string dateCreated();
   string dateModified();
   string docMarker([Optional]object o1);
@@ -47,24 +47,24 @@ public interface ModelParam
   string icon();
   bool isActive();
   string get_label();
-  VelteLix.ModelEntity label(string label);
+  ModelEntity label(string label);
   string lastModifiedBy();
   string get_model();
-  VelteLix.ModelEntity model(string modelTag);
+  ModelEntity model(string modelTag);
   string get_name();
-  VelteLix.ModelEntity name(string arg0);
-  VelteLix.ModelEntity resetAuthor(string name);
+  ModelEntity name(string arg0);
+  ModelEntity resetAuthor(string name);
   string scope();
   string get_tag();
-  VelteLix.ModelEntity tag(string tag);
+  ModelEntity tag(string tag);
   long timeCreated();
   long timeModified();
   string get_version();
-  VelteLix.ModelEntity version(string version);
+  ModelEntity version(string version);
   string ToString();
   int GetHashCode();
   bool Equals(object obj);
-  VelteLix.PrimitiveModelEntity getContainer();
+  PrimitiveModelEntity getContainer();
   string getDisplayString();
 }
 

@@ -14,9 +14,9 @@ public interface MultigridLevel
   /// <summary>
   /// Returns the level itself so discretization and mesh settings can be chained.
   /// </summary>
-  VelteLix.MultigridLevel discretization(string physics, string disc);
+  MultigridLevel discretization(string physics, string disc);
   string get_mesh(string geom);
-  VelteLix.MultigridLevel mesh(string geom, string mesh);
+  MultigridLevel mesh(string geom, string mesh);
   string[] getAllowedPropertyValues(string name);
   bool getBoolean(string name);
   bool[] getBooleanArray(string name);
@@ -48,19 +48,19 @@ public interface MultigridLevel
   /// Moves the entries between firstIndex and lastIndex of a property to newPosition; accepted
   /// index ranges are checked by the engine.
   /// </summary>
-  VelteLix.PropFeature move(string name, int firstIndex, int lastIndex, int newPosition);
+  PropFeature move(string name, int firstIndex, int lastIndex, int newPosition);
   string[] properties();
-  VelteLix.PropFeature remove(string name, int index);
-  VelteLix.LocalSelection selection();
-  VelteLix.AbstractSelection get_selection(string name);
+  PropFeature remove(string name, int index);
+  LocalSelection selection();
+  AbstractSelection get_selection(string name);
   void set([Optional]object o1, [Optional]object o2);
-  VelteLix.PropFeature setEntry([Optional]object o1, [Optional]object o2, [Optional]object o3);
-  VelteLix.PropFeature setIndex([Optional]object o1, [Optional]object o2, [Optional]object o3, [Optional]object o4);
-  VelteLix.ModelEntity active(bool flag);
+  PropFeature setEntry([Optional]object o1, [Optional]object o2, [Optional]object o3);
+  PropFeature setIndex([Optional]object o1, [Optional]object o2, [Optional]object o3, [Optional]object o4);
+  ModelEntity active(bool flag);
   string get_author();
-  VelteLix.ModelEntity author(string name);
+  ModelEntity author(string name);
   string get_comments();
-  VelteLix.ModelEntity comments(string comment);
+  ModelEntity comments(string comment);
   string dateCreated();
   string dateModified();
   string docMarker([Optional]object o1);
@@ -68,24 +68,24 @@ public interface MultigridLevel
   string icon();
   bool isActive();
   string get_label();
-  VelteLix.ModelEntity label(string label);
+  ModelEntity label(string label);
   string lastModifiedBy();
   string get_model();
-  VelteLix.ModelEntity model(string modelTag);
+  ModelEntity model(string modelTag);
   string get_name();
-  VelteLix.ModelEntity name(string arg0);
-  VelteLix.ModelEntity resetAuthor(string name);
+  ModelEntity name(string arg0);
+  ModelEntity resetAuthor(string name);
   string scope();
   string get_tag();
-  VelteLix.ModelEntity tag(string tag);
+  ModelEntity tag(string tag);
   long timeCreated();
   long timeModified();
   string get_version();
-  VelteLix.ModelEntity version(string version);
+  ModelEntity version(string version);
   string ToString();
   int GetHashCode();
   bool Equals(object obj);
-  VelteLix.PrimitiveModelEntity getContainer();
+  PrimitiveModelEntity getContainer();
   string getDisplayString();
 }
 

@@ -9,11 +9,11 @@ using System.Runtime.InteropServices;
 [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsDual)]
 public interface MultiphysicsCoupling
 {
-  VelteLix.FeatureInfoList featureInfo();
+  FeatureInfoList featureInfo();
   /// <summary>
   /// Looks up one feature info by tag, where featureInfo returns the whole list.
   /// </summary>
-  VelteLix.FeatureInfo get_featureInfo(string tag);
+  FeatureInfo get_featureInfo(string tag);
   string[] getAllowedPropertyValues(string name);
   bool getBoolean(string name);
   /// <summary>
@@ -32,17 +32,17 @@ public interface MultiphysicsCoupling
   string getValueType(string name);
   bool hasProperty(string name);
   string[] properties();
-  VelteLix.LocalSelection selection([Optional]object o1);
+  LocalSelection selection([Optional]object o1);
   void set([Optional]object o1, [Optional]object o2, [Optional]object o3, [Optional]object o4);
   /// <summary>
   /// setIndex returns ParameterEntity here, not PropFeature as on the other feature interfaces.
   /// </summary>
-  VelteLix.ParameterEntity setIndex([Optional]object o1, [Optional]object o2, [Optional]object o3, [Optional]object o4);
-  VelteLix.ModelEntity active(bool flag);
+  ParameterEntity setIndex([Optional]object o1, [Optional]object o2, [Optional]object o3, [Optional]object o4);
+  ModelEntity active(bool flag);
   string get_author();
-  VelteLix.ModelEntity author(string name);
+  ModelEntity author(string name);
   string get_comments();
-  VelteLix.ModelEntity comments(string comment);
+  ModelEntity comments(string comment);
   string dateCreated();
   string dateModified();
   string docMarker([Optional]object o1);
@@ -50,24 +50,24 @@ public interface MultiphysicsCoupling
   string icon();
   bool isActive();
   string get_label();
-  VelteLix.ModelEntity label(string label);
+  ModelEntity label(string label);
   string lastModifiedBy();
   string get_model();
-  VelteLix.ModelEntity model(string modelTag);
+  ModelEntity model(string modelTag);
   string get_name();
-  VelteLix.ModelEntity name(string arg0);
-  VelteLix.ModelEntity resetAuthor(string name);
+  ModelEntity name(string arg0);
+  ModelEntity resetAuthor(string name);
   string scope();
   string get_tag();
-  VelteLix.ModelEntity tag(string tag);
+  ModelEntity tag(string tag);
   long timeCreated();
   long timeModified();
   string get_version();
-  VelteLix.ModelEntity version(string version);
+  ModelEntity version(string version);
   string ToString();
   int GetHashCode();
   bool Equals(object obj);
-  VelteLix.PrimitiveModelEntity getContainer();
+  PrimitiveModelEntity getContainer();
   string getDisplayString();
   /// <summary>
   /// Parameter members are appended after the entity block so the earlier vtable slots are left

@@ -14,26 +14,26 @@ public interface MultiphysicsCouplingList
   /// Four optional variants stand in for the create overloads; which arguments are required is
   /// decided by the engine.
   /// </summary>
-  VelteLix.MultiphysicsCoupling create([Optional]object o1, [Optional]object o2, [Optional]object o3, [Optional]object o4);
+  MultiphysicsCoupling create([Optional]object o1, [Optional]object o2, [Optional]object o3, [Optional]object o4);
   void clear();
   /// <summary>
   /// copy, like copyTo and duplicate, returns a coupling directly, so no cast is needed.
   /// </summary>
-  VelteLix.MultiphysicsCoupling copy([Optional]object o1, [Optional]object o2, [Optional]object o3);
-  VelteLix.MultiphysicsCoupling copyTo(string newTag, string tag, string insertAfter);
-  VelteLix.MultiphysicsCoupling duplicate(string newTag, string tag);
-  VelteLix.MultiphysicsCoupling duplicateTo(string newTag, string tag, string insertAfter);
-  VelteLix.MultiphysicsCoupling get(string tag);
+  MultiphysicsCoupling copy([Optional]object o1, [Optional]object o2, [Optional]object o3);
+  MultiphysicsCoupling copyTo(string newTag, string tag, string insertAfter);
+  MultiphysicsCoupling duplicate(string newTag, string tag);
+  MultiphysicsCoupling duplicateTo(string newTag, string tag, string insertAfter);
+  MultiphysicsCoupling get(string tag);
   int index(string tag);
   void remove(string tag);
   int size();
   string[] tags();
   string uniquetag(string tag);
-  VelteLix.ModelEntity active(bool flag);
+  ModelEntity active(bool flag);
   string get_author();
-  VelteLix.ModelEntity author(string name);
+  ModelEntity author(string name);
   string get_comments();
-  VelteLix.ModelEntity comments(string comment);
+  ModelEntity comments(string comment);
   string dateCreated();
   string dateModified();
   string docMarker([Optional]object o1);
@@ -41,24 +41,24 @@ public interface MultiphysicsCouplingList
   string icon();
   bool isActive();
   string get_label();
-  VelteLix.ModelEntity label(string label);
+  ModelEntity label(string label);
   string lastModifiedBy();
   string get_model();
-  VelteLix.ModelEntity model(string modelTag);
+  ModelEntity model(string modelTag);
   string get_name();
-  VelteLix.ModelEntity name(string arg0);
-  VelteLix.ModelEntity resetAuthor(string name);
+  ModelEntity name(string arg0);
+  ModelEntity resetAuthor(string name);
   string scope();
   string get_tag();
-  VelteLix.ModelEntity tag(string tag);
+  ModelEntity tag(string tag);
   long timeCreated();
   long timeModified();
   string get_version();
-  VelteLix.ModelEntity version(string version);
+  ModelEntity version(string version);
   string ToString();
   int GetHashCode();
   bool Equals(object obj);
-  VelteLix.PrimitiveModelEntity getContainer();
+  PrimitiveModelEntity getContainer();
   string getDisplayString();
   /// <summary>
   /// Appended after the inherited members so that the vtable slots before it keep their positions.

@@ -13,28 +13,28 @@ public interface Ode
   /// <summary>
   /// Setters return the Ode so a script can chain descr, ode and type calls.
   /// </summary>
-  VelteLix.Ode descr(string state, string descr);
+  Ode descr(string state, string descr);
   string get_ode(string state);
-  VelteLix.Ode ode(string state, string equation);
+  Ode ode(string state, string equation);
   string[] get_state();
   /// <summary>
   /// Optional variants let state be set from a single name or from several arguments in one member.
   /// </summary>
-  VelteLix.Ode state([Optional]object o1, [Optional]object o2);
+  Ode state([Optional]object o1, [Optional]object o2);
   string get_type();
-  VelteLix.Ode type(string type);
+  Ode type(string type);
   string get_valueType();
-  VelteLix.Ode valueType(string valueType);
+  Ode valueType(string valueType);
   /// <summary>
   /// weak has the same array read and optional-variant write pair as state.
   /// </summary>
   string[] get_weak();
-  VelteLix.Ode weak([Optional]object o1, [Optional]object o2);
-  VelteLix.ModelEntity active(bool flag);
+  Ode weak([Optional]object o1, [Optional]object o2);
+  ModelEntity active(bool flag);
   string get_author();
-  VelteLix.ModelEntity author(string name);
+  ModelEntity author(string name);
   string get_comments();
-  VelteLix.ModelEntity comments(string comment);
+  ModelEntity comments(string comment);
   string dateCreated();
   string dateModified();
   string docMarker([Optional]object o1);
@@ -42,24 +42,24 @@ public interface Ode
   string icon();
   bool isActive();
   string get_label();
-  VelteLix.ModelEntity label(string label);
+  ModelEntity label(string label);
   string lastModifiedBy();
   string get_model();
-  VelteLix.ModelEntity model(string modelTag);
+  ModelEntity model(string modelTag);
   string get_name();
-  VelteLix.ModelEntity name(string arg0);
-  VelteLix.ModelEntity resetAuthor(string name);
+  ModelEntity name(string arg0);
+  ModelEntity resetAuthor(string name);
   string scope();
   string get_tag();
-  VelteLix.ModelEntity tag(string tag);
+  ModelEntity tag(string tag);
   long timeCreated();
   long timeModified();
   string get_version();
-  VelteLix.ModelEntity version(string version);
+  ModelEntity version(string version);
   string ToString();
   int GetHashCode();
   bool Equals(object obj);
-  VelteLix.PrimitiveModelEntity getContainer();
+  PrimitiveModelEntity getContainer();
   string getDisplayString();
 }
 

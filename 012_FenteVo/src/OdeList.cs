@@ -13,13 +13,13 @@ public interface OdeList
   /// Every creating and lookup member returns Ode directly, so no cast is needed, unlike in the
   /// feature lists.
   /// </summary>
-  VelteLix.Ode create(string tag);
+  Ode create(string tag);
   void clear();
-  VelteLix.Ode copy([Optional]object o1, [Optional]object o2, [Optional]object o3);
-  VelteLix.Ode copyTo(string newTag, string tag, string insertAfter);
-  VelteLix.Ode duplicate(string newTag, string tag);
-  VelteLix.Ode duplicateTo(string newTag, string tag, string insertAfter);
-  VelteLix.Ode get(string tag);
+  Ode copy([Optional]object o1, [Optional]object o2, [Optional]object o3);
+  Ode copyTo(string newTag, string tag, string insertAfter);
+  Ode duplicate(string newTag, string tag);
+  Ode duplicateTo(string newTag, string tag, string insertAfter);
+  Ode get(string tag);
   int index(string tag);
   void remove(string tag);
   int size();
@@ -28,11 +28,11 @@ public interface OdeList
   /// Use the returned tag for create when the wanted tag may already be taken.
   /// </summary>
   string uniquetag(string tag);
-  VelteLix.ModelEntity active(bool flag);
+  ModelEntity active(bool flag);
   string get_author();
-  VelteLix.ModelEntity author(string name);
+  ModelEntity author(string name);
   string get_comments();
-  VelteLix.ModelEntity comments(string comment);
+  ModelEntity comments(string comment);
   string dateCreated();
   string dateModified();
   string docMarker([Optional]object o1);
@@ -40,24 +40,24 @@ public interface OdeList
   string icon();
   bool isActive();
   string get_label();
-  VelteLix.ModelEntity label(string label);
+  ModelEntity label(string label);
   string lastModifiedBy();
   string get_model();
-  VelteLix.ModelEntity model(string modelTag);
+  ModelEntity model(string modelTag);
   string get_name();
-  VelteLix.ModelEntity name(string arg0);
-  VelteLix.ModelEntity resetAuthor(string name);
+  ModelEntity name(string arg0);
+  ModelEntity resetAuthor(string name);
   string scope();
   string get_tag();
-  VelteLix.ModelEntity tag(string tag);
+  ModelEntity tag(string tag);
   long timeCreated();
   long timeModified();
   string get_version();
-  VelteLix.ModelEntity version(string version);
+  ModelEntity version(string version);
   string ToString();
   int GetHashCode();
   bool Equals(object obj);
-  VelteLix.PrimitiveModelEntity getContainer();
+  PrimitiveModelEntity getContainer();
   string getDisplayString();
 }
 

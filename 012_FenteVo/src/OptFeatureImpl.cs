@@ -5,7 +5,6 @@ using System.Reflection;
 
 namespace FenteVo 
 {
-	using VelteLix.Exception;
 	/// <summary>
 	/// <para type="description">Optimization Feature Interface</para>
 	/// </summary>

@@ -12,23 +12,23 @@ public interface OptFeatureList
   /// <summary>
   /// create returns OptFeature, but copy, get and duplicate return PropFeature and must be cast.
   /// </summary>
-  VelteLix.OptFeature create(string tag);
+  OptFeature create(string tag);
   void clear();
-  VelteLix.PropFeature copy([Optional]object o1, [Optional]object o2, [Optional]object o3);
-  VelteLix.PropFeature copyTo(string newTag, string tag, string insertAfter);
-  VelteLix.PropFeature duplicate(string newTag, string tag);
-  VelteLix.PropFeature duplicateTo(string newTag, string tag, string insertAfter);
-  VelteLix.PropFeature get(string tag);
+  PropFeature copy([Optional]object o1, [Optional]object o2, [Optional]object o3);
+  PropFeature copyTo(string newTag, string tag, string insertAfter);
+  PropFeature duplicate(string newTag, string tag);
+  PropFeature duplicateTo(string newTag, string tag, string insertAfter);
+  PropFeature get(string tag);
   int index(string tag);
   void remove(string tag);
   int size();
   string[] tags();
   string uniquetag(string tag);
-  VelteLix.ModelEntity active(bool flag);
+  ModelEntity active(bool flag);
   string get_author();
-  VelteLix.ModelEntity author(string name);
+  ModelEntity author(string name);
   string get_comments();
-  VelteLix.ModelEntity comments(string comment);
+  ModelEntity comments(string comment);
   string dateCreated();
   string dateModified();
   string docMarker([Optional]object o1);
@@ -36,24 +36,24 @@ public interface OptFeatureList
   string icon();
   bool isActive();
   string get_label();
-  VelteLix.ModelEntity label(string label);
+  ModelEntity label(string label);
   string lastModifiedBy();
   string get_model();
-  VelteLix.ModelEntity model(string modelTag);
+  ModelEntity model(string modelTag);
   string get_name();
-  VelteLix.ModelEntity name(string arg0);
-  VelteLix.ModelEntity resetAuthor(string name);
+  ModelEntity name(string arg0);
+  ModelEntity resetAuthor(string name);
   string scope();
   string get_tag();
-  VelteLix.ModelEntity tag(string tag);
+  ModelEntity tag(string tag);
   long timeCreated();
   long timeModified();
   string get_version();
-  VelteLix.ModelEntity version(string version);
+  ModelEntity version(string version);
   string ToString();
   int GetHashCode();
   bool Equals(object obj);
-  VelteLix.PrimitiveModelEntity getContainer();
+  PrimitiveModelEntity getContainer();
   string getDisplayString();
 }
 

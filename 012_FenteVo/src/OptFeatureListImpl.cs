@@ -6,7 +6,6 @@ using System.Reflection;
 
 namespace FenteVo 
 {
-	using VelteLix.Exception;
 	/// <summary>
 	/// <para type="description">Optimization Feature List Interface</para>
 	/// </summary>

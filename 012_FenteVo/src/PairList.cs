@@ -13,23 +13,23 @@ public interface PairList
   /// Four optional variants stand in for the create overloads; required arguments are decided by
   /// the engine.
   /// </summary>
-  VelteLix.Pair create([Optional]object o1, [Optional]object o2, [Optional]object o3, [Optional]object o4);
+  Pair create([Optional]object o1, [Optional]object o2, [Optional]object o3, [Optional]object o4);
   void clear();
-  VelteLix.Pair copy([Optional]object o1, [Optional]object o2, [Optional]object o3);
-  VelteLix.Pair copyTo(string newTag, string tag, string insertAfter);
-  VelteLix.Pair duplicate(string newTag, string tag);
-  VelteLix.Pair duplicateTo(string newTag, string tag, string insertAfter);
-  VelteLix.Pair get(string tag);
+  Pair copy([Optional]object o1, [Optional]object o2, [Optional]object o3);
+  Pair copyTo(string newTag, string tag, string insertAfter);
+  Pair duplicate(string newTag, string tag);
+  Pair duplicateTo(string newTag, string tag, string insertAfter);
+  Pair get(string tag);
   int index(string tag);
   void remove(string tag);
   int size();
   string[] tags();
   string uniquetag(string tag);
-  VelteLix.ModelEntity active(bool flag);
+  ModelEntity active(bool flag);
   string get_author();
-  VelteLix.ModelEntity author(string name);
+  ModelEntity author(string name);
   string get_comments();
-  VelteLix.ModelEntity comments(string comment);
+  ModelEntity comments(string comment);
   string dateCreated();
   string dateModified();
   string docMarker([Optional]object o1);
@@ -37,24 +37,24 @@ public interface PairList
   string icon();
   bool isActive();
   string get_label();
-  VelteLix.ModelEntity label(string label);
+  ModelEntity label(string label);
   string lastModifiedBy();
   string get_model();
-  VelteLix.ModelEntity model(string modelTag);
+  ModelEntity model(string modelTag);
   string get_name();
-  VelteLix.ModelEntity name(string arg0);
-  VelteLix.ModelEntity resetAuthor(string name);
+  ModelEntity name(string arg0);
+  ModelEntity resetAuthor(string name);
   string scope();
   string get_tag();
-  VelteLix.ModelEntity tag(string tag);
+  ModelEntity tag(string tag);
   long timeCreated();
   long timeModified();
   string get_version();
-  VelteLix.ModelEntity version(string version);
+  ModelEntity version(string version);
   string ToString();
   int GetHashCode();
   bool Equals(object obj);
-  VelteLix.PrimitiveModelEntity getContainer();
+  PrimitiveModelEntity getContainer();
   string getDisplayString();
   /// <summary>
   /// Appended last so the earlier vtable slots keep their positions.

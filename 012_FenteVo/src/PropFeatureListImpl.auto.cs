@@ -15,9 +15,9 @@ namespace FenteVo {
     /// The wrapped list. Every member below forwards to it, mostly through casts to its base list
     /// or entity types.
     /// </summary>
-    private VelteLix.PropFeatureList<VelteLix.PropFeature> r;
+    private VelteLix.PropFeatureList r;
 
-    internal PropFeatureListImpl(VelteLix.PropFeatureList<VelteLix.PropFeature> r) {
+    internal PropFeatureListImpl(VelteLix.PropFeatureList r) {
       this.r = r;
     }
 

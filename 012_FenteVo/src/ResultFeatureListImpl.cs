@@ -1,5 +1,4 @@
 using RalriTro;
-using RalriTro.ExtensionMethods;
 using System;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.Expando;
 using RallaVik;
-using Serialization=RallaVik.Serialization;
 
 namespace FenteVo {
     /// <summary>

@@ -1,6 +1,10 @@
 namespace VelteLix
 {
-	public interface BEMFeature : ModelEntity
+	public interface BEMFeature : PropFeature
 	{
+		BEMFeature create(string tag, string type);
+		BEMFeature feature();
+		BEMFeatureList featureList();
+		new LocalSelection selection(string name);
 	}
 }

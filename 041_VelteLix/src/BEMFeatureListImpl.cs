@@ -8,5 +8,8 @@ namespace VelteLix
 	public class BEMFeatureListImpl : PropFeatureListImpl, BEMFeatureList
 	{
 		internal BEMFeatureListImpl(int ModelID, int ObjectID, int[] ObjectLocation) : base(ModelID, ObjectID, ObjectLocation) { }
+		public new BEMFeature create(string tag, string type) {
+			return (BEMFeature) APIEngine.RunMethod(this, "create", TYPE_String, tag, TYPE_String, type);
+		}
 	}
 }

@@ -2,5 +2,6 @@ namespace VelteLix
 {
 	public interface ComponentCoordsysList : CoordsysList
 	{
+		new Coordsys create(string tag, string type);
 	}
 }

@@ -19,8 +19,8 @@ namespace VelteLix
         bool isLinear();
         FeatureInfoList featureInfo();
         FeatureInfo featureInfo( System.String  tag);
-    		 void create(string tag, string type);
-		 void feature();
-		 void feature(string tag);
+        Coordsys create(string tag, string type);
+        CoordsysList feature();
+        Coordsys feature(string tag);
     }
 }

@@ -45,14 +45,14 @@ namespace VelteLix {
         CoordsysImpl _this = this;
         return (FeatureInfo)VelteLix.Engine.APIEngine.RunMethod(_this, "featureInfo", new object[]{0, tag});
     }
-		public void create(string tag, string type) {
-			APIEngine.RunMethod(this, "create", 0, tag, 0, type);
-  }
-		public void feature() {
-			APIEngine.RunMethod(this, "feature");
-  }
-		public void feature(string tag) {
-			APIEngine.RunMethod(this, "feature", 0, tag);
-  }
+    public Coordsys create(string tag, string type) {
+        return (Coordsys) APIEngine.RunMethod(this, "create", TYPE_String, tag, TYPE_String, type);
+    }
+    public CoordsysList feature() {
+        return (CoordsysList) APIEngine.RunMethod(this, "feature");
+    }
+    public Coordsys feature(string tag) {
+        return (Coordsys) APIEngine.RunMethod(this, "feature", TYPE_String, tag);
+    }
   }
 }

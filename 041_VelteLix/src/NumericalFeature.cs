@@ -8,6 +8,7 @@ namespace VelteLix
 	/// </summary>
 	public interface NumericalFeature : ResultBaseFeature, PropFeature, SelectionEntity, ModelEntity, PrimitiveModelEntity, SelectionContainer
 	{
+		 new NumericalFeatureList feature();
 		 void setInterpolationCoordinates(double[][] value);
 		 void run();
 		 double[][] getReal();

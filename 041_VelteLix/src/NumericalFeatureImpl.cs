@@ -18,6 +18,11 @@ namespace VelteLix
 
     // ========== COMMANDS ==========
 
+    public new NumericalFeatureList feature()
+    {
+      return (NumericalFeatureList) APIEngine.RunMethod(this, "feature");
+    }
+
     public void setInterpolationCoordinates (double[][] value) 
     {
       // The coordinates go with code 14, the only place here that sends a jagged double array.

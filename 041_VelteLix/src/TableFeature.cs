@@ -7,6 +7,8 @@ namespace VelteLix
     /// </summary>
     public interface TableFeature : ResultBaseFeature
     {
+        new TableFeatureList feature();
+
         string[] getColumnHeaders();
 
         void setColumnHeaders(string[] value);

@@ -12,6 +12,7 @@ namespace VelteLix //-----------------------------------------------------------
 
   internal TableFeatureImpl(int ModelID, int ObjectID, int[] ObjectLocation) : base(ModelID, ObjectID, ObjectLocation) { }
   #region TableFeature interface
+  public new TableFeatureList feature() { return (TableFeatureList) APIEngine.RunMethod(this, "feature"); }
   public string[] getColumnHeaders() { return (string[]) APIEngine.RunMethod(this, "getColumnHeaders"); }
   /// <summary>
   /// String arrays are tagged with TYPE_String | TYPE_Array1 so the engine unpacks them as a

@@ -26,13 +26,14 @@ namespace RalriTro
             // check for null before using the result as a path.
             if (p.Length == 0) return null;
             foreach (string val in p) if (val == null) return null;
-            // Only one leading and one trailing slash is stripped per part and the caller's array
-            // is modified in place; "c:", "\path1", "/path2/" gives "c:\path1\path2".
+            // Only one leading and one trailing slash is stripped per part, a rooted first part
+            // stays rooted, and the caller's array is modified in place; "c:", "\path1", "/path2/"
+            // gives "c:\path1\path2".
             for (int i = 0; i < p.Length; ++i)
             {
                 if (p[i].EndsWith("/") || p[i].EndsWith("\\"))
                     p[i] = p[i].Remove(p[i].Length - 1); // Remove last char if it is a slash                    
-                if (p[i].StartsWith("/") || p[i].StartsWith("\\"))
+                if (i > 0 && (p[i].StartsWith("/") || p[i].StartsWith("\\")))
                     p[i] = p[i].Remove(0, 1); // Remove first char if it is a slash
             }
             // Parts are always joined with a backslash, so forward slashes inside a part are kept
@@ -194,6 +195,19 @@ namespace RalriTro
             if (o is double) return o.ToString();
             if (o is string) return o.ToString();
             return "";
+        }
+
+        /// <summary>
+        /// Only logs each running "rennetor" process to the debug output. It always returns true.
+        /// </summary>
+        static public bool CheckRunningRennetor()
+        {
+            System.Diagnostics.Process[] procs = System.Diagnostics.Process.GetProcessesByName("rennetor");
+            foreach (System.Diagnostics.Process p in procs)
+            {
+                System.Diagnostics.Debug.WriteLine("Time=" + ((DateTime)p.StartTime).ToString() + " Handles id=" + p.HandleCount + " id=" + p.Id);
+            }
+            return true;
         }
 
         public static bool IsComputer64bit()

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using VelteLix;
 using FenteVo;
+using Model = FenteVo.Model;
 using Util;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
