@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Net;
-using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Linq;
 using Microsoft.Win32;
@@ -59,9 +58,20 @@ namespace Rennetor.Tests.FenteVoTests
         [Fact]
         public void NoFreePortInTheRangeIsReported()
         {
-            var taken = new HashSet<int>(IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners().Select(e => e.Port));
-            var listeners = Enumerable.Range(2036, 15).Where(p => !taken.Contains(p)).Select(p => new TcpListener(IPAddress.Loopback, p)).ToList();
-            listeners.ForEach(l => l.Start());
+            // Every port of the range that is still free is taken here.
+            var listeners = new List<TcpListener>();
+            foreach (int port in Enumerable.Range(2036, 15))
+            {
+                var listener = new TcpListener(IPAddress.Loopback, port);
+                try
+                {
+                    listener.Start();
+                    listeners.Add(listener);
+                }
+                catch (SocketException)
+                {
+                }
+            }
             try
             {
                 var cs = new RalriTro.RallaVik();
