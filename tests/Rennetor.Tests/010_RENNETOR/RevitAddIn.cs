@@ -24,6 +24,9 @@ namespace Rennetor.Tests.RevitAddIn
                 Project = SampleProject.Build(document);
                 Program.ChooseSynchronizationSettings(Project);
                 Host.Application.SaveDocumentAs(document, Path.Combine(Host.WorkFolder, "Project1.rvt"));
+                // The host idles after the save, as before any solver call: the add-in's idle pass
+                // changes the document, so its active document follows the saved path.
+                Host.PumpWhile(() => false);
             }
         }
 
