@@ -7,6 +7,7 @@
 //   InventorHost parameters [name ...]        the Parameters button; ticks the names, presses Done
 //   InventorHost selections                   the Selections button on a face and an edge
 //   InventorHost bridge <operation> [args] [+ <operation> [args] ...]
+//   InventorHost onewindow load|desktop|files|callbacks|preferences [tag ...]   the One Window add-in (OneWindow.cs)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -15,6 +16,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Inventor;
 using Rennetor.Bidirectional.Base;
+using File = System.IO.File;
 
 namespace InventorHost
 {
@@ -28,12 +30,12 @@ namespace InventorHost
         {
             if (args.Length == 0)
             {
-                Console.WriteLine("usage: InventorHost activate | parameters [name ...] | selections | bridge <operation> [args] [+ ...]");
+                Console.WriteLine("usage: InventorHost activate | parameters [name ...] | selections | bridge <operation> [args] [+ ...] | onewindow <job> [tag ...]");
                 return 1;
             }
             string workDir = Path.Combine(Path.GetTempPath(), "InventorHost");
             Directory.CreateDirectory(workDir);
-            var host = new Host(workDir);
+            Host host = args[0] == "onewindow" ? new OneWindowHost(workDir) : new Host(workDir);
             host.Start();
             switch (args[0])
             {
@@ -41,6 +43,7 @@ namespace InventorHost
                 case "parameters": host.RunParametersButton(args.Skip(1).ToArray()); break;
                 case "selections": host.RunSelectionsButton(); break;
                 case "bridge": host.RunBridge(args.Skip(1).ToArray()); break;
+                case "onewindow": ((OneWindowHost)host).Run(args.Skip(1).ToArray()); break;
                 default: Console.WriteLine("unknown command " + args[0]); return 1;
             }
             host.Stop();
@@ -66,16 +69,16 @@ namespace InventorHost
         public string PartFile { get { return Path.Combine(_workDir, "Bracket.ipt"); } }
 
         /// <summary>
-        /// Registers the add-in (and an older One Window add-in) as their manifests would, activates
+        /// Registers the add-in (and the One Window add-in, not activated) as their manifests would, activates
         /// it, and builds and saves the part.
         /// </summary>
         public void Start()
         {
             Application = new Inventor.Application();
-            CloseMessageBoxes();
+            AnswerDialogs();
             string binDir = Path.GetDirectoryName(typeof(Host).Assembly.Location);
-            Application.ApplicationAddIns.Add("{B2E0C4A1-6F3D-4E55-9C7A-2D4F1E8B9A01}", "One Window for Inventor",
-                Path.Combine(binDir, "Util.dll"), "Rennetor.InventorOneWindowAddIn.OneWindowAddin");
+            Application.ApplicationAddIns.Add(OneWindowHost.OneWindowClientId, "One Window for Inventor - RENNETOR",
+                Path.Combine(binDir, "Rennetor.InventorOneWindowAddIn.dll"), "Rennetor.InventorOneWindowAddIn.OneWindowAddInServer");
             AddIn = Application.ApplicationAddIns.Add(Program.ClientId, "RENNETOR LiveLink for Inventor",
                 Path.Combine(binDir, "cslivelinkinv.dll"), Program.AddInClass);
             AddIn.Activate();
@@ -98,7 +101,7 @@ namespace InventorHost
         /// <summary>
         /// Answers the add-in's message boxes as the user would: shows their text and presses OK.
         /// </summary>
-        private static void CloseMessageBoxes()
+        protected virtual void AnswerDialogs()
         {
             var timer = new Timer { Interval = 100 };
             timer.Tick += (sender, e) =>

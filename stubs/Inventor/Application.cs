@@ -14,7 +14,8 @@ namespace Inventor
         internal readonly List<T> Items = new List<T>();
         public int Count { get { return Items.Count; } }
         public T this[int index] { get { return Items[index - 1]; } }
-        public IEnumerator GetEnumerator() { return Items.GetEnumerator(); }
+        /// <summary>Over a copy, so an item can be deleted while the list is gone through.</summary>
+        public IEnumerator GetEnumerator() { return Items.ToList().GetEnumerator(); }
     }
 
     public interface ApplicationAddInServer
@@ -31,18 +32,17 @@ namespace Inventor
         public Application Application { get; private set; }
     }
 
-    public class UIEnvironment
-    {
-        public string InternalName { get; set; }
-    }
-
     public class Application
     {
         public Application()
         {
             Documents = new Documents(this);
+            CommandManager = new CommandManager(this);
             ApplicationAddIns = new ApplicationAddIns(this);
-            ActiveEnvironment = new UIEnvironment { InternalName = "PMxPartEnvironment" };
+            TransientBRep = new TransientBRep(this);
+            // The translators Inventor ships: SAT, Parasolid binary and Parasolid text.
+            foreach (string clientId in new[] { "{89162634-02B6-11D5-8E80-0010B541CD80}", "{A8F8F8E5-BBAB-4F74-8B1B-AC011251F8AC}", "{8F9D3571-3CB8-42F7-8AFF-2DB2779C8465}" })
+                ApplicationAddIns.AddTranslator(clientId);
         }
 
         public _Document ActiveDocument { get { return Documents.Active; } }
@@ -51,11 +51,26 @@ namespace Inventor
         public ApplicationEvents ApplicationEvents { get; } = new ApplicationEvents();
         public FileUIEvents FileUIEvents { get; } = new FileUIEvents();
         public UserInterfaceManager UserInterfaceManager { get; } = new UserInterfaceManager();
-        public CommandManager CommandManager { get; } = new CommandManager();
+        public CommandManager CommandManager { get; private set; }
         public TransactionManager TransactionManager { get; } = new TransactionManager();
         public TransientObjects TransientObjects { get; } = new TransientObjects();
         public FileManager FileManager { get; } = new FileManager();
-        public UIEnvironment ActiveEnvironment { get; set; }
+        public Environment ActiveEnvironment { get { return UserInterfaceManager.ActiveEnvironment; } }
+        public TransientGeometry TransientGeometry { get; } = new TransientGeometry();
+        public TransientBRep TransientBRep { get; private set; }
+        /// <summary>The active document's view.</summary>
+        public View ActiveView { get { return Documents.Active == null ? null : Documents.Active.Views[1]; } }
+        public int Left { get; set; }
+        public int Top { get; set; }
+        public int Width { get; set; } = 1600;
+        public int Height { get; set; } = 1000;
+        /// <summary>The status bar's progress bar, when one was made.</summary>
+        public ProgressBar ProgressBar { get; private set; }
+
+        public ProgressBar CreateProgressBar(bool displayInStatusBar, int numberOfSteps, string title, bool allowCancel = false, int hwnd = 0)
+        {
+            return ProgressBar = new ProgressBar(numberOfSteps, title);
+        }
         public string LanguageCode { get; set; } = "en-US";
         public int MainFrameHWND { get; set; }
         public string StatusBarText { get; set; } = "Ready";
@@ -99,11 +114,16 @@ namespace Inventor
         }
 
         public ApplicationAddIn get_ItemById(string clientId) { return Items.First(a => a.ClientId == clientId); }
+
+        internal void AddTranslator(string clientId)
+        {
+            Items.Add(new TranslatorAddIn(_application) { ClientId = clientId, DisplayName = "Translator " + clientId });
+        }
     }
 
     public class ApplicationAddIn
     {
-        private readonly Application _application;
+        internal readonly Application _application;
         internal ApplicationAddIn(Application application) { _application = application; }
 
         public string ClientId { get; internal set; }
@@ -113,13 +133,21 @@ namespace Inventor
         public bool LoadAutomatically { get; set; }
         public bool Activated { get; private set; }
         public ApplicationAddInServer Server { get; private set; }
-        public object Automation { get { return Activated ? Server.Automation : null; } }
+        public object Automation { get { return Activated && Server != null ? Server.Automation : null; } }
 
-        /// <summary>Loads the add-in's assembly, creates its server class and activates it.</summary>
+        /// <summary>
+        /// Loads the add-in's assembly, creates its server class and activates it; an add-in of
+        /// the application itself (a translator) has no assembly.
+        /// </summary>
         public void Activate()
         {
             if (Activated)
                 return;
+            if (Location == null)
+            {
+                Activated = true;
+                return;
+            }
             if (Server == null)
                 Server = (ApplicationAddInServer)Activator.CreateInstance(Assembly.LoadFrom(Location).GetType(ClassName, true));
             Server.Activate(new ApplicationAddInSite(_application), true);
@@ -131,12 +159,15 @@ namespace Inventor
             if (!Activated)
                 return;
             Activated = false;
-            Server.Deactivate();
+            if (Server != null)
+                Server.Deactivate();
         }
     }
 
-    public delegate void DocumentOpenEventHandler(Document DocumentObject, string FullDocumentName, EventTimingEnum BeforeOrAfter, NameValueMap Context, out HandlingCodeEnum HandlingCode);
-    public delegate void DocumentEventHandler(Document DocumentObject, EventTimingEnum BeforeOrAfter, NameValueMap Context, out HandlingCodeEnum HandlingCode);
+    public delegate void DocumentOpenEventHandler(_Document DocumentObject, string FullDocumentName, EventTimingEnum BeforeOrAfter, NameValueMap Context, out HandlingCodeEnum HandlingCode);
+    public delegate void DocumentEventHandler(_Document DocumentObject, EventTimingEnum BeforeOrAfter, NameValueMap Context, out HandlingCodeEnum HandlingCode);
+    public delegate void ApplicationEventHandler(EventTimingEnum BeforeOrAfter, NameValueMap Context, out HandlingCodeEnum HandlingCode);
+    public delegate void ViewEventHandler(View ViewObject, EventTimingEnum BeforeOrAfter, NameValueMap Context, out HandlingCodeEnum HandlingCode);
 
     public class ApplicationEvents
     {
@@ -145,41 +176,76 @@ namespace Inventor
         public event DocumentEventHandler OnNewDocument;
         public event DocumentEventHandler OnSaveDocument;
         public event DocumentEventHandler OnActivateDocument;
+        public event ApplicationEventHandler OnReady;
+        public event ViewEventHandler OnActivateView;
+
+        /// <summary>Raised by the host once it has started and loaded its add-ins.</summary>
+        public void FireReady()
+        {
+            HandlingCodeEnum code;
+            if (OnReady != null) OnReady(EventTimingEnum.kAfter, new NameValueMap(), out code);
+        }
+
+        internal void FireActivateView(View view)
+        {
+            HandlingCodeEnum code;
+            if (OnActivateView != null) OnActivateView(view, EventTimingEnum.kAfter, new NameValueMap(), out code);
+        }
 
         internal void FireOpen(Document doc, EventTimingEnum timing) { Fire(OnOpenDocument, doc, timing, new NameValueMap()); }
-        internal void FireClose(Document doc, EventTimingEnum timing) { Fire(OnCloseDocument, doc, timing, new NameValueMap()); }
+        internal bool FireClose(Document doc, EventTimingEnum timing) { return Fire(OnCloseDocument, doc, timing, new NameValueMap()); }
         internal void FireNew(Document doc, EventTimingEnum timing) { Fire(OnNewDocument, doc, timing, new NameValueMap()); }
-        internal void FireSave(Document doc, EventTimingEnum timing, NameValueMap context) { Fire(OnSaveDocument, doc, timing, context); }
+        internal bool FireSave(Document doc, EventTimingEnum timing, NameValueMap context) { return Fire(OnSaveDocument, doc, timing, context); }
         internal void FireActivate(Document doc) { Fire(OnActivateDocument, doc, EventTimingEnum.kAfter, new NameValueMap()); }
 
-        private static void Fire(DocumentOpenEventHandler handlers, Document doc, EventTimingEnum timing, NameValueMap context)
+        /// <summary>False when a handler cancels.</summary>
+        private static bool Fire(DocumentOpenEventHandler handlers, Document doc, EventTimingEnum timing, NameValueMap context)
         {
-            if (handlers == null) return;
+            bool go = true;
+            if (handlers == null) return go;
             foreach (DocumentOpenEventHandler handler in handlers.GetInvocationList())
             {
                 HandlingCodeEnum code;
-                handler(doc, doc.FullFileName, timing, context, out code);
+                handler((_Document)doc, doc.FullFileName, timing, context, out code);
+                go &= code != HandlingCodeEnum.kEventCanceled;
             }
+            return go;
         }
 
-        private static void Fire(DocumentEventHandler handlers, Document doc, EventTimingEnum timing, NameValueMap context)
+        private static bool Fire(DocumentEventHandler handlers, Document doc, EventTimingEnum timing, NameValueMap context)
         {
-            if (handlers == null) return;
+            bool go = true;
+            if (handlers == null) return go;
             foreach (DocumentEventHandler handler in handlers.GetInvocationList())
             {
                 HandlingCodeEnum code;
-                handler(doc, timing, context, out code);
+                handler((_Document)doc, timing, context, out code);
+                go &= code != HandlingCodeEnum.kEventCanceled;
             }
+            return go;
         }
     }
 
     public delegate void FileOpenDialogEventHandler(ref string[] FileTypes, int ParentHWND, out string FileName, NameValueMap Context, out HandlingCodeEnum HandlingCode);
     public delegate void FileOpenFromMRUEventHandler(ref string FullFileName, NameValueMap Context, out HandlingCodeEnum HandlingCode);
+    public delegate void FileSaveAsDialogEventHandler(ref string[] FileTypes, bool SaveCopyAs, int ParentHWND, out string FileName, NameValueMap Context, out HandlingCodeEnum HandlingCode);
 
     public class FileUIEvents
     {
         public event FileOpenDialogEventHandler OnFileOpenDialog;
         public event FileOpenFromMRUEventHandler OnFileOpenFromMRU;
+        public event FileSaveAsDialogEventHandler OnFileSaveAsDialog;
+
+        /// <summary>Raised by the host before it shows its Save As dialog.</summary>
+        public HandlingCodeEnum FireFileSaveAsDialog(bool saveCopyAs, out string fileName)
+        {
+            HandlingCodeEnum code = HandlingCodeEnum.kEventNotHandled;
+            fileName = "";
+            string[] fileTypes = { "Inventor Part File (*.ipt)|*.ipt" };
+            if (OnFileSaveAsDialog != null)
+                OnFileSaveAsDialog(ref fileTypes, saveCopyAs, 0, out fileName, new NameValueMap(), out code);
+            return code;
+        }
 
         /// <summary>Raised by the host when the user opens a file from the recent-files list.</summary>
         public HandlingCodeEnum FireFileOpenFromMRU(string fullFileName)
@@ -201,16 +267,30 @@ namespace Inventor
         }
     }
 
-    /// <summary>The host's file dialog: no window here, it answers with the file name it was given.</summary>
+    /// <summary>
+    /// The host's file dialog: no window here. It answers with the next of the user's answers the
+    /// host queued, else with the file name it was given; an empty answer is a cancel, which
+    /// throws when CancelError is set.
+    /// </summary>
     public class FileDialog
     {
+        public static readonly Queue<string> Answers = new Queue<string>();
         public string Filter { get; set; }
         public int FilterIndex { get; set; }
         public string FileName { get; set; } = "";
         public string DialogTitle { get; set; }
+        public string InitialDirectory { get; set; }
         public bool CancelError { get; set; }
-        public void ShowOpen() { }
-        public void ShowSave() { }
+        public void ShowOpen() { Answer(); }
+        public void ShowSave() { Answer(); }
+
+        private void Answer()
+        {
+            if (Answers.Count != 0)
+                FileName = Answers.Dequeue();
+            if (FileName == "" && CancelError)
+                throw new OperationCanceledException("The file dialog was cancelled");
+        }
     }
 
     public class TransactionManager
@@ -219,6 +299,8 @@ namespace Inventor
         internal Transaction Current { get { return _open.Count == 0 ? null : _open.Peek(); } }
 
         public Transaction _StartUnidentifiedTransaction() { return StartTransaction(null, ""); }
+
+        public Transaction StartGlobalTransaction(object document, string displayName) { return StartTransaction(document, displayName); }
 
         public Transaction StartTransaction(object document, string displayName)
         {
@@ -257,6 +339,9 @@ namespace Inventor
         public NameValueMap CreateNameValueMap() { return new NameValueMap(); }
         public ObjectCollection CreateObjectCollection() { return new ObjectCollection(); }
         public Matrix CreateMatrix() { return new Matrix(); }
+        public Color CreateColor(byte red, byte green, byte blue) { return new Color { Red = red, Green = green, Blue = blue }; }
+        public TranslationContext CreateTranslationContext() { return new TranslationContext(); }
+        public DataMedium CreateDataMedium() { return new DataMedium(); }
     }
 
     /// <summary>Ordered name/value pairs, 1-based as in the host.</summary>
@@ -266,6 +351,7 @@ namespace Inventor
         public int Count { get { return _items.Count; } }
         public NameValueMapValues Value { get { return new NameValueMapValues(this); } }
         public void Add(string name, object value) { Set(name, value); }
+        public void set_Value(string name, object value) { Set(name, value); }
         public string get_Name(int index) { return _items[index - 1].Key; }
         public object get_Value(object index)
         {
@@ -306,7 +392,7 @@ namespace Inventor
     }
 
     /// <summary>A 4x4 transform, row-major, identity unless a translation is set.</summary>
-    public class Matrix
+    public partial class Matrix
     {
         internal double[] Data = { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 };
         public void GetMatrixData(ref double[] data) { data = (double[])Data.Clone(); }

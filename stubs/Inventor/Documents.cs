@@ -16,14 +16,15 @@ namespace Inventor
         private int _newCount;
         internal Documents(Application application) { _application = application; }
 
-        /// <summary>Creates a new, unsaved document and makes it active.</summary>
+        /// <summary>Creates a new, unsaved document; a visible one becomes active.</summary>
         public _Document Add(DocumentTypeEnum documentType, string templateFileName = "", bool createVisible = true)
         {
             _Document document = Create(documentType);
             document.DisplayNameUnsaved = (documentType == DocumentTypeEnum.kPartDocumentObject ? "Part" : "Assembly") + (++_newCount);
             _application.ApplicationEvents.FireNew(document, EventTimingEnum.kBefore);
             Items.Add(document);
-            document.Activate();
+            if (createVisible)
+                document.Activate();
             _application.ApplicationEvents.FireNew(document, EventTimingEnum.kAfter);
             return document;
         }
@@ -69,8 +70,8 @@ namespace Inventor
         private _Document Create(DocumentTypeEnum type)
         {
             if (type == DocumentTypeEnum.kPartDocumentObject)
-                return new PartDocument(_application);
-            return new AssemblyDocument(_application);
+                return new HostPartDocument(_application);
+            return new HostAssemblyDocument(_application);
         }
 
         internal void Remove(_Document document)
@@ -109,12 +110,33 @@ namespace Inventor
             PropertySets = new PropertySets();
             ReferenceKeyManager = new ReferenceKeyManager((Document)this);
             UnitsOfMeasure = new UnitsOfMeasure();
+            Views.Items.Add(new View(this));
+            File = new File(this);
+            AppearanceAssets.Items.Add(new Asset { Name = "Default" });
         }
+
+        public Views Views { get; } = new Views();
+        public GraphicsDataSetsCollection GraphicsDataSetsCollection { get; } = new GraphicsDataSetsCollection();
+        public AssetsEnumerator AppearanceAssets { get; } = new AssetsEnumerator();
+        public File File { get; private set; }
+
+        /// <summary>The document's environments, its base one the part's or assembly's.</summary>
+        public EnvironmentManager EnvironmentManager
+        {
+            get
+            {
+                return _environmentManager ?? (_environmentManager = new EnvironmentManager(App,
+                    App.UserInterfaceManager.Environments.Items[DocumentType == DocumentTypeEnum.kPartDocumentObject ? 0 : 1]));
+            }
+        }
+        private EnvironmentManager _environmentManager;
+
+        public HighlightSet CreateHighlightSet() { return new HighlightSet((Document)this); }
 
         public abstract DocumentTypeEnum DocumentType { get; }
         internal abstract ComponentDefinition Definition { get; }
         internal RepresentationsManager Representations { get { return Definition.RepresentationsManager; } }
-        public string FullFileName { get; internal set; } = "";
+        public string FullFileName { get; set; } = "";
         public string FullDocumentName { get { return FullFileName; } }
         public string DisplayName { get { return FullFileName == "" ? DisplayNameUnsaved : Path.GetFileName(FullFileName); } }
         public string InternalName { get; internal set; }
@@ -142,9 +164,12 @@ namespace Inventor
         {
             App.Documents.Active = (_Document)this;
             App.ApplicationEvents.FireActivate((Document)this);
+            App.ApplicationEvents.FireActivateView(Views[1]);
         }
 
         public void Update() { }
+
+        public void Save2(bool saveDependents = true) { Save(); }
 
         public void Save()
         {
@@ -167,16 +192,19 @@ namespace Inventor
 
         private void Write(string fileName, NameValueMap context)
         {
-            App.ApplicationEvents.FireSave((Document)this, EventTimingEnum.kBefore, context);
+            if (!App.ApplicationEvents.FireSave((Document)this, EventTimingEnum.kBefore, context))
+                return;
             DocumentStore.Save((Document)this, fileName);
             if (!context.Has("SaveCopyAsFileName"))
                 Dirty = false;
             App.ApplicationEvents.FireSave((Document)this, EventTimingEnum.kAfter, context);
         }
 
-        public void Close(bool skipSave = false)
+        /// <summary>Closes the document, unless a handler of the close cancels it.</summary>
+        public void Close(bool SkipSave = false)
         {
-            App.ApplicationEvents.FireClose((Document)this, EventTimingEnum.kBefore);
+            if (!App.ApplicationEvents.FireClose((Document)this, EventTimingEnum.kBefore))
+                return;
             App.Documents.Remove((_Document)this);
             App.ApplicationEvents.FireClose((Document)this, EventTimingEnum.kAfter);
         }
@@ -212,6 +240,20 @@ namespace Inventor
         internal override ComponentDefinition Definition { get { return ComponentDefinition; } }
     }
 
+    /// <summary>
+    /// The documents the application hands out are its own objects, never of the interface's type
+    /// itself (as a COM object's type is not).
+    /// </summary>
+    internal sealed class HostPartDocument : PartDocument
+    {
+        internal HostPartDocument(Application application) : base(application) { }
+    }
+
+    internal sealed class HostAssemblyDocument : AssemblyDocument
+    {
+        internal HostAssemblyDocument(Application application) : base(application) { }
+    }
+
     public class AssemblyDocument : _Document
     {
         internal AssemblyDocument(Application application) : base(application) { ComponentDefinition = new AssemblyComponentDefinition(this); }
@@ -243,6 +285,12 @@ namespace Inventor
                 if (set == null) throw new ArgumentException("No property set named " + name);
                 return set;
             }
+        }
+
+        public bool PropertySetExists(string name, out object propertySet)
+        {
+            propertySet = Items.FirstOrDefault(s => s.Name == name);
+            return propertySet != null;
         }
 
         public PropertySet Add(string name, string internalName = "")

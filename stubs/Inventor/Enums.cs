@@ -31,3 +31,20 @@ namespace Inventor
 
     public enum SolidModelingKernelEnum { kACISKernel = 16 }
 }
+
+namespace Inventor
+{
+    public enum SelectionFilterEnum { kPartFeaturePickFilter, kPartVertexPickFilter, kPartEdgePickFilter, kPartFacePickFilter, kPartSolidPickFilter }
+    public enum SelectionDeviceEnum { kMouseSelect, kWindowSelect }
+    public enum MouseButtonEnum { kLeft, kRight, kMiddle }
+    public enum ShiftStateEnum { kShiftStateNone }
+    public enum EnvironmentStateEnum { kActivateEnvironmentState, kTerminateEnvironmentState }
+    public enum IOMechanismEnum { kFileBrowseIOMechanism }
+    public enum BaseFeatureOutputTypeEnum { kSolidOutputType, kSurfaceOutputType }
+    public enum ColorBindingEnum { kOverallColors, kPerVertexColors }
+    public enum NormalBindingEnum { kOverallNormals, kPerVertexNormals }
+    public enum HorizontalTextAlignmentEnum { kAlignTextLeft, kAlignTextCenter, kAlignTextRight }
+    public enum VerticalTextAlignmentEnum { kAlignTextUpper, kAlignTextMiddle, kAlignTextLower }
+    public enum ViewLayoutEnum { kTopLeftViewCorner }
+    public enum DisplayTransformBehaviorEnum { kFrontFacingAndPixelScaling }
+}

@@ -18,7 +18,10 @@ namespace Inventor
             Document = document;
             Parameters = new Parameters(document);
             RepresentationsManager = new RepresentationsManager();
+            Features = new PartFeatures(this);
         }
+
+        public ClientGraphicsCollection ClientGraphicsCollection { get; } = new ClientGraphicsCollection();
 
         public object Document { get; private set; }
         public object Application { get { return ((Document)Document).App; } }
@@ -27,7 +30,7 @@ namespace Inventor
         public abstract SurfaceBodies SurfaceBodies { get; }
         public abstract ObjectTypeEnum Type { get; }
         internal abstract object FindByPid(string pid);
-        public PartFeatures Features { get; } = new PartFeatures();
+        public PartFeatures Features { get; private set; }
         public PlanarSketches Sketches { get; } = new PlanarSketches();
         public iMateDefinitions iMateDefinitions { get; } = new iMateDefinitions();
     }
@@ -78,7 +81,7 @@ namespace Inventor
 
     public class AssemblyComponentDefinition : ComponentDefinition
     {
-        internal AssemblyComponentDefinition(AssemblyDocument document) : base(document) { Occurrences = new ComponentOccurrences(); }
+        internal AssemblyComponentDefinition(AssemblyDocument document) : base(document) { Occurrences = new ComponentOccurrences(this); }
 
         public ComponentOccurrences Occurrences { get; private set; }
         public override SurfaceBodies SurfaceBodies
@@ -121,6 +124,18 @@ namespace Inventor
 
     public class ComponentOccurrences : InvList<ComponentOccurrence>
     {
+        private readonly AssemblyComponentDefinition _parent;
+        internal ComponentOccurrences(AssemblyComponentDefinition parent = null) { _parent = parent; }
+
+        /// <summary>Places a component in the assembly at a position.</summary>
+        public ComponentOccurrence AddByComponentDefinition(ComponentDefinition definition, Matrix position)
+        {
+            var occurrence = new ComponentOccurrence(_parent, definition, Path.GetFileNameWithoutExtension(((Document)definition.Document).DisplayName) + ":" + (Count + 1));
+            occurrence.Transformation.Data = (double[])position.Data.Clone();
+            Items.Add(occurrence);
+            return occurrence;
+        }
+
         public InvList<ComponentOccurrence> AllLeafOccurrences { get { return this; } }
         public OccurrencesOfDocument AllReferencedOccurrences { get { return new OccurrencesOfDocument(this); } }
     }
@@ -133,7 +148,7 @@ namespace Inventor
         {
             get
             {
-                var result = new ComponentOccurrences();
+                var result = new ComponentOccurrences(null);
                 result.Items.AddRange(_occurrences.Items.Where(o => o.Definition.Document == document));
                 return result;
             }
@@ -154,6 +169,7 @@ namespace Inventor
         internal AssemblyComponentDefinition ParentDefinition;
         public string Name { get; set; }
         public bool Suppressed { get; set; }
+        public bool Visible { get; set; } = true;
         public virtual ObjectTypeEnum Type { get { return ObjectTypeEnum.kComponentOccurrenceObject; } }
         public ComponentDefinition Definition { get; private set; }
         public ComponentOccurrence ParentOccurrence { get { return null; } }
@@ -324,7 +340,7 @@ namespace Inventor
                 text.AppendLine("edge " + edge.TransientKey + " " + edge.StartVertex.TransientKey + " " + edge.StopVertex.TransientKey);
             foreach (Face face in _body.Faces)
                 text.AppendLine("face " + face.TransientKey + " " + string.Join(" ", face.Edges.Items.Select(e => e.TransientKey)));
-            File.WriteAllText(fileName, text.ToString());
+            System.IO.File.WriteAllText(fileName, text.ToString());
         }
     }
 
@@ -392,11 +408,21 @@ namespace Inventor
     public class PartFeature
     {
         internal readonly SurfaceBody Body;
-        internal PartFeature(PartComponentDefinition definition, string name, SurfaceBody body)
+        private readonly ComponentDefinition _definition;
+        internal PartFeature(ComponentDefinition definition, string name, SurfaceBody body)
         {
+            _definition = definition;
             Name = name;
             Body = body;
             Parameters = new Parameters((Document)definition.Document);
+        }
+
+        /// <summary>Removes the feature and its body from the part.</summary>
+        public void Delete(bool DeleteChildren = false, bool ConnectConsumingFeatures = false, bool RefreshFeature = false)
+        {
+            _definition.Features.Items.Remove(this);
+            _definition.Features.NonParametricBaseFeatures.Items.Remove(this as NonParametricBaseFeature);
+            _definition.SurfaceBodies.Items.Remove(Body);
         }
 
         internal string Pid { get { return "feature:" + Name; } }
@@ -408,7 +434,64 @@ namespace Inventor
         public void GetReferenceKey(ref byte[] referenceKey, int keyContext = 0) { referenceKey = ReferenceKeyManager.KeyOf(Pid); }
     }
 
-    public class PartFeatures : InvList<PartFeature> { }
+    public class PartFeatures : InvList<PartFeature>
+    {
+        internal PartFeatures(ComponentDefinition definition) { NonParametricBaseFeatures = new NonParametricBaseFeatures(definition); }
+        public NonParametricBaseFeatures NonParametricBaseFeatures { get; private set; }
+    }
+
+    /// <summary>A body of the part that is no feature's result: a copy of another body, or imported.</summary>
+    public class NonParametricBaseFeature : PartFeature
+    {
+        internal NonParametricBaseFeature(ComponentDefinition definition, string name, SurfaceBody body) : base(definition, name, body) { }
+        public SurfaceBody SurfaceBody { get { return Body; } }
+    }
+
+    public class NonParametricBaseFeatureDefinition
+    {
+        public ObjectCollection BRepEntities { get; set; }
+        public BaseFeatureOutputTypeEnum OutputType { get; set; }
+        public ComponentOccurrence TargetOccurrence { get; set; }
+    }
+
+    public class NonParametricBaseFeatures : InvList<NonParametricBaseFeature>
+    {
+        private readonly ComponentDefinition _definition;
+        internal NonParametricBaseFeatures(ComponentDefinition definition) { _definition = definition; }
+
+        public NonParametricBaseFeatureDefinition CreateDefinition() { return new NonParametricBaseFeatureDefinition(); }
+
+        /// <summary>A copy of the body (of its native body, for a proxy) in this part.</summary>
+        public NonParametricBaseFeature Add(object body)
+        {
+            SurfaceBody native = body is SurfaceBodyProxy ? ((SurfaceBodyProxy)body).NativeObject : (SurfaceBody)body;
+            NonParametricBaseFeature feature = AddBody(native.Name, native.Size());
+            feature.SurfaceBody.IsSolid = native.IsSolid;
+            return feature;
+        }
+
+        /// <summary>Copies of the definition's bodies, solid or surfaces as its output type says.</summary>
+        public NonParametricBaseFeature AddByDefinition(NonParametricBaseFeatureDefinition definition)
+        {
+            NonParametricBaseFeature feature = null;
+            foreach (object body in definition.BRepEntities)
+            {
+                feature = Add(body);
+                feature.SurfaceBody.IsSolid = definition.OutputType == BaseFeatureOutputTypeEnum.kSolidOutputType;
+            }
+            return feature;
+        }
+
+        internal NonParametricBaseFeature AddBody(string name, double[] size)
+        {
+            var body = new SurfaceBody(_definition, name, () => size);
+            _definition.SurfaceBodies.Items.Add(body);
+            var feature = new NonParametricBaseFeature(_definition, "Base" + (Count + 1), body);
+            Items.Add(feature);
+            _definition.Features.Items.Add(feature);
+            return feature;
+        }
+    }
 
     public class WorkSurface
     {

@@ -7,12 +7,25 @@ namespace Inventor
 {
     public class UserInterfaceManager
     {
+        public UserInterfaceManager()
+        {
+            ActiveEnvironment = Environments.Add("Part", "PMxPartEnvironment");
+            Environments.Add("Assembly", "AMxAssemblyEnvironment");
+        }
+
+        public Environments Environments { get; } = new Environments();
+        public EnvironmentList ParallelEnvironments { get; } = new EnvironmentList();
+        public Environment ActiveEnvironment { get; internal set; }
+        public UserInterfaceEvents UserInterfaceEvents { get; } = new UserInterfaceEvents();
+        public DockableWindows DockableWindows { get; } = new DockableWindows();
+        /// <summary>Runs the host's pending window messages.</summary>
+        public void DoEvents() { System.Windows.Forms.Application.DoEvents(); }
         public bool UserInteractionDisabled { get; set; }
         public InterfaceStyleEnum InterfaceStyle { get; set; } = InterfaceStyleEnum.kRibbonInterface;
         public Ribbons Ribbons { get; } = new Ribbons();
     }
 
-    public class Named { public string InternalName { get; internal set; } public string DisplayName { get; internal set; } }
+    public class Named { public string InternalName { get; internal set; } public string DisplayName { get; set; } }
 
     public class NamedList<T> : InvList<T> where T : Named, new()
     {
@@ -88,7 +101,19 @@ namespace Inventor
 
     public class CommandManager
     {
+        private readonly Application _application;
+        internal CommandManager(Application application) { _application = application; }
+
         public ControlDefinitions ControlDefinitions { get; } = new ControlDefinitions();
+        /// <summary>The interaction that runs, if any.</summary>
+        public InteractionEvents ActiveInteraction { get; internal set; }
+
+        public InteractionEvents CreateInteractionEvents() { return new InteractionEvents(this, _application.Documents.Active); }
+
+        public void StopActiveCommand()
+        {
+            if (ActiveInteraction != null) ActiveInteraction.Stop();
+        }
     }
 
     public class ControlDefinitions : NamedList<ControlDefinition>
@@ -119,6 +144,7 @@ namespace Inventor
     public class ButtonDefinition : ControlDefinition
     {
         public event ButtonDefinitionExecuteEventHandler OnExecute;
+        public bool Pressed { get; set; }
 
         /// <summary>Runs the command as a click does; a disabled button does nothing.</summary>
         public void Execute()

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using Rennetor.InventorOneWindowAddIn.Graphics.PlotDataHandling;
-using Rennetor.InventorOneWindowAddIn.ResourceHandler;
 using Inventor;
 using stdole;
 using Color = System.Drawing.Color;
@@ -235,12 +234,12 @@ namespace Rennetor.InventorOneWindowAddIn.Graphics
                         // must not rely on the bitmap staying alive.
                         using (Bitmap colorbarResized = new Bitmap(colorbar, Convert.ToInt32(colorbar.Width * factor), Convert.ToInt32(colorbar.Height * factor)))
                         {
-                            ipd = ResourceHandler.ResourceHandler.ConverterForImageAndIPictureDisp.ConvertWithHandleCheck(colorbarResized);
+                            ipd = ResourceHandler.ConverterForImageAndIPictureDisp.ConvertWithHandleCheck(colorbarResized);
                         }
                     }
                     else
                     {
-                        ipd = ResourceHandler.ResourceHandler.ConverterForImageAndIPictureDisp.ConvertWithHandleCheck(colorbar);
+                        ipd = ResourceHandler.ConverterForImageAndIPictureDisp.ConvertWithHandleCheck(colorbar);
                     }
                     if (ipd != null)
                     {
@@ -366,7 +365,7 @@ namespace Rennetor.InventorOneWindowAddIn.Graphics
                 ClientGraphics clientGraphics = m_clientGraphics[m_currentRenderMode];
                 GraphicsImageSet imageSet = dataSets.CreateImageSet(this.ClientGraphicsHandler.GetFreeGraphicsDataSetId);
                 //  Convert the bitmap to a StdOle.IpictureDisp
-                IPictureDisp ipd = ResourceHandler.ResourceHandler.ConverterForImageAndIPictureDisp.ConvertWithHandleCheck(bitmap);
+                IPictureDisp ipd = ResourceHandler.ConverterForImageAndIPictureDisp.ConvertWithHandleCheck(bitmap);
                 int testcount = imageSet.Count;
                 if (transparentColor != null)
                 {

@@ -8,20 +8,13 @@ using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using Rennetor.ComAddIn.AddIn;
-using Rennetor.ComAddIn.AddIn.DesktopHostHandling.GeometryModelingHandling;
-using Rennetor.ComAddIn.AddIn.DesktopHostHandling.Geometry3dDataHandling;
 using Rennetor.ComAddIn.AddIn.DesktopHostHandling.PlotDataHandling;
-using Rennetor.ComAddIn.AddIn.Enum.Converters;
 using Rennetor.InventorOneWindowAddIn;
-using Rennetor.InventorOneWindowAddIn.Data;
-using Rennetor.InventorOneWindowAddIn.Enums;
 using Rennetor.InventorOneWindowAddIn.Graphics.PlotDataHandling;
-using Rennetor.InventorOneWindowAddIn.Settings;
 using Inventor;
 using stdole;
 using ResourceHandler = Rennetor.InventorOneWindowAddIn.ResourceHandler;
 using TransientGeometry = Inventor.TransientGeometry;
-using VerticalAlignmentEnum = Rennetor.InventorOneWindowAddIn.Enums.VerticalAlignmentEnum;
 
 namespace Rennetor.InventorOneWindowAddIn.Graphics
 {

@@ -14,6 +14,21 @@ namespace Rennetor.InventorOneWindowAddIn
 
         #endregion
 
+        #region Constructor
+
+        /// <summary>
+        /// The command of a ribbon button: its tag runs when the button is executed.
+        /// </summary>
+        public CommandExecuter(CommandsHandler commandsHandler, ButtonDefinition button, string actionCommandTag)
+        {
+            m_commandsHandler = commandsHandler;
+            ActionCommandTag = actionCommandTag;
+            InternalName = button.InternalName;
+            button.OnExecute += ExecuteCommand;
+        }
+
+        #endregion
+
         #region Properties
 
         public string ActionCommandTag { get; set; }

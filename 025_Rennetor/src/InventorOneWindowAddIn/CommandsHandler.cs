@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Rennetor.ComAddIn.AddIn;
 using Rennetor.ComAddIn.AddIn.DesktopHostHandling.SessionStartHandling;
-using Rennetor.ComAddIn.ConnectionToRENNETOR;
 using Rennetor.InventorOneWindowAddIn.Common;
 using Rennetor.InventorOneWindowAddIn.FileHandling;
 using Rennetor.InventorOneWindowAddIn.Forms;
@@ -13,7 +12,6 @@ using Rennetor.InventorOneWindowAddIn.Properties;
 using Rennetor.LiveLink.Inventor.BidirectionalOneWindowShared.Logging;
 using Inventor;
 using Communication;
-using Rennetor.ComAddIn.AddIn.DesktopHostHandling.CommandsHandling;
 
 namespace Rennetor.InventorOneWindowAddIn
 {
@@ -140,7 +138,7 @@ namespace Rennetor.InventorOneWindowAddIn
             switch (actionTag)
             {
                 case "new":
-                    NewModel(ModelLoadOption.Copy);
+                    NewModel(ModelLoadOption.NewModelFromCadDoc);
                     return;
                 case "open":
                     this.OpenLinkedDialog();
@@ -171,7 +169,7 @@ namespace Rennetor.InventorOneWindowAddIn
                     }
                     return;
                 case "help_desk":
-                    Communication.Communication.DocClient.DocRemoteClient.ShowHelpDesk();
+                    global::Communication.Communication.DocClient.DocRemoteClient.ShowHelpDesk();
                     return;
                 case "open_log_view":
                     m_embeddedControlsHandler.ShowLogTab();

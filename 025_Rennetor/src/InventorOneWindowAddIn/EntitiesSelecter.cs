@@ -131,7 +131,7 @@ namespace Rennetor.InventorOneWindowAddIn
             // units to the units the simulation expects, e.g. a point at 250 with a factor of 10
             // is sent as 25. The factor must be set through SetResultsScaleFactor before a click,
             // or the division uses the default of zero.
-            AddIn.CsCommands.SendMouseLineOfSightClick( "", eyeX / scalingFactor, eyeY / scalingFactor, eyeZ / scalingFactor, modelposition.X / scalingFactor, modelposition.Y / scalingFactor, modelposition.Z / scalingFactor);
+            CsCommands.SendMouseLineOfSightClick( "", eyeX / scalingFactor, eyeY / scalingFactor, eyeZ / scalingFactor, modelposition.X / scalingFactor, modelposition.Y / scalingFactor, modelposition.Z / scalingFactor);
             if (CommandsHandler.M_EvaluateButtonToggled)
             {
                 // When evaluation is toggled on, the shared timer fires once after 1000 ms; the

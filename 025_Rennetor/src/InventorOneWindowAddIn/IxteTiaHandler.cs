@@ -2,8 +2,6 @@ using Rennetor.ComAddIn.AddIn;
 using Rennetor.ComAddIn.AddIn.DesktopHostHandling;
 using Rennetor.ComAddIn.AddIn.DesktopHostHandling.ManagedRenderEvents;
 using Rennetor.InventorOneWindowAddIn.FileHandling;
-using Rennetor.InventorOneWindowAddIn.Middlectrl;
-using Rennetor.InventorOneWindowAddIn.WM_Events;
 using System;
 using Rennetor.LiveLink.Inventor.BidirectionalOneWindowShared.Logging;
 using System.Threading;
@@ -11,7 +9,6 @@ using System.Threading.Tasks;
 using System.ComponentModel;
 using System.Security.Permissions;
 using System.Windows.Forms;
-using Rennetor.ComAddIn.AddIn.DesktopHostHandling.Enums;
 
 namespace Rennetor.InventorOneWindowAddIn
 {

@@ -17,10 +17,11 @@ using Rennetor.InventorOneWindowAddIn.Properties;
 using Rennetor.LiveLink.Inventor.BidirectionalOneWindowShared.Logging;
 using Inventor;
 using Environment = Inventor.Environment;
+using File = System.IO.File;
 
 namespace Rennetor.InventorOneWindowAddIn
 {
-    internal class OneWindowAddin : AutomationInterface
+    internal partial class OneWindowAddin : AutomationInterface
     {
         private const string m_clientId = "9d2689b8-6b41-4dca-8acb-cda3c83275b9";
         private Inventor.Application m_inventorApplication;
@@ -179,7 +180,7 @@ namespace Rennetor.InventorOneWindowAddIn
         {
             CreateInventorTestRunner();
 
-            var modelSessionSelection = new NewModelSessionSelection(SessionStartHandling.ModelLoadOption.EMPTY_MODEL,"","","");
+            var modelSessionSelection = new NewModelSessionSelection(ModelLoadOption.NewModelFromCadDoc,"","","");
             var doc = m_inventorApplication.Documents.Add(DocumentTypeEnum.kPartDocumentObject, "", true) as PartDocument;
 
             var body = m_inventorApplication.TransientBRep.CreateSolidSphere(m_inventorApplication.TransientGeometry.CreatePoint(0, 0, 0), 10);
@@ -251,7 +252,7 @@ namespace Rennetor.InventorOneWindowAddIn
 
         internal void OpenModelLibraryModel(string mphModelFile)
         {
-            FileHandler.OpenMphFile(mphModelFile, isAlreadyOpenInRennetor: false, newTempfile: true);
+            FileHandler.OpenMphFile(mphModelFile, linkedFromInventorDoc: false, loadingFromModelLibrary: true);
         }
 
 
@@ -547,7 +548,7 @@ namespace Rennetor.InventorOneWindowAddIn
         /// <param name="mphFile">represents the name of the .mph file to open</param>
         public void LoadMph(string mphFile)
         {
-            FileHandler.OpenMphFile(mphFile, isAlreadyOpenInRennetor: false, newTempfile: false);
+            FileHandler.OpenMphFile(mphFile, linkedFromInventorDoc: false, loadingFromModelLibrary: false);
         }
 
         /// <summary>

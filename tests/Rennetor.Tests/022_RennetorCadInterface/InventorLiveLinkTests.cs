@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Inventor;
+using File = System.IO.File;
 using InventorHost;
 using Rennetor.Bidirectional.Base;
 using Rennetor.CadInterface.CsTreeGridView;

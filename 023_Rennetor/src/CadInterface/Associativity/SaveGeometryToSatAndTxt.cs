@@ -7,6 +7,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Diagnostics;
 using Inventor;
+using Environment = System.Environment;
 
 using Rennetor.CadInterface.Selections;
 using Rennetor.LiveLink.Inventor.BidirectionalOneWindowShared.Logging;

@@ -430,10 +430,11 @@ namespace Rennetor.InventorOneWindowAddIn.FileHandling
 
         public static bool OpenMphFile(string mphFilePath, bool linkedFromInventorDoc = false, bool loadingFromModelLibrary = false)
         {
-            var modelInfo = CsMphModels.ReadMphModelInfo2(new FileInfo(mphFilePath));
+            bool readError;
+            var modelInfo = CsMphModels.ReadMphModelInfo2(new FileInfo(mphFilePath), out readError);
             // Without version-2 model info the older reader and check are used instead; the
             // "llinventor" argument applies only to the newer check.
-            var compatibility = CsMphModels.ModelCompatibility.Valid;
+            var compatibility = CsMphModels.ModelCompatibility.Compatible;
             if (modelInfo != null)
             {
                 compatibility = CsMphModels.CheckMphCompatibility2(modelInfo, "llinventor");
@@ -444,34 +445,34 @@ namespace Rennetor.InventorOneWindowAddIn.FileHandling
                 compatibility = CsMphModels.CheckMphCompatibility(modelInfoOld);
             }
             bool ok = true;
-            if (compatibility != CsMphModels.ModelCompatibility.Valid)
+            if (compatibility != CsMphModels.ModelCompatibility.Compatible)
             {
                 ok = false;
                 string message;
                 switch (compatibility)
                 {
-                    case CsMphModels.ModelCompatibility.ModelCreatedByLaterVersion:
+                    case CsMphModels.ModelCompatibility.LaterVersion:
                         message = "Model_created_by_a_later_version_of_RENNETOR_Multiphysics";
                         break;
-                    case CsMphModels.ModelCompatibility.NoGeometryFound:
+                    case CsMphModels.ModelCompatibility.NoGeometryNodes:
                         message = "Model_does_not_contain_any_geometry";
                         break;
-                    case CsMphModels.ModelCompatibility.GeometryNotHaving3dType:
+                    case CsMphModels.ModelCompatibility.NotSpaceDimThree:
                         message = "Model_contains_a_non-3D_geometry";
                         break;
-                    case CsMphModels.ModelCompatibility.MoreThanOneGeometryNodeFound:
+                    case CsMphModels.ModelCompatibility.TooManyGeometryNodes:
                         message = "Model_contains_more_than_one_geometry_node";
                         break;
-                    case CsMphModels.ModelCompatibility.MoreThanOneModelInFileFound:
+                    case CsMphModels.ModelCompatibility.TooManyModelNodes:
                         message = "Mph-file_contains_more_than_one_model";
                         // More than one model in the file is only a warning: the message is shown
                         // but opening continues.
                         ok = true;
                         break;
-                    case CsMphModels.ModelCompatibility.GeometryNotHavingExactlyOneInventorPartImport:
+                    case CsMphModels.ModelCompatibility.UnsupportedGeometryNodeFeatures:
                         message = "Model_contains_unsupported_geometry_features";
                         break;
-                    case CsMphModels.ModelCompatibility.IncompatibilityFoundInMdh:
+                    case CsMphModels.ModelCompatibility.UnknownCompatibilityIssues:
                         message = "Model_contains_unknown_compatibility_issues";
                         break;
                     default:
@@ -517,11 +518,11 @@ namespace Rennetor.InventorOneWindowAddIn.FileHandling
             NewModelSessionSelection newModelSessionSelection = null;
             if (linkedFromInventorDoc)
             {
-                newModelSessionSelection = new NewModelSessionSelection(ModelLoadOption.UseLinkedModelOrCreateModelFromInventor, mphFilePath, password);
+                newModelSessionSelection = new NewModelSessionSelection(ModelLoadOption.MphFromCadDoc, mphFilePath, password);
             }
             else
             {
-                newModelSessionSelection = new NewModelSessionSelection(ModelLoadOption.LoadAndProcessModelOnly, mphFilePath, password);
+                newModelSessionSelection = new NewModelSessionSelection(ModelLoadOption.Mph, mphFilePath, password);
                 var hasGeometryFromInventor = CsMphModels.HasModelLiveLinkForInventorFeature(new FileInfo(mphFilePath));
                 if (hasGeometryFromInventor)
                 {
@@ -594,7 +595,7 @@ namespace Rennetor.InventorOneWindowAddIn.FileHandling
                             {
                                 if (selectedInvFile.Length > 0)
                                 {
-                                    newModelSessionSelection = new NewModelSessionSelection(ModelLoadOption.LoadAndProcessModelOnly, mphFilePath, password, selectedInvFile);
+                                    newModelSessionSelection = new NewModelSessionSelection(ModelLoadOption.Mph, mphFilePath, password, selectedInvFile);
                                 }
                             }
                             else
@@ -606,7 +607,7 @@ namespace Rennetor.InventorOneWindowAddIn.FileHandling
                                     var inventorFile = openFromMphDlg.SelectedInventorFile;
                                     if (inventorFile.Length > 0)
                                     {
-                                        newModelSessionSelection = new NewModelSessionSelection(ModelLoadOption.LoadAndProcessModelOnly, mphFilePath, password, inventorFile);
+                                        newModelSessionSelection = new NewModelSessionSelection(ModelLoadOption.Mph, mphFilePath, password, inventorFile);
                                     }
                                 }
                                 else
@@ -624,7 +625,7 @@ namespace Rennetor.InventorOneWindowAddIn.FileHandling
                                 var inventorFile = openFromMphDlg.SelectedInventorFile;
                                 if (inventorFile.Length > 0)
                                 {
-                                    newModelSessionSelection = new NewModelSessionSelection(ModelLoadOption.LoadAndProcessModelOnly, mphFilePath, password, inventorFile);
+                                    newModelSessionSelection = new NewModelSessionSelection(ModelLoadOption.Mph, mphFilePath, password, inventorFile);
                                 }
                             }
                             else
@@ -643,7 +644,7 @@ namespace Rennetor.InventorOneWindowAddIn.FileHandling
             }
             // A CAD file is opened here only when Inventor has no open documents; otherwise the
             // path is handed on to the new session.
-            if (newModelSessionSelection.LoadOption == ModelLoadOption.LoadAndProcessModelOnly && InventorApplication.Documents.Count == 0 &&
+            if (newModelSessionSelection.LoadOption == ModelLoadOption.Mph && InventorApplication.Documents.Count == 0 &&
                 !string.IsNullOrWhiteSpace(newModelSessionSelection.OptionalInventorFilePath))
             {
                 InventorApplication.Documents.Open(newModelSessionSelection.OptionalInventorFilePath, true);
