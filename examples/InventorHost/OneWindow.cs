@@ -47,17 +47,30 @@ namespace InventorHost
             return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
         }
 
-        public void Run(string[] args)
+        public string LogFile { get { return Path.Combine(_workDir, "onewindow.log"); } }
+
+        /// <summary>Activates the add-in, its log file named in its ini.</summary>
+        public void ActivateOneWindow()
         {
-            string logFile = Path.Combine(_workDir, "onewindow.log");
-            File.Delete(logFile);
-            // The add-in's ini beside it names its log file.
-            File.WriteAllText(Path.Combine(Path.GetDirectoryName(typeof(Host).Assembly.Location), "comsoladdin.ini"), "-Dcs.owlogfile=" + logFile + "\n");
+            File.Delete(LogFile);
+            File.WriteAllText(Path.Combine(Path.GetDirectoryName(typeof(Host).Assembly.Location), "comsoladdin.ini"), "-Dcs.owlogfile=" + LogFile + "\n");
             // The desktop's commands are connected by the launcher's host window, which is made where
             // the desktop loads; the one the session calls before that is connected here.
             Desktop = new StandInDesktop();
             CsCommands.ClearErrors = Desktop.ClearErrors;
             OneWindow.Activate();
+        }
+
+        /// <summary>Deactivates both add-ins; the dialogs are no longer answered.</summary>
+        public void Close()
+        {
+            OneWindow.Deactivate();
+            Stop();
+        }
+
+        public void Run(string[] args)
+        {
+            ActivateOneWindow();
             Console.WriteLine("add-in \"" + OneWindow.DisplayName + "\": activated " + OneWindow.Activated + ", automation " + OneWindow.Automation.GetType().Name);
             foreach (RibbonPanel panel in Application.UserInterfaceManager.Ribbons["Part"].RibbonTabs["id_TabRennetorMultiphysics"].RibbonPanels)
                 Console.WriteLine("ribbon panel " + panel.InternalName + ": " + string.Join(", ", panel.CommandControls.Cast<CommandControl>().Select(c => c.ControlDefinition.InternalName.Split(':')[0])));
@@ -76,11 +89,11 @@ namespace InventorHost
                     break;
                 default: Console.WriteLine("unknown job " + args[0]); break;
             }
-            OneWindow.Deactivate();
-            Console.WriteLine("--- log\n" + (File.Exists(logFile) ? File.ReadAllText(logFile).TrimEnd() : "(none)"));
+            Close();
+            Console.WriteLine("--- log\n" + (File.Exists(LogFile) ? File.ReadAllText(LogFile).TrimEnd() : "(none)"));
         }
 
-        private ButtonDefinition Button(string tag)
+        public ButtonDefinition Button(string tag)
         {
             return (ButtonDefinition)Application.CommandManager.ControlDefinitions[tag + ":RENNETOR52a"];
         }
@@ -109,7 +122,7 @@ namespace InventorHost
         }
 
         /// <summary>Runs the host's messages until the condition holds (10 s at most).</summary>
-        private static bool Pump(Func<bool> done)
+        public static bool Pump(Func<bool> done)
         {
             DateTime end = DateTime.Now.AddSeconds(10);
             while (!done() && DateTime.Now < end)
@@ -124,7 +137,7 @@ namespace InventorHost
         /// The desktop is started and runs: its part is played from the launcher's host window on, and
         /// the session goes on until the part is in the analyze environment.
         /// </summary>
-        private void StartDesktop()
+        public void StartDesktop()
         {
             var ixteTia = (ICadEmbeddedDesktop)AddInPart("m_ixteTiaHandler");
             Console.WriteLine("the launcher stops where the desktop (WPF) loads; the example is the desktop from here");
@@ -135,13 +148,13 @@ namespace InventorHost
                 + ", modelling " + (ModelingDocument == null ? "nothing" : ModelingDocument.DisplayName));
         }
 
-        private Inventor.Document ModelingDocument
+        public Inventor.Document ModelingDocument
         {
             get { return (Inventor.Document)AddInPart("m_fileHandler").GetType().GetProperty("ModelingDocument").GetValue(AddInPart("m_fileHandler"), null); }
         }
 
         /// <summary>The New button on the part: a new analysis of it, the desktop started for it.</summary>
-        private void NewSession()
+        public void NewSession()
         {
             Press("new");
             StartDesktop();
@@ -271,12 +284,12 @@ namespace InventorHost
                 + "; legend: " + string.Join(" ", plotted.Cast<GraphicsNode>().SelectMany(n => n.OfType<TextGraphics>()).Select(t => t.Text)));
         }
 
-        private ClientGraphics Graphics(string renderMode)
+        public ClientGraphics Graphics(string renderMode)
         {
             return ((PartDocument)ModelingDocument).ComponentDefinition.ClientGraphicsCollection.Cast<ClientGraphics>().First(g => g.ClientId.EndsWith(":" + renderMode));
         }
 
-        private HighlightSet HighlightSet()
+        public HighlightSet HighlightSet()
         {
             return (HighlightSet)Field(AddInPart("m_selectionHandler"), "m_highlightSet");
         }
@@ -296,21 +309,21 @@ namespace InventorHost
                 .Invoke(null, new object[] { Application, AddInPart(null).GetType().Assembly }));
         }
 
-        private void Answer(string dialogName, Action<Form> answer)
+        public void Answer(string dialogName, Action<Form> answer)
         {
             if (!_answers.ContainsKey(dialogName))
                 _answers[dialogName] = new Queue<Action<Form>>();
             _answers[dialogName].Enqueue(answer);
         }
 
-        private static void Tick(Form form, params string[] boxes)
+        public static void Tick(Form form, params string[] boxes)
         {
             foreach (CheckBox box in form.Controls.OfType<CheckBox>())
                 box.Checked = boxes.Contains(box.Name);
             ((Button)form.AcceptButton).PerformClick();
         }
 
-        private static void Click(Form form, string button)
+        public static void Click(Form form, string button)
         {
             form.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.Cast<Control>())).OfType<Button>()
                 .First(b => b.Text.Replace("&", "") == button).PerformClick();
@@ -319,7 +332,7 @@ namespace InventorHost
         /// <summary>Answers the dialogs as queued (a message box left unanswered is closed), showing what they say.</summary>
         protected override void AnswerDialogs()
         {
-            var timer = new Timer { Interval = 100 };
+            var timer = DialogTimer = new Timer { Interval = 100 };
             timer.Tick += (sender, e) =>
             {
                 foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
@@ -339,7 +352,7 @@ namespace InventorHost
     }
 
     /// <summary>A box of 12 x 3 x 1.5 cm: its corners, and its faces as two triangles each (1-based).</summary>
-    internal static class Box
+    public static class Box
     {
         public static readonly double[] Vertexes = Enumerable.Range(0, 8).SelectMany(c => new[] { (c & 1) * 12.0, ((c >> 1) & 1) * 3.0, ((c >> 2) & 1) * 1.5 }).ToArray();
 

@@ -103,7 +103,7 @@ namespace InventorHost
         /// </summary>
         protected virtual void AnswerDialogs()
         {
-            var timer = new Timer { Interval = 100 };
+            var timer = DialogTimer = new Timer { Interval = 100 };
             timer.Tick += (sender, e) =>
             {
                 foreach (Form box in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
@@ -116,8 +116,12 @@ namespace InventorHost
             timer.Start();
         }
 
+        /// <summary>What answers the dialogs; it stops with the host.</summary>
+        protected Timer DialogTimer;
+
         public void Stop()
         {
+            DialogTimer.Stop();
             try
             {
                 AddIn.Deactivate();
