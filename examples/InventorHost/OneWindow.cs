@@ -225,7 +225,9 @@ namespace InventorHost
             FileDialog.Answers.Enqueue(Path.Combine(_workDir, "Beam.ipt"));
             string[] fileTypes = { "Inventor Files (*.ipt)|*.ipt" };
             string fileName;
-            Console.WriteLine("open dialog: " + Application.FileUIEvents.FireFileOpenDialog(ref fileTypes, out fileName));
+            // The .mph chosen goes to One Window (the LiveLink, activated first, hands it on through One Window's automation).
+            Application.FileUIEvents.FireFileOpenDialog(ref fileTypes, out fileName);
+            Console.WriteLine("Inventor's open dialog: " + Path.GetFileName(mph) + " chosen");
             StartDesktop();
 
             string sat = Path.Combine(_workDir, "beam.sat");

@@ -110,7 +110,7 @@ namespace Inventor
             PropertySets = new PropertySets();
             ReferenceKeyManager = new ReferenceKeyManager((Document)this);
             UnitsOfMeasure = new UnitsOfMeasure();
-            Views.Items.Add(new View(this));
+            Views.Items.Add(new View());
             File = new File(this);
             AppearanceAssets.Items.Add(new Asset { Name = "Default" });
         }

@@ -117,8 +117,6 @@ namespace Inventor
 
     public class View
     {
-        internal View(Document document) { Document = document; }
-        public object Document { get; private set; }
         public Camera Camera { get; } = new Camera();
         public int HWND { get; set; }
         public bool Visible { get; set; } = true;

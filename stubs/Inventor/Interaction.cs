@@ -74,7 +74,6 @@ namespace Inventor
     public class DockableWindow
     {
         public string InternalName { get; internal set; }
-        public string ClientId { get; internal set; }
         public string Title { get; set; }
         public bool Visible { get; set; } = true;
         public int HWND { get; internal set; }
@@ -87,12 +86,10 @@ namespace Inventor
         public DockableWindow Add(string clientId, string internalName, string title)
         {
             if (Items.Any(w => w.InternalName == internalName)) throw new ArgumentException("The dockable window exists: " + internalName);
-            var window = new DockableWindow { ClientId = clientId, InternalName = internalName, Title = title, HWND = 1000 + Items.Count };
+            var window = new DockableWindow { InternalName = internalName, Title = title, HWND = 1000 + Items.Count };
             Items.Add(window);
             return window;
         }
-
-        public DockableWindow this[string internalName] { get { return Items.First(w => w.InternalName == internalName); } }
     }
 
     public class ObjectsEnumerator : InvList<object>
@@ -105,7 +102,7 @@ namespace Inventor
     public delegate void MouseClickEventHandler(MouseButtonEnum Button, ShiftStateEnum ShiftKeys, Point ModelPosition, Point2d ViewPosition, View View);
     public delegate void InteractionTerminateEventHandler();
 
-    /// <summary>The selection of an interaction; Select and UnSelect are what the user's clicks do.</summary>
+    /// <summary>The selection of an interaction; Select is what the user's clicks do.</summary>
     public class SelectEvents
     {
         private readonly InteractionEvents _interaction;
@@ -140,14 +137,6 @@ namespace Inventor
             SelectedEntities.Items.AddRange(selected);
             if (OnSelect != null)
                 OnSelect(new ObjectsEnumerator(selected), SelectionDeviceEnum.kMouseSelect, new Point(), new Point2d(), _interaction.View);
-        }
-
-        public void UnSelect(params object[] entities)
-        {
-            if (!_interaction.Running) return;
-            foreach (object entity in entities) SelectedEntities.Items.Remove(entity);
-            if (OnUnSelect != null)
-                OnUnSelect(new ObjectsEnumerator(entities), SelectionDeviceEnum.kMouseSelect, new Point(), new Point2d(), _interaction.View);
         }
     }
 
