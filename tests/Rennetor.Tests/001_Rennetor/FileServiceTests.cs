@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using RallaVik;
 using Rennetor.Command;
 using Rennetor.Communication.Util;
 using Rennetor.NData;
@@ -82,6 +83,62 @@ namespace Rennetor.Tests.CommunicationTests
             Assert.Equal(new object[] { "2", "5", "10", "True", Path.Combine(dir, "Heat"), "Heat", "0", "1",
                 "false", Path.Combine(dir, "busbar.mphapp"), "busbar" }, info.GetRange(0, 11));
             Assert.Equal("true", info[14]);
+            client.Manager.CloseConnection();
+        }
+    
+        /// <summary>A zip archive in the test folder, written by Util's ResourceUnpacker: entry names and texts.</summary>
+        private string Archive(string name, params string[] entries)
+        {
+            var files = new string[entries.Length / 2];
+            var paths = new string[files.Length];
+            for (int i = 0; i < files.Length; i++)
+            {
+                paths[i] = entries[2 * i];
+                files[i] = Path.Combine(dir, name + i);
+                File.WriteAllText(files[i], entries[2 * i + 1]);
+            }
+            string archive = Path.Combine(dir, name);
+            Assert.Equal(0, ResourceUnpacker.CreateArchive(archive, files.Length, files, paths));
+            return archive;
+        }
+
+        [Fact]
+        public void ArchiveEntriesAreServed()
+        {
+            var client = TestClient.LoggedIn(server);
+            string jar = Archive("resources.jar", "doc/docformat.xml", "<formats/>", "icons/run_32.png", "png");
+
+            string serverCopy = Path.Combine(dir, "docformat.xml");
+            Assert.Equal("true", Ask(client, "NGetArchiveEntry", "ClientPath", jar, "EntryPath", "doc/docformat.xml", "ServerPath", serverCopy)["Success"]);
+            Assert.Equal("<formats/>", File.ReadAllText(serverCopy));
+            var missing = Ask(client, "NGetArchiveEntry", "ClientPath", jar, "EntryPath", "doc/none.xml", "ServerPath", serverCopy);
+            Assert.Equal(new object[] { "false", "true" }, new[] { missing["Success"], missing["ArchiveExists"] });
+
+            var extracted = Ask(client, "NExtractArchiveEntry", "ClientPath", jar, "EntryPath", "icons/run_32.png", "ClientOutDir", dir, "ForceReplace", "true");
+            Assert.Equal("png", File.ReadAllText((string)extracted["ExtractedResourcePath"]));
+            extracted = Ask(client, "NExtractArchiveEntry", "ClientPath", jar + ".missing", "EntryPath", "icons/run_32.png", "ClientOutDir", dir, "ForceReplace", "true");
+            Assert.Equal(new object[] { "false", "" }, new[] { extracted["ArchiveExists"], extracted["ExtractedResourcePath"] });
+            client.Manager.CloseConnection();
+        }
+
+        [Fact]
+        public void MphModelInfoIsReadFromTheArchive()
+        {
+            var client = TestClient.LoggedIn(server);
+            string busbar = Archive("busbar.mph", "savepoint1/model.xml", "<model/>", "model.xml", "<model entityName=\"Busbar Heating\"/>",
+                "modelinfo.xml", "<modelInfo isRunnable=\"true\" pdfResources=\"busbar.pdf\" expectedComputationTime=\"10 s\" lastComputationTime=\"8 s\"/>");
+            string plain = Archive("plain.mph", "model.xml", "<model/>");
+
+            var info = (List<object>)Ask(client, "NGetModelLibraryInfo", "ClientPath", dir, "LibraryName", "models")["CatalogContentsInfo"];
+            // A row: flag, path, name, no header, size, last modified, runnable, pdf, expected and last time.
+            int row = info.IndexOf(busbar);
+            Assert.Equal(new object[] { "busbar", "false" }, info.GetRange(row + 1, 2));
+            Assert.Equal(new object[] { "true", "busbar.pdf", "10 s", "8 s" }, info.GetRange(row + 5, 4));
+            row = info.IndexOf(plain);
+            Assert.Equal(new object[] { "plain", "true" }, info.GetRange(row + 1, 2));
+            Assert.Equal(new object[] { "false", "", "", "" }, info.GetRange(row + 5, 4));
+
+            Assert.Equal("busbar heating", Ask(client, "NGetModelIndex", "ClientPath", busbar)["ModelIndex"]);
             client.Manager.CloseConnection();
         }
     }
