@@ -7,10 +7,15 @@
 //   <menu id>:<tag>        DynamicMenuItemSelected for an item of a dynamic menu, e.g. dynamicmenu_study:std1
 //   cell=<A1>              select that cell; input=<text>: what the user types in the next range prompt
 //   sheet                  print the active sheet's cells, comments, names and pictures
-// A modal dialog the add-in opens is printed and answered with its default (OK) button, as a user
-// who accepts what it shows; "cancel" before a command answers the next dialogs with Cancel.
+//   set=<name>=<value>     what the user enters in the next dialog's control of that name (text, item, or true/false)
+//   file=<path>            the file the user picks in the next file dialog
+// A modal dialog the add-in opens (a message box too) is printed and answered with its default (OK)
+// button, as a user who accepts what it shows; a dialog that stays open after that is cancelled;
+// "cancel" before a command answers the next dialogs with Cancel.
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Microsoft.Office.Core;
@@ -41,6 +46,10 @@ namespace ExcelHost
     internal static class Program
     {
         private static bool _Cancel;
+
+        private static readonly List<string[]> _Entries = new List<string[]>();
+
+        private static readonly HashSet<Form> _Answered = new HashSet<Form>();
 
         [STAThread]
         private static int Main(string[] args)
@@ -103,6 +112,10 @@ namespace ExcelHost
             {
                 ((Worksheet)app.ActiveSheet).Range[arg.Substring(5)].Select();
             }
+            else if (arg.StartsWith("set=") || arg.StartsWith("file="))
+            {
+                _Entries.Add(arg.StartsWith("file=") ? new[] { null, arg.Substring(5) } : arg.Substring(4).Split(new[] { '=' }, 2));
+            }
             else if (arg.StartsWith("input="))
             {
                 app.InputAnswers.Enqueue(arg.Substring(6));
@@ -118,26 +131,61 @@ namespace ExcelHost
             }
         }
 
-        /// <summary>Prints the open modal dialog and closes it with its default or its cancel button.</summary>
+        /// <summary>
+        /// Prints the open modal dialog, enters what the command line gave for it and closes it with its default or its
+        /// cancel button. The click is posted, so that a dialog it opens is answered in turn.
+        /// </summary>
         private static void AnswerDialog()
         {
             var form = System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-            if (form == null)
+            if (form == null || form.Disposing || form.IsDisposed)
             {
                 return;
             }
 
-            Console.WriteLine("  dialog '{0}': {1}", form.Text,
+            var text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            Console.WriteLine("  dialog '{0}': {1}", form.Text, text != null ? text.GetValue(form) :
                 string.Join(" | ", Descendants(form).Where(c => !string.IsNullOrEmpty(c.Text)).Select(c => c.Text)));
-            var button = _Cancel ? form.CancelButton : form.AcceptButton ?? form.CancelButton;
-            if (button != null)
+            foreach (var entry in _Entries.ToArray())
             {
-                button.PerformClick();
+                // A file dialog's name box is its editable combo box.
+                var control = entry[0] == null
+                    ? Descendants(form).OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown)
+                    : Descendants(form).FirstOrDefault(c => c.Name == entry[0]);
+                if (control == null)
+                {
+                    continue;
+                }
+
+                _Entries.Remove(entry);
+                if (control is ButtonBase)
+                {
+                    var check = control as CheckBox;
+                    if (check != null) check.Checked = bool.Parse(entry[1]);
+                    else ((RadioButton)control).Checked = bool.Parse(entry[1]);
+                }
+                else if (control is ComboBox && ((ComboBox)control).DropDownStyle == ComboBoxStyle.DropDownList)
+                {
+                    ((ComboBox)control).SelectedItem = entry[1];
+                }
+                else
+                {
+                    control.Text = entry[1];
+                }
             }
-            else
+
+            var button = _Cancel || !_Answered.Add(form) ? form.CancelButton : form.AcceptButton ?? form.CancelButton;
+            form.BeginInvoke(new Action(() =>
             {
-                form.Close();
-            }
+                if (button != null)
+                {
+                    button.PerformClick();
+                }
+                else
+                {
+                    form.Close();
+                }
+            }));
         }
 
         private static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control parent)

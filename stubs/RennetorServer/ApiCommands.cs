@@ -75,6 +75,7 @@ namespace RennetorServer
             object[] args = ApiArguments.Read(command, store);
             lock (store)
             {
+                store.User = command.Session.UserName;
                 ModelNode node = store.Node(int.Parse(command.Get("ModelID")), int.Parse(command.Get("ObjectID")));
                 bool changed;
                 object result = store.Call(node, command.Get("Method"), args, out changed);
@@ -103,6 +104,7 @@ namespace RennetorServer
             Func<int, string> arg = i => (string)args[i];
             lock (store)
             {
+                store.User = command.Session.UserName;
                 switch (method)
                 {
                     case "create":

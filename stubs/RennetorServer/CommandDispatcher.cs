@@ -49,11 +49,12 @@ namespace RennetorServer
             }
         }
 
+        /// <summary>The stand-in's messages are plain text, which it also sends as the message's resource key.</summary>
         public static CommandAnswer ErrorAnswer(Exception e)
         {
             return new CommandAnswer
             {
-                Exception = new NException { Message = e.Message, RennetorError = e is CommandException }
+                Exception = new NException { Message = e.Message, MessageResource = e.Message, RennetorError = e is CommandException }
             };
         }
     }

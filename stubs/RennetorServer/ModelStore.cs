@@ -30,7 +30,8 @@ namespace RennetorServer
 
         public bool IsList
         {
-            get { return Interface.GetInterfaces().Concat(new[] { Interface }).Any(i => i.Name.StartsWith("ModelEntityList")); }
+            // Results and BatchList hold their members as a list does, without being a ModelEntityList.
+            get { return Interface.GetInterfaces().Concat(new[] { Interface }).Any(i => i.Name.StartsWith("ModelEntityList")) || Interface.GetMethod("tags", System.Type.EmptyTypes) != null; }
         }
 
         public ModelNode Model
@@ -50,6 +51,9 @@ namespace RennetorServer
         private readonly Dictionary<string, ModelNode> models = new Dictionary<string, ModelNode>();
         private readonly Dictionary<int, Dictionary<int, ModelNode>> nodes = new Dictionary<int, Dictionary<int, ModelNode>>();
         private int nextModelID = 1;
+
+        /// <summary>The user whose call runs (the author of a model created, who saved one last).</summary>
+        public string User;
 
         public string[] Tags()
         {
@@ -71,7 +75,9 @@ namespace RennetorServer
                 throw new CommandException("Duplicate model tag: " + tag);
             int id = nextModelID++;
             nodes[id] = new Dictionary<int, ModelNode>();
-            return models[tag] = NewNode(id, null, tag, ModelInterface, null);
+            models[tag] = NewNode(id, null, tag, ModelInterface, null);
+            ModelFile.Created(models[tag], User);
+            return models[tag];
         }
 
         public void Remove(string tag)
@@ -132,12 +138,15 @@ namespace RennetorServer
                             throw new CommandException("Duplicate tag: " + name);
                         ModelNode created = NewNode(node.ModelID, list, name, returns, args.Length > 1 ? Convert.ToString(args[1], CultureInfo.InvariantCulture) : null);
                         list.Members.Add(created);
+                        // A geometry or plot group created for a space dimension reports it (getSDim).
+                        if (args.Length > 1 && args[1] is int)
+                            created.Properties["@sDim"] = args[1];
                         return created;
                     case "remove":
                         if (returnsEntity || info.GetParameters().Length != 1)
                             break;
                         changed = true;
-                        list.Members.Remove(Member(list, name));
+                        list.Members.RemoveAll(m => m.Tag == name);
                         return null;
                     case "clear":
                         changed = true;
@@ -155,9 +164,9 @@ namespace RennetorServer
                         break;
                 }
             }
-            if (method == "save" && args.Length > 0 && args[0] is string)
+            if (method == "save" && (args.Length == 0 || args[0] is string))
             {
-                Save(node.Model, (string)args[0]);
+                Save(node.Model, args.Length > 0 ? (string)args[0] : (string)node.Model.Properties["@filePath"]);
                 return null;
             }
             if (method == "run")
@@ -189,7 +198,12 @@ namespace RennetorServer
                 return node.Properties.ContainsKey(property);
             object value;
             if (!node.Properties.TryGetValue(property, out value))
+            {
+                // An entity's own texts (name, label, comments ...) are empty until they are set.
+                if (name == null && returns == typeof(string) && info.DeclaringType == typeof(VelteLix.ModelEntity))
+                    return "";
                 throw new CommandException("Unknown property: " + property.TrimStart('@'));
+            }
             return ConvertTo(value, returns);
         }
 
@@ -287,10 +301,11 @@ namespace RennetorServer
             }
         }
 
-        /// <summary>The model's store written as XML; property values in the client's encoding.</summary>
+        /// <summary>The model's store written as XML into its file; property values in the client's encoding.</summary>
         public void Save(ModelNode model, string file)
         {
-            new XDocument(Write(model)).Save(file);
+            ModelFile.Saved(model, file, User);
+            ModelFile.Write(file, Write(model), model.Tag);
         }
 
         private static XElement Write(ModelNode node)
@@ -310,9 +325,9 @@ namespace RennetorServer
             XElement root;
             try
             {
-                root = XDocument.Load(file).Root;
+                root = ModelFile.Read(file);
             }
-            catch (Exception e) when (e is IOException || e is System.Xml.XmlException || e is UnauthorizedAccessException)
+            catch (Exception e) when (e is IOException || e is InvalidDataException || e is System.Xml.XmlException || e is UnauthorizedAccessException)
             {
                 throw new CommandException("Cannot load " + file + ": " + e.Message);
             }
@@ -320,6 +335,7 @@ namespace RennetorServer
                 Remove(tag);
             ModelNode model = Create(tag);
             Read(root, model);
+            model.Properties["@filePath"] = file;
             return model;
         }
 

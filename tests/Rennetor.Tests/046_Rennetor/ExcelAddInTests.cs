@@ -72,11 +72,11 @@ namespace Rennetor.Tests.ExcelAddIn
         public void RibbonTextsAreLookedUpThroughTheControlIdMap()
         {
             var ribbon = Start();
-            // No language files are installed here: the resolver marks the label id it looked up.
-            Assert.Equal("# Connect", ribbon.GetLabel(new Control { Id = "model_connect" }));
+            // The label id from the map, its English text from the installation's language archive.
+            Assert.Equal("Connect", ribbon.GetLabel(new Control { Id = "model_connect" }));
             Assert.Equal("controlID not found", ribbon.GetKeytip(new Control { Id = "no_such_control" }));
             ribbon.ChangeButtonLabel("model_open", "Open_model");
-            Assert.Equal("# Open_model", ribbon.GetLabel(new Control { Id = "model_open" }));
+            Assert.Equal("Open Model", ribbon.GetLabel(new Control { Id = "model_open" }));
         }
 
         [Fact]

@@ -159,36 +159,36 @@ namespace Rennetor.LiveLink.Excel.Ribbon
 
         private void btnOpenReadOnly_Click(object sender, EventArgs e)
         {
+            this.LockDialogResult = LockResponse.OpenReadOnly;
+
             if (this._Controller != null)
             {
                 this._Controller.OnReadOnlyButtonClick();
             }
-
-            this.LockDialogResult = LockResponse.OpenReadOnly;
 
             this.Close();
         }
 
         private void btnResetOpen_Click(object sender, EventArgs e)
         {
+            this.LockDialogResult = LockResponse.ResetLock;
+
             if (this._Controller != null)
             {
                 this._Controller.OnResetOpenButtonClick();
             }
-
-            this.LockDialogResult = LockResponse.ResetLock;
 
             this.Close();
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
+            this.LockDialogResult = LockResponse.Cancel;
+
             if (this._Controller != null)
             {
                 this._Controller.OnCancelButtonClick();
             }
-
-            this.LockDialogResult = LockResponse.Cancel;
 
             this.Close();
         }

@@ -195,10 +195,10 @@ namespace Rennetor.LiveLink.Excel.Ribbon
         /// </summary>
         public void Execute()
         {
-            // The dialog is created and disposed at once; any result is expected to be written to
-            // LockDialogResult by the dialog itself.
-            using (new LockDialog(this))
+            // The dialog writes the button pressed to LockDialogResult.
+            using (var dialog = new LockDialog(this))
             {
+                dialog.ShowDialog();
             }
         }
         #endregion
