@@ -7,25 +7,26 @@
 //   <menu id>:<tag>        DynamicMenuItemSelected for an item of a dynamic menu, e.g. dynamicmenu_study:std1
 //   cell=<A1>              select that cell; input=<text>: what the user types in the next range prompt
 //   sheet                  print the active sheet's cells, comments, names and pictures
-//   set=<name>=<value>     what the user enters in the next dialog's control of that name (text, item, or true/false)
+//   com                    what a macro does with the add-in's COM classes: the version, the current model's service,
+//                          and the break-link service on the selection
+//   set=<name>=<value>     what the user enters in the next dialog's control of that name (text, item, or true/false);
+//                          set=<button name>= presses that button
 //   file=<path>            the file the user picks in the next file dialog
-// A modal dialog the add-in opens (a message box too) is printed and answered with its default (OK)
-// button, as a user who accepts what it shows; a dialog that stays open after that is cancelled;
-// "cancel" before a command answers the next dialogs with Cancel.
+// A modal dialog the add-in opens is printed and answered by the DialogUser; "cancel" before a
+// command answers the next dialogs with Cancel.
 using System;
-using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Excel;
+using Rennetor.LiveLink.Excel.Core.Services;
 using Rennetor.LiveLink.Excel.Ribbon;
 using Application = Microsoft.Office.Interop.Excel.Application;
 
 namespace ExcelHost
 {
-    internal class Control : IRibbonControl
+    internal class RibbonControl : IRibbonControl
     {
         public string Id { get; set; }
 
@@ -45,11 +46,7 @@ namespace ExcelHost
 
     internal static class Program
     {
-        private static bool _Cancel;
-
-        private static readonly List<string[]> _Entries = new List<string[]>();
-
-        private static readonly HashSet<Form> _Answered = new HashSet<Form>();
+        private static readonly DialogUser _User = new DialogUser();
 
         [STAThread]
         private static int Main(string[] args)
@@ -62,9 +59,7 @@ namespace ExcelHost
             ribbon.Ribbon_Load(new HostRibbonUI());
             addIn.Startup();
 
-            var answer = new Timer { Interval = 300 };
-            answer.Tick += (s, e) => AnswerDialog();
-            answer.Start();
+            _User.Shown += dialog => Console.WriteLine("  dialog " + dialog);
 
             foreach (var arg in args)
             {
@@ -95,18 +90,34 @@ namespace ExcelHost
                 Console.WriteLine(xml);
                 foreach (Match m in Regex.Matches(xml, "<(button|dynamicMenu) id=\"(\\w+)\"[^>]*>"))
                 {
-                    var c = new Control { Id = m.Groups[2].Value };
+                    var c = new RibbonControl { Id = m.Groups[2].Value };
                     Console.WriteLine("  {0}: label '{1}', enabled {2}{3}", c.Id, ribbon.GetLabel(c), ribbon.GetEnableState(c),
                         m.Value.Contains("getVisible") ? ", visible " + ribbon.GetVisibilityState(c) : "");
                 }
             }
             else if (arg == "cancel")
             {
-                _Cancel = true;
+                _User.Cancel = true;
             }
             else if (arg == "sheet")
             {
                 PrintSheet((Worksheet)app.ActiveSheet);
+            }
+            else if (arg == "com")
+            {
+                // COM creates the classes by their public constructors.
+                Console.WriteLine("  version " + new RennetorHandler().getversion());
+                var services = new ComServiceBuilder();
+                var models = Globals.ThisAddIn.RennetorModels;
+                if (models.GetCurrentModel() != null)
+                {
+                    var model = services.CreateRennetorModelService(models.GetCurrentModel().Model);
+                    Console.WriteLine("  model {0}: solution data {1}, sweep {2}", model.Model.tag(), model.AnySolutionData(false), model.HasSweep());
+                }
+
+                var breakLink = services.CreateBreakLinkService();
+                breakLink.ClearComment((Range)app.Selection);
+                breakLink.ClearNamedRange((Range)app.Selection);
             }
             else if (arg.StartsWith("cell="))
             {
@@ -114,7 +125,8 @@ namespace ExcelHost
             }
             else if (arg.StartsWith("set=") || arg.StartsWith("file="))
             {
-                _Entries.Add(arg.StartsWith("file=") ? new[] { null, arg.Substring(5) } : arg.Substring(4).Split(new[] { '=' }, 2));
+                var entry = arg.StartsWith("file=") ? new[] { null, arg.Substring(5) } : arg.Substring(4).Split(new[] { '=' }, 2);
+                _User.Enter(entry[0], entry[1]);
             }
             else if (arg.StartsWith("input="))
             {
@@ -123,80 +135,11 @@ namespace ExcelHost
             else if (arg.Contains(":"))
             {
                 var parts = arg.Split(new[] { ':' }, 2);
-                ribbon.DynamicMenuItemSelected(new Control { Id = parts[0] + "_" + parts[1], Tag = parts[1] });
+                ribbon.DynamicMenuItemSelected(new RibbonControl { Id = parts[0] + "_" + parts[1], Tag = parts[1] });
             }
             else
             {
-                ribbon.RibbonClickCallback(new Control { Id = arg });
-            }
-        }
-
-        /// <summary>
-        /// Prints the open modal dialog, enters what the command line gave for it and closes it with its default or its
-        /// cancel button. The click is posted, so that a dialog it opens is answered in turn.
-        /// </summary>
-        private static void AnswerDialog()
-        {
-            var form = System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-            if (form == null || form.Disposing || form.IsDisposed)
-            {
-                return;
-            }
-
-            var text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-            Console.WriteLine("  dialog '{0}': {1}", form.Text, text != null ? text.GetValue(form) :
-                string.Join(" | ", Descendants(form).Where(c => !string.IsNullOrEmpty(c.Text)).Select(c => c.Text)));
-            foreach (var entry in _Entries.ToArray())
-            {
-                // A file dialog's name box is its editable combo box.
-                var control = entry[0] == null
-                    ? Descendants(form).OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown)
-                    : Descendants(form).FirstOrDefault(c => c.Name == entry[0]);
-                if (control == null)
-                {
-                    continue;
-                }
-
-                _Entries.Remove(entry);
-                if (control is ButtonBase)
-                {
-                    var check = control as CheckBox;
-                    if (check != null) check.Checked = bool.Parse(entry[1]);
-                    else ((RadioButton)control).Checked = bool.Parse(entry[1]);
-                }
-                else if (control is ComboBox && ((ComboBox)control).DropDownStyle == ComboBoxStyle.DropDownList)
-                {
-                    ((ComboBox)control).SelectedItem = entry[1];
-                }
-                else
-                {
-                    control.Text = entry[1];
-                }
-            }
-
-            var button = _Cancel || !_Answered.Add(form) ? form.CancelButton : form.AcceptButton ?? form.CancelButton;
-            form.BeginInvoke(new Action(() =>
-            {
-                if (button != null)
-                {
-                    button.PerformClick();
-                }
-                else
-                {
-                    form.Close();
-                }
-            }));
-        }
-
-        private static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control parent)
-        {
-            foreach (System.Windows.Forms.Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (var d in Descendants(c))
-                {
-                    yield return d;
-                }
+                ribbon.RibbonClickCallback(new RibbonControl { Id = arg });
             }
         }
 

@@ -13,9 +13,10 @@ namespace RennetorServer
 {
     public static class ModelFile
     {
-        /// <summary>A new model: made by the user of the call, with this server's version and no products used.</summary>
+        /// <summary>A new model: made by the user of the call, in no file yet, with this server's version and no products used.</summary>
         public static void Created(ModelNode model, string user)
         {
+            model.Properties["@filePath"] = "";
             model.Properties["@author"] = model.Properties["@lastModifiedBy"] = user ?? "";
             model.Properties["@dateCreated"] = model.Properties["@dateModified"] = Now();
             model.Properties["@version"] = "RENNETOR " + RallaVik.RennetorVersion.FullVersion;

@@ -10,7 +10,7 @@ namespace Rennetor.Tests.ExcelAddIn
     /// <summary>The add-in started as Excel starts it (ThisAddIn over the Excel stand-in), one instance for the tests.</summary>
     public class ExcelAddInTests
     {
-        private class Control : IRibbonControl
+        internal class Control : IRibbonControl
         {
             public string Id { get; set; }
 
@@ -32,11 +32,11 @@ namespace Rennetor.Tests.ExcelAddIn
         }
 
         private static readonly object Lock = new object();
-        private static ApplicationClass _App;
+        internal static ApplicationClass _App;
         private static Ribbon _Ribbon;
         private static string _Xml;
 
-        private static Ribbon Start()
+        internal static Ribbon Start()
         {
             lock (Lock)
             {
@@ -83,6 +83,7 @@ namespace Rennetor.Tests.ExcelAddIn
         public void ACommandThatNeedsAServerDoesNotRunWithoutOne()
         {
             var ribbon = Start();
+            _App.Workbooks.Add();
             // Not connected: the ribbon's server check refuses the command and nothing is written.
             ribbon.RibbonClickCallback(new Control { Id = "parameters_all" });
             var sheet = (Worksheet)_App.ActiveSheet;

@@ -63,7 +63,7 @@ namespace Rennetor.LiveLink.Excel.Core
         {
             if (range != null)
             {
-                RemoveIntersectingNamedRanges(_Active.GetActiveWorkbook(), range);
+                RemoveIntersectingNamedRanges((Workbook)((Worksheet)range.Parent).Parent, range);
             }
         }
 

@@ -91,25 +91,24 @@ namespace Rennetor.LiveLink.Excel.Ribbon
         }
 
         /// <summary>
-        /// true selects SelectionMode.One and false selects MultiSimple; the getter reports true
-        /// only for One.
+        /// true lets the user select several applications (MultiSimple), false one (One).
         /// </summary>
         public bool IsMultiSelect
         {
             get
             {
-                return this.applicationsListBox.SelectionMode == SelectionMode.One;
+                return this.applicationsListBox.SelectionMode != SelectionMode.One;
             }
 
             set
             {
                 if (value)
                 {
-                    this.applicationsListBox.SelectionMode = SelectionMode.One;
+                    this.applicationsListBox.SelectionMode = SelectionMode.MultiSimple;
                 }
                 else
                 {
-                    this.applicationsListBox.SelectionMode = SelectionMode.MultiSimple;
+                    this.applicationsListBox.SelectionMode = SelectionMode.One;
                 }
             }
         }

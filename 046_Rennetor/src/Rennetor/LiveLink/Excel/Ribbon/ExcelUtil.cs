@@ -42,7 +42,7 @@ namespace Rennetor.LiveLink.Excel.Ribbon
             _PropertiesUtil = _Builder.CreatePropertyUtil();
             _RangeUtil = _Builder.CreateExcelRangeUtil();
             _Constants = _Builder.CreateConstants();
-            cr = _Builder.CreateExcelRangeUtilCore();
+            cr = base._RangeUtil = _Builder.CreateExcelRangeUtilCore();
             _Localisation = _Builder.CreateLocalisationResolver();
             _Dialog = _Builder.CreateDialogService();
             _Constants = _Builder.CreateConstants();
