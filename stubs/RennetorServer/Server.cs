@@ -37,6 +37,9 @@ namespace RennetorServer
         {
             Port = port;
             listener = new TcpListener(IPAddress.Loopback, port);
+            // A port that a stopped server left in TIME_WAIT is taken again at once, as on Windows
+            // (the desktop launcher picks the first port with no listener).
+            listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             Dispatcher = new CommandDispatcher();
         }
 

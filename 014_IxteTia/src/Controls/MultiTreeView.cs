@@ -28,9 +28,56 @@ namespace IxteTia.Controls
 
         public AbstractMultiTreeViewModel Model => DataContext as AbstractMultiTreeViewModel;
 
+        /// <summary>
+        /// The item that last had the keyboard focus.
+        /// </summary>
+        public FrameworkElement inFocus;
+
+        /// <summary>
+        /// The items whose models are selected, in tree order.
+        /// </summary>
+        public SortedSet<MultiTreeViewItem> SelectedItems { get; } = new SortedSet<MultiTreeViewItem>(new TreeOrder());
+
+        public event RoutedEventHandler DoubleClick;
+
+        /// <summary>
+        /// The user confirms the selection with Enter.
+        /// </summary>
+        public event RoutedEventHandler SelectionConfirmed;
+
         protected override DependencyObject GetContainerForItemOverride() => new MultiTreeViewItem();
 
         protected override bool IsItemItsOwnContainerOverride(object item) => item is MultiTreeViewItem;
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (e.Key == Key.Enter && SelectionConfirmed != null)
+            {
+                SelectionConfirmed(this, e);
+                e.Handled = true;
+                return;
+            }
+            base.OnKeyDown(e);
+        }
+
+        internal void RaiseDoubleClick(RoutedEventArgs e) => DoubleClick?.Invoke(this, e);
+
+        /// <summary>
+        /// Items by the positions of their models from the root down.
+        /// </summary>
+        private class TreeOrder : IComparer<MultiTreeViewItem>
+        {
+            public int Compare(MultiTreeViewItem x, MultiTreeViewItem y)
+            {
+                int[] a = x.Model?.SortKey ?? new int[0];
+                int[] b = y.Model?.SortKey ?? new int[0];
+                for (int i = 0; i < Math.Min(a.Length, b.Length); i++)
+                {
+                    if (a[i] != b[i]) return a[i].CompareTo(b[i]);
+                }
+                return a.Length != b.Length ? a.Length.CompareTo(b.Length) : ReferenceEquals(x, y) ? 0 : x.GetHashCode().CompareTo(y.GetHashCode());
+            }
+        }
     }
 
     /// <summary>
@@ -41,8 +88,56 @@ namespace IxteTia.Controls
     {
         public TreeViewItemModel Model => DataContext as TreeViewItemModel;
 
+        public MultiTreeViewItem()
+        {
+            DataContextChanged += (s, e) =>
+            {
+                var oldModel = e.OldValue as TreeViewItemModel;
+                var newModel = e.NewValue as TreeViewItemModel;
+                if (oldModel != null) oldModel.PropertyChanged -= ModelChanged;
+                if (newModel != null) newModel.PropertyChanged += ModelChanged;
+                UpdateSelected();
+            };
+            Unloaded += (s, e) => ParentTree?.SelectedItems.Remove(this);
+        }
+
         public MultiTreeView ParentTree => ItemsControl.ItemsControlFromItemContainer(this) is MultiTreeView tree
             ? tree : (ItemsControl.ItemsControlFromItemContainer(this) as MultiTreeViewItem)?.ParentTree;
+
+        /// <summary>
+        /// The tree or item that holds this item (generated items have no logical parent).
+        /// </summary>
+        public ItemsControl ParentView => ItemsControl.ItemsControlFromItemContainer(this);
+
+        private void ModelChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == "IsSelected") UpdateSelected();
+        }
+
+        private void UpdateSelected()
+        {
+            MultiTreeView tree = ParentTree;
+            if (tree == null) return;
+            tree.SelectedItems.Remove(this);
+            if (Model != null && Model.IsSelected) tree.SelectedItems.Add(this);
+        }
+
+        protected override void OnGotFocus(RoutedEventArgs e)
+        {
+            base.OnGotFocus(e);
+            MultiTreeView tree = ParentTree;
+            if (tree != null && e.OriginalSource == this) tree.inFocus = this;
+        }
+
+        protected override void OnMouseDoubleClick(MouseButtonEventArgs e)
+        {
+            base.OnMouseDoubleClick(e);
+            if (!e.Handled)
+            {
+                ParentTree?.RaiseDoubleClick(e);
+                e.Handled = true;
+            }
+        }
 
         protected override DependencyObject GetContainerForItemOverride() => new MultiTreeViewItem();
 
@@ -108,7 +203,10 @@ namespace IxteTia.Controls
 
         public MultiTreeView TreeView => treeView;
 
-        public IEnumerable<TreeViewItemModel> Selection => selection;
+        /// <summary>
+        /// The selected items in the order they were selected.
+        /// </summary>
+        public IReadOnlyList<TreeViewItemModel> SelectedItems => selection;
 
         private void OnExpandedChanged(object sender, RoutedEventArgs e)
         {
@@ -145,7 +243,7 @@ namespace IxteTia.Controls
         /// moved under their parents (the tree itself where the parent is null), then labels and
         /// icons.
         /// </summary>
-        public void Update(NTreeDelta delta)
+        public void ApplyChanges(NTreeDelta delta)
         {
             if (delta.ClearTree)
             {
@@ -154,11 +252,11 @@ namespace IxteTia.Controls
             foreach (NRemovedTreeItem removed in delta.Removed ?? new List<NRemovedTreeItem>())
             {
                 if (removed.Parent == null) { selection.Remove(Children[removed.Position]); Children.RemoveAt(removed.Position); }
-                else Find(removed.Parent)?.RemoveChild(removed);
+                else GetTreeNode(removed.Parent)?.RemoveChild(removed);
             }
             foreach (NAddedTreeItem added in delta.Added ?? new List<NAddedTreeItem>())
             {
-                if (added.Parent != null) { Find(added.Parent)?.AddChild(added); continue; }
+                if (added.Parent != null) { GetTreeNode(added.Parent)?.AddChild(added); continue; }
                 TreeViewItemModel model = new TreeViewItemModel(this, added) { Position = added.Position };
                 Children.Insert(added.Position, model);
                 model.AddChildren(added);
@@ -166,17 +264,22 @@ namespace IxteTia.Controls
             foreach (NMovedTreeItem moved in delta.Moved ?? new List<NMovedTreeItem>())
             {
                 if (moved.Parent == null) Children.Move(moved.OldPosition, moved.NewPosition);
-                else Find(moved.Parent)?.MoveChild(moved);
+                else GetTreeNode(moved.Parent)?.MoveChild(moved);
             }
             foreach (NTreeIconLabelUpdate update in delta.IconLabel ?? new List<NTreeIconLabelUpdate>())
             {
-                TreeViewItemModel item = Find(update.Tag);
+                TreeViewItemModel item = GetTreeNode(update.Tag);
                 if (item != null && update.Label != null) item.UpdateLabel(update.Label);
                 if (item != null && update.Icon != null) item.UpdateIcon(update.Icon);
             }
         }
 
-        public TreeViewItemModel Find(string tag) => All(Children).FirstOrDefault(i => i.Tag == tag);
+        /// <summary>
+        /// The item with the tag, anywhere in the tree; null when there is none.
+        /// </summary>
+        public TreeViewItemModel GetTreeNode(string tag) => All(Children).FirstOrDefault(i => i.Tag == tag);
+
+        public bool HasTreeNode(string tag) => GetTreeNode(tag) != null;
 
         private static IEnumerable<TreeViewItemModel> All(IEnumerable<TreeViewItemModel> items)
         {
@@ -249,7 +352,7 @@ namespace IxteTia.Controls
             if (clearOld) ClearSelection();
             foreach (string tag in tags ?? Enumerable.Empty<string>())
             {
-                TreeViewItemModel item = Find(tag);
+                TreeViewItemModel item = GetTreeNode(tag);
                 if (item != null && !selection.Contains(item)) AddSelected(item);
             }
         }

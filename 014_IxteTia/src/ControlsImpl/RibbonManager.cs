@@ -982,11 +982,11 @@ namespace IxteTia.ControlsImpl
             NColor textColor = new NColor();
             if (menuItem.IsEnabled)
             {
-              textColor.Type = NColor.SystemType.ENABLED.ToString();
+              textColor.Type = NColor.SystemType.TEXT_FOREGROUND.ToString();
             }
             else
             {
-              textColor.Type = NColor.SystemType.DISABLED.ToString();
+              textColor.Type = NColor.SystemType.TEXT_DISABLED_FOREGROUND.ToString();
             }
             textBlock.Foreground = NWidgetToWpf.GetColorBrush(mainWindow, textColor);
           }
