@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using ExcelHost;
 using Microsoft.Office.Interop.Excel;
 using Rennetor.LiveLink.Excel.Core.Services;
@@ -48,24 +50,42 @@ namespace Rennetor.Tests.ExcelAddIn
             get { return (Worksheet)ExcelAddInTests._App.ActiveSheet; }
         }
 
-        /// <summary>Clicks the control; entries are what the user enters ("name=value", "file=path"), "cancel" cancels.</summary>
+        /// <summary>
+        /// Clicks the control; entries are what the user enters ("name=value", "file=path", "button name="), "cancel"
+        /// cancels. The click runs on a thread of its own, whose message loop no timer of an earlier test shares.
+        /// </summary>
         private List<string> Click(string id, params string[] entries)
         {
             var dialogs = new List<string>();
-            using (var user = new DialogUser())
+            Exception failure = null;
+            var thread = new Thread(() =>
             {
-                user.Shown += dialogs.Add;
-                foreach (var entry in entries.Select(e => e.Split(new[] { '=' }, 2)))
+                try
                 {
-                    if (entry[0] == "cancel")
-                        user.Cancel = true;
-                    else
-                        user.Enter(entry[0] == "file" ? null : entry[0], entry[1]);
+                    using (var user = new DialogUser())
+                    {
+                        user.Shown += dialogs.Add;
+                        foreach (var entry in entries.Select(e => e.Split(new[] { '=' }, 2)))
+                        {
+                            if (entry[0] == "cancel")
+                                user.Cancel = true;
+                            else
+                                user.Enter(entry[0] == "file" ? null : entry[0], entry[1]);
+                        }
+
+                        ribbon.RibbonClickCallback(new Control { Id = id });
+                    }
                 }
-
-                ribbon.RibbonClickCallback(new Control { Id = id });
-            }
-
+                catch (Exception e)
+                {
+                    failure = e;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (failure != null)
+                throw new TargetInvocationException(failure);
             return dialogs;
         }
 
@@ -91,7 +111,8 @@ namespace Rennetor.Tests.ExcelAddIn
             Assert.True(ribbon.Builder.Globals.IsConnected);
             Assert.True(ribbon.GetEnableState(new Control { Id = "close_rennetor" }));
             Assert.Equal(StandInServer.User, ribbon.Builder.Settings.Username);
-            Assert.Contains("Port: " + server.Port, Click("model_status").Single());
+            var status = Click("model_status");
+            Assert.True(status.Count == 1 && status[0].Contains("Port: " + server.Port), string.Join("\n", status));
 
             Assert.Equal(new[] { "RENNETOR: This will disconnect Excel from RENNETOR server" }, Click("close_rennetor"));
             Assert.False(ribbon.Builder.Globals.IsConnected);
@@ -153,7 +174,8 @@ namespace Rennetor.Tests.ExcelAddIn
 
             // The ribbon's server check before a command that needs the server.
             var dialogs = Click("parameters_all");
-            Assert.Equal("RENNETOR: The connection to RENNETOR Multiphysics Server or RENNETOR Server has been lost", dialogs.Single());
+            Assert.True(dialogs.Count == 1, string.Join("\n", dialogs));
+            Assert.Equal("RENNETOR: The connection to RENNETOR Multiphysics Server or RENNETOR Server has been lost", dialogs[0]);
             Assert.False(ribbon.Builder.Globals.IsConnected);
             Assert.False(ribbon.GetEnableState(new Control { Id = "close_rennetor" }));
         }
