@@ -10,7 +10,7 @@ namespace Rennetor.Tests.ExcelAddIn
     /// <summary>The add-in started as Excel starts it (ThisAddIn over the Excel stand-in), one instance for the tests.</summary>
     public class ExcelAddInTests
     {
-        private class Control : IRibbonControl
+        internal class Control : IRibbonControl
         {
             public string Id { get; set; }
 
@@ -32,11 +32,11 @@ namespace Rennetor.Tests.ExcelAddIn
         }
 
         private static readonly object Lock = new object();
-        private static ApplicationClass _App;
+        internal static ApplicationClass _App;
         private static Ribbon _Ribbon;
         private static string _Xml;
 
-        private static Ribbon Start()
+        internal static Ribbon Start()
         {
             lock (Lock)
             {
@@ -72,17 +72,18 @@ namespace Rennetor.Tests.ExcelAddIn
         public void RibbonTextsAreLookedUpThroughTheControlIdMap()
         {
             var ribbon = Start();
-            // No language files are installed here: the resolver marks the label id it looked up.
-            Assert.Equal("# Connect", ribbon.GetLabel(new Control { Id = "model_connect" }));
+            // The label id from the map, its English text from the installation's language archive.
+            Assert.Equal("Connect", ribbon.GetLabel(new Control { Id = "model_connect" }));
             Assert.Equal("controlID not found", ribbon.GetKeytip(new Control { Id = "no_such_control" }));
             ribbon.ChangeButtonLabel("model_open", "Open_model");
-            Assert.Equal("# Open_model", ribbon.GetLabel(new Control { Id = "model_open" }));
+            Assert.Equal("Open Model", ribbon.GetLabel(new Control { Id = "model_open" }));
         }
 
         [Fact]
         public void ACommandThatNeedsAServerDoesNotRunWithoutOne()
         {
             var ribbon = Start();
+            _App.Workbooks.Add();
             // Not connected: the ribbon's server check refuses the command and nothing is written.
             ribbon.RibbonClickCallback(new Control { Id = "parameters_all" });
             var sheet = (Worksheet)_App.ActiveSheet;
