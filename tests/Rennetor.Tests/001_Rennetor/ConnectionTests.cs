@@ -94,5 +94,12 @@ namespace Rennetor.Tests.CommunicationTests
                 Assert.True(client.LostConnection.Wait(TimeSpan.FromSeconds(30)));
             }
         }
+
+        [Fact]
+        public void ConnectingToAPortWithNoServerFails()
+        {
+            int port = ServerLaunchUtil.GetNextAvailablePortNumber(2090);
+            Assert.Throws<CsException>(() => new TestClient(port));
+        }
     }
 }
