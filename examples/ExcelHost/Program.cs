@@ -5,30 +5,35 @@
 //   ribbon                 print the ribbon XML, and each control's label, enabled and visible state
 //   <control id>           RibbonClickCallback, e.g. model_connect, model_open, model_status
 //   <menu id>:<tag>        DynamicMenuItemSelected for an item of a dynamic menu, e.g. dynamicmenu_study:std1
+//   content=<menu id>      print the items of a dynamic menu
 //   cell=<A1>              select that cell; input=<text>: what the user types in the next range prompt
 //   <A1>=<text>            type the text into that cell (Excel raises SheetChange)
-//   file=<path>, text=<box>=<text>, select=<text>, button=<text>
-//                          what the user does in the next dialogs, in this order: picks the file in a file
-//                          dialog, types in the text box of that name, selects the list, combo box, tree or
-//                          grid item starting with the text, presses the button (ticks the box) of that text
-//   content=<menu id>      print the items of a dynamic menu
+//   sheet                  print the active sheet's cells, comments, names and pictures
 //   saveas=<file>          save the active workbook as that .xlsx file
 //   newmodel=<file>        build a model through the add-in's model utility and save it (see ModelBuilder.cs)
-//   sheet                  print the active sheet's cells, comments, names and pictures
-// A modal dialog the add-in opens is printed and answered with its default (OK) button, as a user
-// who accepts what it shows; "cancel" before a command answers the next dialogs with Cancel.
+//   com                    what a macro does with the add-in's COM classes: the version, the current model's service,
+//                          and the break-link service on the selection
+// What the user does in the next dialogs, in the order given (see DialogUser):
+//   set=<name>=<value>     enters the value in the control of that name (text, item, or true/false);
+//                          set=<button name>= presses that button; text=<box>=<text> is the same
+//   file=<path>            picks the file in a file dialog
+//   select=<text>          selects the list, combo box, tree or grid item starting with the text
+//   button=<text>          presses the button (ticks the box) of that text
+// A modal dialog the add-in opens is printed and answered by the DialogUser; "cancel" before a
+// command answers the next dialogs with Cancel.
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Excel;
+using Rennetor.LiveLink.Excel.Core.Services;
 using Rennetor.LiveLink.Excel.Ribbon;
 using Application = Microsoft.Office.Interop.Excel.Application;
 
 namespace ExcelHost
 {
-    internal class Control : IRibbonControl
+    internal class RibbonControl : IRibbonControl
     {
         public string Id { get; set; }
 
@@ -48,9 +53,7 @@ namespace ExcelHost
 
     internal static class Program
     {
-        private static bool _Cancel;
-        private static readonly System.Collections.Generic.Queue<System.Collections.Generic.KeyValuePair<string, string>> _Actions =
-            new System.Collections.Generic.Queue<System.Collections.Generic.KeyValuePair<string, string>>();
+        private static readonly DialogUser _User = new DialogUser();
 
         [STAThread]
         private static int Main(string[] args)
@@ -69,9 +72,7 @@ namespace ExcelHost
             ribbon.Ribbon_Load(new HostRibbonUI());
             addIn.Startup();
 
-            var answer = new Timer { Interval = 300 };
-            answer.Tick += (s, e) => AnswerDialog();
-            answer.Start();
+            _User.Shown += dialog => Console.WriteLine("  dialog " + dialog);
 
             foreach (var arg in args)
             {
@@ -102,35 +103,55 @@ namespace ExcelHost
                 Console.WriteLine(xml);
                 foreach (Match m in Regex.Matches(xml, "<(button|dynamicMenu) id=\"(\\w+)\"[^>]*>"))
                 {
-                    var c = new Control { Id = m.Groups[2].Value };
+                    var c = new RibbonControl { Id = m.Groups[2].Value };
                     Console.WriteLine("  {0}: label '{1}', enabled {2}{3}", c.Id, ribbon.GetLabel(c), ribbon.GetEnableState(c),
                         m.Value.Contains("getVisible") ? ", visible " + ribbon.GetVisibilityState(c) : "");
                 }
             }
             else if (arg == "cancel")
             {
-                _Cancel = true;
+                _User.Cancel = true;
             }
             else if (arg == "sheet")
             {
                 PrintSheet((Worksheet)app.ActiveSheet);
             }
+            else if (arg == "com")
+            {
+                // COM creates the classes by their public constructors.
+                Console.WriteLine("  version " + new RennetorHandler().getversion());
+                var services = new ComServiceBuilder();
+                var models = Globals.ThisAddIn.RennetorModels;
+                if (models.GetCurrentModel() != null)
+                {
+                    var model = services.CreateRennetorModelService(models.GetCurrentModel().Model);
+                    Console.WriteLine("  model {0}: solution data {1}, sweep {2}", model.Model.tag(), model.AnySolutionData(false), model.HasSweep());
+                }
+
+                var breakLink = services.CreateBreakLinkService();
+                breakLink.ClearComment((Range)app.Selection);
+                breakLink.ClearNamedRange((Range)app.Selection);
+            }
             else if (arg.StartsWith("cell="))
             {
                 ((Worksheet)app.ActiveSheet).Range[arg.Substring(5)].Select();
             }
-            else if (arg.StartsWith("input="))
+            else if (Regex.IsMatch(arg, "^(set|text|file)="))
             {
-                app.InputAnswers.Enqueue(arg.Substring(6));
+                var entry = arg.StartsWith("file=") ? new[] { null, arg.Substring(5) } : arg.Substring(arg.IndexOf('=') + 1).Split(new[] { '=' }, 2);
+                _User.Enter(entry[0], entry[1]);
             }
-            else if (Regex.IsMatch(arg, "^(file|text|select|button)="))
+            else if (arg.StartsWith("select="))
             {
-                var parts = arg.Split(new[] { '=' }, 2);
-                _Actions.Enqueue(new System.Collections.Generic.KeyValuePair<string, string>(parts[0], parts[1]));
+                _User.Select(arg.Substring(7));
+            }
+            else if (arg.StartsWith("button="))
+            {
+                _User.Press(arg.Substring(7));
             }
             else if (arg.StartsWith("content="))
             {
-                Console.WriteLine(ribbon.GetContent(new Control { Id = arg.Substring(8) }));
+                Console.WriteLine(ribbon.GetContent(new RibbonControl { Id = arg.Substring(8) }));
             }
             else if (arg.StartsWith("saveas="))
             {
@@ -145,149 +166,18 @@ namespace ExcelHost
                 var parts = arg.Split(new[] { '=' }, 2);
                 ((Worksheet)app.ActiveSheet).Range[parts[0]].Value2 = parts[1];
             }
+            else if (arg.StartsWith("input="))
+            {
+                app.InputAnswers.Enqueue(arg.Substring(6));
+            }
             else if (arg.Contains(":"))
             {
                 var parts = arg.Split(new[] { ':' }, 2);
-                ribbon.DynamicMenuItemSelected(new Control { Id = parts[0] + "_" + parts[1], Tag = parts[1] });
+                ribbon.DynamicMenuItemSelected(new RibbonControl { Id = parts[0] + "_" + parts[1], Tag = parts[1] });
             }
             else
             {
-                ribbon.RibbonClickCallback(new Control { Id = arg });
-            }
-        }
-
-        /// <summary>Prints the open modal dialog and closes it with its default or its cancel button.</summary>
-        private static void AnswerDialog()
-        {
-            var form = System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-            if (form == null)
-            {
-                return;
-            }
-
-            // Mono's message box draws its text itself (kept in its msgbox_text field).
-            var message = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-            Console.WriteLine("  dialog '{0}': {1}{2}", form.Text, message == null ? "" : message.GetValue(form) + " | ",
-                string.Join(" | ", Descendants(form).Where(c => !string.IsNullOrEmpty(c.Text)).Select(c => c.Text)));
-            // What the user does in it, in the order given, up to a button pressed (the dialog may
-            // stay open: the next actions are done at the next look).
-            while (_Actions.Count > 0 && !_Cancel)
-            {
-                var action = _Actions.Dequeue();
-                if (Act(form, action.Key, action.Value))
-                {
-                    return;
-                }
-            }
-
-            var button = _Cancel ? form.CancelButton : form.AcceptButton ?? form.CancelButton;
-            if (button != null)
-            {
-                // Pressed from the message loop, so that a dialog the press opens is answered too.
-                form.BeginInvoke(new Action(button.PerformClick));
-            }
-            else
-            {
-                form.Close();
-            }
-        }
-
-        /// <summary>Does one user action in the dialog; true when a button was pressed.</summary>
-        private static bool Act(Form form, string kind, string value)
-        {
-            var controls = Descendants(form).ToList();
-            if (kind == "file")
-            {
-                // A file dialog's editable file name box.
-                var fileName = controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-                if (fileName != null)
-                {
-                    fileName.Text = value;
-                }
-            }
-            else if (kind == "text")
-            {
-                var parts = value.Split(new[] { '=' }, 2);
-                var box = controls.OfType<TextBoxBase>().FirstOrDefault(c => c.Name == parts[0]);
-                if (box != null)
-                {
-                    box.Text = parts[1];
-                }
-            }
-            else if (kind == "select")
-            {
-                // An item of a grid, tree, list or combo box whose text starts with the value.
-                foreach (var grid in controls.OfType<DataGridView>())
-                {
-                    var row = grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToString(r.Cells[0].Value).StartsWith(value));
-                    if (row != null)
-                    {
-                        grid.CurrentCell = row.Cells[0];
-                    }
-                }
-
-                foreach (var tree in controls.OfType<TreeView>())
-                {
-                    var node = Nodes(tree.Nodes).FirstOrDefault(n => n.Text.StartsWith(value));
-                    if (node != null)
-                    {
-                        tree.SelectedNode = node;
-                    }
-                }
-
-                foreach (var list in controls.OfType<ListBox>().Where(l => l.FindString(value) >= 0))
-                {
-                    list.SetSelected(list.FindString(value), true);
-                }
-
-                foreach (var combo in controls.OfType<ComboBox>().Where(c => c.FindString(value) >= 0))
-                {
-                    combo.SelectedIndex = combo.FindString(value);
-                }
-            }
-            else
-            {
-                // The button, or the check box ticked or radio button chosen, of that text.
-                var named = controls.OfType<ButtonBase>().FirstOrDefault(b => b.Text == value);
-                if (named is CheckBox)
-                {
-                    ((CheckBox)named).Checked = !((CheckBox)named).Checked;
-                }
-                else if (named is RadioButton)
-                {
-                    ((RadioButton)named).Checked = true;
-                }
-                else if (named is Button)
-                {
-                    form.BeginInvoke(new Action(((Button)named).PerformClick));
-                    return true;
-                }
-            }
-
-            return false;
-        }
-
-        private static System.Collections.Generic.IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
-        {
-            foreach (TreeNode node in nodes)
-            {
-                yield return node;
-                foreach (var child in Nodes(node.Nodes))
-                {
-                    yield return child;
-                }
-            }
-        }
-
-        private static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control parent)
-        {
-            foreach (System.Windows.Forms.Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (var d in Descendants(c))
-                {
-                    yield return d;
-                }
+                ribbon.RibbonClickCallback(new RibbonControl { Id = arg });
             }
         }
 

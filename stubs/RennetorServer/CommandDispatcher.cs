@@ -49,9 +49,10 @@ namespace RennetorServer
             }
         }
 
+        /// <summary>The stand-in's messages are plain text, which it also sends as the message's resource key (an expression error names its own).</summary>
         public static CommandAnswer ErrorAnswer(Exception e)
         {
-            var exception = new NException { Message = e.Message, RennetorError = e is CommandException };
+            var exception = new NException { Message = e.Message, MessageResource = e.Message, RennetorError = e is CommandException };
             if (e is ExpressionException)
                 ((ExpressionException)e).Describe(exception);
             return new CommandAnswer { Exception = exception };

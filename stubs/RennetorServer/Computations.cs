@@ -43,8 +43,6 @@ namespace RennetorServer
                     n++;
                 return Answer(out result, name + n);
             }
-            if (node.IsList && method == "remove" && name != null && node.Members.All(m => m.Tag != name))
-                return Answer(out result, null); // Removing what is not there leaves the list as it is.
             if (node.IsList && method == "create" && type == typeof(StudyFeatureList))
             {
                 // A study step starts with an empty (auxiliary) parameter sweep.
@@ -78,12 +76,6 @@ namespace RennetorServer
                 case "scope":
                     object component;
                     return Answer(out result, node.Properties.TryGetValue("@model", out component) ? component : "global");
-                case "dateModified":
-                    object modified;
-                    return Answer(out result, model.Properties.TryGetValue("@dateModified", out modified) ? modified : "");
-                case "getFilePath":
-                    object path;
-                    return Answer(out result, model.Properties.TryGetValue("@filePath", out path) ? path : "");
                 case "getValueType":
                     object value;
                     if (name == null || !node.Properties.TryGetValue(name, out value))

@@ -30,6 +30,7 @@ namespace RennetorServer
 
         public bool IsList
         {
+            // Results and BatchList hold their members as a list does, without being a ModelEntityList.
             get { return Interface.GetInterfaces().Concat(new[] { Interface }).Any(i => i.Name.StartsWith("ModelEntityList")) || Interface.GetMethod("tags", System.Type.EmptyTypes) != null; }
         }
 
@@ -51,6 +52,9 @@ namespace RennetorServer
         private readonly Dictionary<int, Dictionary<int, ModelNode>> nodes = new Dictionary<int, Dictionary<int, ModelNode>>();
         private int nextModelID = 1;
 
+        /// <summary>The user whose call runs (the author of a model created, who saved one last).</summary>
+        public string User;
+
         public string[] Tags()
         {
             lock (this)
@@ -71,7 +75,9 @@ namespace RennetorServer
                 throw new CommandException("Duplicate model tag: " + tag);
             int id = nextModelID++;
             nodes[id] = new Dictionary<int, ModelNode>();
-            return models[tag] = NewNode(id, null, tag, ModelInterface, null);
+            models[tag] = NewNode(id, null, tag, ModelInterface, null);
+            ModelFile.Created(models[tag], User);
+            return models[tag];
         }
 
         public void Remove(string tag)
@@ -112,8 +118,6 @@ namespace RennetorServer
             object computed;
             if (!Computations.TryCall(this, node, method, args, out computed, out changed))
                 computed = CallStored(node, method, args, out changed);
-            if (changed)
-                node.Model.Properties["@dateModified"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
             return computed;
         }
 
@@ -148,7 +152,7 @@ namespace RennetorServer
                         if (returnsEntity || info.GetParameters().Length != 1)
                             break;
                         changed = true;
-                        list.Members.Remove(Member(list, name));
+                        list.Members.RemoveAll(m => m.Tag == name);
                         return null;
                     case "clear":
                         changed = true;
@@ -166,10 +170,9 @@ namespace RennetorServer
                         break;
                 }
             }
-            if (method == "save" && args.Length > 0 && args[0] is string)
+            if (method == "save" && (args.Length == 0 || args[0] is string))
             {
-                node.Model.Properties["@filePath"] = Path.GetFullPath((string)args[0]);
-                Save(node.Model, (string)args[0]);
+                Save(node.Model, args.Length > 0 ? (string)args[0] : (string)node.Model.Properties["@filePath"]);
                 return null;
             }
             if (method == "run")
@@ -201,7 +204,12 @@ namespace RennetorServer
                 return node.Properties.ContainsKey(property);
             object value;
             if (!node.Properties.TryGetValue(property, out value))
+            {
+                // An entity's own texts (name, label, comments ...) are empty until they are set.
+                if (name == null && returns == typeof(string) && info.DeclaringType == typeof(VelteLix.ModelEntity))
+                    return "";
                 throw new CommandException("Unknown property: " + property.TrimStart('@'));
+            }
             return ConvertTo(value, returns);
         }
 
@@ -299,10 +307,11 @@ namespace RennetorServer
             }
         }
 
-        /// <summary>The model's store written as XML; property values in the client's encoding.</summary>
+        /// <summary>The model's store written as XML into its file; property values in the client's encoding.</summary>
         public void Save(ModelNode model, string file)
         {
-            new XDocument(Write(model)).Save(file);
+            ModelFile.Saved(model, file, User);
+            ModelFile.Write(file, Write(model), model.Tag);
         }
 
         private static XElement Write(ModelNode node)
@@ -322,9 +331,9 @@ namespace RennetorServer
             XElement root;
             try
             {
-                root = XDocument.Load(file).Root;
+                root = ModelFile.Read(file);
             }
-            catch (Exception e) when (e is IOException || e is System.Xml.XmlException || e is UnauthorizedAccessException)
+            catch (Exception e) when (e is IOException || e is InvalidDataException || e is System.Xml.XmlException || e is UnauthorizedAccessException)
             {
                 throw new CommandException("Cannot load " + file + ": " + e.Message);
             }
@@ -332,7 +341,7 @@ namespace RennetorServer
                 Remove(tag);
             ModelNode model = Create(tag);
             Read(root, model);
-            model.Properties["@filePath"] = Path.GetFullPath(file);
+            model.Properties["@filePath"] = file;
             return model;
         }
 
