@@ -91,6 +91,9 @@ namespace RennetorServer
             }
             if (type == typeof(SolverSequence))
                 return Solution(store, node, method, out result, ref changed);
+            // A computed solution is split by its sweep's parameters (what the ribbon reads as a sweep).
+            if (type == typeof(SolutionInfo) && method == "getSplitLevelNames")
+                return Answer(out result, node.Parent.Properties.ContainsKey("@solved") ? node.Parent.Properties["@pnames"] : new string[0]);
             if (type == typeof(Study) && method == "run")
             {
                 foreach (ModelNode sol in Members(model, "sol").Where(s => s.Type == node.Tag))

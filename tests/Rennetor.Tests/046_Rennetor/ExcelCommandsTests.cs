@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Xml.Linq;
 using RallaVik;
@@ -34,20 +35,20 @@ namespace Rennetor.Tests.ExcelAddIn
             "cell=I30", "results_tables", "results_particle", "sheet",
             // 3: updates
             "E3=1[m]", "cell=D1", "update_definitions", "sheet", "E3=2*(W", "cell=D1", "update_definitions",
-            "button=# Automatic_update", "open_preferences", "E3=1.5[m]", "sheet", "button=# Automatic_update", "open_preferences",
+            "button=Automatic update", "open_preferences", "E3=1.5[m]", "sheet", "button=Automatic update", "open_preferences",
             "update_definitions_all", "update_definitions_selected", "D5=W", "E5=1[m]", "cell=D1", "update_definitions",
             // 5: study
-            "study_compute", "cell=P1", "button=# Export[file]", "study_sweep", "R2=2", "cell=P1", "study_sweep", "study_compute",
+            "study_compute", "cell=P1", "button=Export", "study_sweep", "R2=2", "cell=P1", "study_sweep", "study_compute",
             "results_update", "sheet",
             // 4: plots
             "content=dynamicmenu_geom", "content=dynamicmenu_mesh", "plot_geom", "plot_mesh", "dynamicmenu_geom:geom1", "dynamicmenu_mesh:mesh1", "dynamicmenu_study:std1",
             "dynamicmenu_plotgroups:pg1", "plotgroups_plotsettings", "cell=X1", "insert_graphics", "sheet",
             // 7: materials
             "A40=Material", "B40=Density", "C40=Young's modulus", "A41=Steel", "B41=7850", "C41=200e9", "A42=Copper", "B42=8960", "C42=110e9",
-            "text=text_names=A41:A42", "text=text_properties=B40:C40", "select=Density", "button=# Assign",
-            "select=Young's modulus", "select=Young's modulus (E)", "button=# Assign", "material_settings", "sheet",
+            "text=text_names=A41:A42", "text=text_properties=B40:C40", "select=Density", "button=Assign",
+            "select=Young's modulus", "select=Young's modulus (E)", "button=Assign", "material_settings", "sheet",
             "file={0}/mat.mph", "material_new", "file={0}/mat.mph", "material_append",
-            "saveas={0}/batch/a.xlsx", "B41=7800", "saveas={0}/batch/b.xlsx", "text=text_directory={0}/batch", "button=# Run", "material_batch",
+            "saveas={0}/batch/a.xlsx", "B41=7800", "saveas={0}/batch/b.xlsx", "text=text_directory={0}/batch", "button=Run", "material_batch",
         };
 
         private static List<KeyValuePair<string, string>> RunHost()
@@ -87,17 +88,25 @@ namespace Rennetor.Tests.ExcelAddIn
             return Run.Value.Where(p => p.Key == command).Select(p => p.Value).ElementAt(n);
         }
 
+        /// <summary>The model a saved .mph file holds.</summary>
+        private static XDocument ModelXml(string file)
+        {
+            using (ZipArchive zip = System.IO.Compression.ZipFile.OpenRead(file))
+            using (Stream entry = zip.GetEntry("model.xml").Open())
+                return XDocument.Load(entry);
+        }
+
         private static void NoError(params string[] commands)
         {
             foreach (string command in commands)
-                Assert.DoesNotContain("dialog 'RENNETOR'", Part(command));
+                Assert.DoesNotContain("dialog RENNETOR:", Part(command));
         }
 
         [Fact]
         public void ParameterTablesAreWrittenWithTheirLinkAndName()
         {
             string sheet = Part("sheet");
-            Assert.Contains("  D1 = # Parameter  [comment: RENNETOR Parameters; type=all; split=off;", sheet);
+            Assert.Contains("  D1 = Parameter  [comment: RENNETOR Parameters; type=all; split=off;", sheet);
             Assert.Contains("namedrange=\"LLfEx_0001\"; startrange=\"$D$1\"; endrange=\"$G$4\"", sheet);
             Assert.Contains("  E2 = 3[m]", sheet);
             Assert.Contains("  G4 = 0.75[m]", sheet); // externH = L/4, evaluated by the server
@@ -114,7 +123,7 @@ namespace Rennetor.Tests.ExcelAddIn
             Assert.Contains("  E14 = A*externH", sheet);
             Assert.Contains("  D17 = externV", sheet);
             Assert.Contains("  D21 = A", sheet);
-            Assert.Contains("'Variables'", Part("variables_select"));
+            Assert.Contains("dialog Variables:", Part("variables_select"));
             Assert.Contains("  D26 = t  [comment: RENNETOR Function; tag=\"int1\"; type=\"Interpolation\";", sheet);
             Assert.Contains("  E28 = 3", sheet);
         }
@@ -125,15 +134,15 @@ namespace Rennetor.Tests.ExcelAddIn
             Assert.Contains("  G3 = 1[m]", Part("sheet", 2));
             // Typed while the automatic update is on: sent on the sheet change.
             Assert.Contains("  G3 = 1.5[m]", Part("sheet", 3));
-            Assert.Contains("dialog '# Update_multiple'", Part("update_definitions_selected"));
+            Assert.Contains("dialog Update Multiple:", Part("update_definitions_selected"));
             NoError("update_definitions_all", "update_definitions_selected");
         }
 
         [Fact]
         public void AnUpdateReportsAnExpressionTheServerRefusesAndDuplicatedNames()
         {
-            Assert.Contains("dialog 'RENNETOR': ¤ Error_in_expression\n - 2*(W", Part("update_definitions", 1));
-            Assert.Contains("The_following_parameter_names_are_duplicated: W", Part("update_definitions", 2));
+            Assert.Contains("dialog RENNETOR: Error in expression\n - 2*(W", Part("update_definitions", 1));
+            Assert.Contains("The following parameter names are duplicated.: W", Part("update_definitions", 2));
         }
 
         [Fact]
@@ -144,9 +153,9 @@ namespace Rennetor.Tests.ExcelAddIn
             Assert.Contains("<button id=\"dynamicmenu_geom_geom2\" label=\"Geometry 2 (global.geom2)\" onAction=\"DynamicMenuItemSelected\" tag=\"geom2\" />",
                 Part("content=dynamicmenu_geom"));
             Assert.Contains("tag=\"mesh1\"", Part("content=dynamicmenu_mesh"));
-            Assert.Contains("3D Plot Group 1 (pg1) | # Plot_group:", Part("plotgroups_plotsettings"));
+            Assert.Contains("3D Plot Group 1 (pg1) | Plot group:", Part("plotgroups_plotsettings"));
             Assert.Contains("| 0.5 |", Part("plotgroups_plotsettings"));
-            Assert.Contains("  pictures: 1", Part("sheet", 5));
+            Assert.Contains("  pictures: 2", Part("sheet", 5)); // the model's image and the plot
         }
 
         [Fact]
@@ -154,7 +163,7 @@ namespace Rennetor.Tests.ExcelAddIn
         {
             NoError("study_compute");
             string sheet = Part("sheet", 4);
-            Assert.Contains("  P1 = # Name  [comment: RENNETOR Sweep; study=\"std1\";", sheet);
+            Assert.Contains("  P1 = Name  [comment: RENNETOR Sweep; study=\"std1\";", sheet);
             Assert.Contains("  P2 = W  [comment: RENNETOR Sweep Parameter; study=\"std1\"; feature=\"param\"; type=\"parameter\";", sheet);
             Assert.Contains("  Q2 = 0.5", sheet);
             Assert.Contains("  S2 = 1.5", sheet);
@@ -175,7 +184,7 @@ namespace Rennetor.Tests.ExcelAddIn
             Assert.Contains("  N21 = 0.5\n", sheet); // x*W at x = 1, W = 0.5
             Assert.Contains("  I30 = W  [comment: RENNETOR Tables; tag=\"tbl1\";", sheet);
             Assert.Contains("  J31 = 1.125\n", sheet);
-            Assert.Contains("No_particle_data_set_available", Part("results_particle"));
+            Assert.Contains("No particle data set available.", Part("results_particle"));
         }
 
         [Fact]
@@ -186,7 +195,7 @@ namespace Rennetor.Tests.ExcelAddIn
             Assert.Contains("  B40 = Density  [comment: RENNETOR Property; comment=\"Density\"; apiname=\"density\"; propertygroup=\"def\"; unit=\"kg/m^3\"; constant=\"0\"]", sheet);
             Assert.Contains("apiname=\"E\"; propertygroup=\"Enu\"; unit=\"Pa\"", sheet);
 
-            XElement saved = XDocument.Load(Path.Combine(Folder, "mat.mph")).Root;
+            XElement saved = ModelXml(Path.Combine(Folder, "mat.mph")).Root;
             Func<XElement, string, object> property = (node, name) => DataTypeSerializer.Deserialize(Convert.FromBase64String(
                 node.Elements("property").First(p => (string)p.Attribute("name") == name).Value));
             var materials = saved.Descendants("member").Select(m => m.Element("node")).Where(n => ((string)n.Attribute("tag")).StartsWith("mat")).ToList();
@@ -194,11 +203,11 @@ namespace Rennetor.Tests.ExcelAddIn
             Func<XElement, string, XElement> group = (material, tag) => material.Descendants("node").First(n => (string)n.Attribute("tag") == tag);
             Assert.Equal("7850[kg/m^3]", property(group(materials[0], "def"), "density"));
             Assert.Equal("200000000000[Pa]", property(group(materials[0], "Enu"), "E"));
-            Assert.Contains("A_material_with_the_same_name_already_exists", Part("material_append"));
+            Assert.Contains("A material with the same name already exists", Part("material_append"));
 
             // The batch: one model from the workbooks of the folder.
             string batch = Path.Combine(SystemUtil.GetCsRoot(), "bin", SystemUtil.GetArch(), "f:", "temp", "matexport.mph");
-            Assert.Contains("7800[kg/m^3]", XDocument.Load(batch).Descendants("property").Where(p => (string)p.Attribute("name") == "density")
+            Assert.Contains("7800[kg/m^3]", ModelXml(batch).Descendants("property").Where(p => (string)p.Attribute("name") == "density")
                 .Select(p => DataTypeSerializer.Deserialize(Convert.FromBase64String(p.Value))));
         }
     }

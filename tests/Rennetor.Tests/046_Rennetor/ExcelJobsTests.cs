@@ -215,11 +215,11 @@ namespace Rennetor.Tests.ExcelAddIn
         {
             Connect(server.Port);
             ModelUtil.create("App1");
-            Assert.StartsWith("Import Application from Server:", Click("model_import_application", "applicationsListBox={App1}").Single());
+            Assert.StartsWith("Import Application from Server:", Click("model_import_application", "applicationsListBox=App1 {App1}").Single());
             Assert.Equal("RENNETOR Model", Sheet.Range["A1"].Value2);
             Assert.Equal("App1", ribbon.Builder.Globals.RennetorModels.GetCurrentModel().Model.tag());
 
-            Click("model_remove_applications", "applicationsListBox={App1}");
+            Click("model_remove_applications", "applicationsListBox=App1 {App1}");
             Assert.DoesNotContain("App1", ModelUtil.tags());
         }
 
