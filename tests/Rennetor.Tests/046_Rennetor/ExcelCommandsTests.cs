@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
 using System.Xml.Linq;
 using RallaVik;
 using Rennetor.CommunicationUtil;
+using RennetorServer;
 using Xunit;
 
 namespace Rennetor.Tests.ExcelAddIn
@@ -86,14 +86,6 @@ namespace Rennetor.Tests.ExcelAddIn
         private static string Part(string command, int n = 0)
         {
             return Run.Value.Where(p => p.Key == command).Select(p => p.Value).ElementAt(n);
-        }
-
-        /// <summary>The model a saved .mph file holds.</summary>
-        private static XDocument ModelXml(string file)
-        {
-            using (ZipArchive zip = System.IO.Compression.ZipFile.OpenRead(file))
-            using (Stream entry = zip.GetEntry("model.xml").Open())
-                return XDocument.Load(entry);
         }
 
         private static void NoError(params string[] commands)
@@ -195,7 +187,7 @@ namespace Rennetor.Tests.ExcelAddIn
             Assert.Contains("  B40 = Density  [comment: RENNETOR Property; comment=\"Density\"; apiname=\"density\"; propertygroup=\"def\"; unit=\"kg/m^3\"; constant=\"0\"]", sheet);
             Assert.Contains("apiname=\"E\"; propertygroup=\"Enu\"; unit=\"Pa\"", sheet);
 
-            XElement saved = ModelXml(Path.Combine(Folder, "mat.mph")).Root;
+            XElement saved = ModelFile.Read(Path.Combine(Folder, "mat.mph"));
             Func<XElement, string, object> property = (node, name) => DataTypeSerializer.Deserialize(Convert.FromBase64String(
                 node.Elements("property").First(p => (string)p.Attribute("name") == name).Value));
             var materials = saved.Descendants("member").Select(m => m.Element("node")).Where(n => ((string)n.Attribute("tag")).StartsWith("mat")).ToList();
@@ -207,7 +199,7 @@ namespace Rennetor.Tests.ExcelAddIn
 
             // The batch: one model from the workbooks of the folder.
             string batch = Path.Combine(SystemUtil.GetCsRoot(), "bin", SystemUtil.GetArch(), "f:", "temp", "matexport.mph");
-            Assert.Contains("7800[kg/m^3]", ModelXml(batch).Descendants("property").Where(p => (string)p.Attribute("name") == "density")
+            Assert.Contains("7800[kg/m^3]", ModelFile.Read(batch).Descendants("property").Where(p => (string)p.Attribute("name") == "density")
                 .Select(p => DataTypeSerializer.Deserialize(Convert.FromBase64String(p.Value))));
         }
     }
