@@ -6,9 +6,9 @@
 //
 //   AutoCADHost.exe [CMPH_PARAMS|CMPH_HELP|CMPH_RUNAPP|CMPH_CSERVER|drawing|bridge] ...
 //
-// Under Mono no object can implement IDwgOperations (its ShowModalWindow takes a WPF Window, and
-// Mono can lay out neither DwgOperations nor a proxy of the interface), so MEF composes nothing:
-// the transaction manager, the state manager and the composition root all import it. The example
+// Mono has no PresentationFramework assembly and the composition loads the parts' WPF types, so
+// MEF composes nothing; nor can any object implement IDwgOperations (its ShowModalWindow takes a
+// WPF Window), which the transaction manager, the state manager and the composition root import. The example
 // then builds the parts as the composition builds them (Assemble), without that import: the
 // bridge's file operations run through the test automation; the others stop where the transaction
 // manager calls IDwgOperations, and "drawing" runs that drawing side as DwgOperations drives it.

@@ -198,13 +198,13 @@ namespace IxteTia.FormEditor
         }
       }
       var resizability = nData.GetResizability();
-      // NONE, BOTH_HORIZONTALAUTO and BOTH_VERTICALAUTO count as resizeable on both axes here.
+      // BOTHAUTO, BOTH_HORIZONTALAUTO and BOTH_VERTICALAUTO count as resizeable on both axes here.
       // Only the width and height assignments below treat the auto-sized variants differently.
-      IsHorizontallyResizeable = resizability == Resizable.HORIZONTAL || resizability == Resizable.HORIZONTALAUTO || resizability == Resizable.BOTH || resizability == Resizable.NONE || resizability == Resizable.BOTH_HORIZONTALAUTO || resizability == Resizable.BOTH_VERTICALAUTO;
-      IsVerticallyResizeable = resizability == Resizable.VERTICAL || resizability == Resizable.VERTICALAUTO || resizability == Resizable.BOTH || resizability == Resizable.NONE || resizability == Resizable.BOTH_HORIZONTALAUTO || resizability == Resizable.BOTH_VERTICALAUTO;
+      IsHorizontallyResizeable = resizability == Resizable.HORIZONTAL || resizability == Resizable.HORIZONTALAUTO || resizability == Resizable.BOTH || resizability == Resizable.BOTHAUTO || resizability == Resizable.BOTH_HORIZONTALAUTO || resizability == Resizable.BOTH_VERTICALAUTO;
+      IsVerticallyResizeable = resizability == Resizable.VERTICAL || resizability == Resizable.VERTICALAUTO || resizability == Resizable.BOTH || resizability == Resizable.BOTHAUTO || resizability == Resizable.BOTH_HORIZONTALAUTO || resizability == Resizable.BOTH_VERTICALAUTO;
       // A stored width is applied only when the axis is resizeable and not fixed on that axis. A
       // negative nData.Width leaves the element's own width.
-      if (IsHorizontallyResizeable && resizability != Resizable.HORIZONTALAUTO && resizability != Resizable.NONE && resizability != Resizable.BOTH_HORIZONTALAUTO && nData.Width >= 0)
+      if (IsHorizontallyResizeable && resizability != Resizable.HORIZONTALAUTO && resizability != Resizable.BOTHAUTO && resizability != Resizable.BOTH_HORIZONTALAUTO && nData.Width >= 0)
       {
         // In grid mode a stretched widget keeps the stored width only as a minimum so it can still
         // grow with its cell. Otherwise the width is exact and any earlier MinWidth is cleared.
@@ -218,7 +218,7 @@ namespace IxteTia.FormEditor
       }
       // This mirrors the width rule: fixed vertical modes and a negative nData.Height leave the
       // height alone.
-      if (IsVerticallyResizeable && resizability != Resizable.VERTICALAUTO && resizability != Resizable.NONE && resizability != Resizable.BOTH_VERTICALAUTO && nData.Height >= 0)
+      if (IsVerticallyResizeable && resizability != Resizable.VERTICALAUTO && resizability != Resizable.BOTHAUTO && resizability != Resizable.BOTH_VERTICALAUTO && nData.Height >= 0)
       {
         if (gridMode && LayoutInfo.VAlign == System.Windows.VerticalAlignment.Stretch)
           Widget.MinHeight = nData.Height;
