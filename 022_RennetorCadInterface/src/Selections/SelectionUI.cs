@@ -28,6 +28,7 @@ namespace Rennetor.CadInterface.Selections
             m_InventorApplication = inventorApplication;
             m_AddInCLSIDString = addInCLSIDString;
             m_SelectionHandler = new SelectionHandler(inventorApplication);
+            m_SelectionDialog = new SelectionDialog();
             m_InventorApplication.ApplicationEvents.OnSaveDocument += OnSaveDocument;
             m_InventorApplication.ApplicationEvents.OnOpenDocument += OnOpenDocument;
         }

@@ -161,21 +161,58 @@ namespace Rennetor.Tests.Inventor
             Assert.Contains("FaceSel: " + body.Faces[2].TransientKey, File.ReadAllText(_bridge.exportModel3(Assoc("s.assoc"), 0)[1]));
 
             _host.Part.Save();
-            System.IO.Stream stream = null;
-            try
-            {
-                new SelectionHandler(_host.Application).LoadSelectionsFromInventorFile(_host.Part, out stream);
-            }
-            catch (ArgumentException)
-            {
-                // Under Mono, Marshal.ReleaseComObject refuses the stand-in's storage after reading.
-            }
-            DocumentDictionary selections = SelectionUI.DeserializeSelections(stream);
+            DocumentDictionary selections = StoredSelections(_host.Part);
             SelectionEntityObject face = selections[_host.PartFile]["FaceSelection1.Bracket.ipt"].Single();
             Assert.Equal(SelectionEntityObject.FACE, face.SelectionEntityType);
             byte[] key = face.EntityId;
             object matchType;
             Assert.Same(body.Faces[2], _host.Part.ReferenceKeyManager.BindKeyToObject(ref key, 0, out matchType));
+        }
+
+        private DocumentDictionary StoredSelections(Document part)
+        {
+            System.IO.Stream stream = null;
+            try
+            {
+                new SelectionHandler(_host.Application).LoadSelectionsFromInventorFile(part, out stream);
+            }
+            catch (ArgumentException)
+            {
+                // Under Mono, Marshal.ReleaseComObject refuses the stand-in's storage after reading.
+            }
+            return SelectionUI.DeserializeSelections(stream);
+        }
+
+        [Fact]
+        public void Selections_OfAPartReopenedInANewSession_AreExported()
+        {
+            _host.Part.SelectSet.Select(_host.Part.ComponentDefinition.SurfaceBodies[1].Faces[2]);
+            ((ButtonDefinition)_host.Application.CommandManager.ControlDefinitions["id_RennetorSelectionsPart"]).Execute();
+            _host.Part.Save();
+            string saved = Path.Combine(_dir, "Saved.ipt");
+            File.Copy(_host.PartFile, saved);
+
+            // Inventor is started again (a new process): the add-in's statics start with no dialog and no selections.
+            _host.Stop();
+            SelectionUI.m_SelectionDialog.Dispose();
+            SelectionUI.m_SelectionDialog = null;
+            SelectionUI.documentDictionary.Clear();
+            _host.Start();
+            IBidirectionalService bridge = _host.Bridge;
+            bridge.setTempDir(_dir);
+            Assert.Equal(1, bridge.openModel(saved));
+
+            // Under Mono, Marshal.ReleaseComObject refuses the stand-in's storage and ends OnOpenDocument before it loads: its steps are taken here.
+            Document part = _host.Application.ActiveDocument;
+            DocumentDictionary loaded = StoredSelections(part);
+            foreach (SelectionsDictionary selections in loaded.Values)
+                Utils.GetSelectionObjectFromReferenceKey(selections, part.ReferenceKeyManager);
+            SelectionUI.m_SelectionHandler.AddLoadedSelectionsToActiveDocumentDictionary(SelectionUI.documentDictionary, loaded, saved);
+
+            string txt = File.ReadAllText(bridge.exportModel3(Assoc("r.assoc"), 0)[1]);
+            Assert.Contains("SelectionName: FaceSelection1.Bracket.ipt", txt);
+            Assert.Contains("FaceSel: " + ((PartDocument)part).ComponentDefinition.SurfaceBodies[1].Faces[2].TransientKey, txt);
+            Assert.Contains("SelectionName: Steel", txt);
         }
 
         [Fact]
