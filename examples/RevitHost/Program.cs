@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Xml.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -61,6 +62,11 @@ namespace RevitHost
                 else Console.WriteLine("bridge: the add-in did not start, so it serves no bridge");
             }
 
+            Console.WriteLine("Dockable panes: {0}", string.Join(", ", DockablePane.Registered.Select(p => p.Title)));
+            // The One Window's start, up to where the desktop loads WPF.
+            var launcher = Type.GetType("RENNETOR.External.DesktopLauncher.Launcher, RENNETOR.External.DesktopLauncher");
+            object Launcher(string field) => launcher.GetField(field, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Console.WriteLine("Launcher: embedded desktop {0}, desktop's domain {1}", Launcher("m_CadEmbeddedDesktop")?.GetType().FullName ?? "none", (Launcher("appDomain") as AppDomain)?.FriendlyName ?? "none");
             string exportFolder = SynchronizationOptions.ExportFolder;
             if (host.AddIns.Any())
             {
@@ -99,10 +105,11 @@ namespace RevitHost
         }
 
         /// <summary>
-        /// What the synchronization settings window leaves on OK (its WPF view, and the model data
-        /// provider that hands it a preview control, do not load under Mono): one configuration with
-        /// the room, its level, the window and the mass as the add-in's configurations, stored in
-        /// the document.
+        /// Synchronization Settings chosen and OK pressed. The command's window (WPF) does not load
+        /// under Mono, so the host takes the command's steps: what the window leaves on OK (one
+        /// configuration with the room, its level, the window and the mass as the add-in's
+        /// configurations, saved with the document), then, in the command's transaction, the
+        /// command's own OK steps, which store them in the document.
         /// </summary>
         public static void ChooseSynchronizationSettings(SampleProject project)
         {
@@ -115,7 +122,15 @@ namespace RevitHost
                 new List<Tuple<string, DetailLevel>> { Tuple.Create(project.Window.UniqueId, DetailLevel.Original) }, new List<int> { windows }, new List<string> { project.Window.UniqueId }, masses);
             AssocHandler.Configurations.Clear();
             AssocHandler.Configurations.Add(configuration.Id, configuration);
-            ExtensibleStorageHandler.StoreSynchronizationSettings(project.Document, true);
+            var command = (IShowSynchronizationWindowExternalCommand)typeof(RENNETOR.LiveLink.Revit.LiveLinkApplication).Assembly.CreateInstance(Commands[1].Item2);
+            ((RENNETOR.LiveLink.Revit.CommandBase)command).document = project.Document;
+            using (var transaction = new Transaction(project.Document, "SynchronizationWindowCommandExecuteTransaction"))
+            {
+                transaction.Start();
+                command.SetDocumentSaveSettings(true);
+                command.UpdateExtensibleStorage(true);
+                transaction.Commit();
+            }
         }
 
         private static void Press(RevitHostSession host, string button)
@@ -124,6 +139,7 @@ namespace RevitHost
             {
                 var result = host.Press(button, out string message);
                 Console.WriteLine("{0}: {1}", button, result?.ToString() ?? "disabled");
+                host.PumpWhile(() => false);
             }
             catch (Exception e)
             {

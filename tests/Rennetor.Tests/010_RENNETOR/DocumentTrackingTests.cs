@@ -11,8 +11,9 @@ namespace Rennetor.Tests.RevitAddIn
     public class DocumentTrackingTests
     {
         /// <summary>
-        /// Created, configured, saved as, closed (which drops the settings) and opened again: the
-        /// settings are read back from the document; a change of units is followed.
+        /// Created, configured (stored by the Synchronization Settings command's OK steps), saved as,
+        /// closed (which drops the settings) and opened again: the settings are read back from the
+        /// document; a change of units is followed.
         /// </summary>
         [Fact]
         public void StoredSettingsFollowTheDocumentThroughSaveCloseAndOpen()

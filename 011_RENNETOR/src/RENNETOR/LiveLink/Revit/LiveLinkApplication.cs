@@ -35,6 +35,7 @@ namespace RENNETOR.LiveLink.Revit
 		private ViewUtils viewUtils;
 		private IDialogUtils errorDialogUtils;
 		private RennetorPaths rennetorPaths;
+		private LiveLinkForRevitUtils.OneWindowInterfaces.IOneWindowHandler oneWindowHandler;
 		/// <summary>
 		/// DocumentClosed carries only the document id, so DocumentClosing records the id and key
 		/// here while the document is still readable.
@@ -427,6 +428,15 @@ namespace RENNETOR.LiveLink.Revit
 		{
 			try
 			{
+				// The One Window button only asks for the window; it is started here, once.
+				if (RibbonHandler.StartOneWindow)
+				{
+					RibbonHandler.StartOneWindow = false;
+					RibbonHandler.OneWindowIsStarted = true;
+					this.oneWindowHandler = new OneWindowHandler(this.application, new RevitApiProvider(this.application), this.Logger);
+					this.oneWindowHandler.StartOneWindow();
+				}
+
 				// Idling is raised by the UI application, so the sender is the UIApplication.
 				UIApplication app = sender as UIApplication;
 				if (app.ActiveUIDocument != null)

@@ -1,5 +1,4 @@
 using System;
-using System.Windows;
 
 using RENNETOR.LiveLink.Revit.Interfaces;
 
@@ -21,21 +20,20 @@ namespace RENNETOR.LiveLink.Revit.UI
 
         /// <summary>
         /// The id must be GUID text; other text makes the Guid constructor throw. The error is
-        /// shown in a message box and the pane is not registered.
+        /// shown in a message box and the pane is not registered. The content is handed on as it
+        /// is: the pane takes it when Revit sets the pane up, so that registering needs no WPF.
         /// </summary>
         public void RegisterDockablePane(string id, string title, object frameworkElement)
         {
             try
             {
                 DockablePaneId dockablePaneId = new DockablePaneId(new Guid(id));
-                // If frameworkElement is not a FrameworkElement, the cast passes null on to the
-                // pane.
-                PaneWindowContainer paneWindowContainer = new PaneWindowContainer(uiControlledApplication, frameworkElement as FrameworkElement, dockablePaneId);
+                PaneWindowContainer paneWindowContainer = new PaneWindowContainer(uiControlledApplication, frameworkElement, dockablePaneId);
                 uiControlledApplication.RegisterDockablePane(dockablePaneId, title, paneWindowContainer);
             }
             catch(Exception e)
             {
-                System.Windows.MessageBox.Show(e.Message);
+                System.Windows.Forms.MessageBox.Show(e.Message);
             }
         }
     }

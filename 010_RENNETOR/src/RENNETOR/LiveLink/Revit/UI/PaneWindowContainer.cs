@@ -10,11 +10,11 @@ namespace RENNETOR.LiveLink.Revit.UI
 {
     class PaneWindowContainer : IDockablePaneProvider
     {
-        private FrameworkElement frameworkElement;
+        private object frameworkElement;
         private UIControlledApplication uiControlledApplication;
         private DockablePaneId dockablePaneId;
 
-        public PaneWindowContainer(UIControlledApplication uiControlledApplication, FrameworkElement containerFrameworkElement, DockablePaneId dockablePaneId)
+        public PaneWindowContainer(UIControlledApplication uiControlledApplication, object containerFrameworkElement, DockablePaneId dockablePaneId)
         {
             this.uiControlledApplication = uiControlledApplication;
             this.dockablePaneId = dockablePaneId;
@@ -23,13 +23,16 @@ namespace RENNETOR.LiveLink.Revit.UI
 
         /// <summary>
         /// Revit calls this when it sets up the registered pane. The pane opens tabbed behind the
-        /// Project Browser.
+        /// Project Browser. A Windows Forms control (a view host of the One Window) is shown in a
+        /// host of its own; other content that is not a FrameworkElement gives the pane none.
         /// </summary>
         public void SetupDockablePane(DockablePaneProviderData data)
         {
             try
             {
-                data.FrameworkElement = frameworkElement;		        
+                data.FrameworkElement = frameworkElement is System.Windows.Forms.Control control
+                    ? new System.Windows.Forms.Integration.WindowsFormsHost { Child = control }
+                    : frameworkElement as FrameworkElement;
 		        data.InitialState = new DockablePaneState();
                 data.InitialState.DockPosition = DockPosition.Tabbed;
                 data.InitialState.TabBehind = DockablePanes.BuiltInDockablePanes.ProjectBrowser;

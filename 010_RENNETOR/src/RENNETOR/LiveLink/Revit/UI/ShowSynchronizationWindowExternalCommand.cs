@@ -28,12 +28,18 @@ namespace RENNETOR.LiveLink.Revit.UI
             }
         }
 
-        /// <summary>Shows the synch window.</summary>
+        /// <summary>Shows the synch window. Its OK stores the settings in the document, inside this command's transaction.</summary>
         /// <returns>Execution success value.</returns>
         public override CommandResult CommandOnExecute()
         {
-            SynchronizationWindowCommand synchronizationWindow = new SynchronizationWindowCommand(this);
-            return synchronizationWindow.Execute();
+            using (Transaction transaction = new Transaction(document, "SynchronizationWindowCommandExecuteTransaction"))
+            {
+                transaction.Start();
+                SynchronizationWindowCommand synchronizationWindow = new SynchronizationWindowCommand(this);
+                CommandResult commandResult = synchronizationWindow.Execute();
+                transaction.Commit();
+                return commandResult;
+            }
         }
 
         public IModelDataProvider CreateModelDataProviderImplementer()
