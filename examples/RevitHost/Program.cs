@@ -108,8 +108,8 @@ namespace RevitHost
         /// Synchronization Settings chosen and OK pressed. The command's window (WPF) does not load
         /// under Mono, so the host takes the command's steps: what the window leaves on OK (one
         /// configuration with the room, its level, the window and the mass as the add-in's
-        /// configurations, saved with the document), then, in the command's transaction, the
-        /// command's own OK steps, which store them in the document.
+        /// configurations, saved with the document), then the command's own OK steps, which store
+        /// them in the document, in a transaction opened as the command opens it.
         /// </summary>
         public static void ChooseSynchronizationSettings(SampleProject project)
         {
