@@ -192,4 +192,24 @@ namespace mgdeventapi
         public int SDim { get; set; }
         public MgdRenderMesh[] RenderMeshes { get; set; }
     }
+
+    /// <summary>How a plot is drawn: triangles, lines, points coloured by their values, or arrows.</summary>
+    public enum MgdPlotType { TriangleData, Lines, Scalars, Vectors }
+
+    /// <summary>
+    /// A result plot of the plot events: x, y, z per node, the elements as 1-based node indices (three
+    /// per triangle, two per line, none for points and arrows, an arrow going from node 2i-1 to node
+    /// 2i), one value per node, and the colour table over its range (null: the values' own).
+    /// </summary>
+    public class MgdEventRenderPlotData : MgdRendererEvent
+    {
+        public string PlotTag { get; set; }
+        public MgdPlotType PlotType { get; set; }
+        public double[] Coordinates { get; set; }
+        public int[] Elements { get; set; }
+        public double[] Values { get; set; }
+        public string ColorTableName { get; set; }
+        public double[] ColorRange { get; set; }
+        public bool ShowLegend { get; set; }
+    }
 }

@@ -23,6 +23,7 @@ namespace Rennetor.Tests.GarlaLiaTests
         public void ClearAll() { Commands.Add("clear all"); }
         public void ClearMesh() { Commands.Add("clear mesh"); }
         public void RenderMeshCollectionCommited(List<RenderMeshData> renderMeshes) { Commands.Add("mesh"); Meshes = renderMeshes; }
+        public void RenderPlot(string plotTag, string representation, IPlotData plotData, string colorTableName, double[] colorRange, bool showLegend) { }
 
         public void NewRenderGeom(string label, double[] vertexes, List<double[]> curveEdges, List<double[]> boundaryEdges,
             List<int[]> boundaryTriangles, List<double[]> boundaryNormals, List<int> pointMap, List<int> edgeMap,

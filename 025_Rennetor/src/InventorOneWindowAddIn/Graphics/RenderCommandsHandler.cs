@@ -1,15 +1,17 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Rennetor.ComAddIn.AddIn.DesktopHostHandling.ManagedRenderEvents;
 using Rennetor.ComAddIn.AddIn.DesktopHostHandling.PlotDataHandling;
 using Rennetor.InventorOneWindowAddIn.Graphics.PlotDataHandling;
 using RenderMode = Rennetor.InventorOneWindowAddIn.Graphics.GraphicsHandler.RenderMode;
+using Representations = Rennetor.InventorOneWindowAddIn.Graphics.PlotDataHandling.PlotDataSet.Representations;
 
 namespace Rennetor.InventorOneWindowAddIn.Graphics
 {
     /// <summary>
     /// The desktop's render commands in Inventor (IxteTiaHandler's ManagedCommandsHandler): its
-    /// geometry and mesh drawn as client graphics by the GraphicsHandler.
+    /// geometry, mesh and result plots drawn as client graphics by the GraphicsHandler.
     /// </summary>
     internal class RenderCommandsHandler : IManagedRenderCommands
     {
@@ -86,6 +88,27 @@ namespace Rennetor.InventorOneWindowAddIn.Graphics
             m_graphicsHandler.Clear(RenderMode.Mesh);
             var mesh = new PlotDataSet { Representation = PlotDataSet.Representations.Mesh, PlotData = new MeshPlotData(renderMeshes), PlotFeatureId = "mesh" };
             m_graphicsHandler.Plot(new List<PlotDataSet> { mesh }, RenderMode.Mesh);
+        }
+
+        /// <summary>
+        /// A result plot replaces the results drawn before. Its legend gives the range of its values
+        /// that are not NaN, and so does its color table when the plot gives no range.
+        /// </summary>
+        public void RenderPlot(string plotTag, string representation, IPlotData plotData, string colorTableName, double[] colorRange, bool showLegend)
+        {
+            var kind = (Representations)Enum.Parse(typeof(Representations), representation);
+            PlotData data = kind == Representations.TriangleData ? new TrianglePlotData() : kind == Representations.Lines ? new LinePlotData()
+                : kind == Representations.Vectors ? new VectorPlotData() : (PlotData)new ScalarPlotData();
+            data.Coordinates = plotData.Coordinates;
+            data.Elements = plotData.Elements;
+            data.Data = plotData.Data;
+            List<double> values = data.Data["Color"].Where(value => !double.IsNaN(value)).ToList();
+            double[] range = { values.Min(), values.Max() };
+            var result = new List<PlotDataSet> { new PlotDataSet { Representation = kind, PlotData = data, PlotFeatureId = plotTag, ColorTableName = colorTableName,
+                ColorRange = colorRange ?? range, DataRange = range, ShowLegend = showLegend } };
+            m_graphicsHandler.Clear(RenderMode.Results);
+            m_graphicsHandler.Plot(result, RenderMode.Results);
+            m_graphicsHandler.Plot(result);
         }
     }
 }

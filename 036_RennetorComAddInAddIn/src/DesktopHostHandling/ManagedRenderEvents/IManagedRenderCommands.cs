@@ -5,7 +5,7 @@ namespace Rennetor.ComAddIn.AddIn.DesktopHostHandling.ManagedRenderEvents
 {
     /// <summary>
     /// The render commands that the desktop's renderer events turn into, carried out by the CAD
-    /// host: scenes, the geometry to draw and the mesh.
+    /// host: scenes, the geometry to draw, the mesh and the result plots.
     /// </summary>
     public interface IManagedRenderCommands
     {
@@ -35,5 +35,12 @@ namespace Rennetor.ComAddIn.AddIn.DesktopHostHandling.ManagedRenderEvents
         /// The whole mesh, once all its pieces are collected.
         /// </summary>
         void RenderMeshCollectionCommited(List<RenderMeshData> renderMeshes);
+
+        /// <summary>
+        /// A result plot: its values per point are the data's "Color", drawn as "TriangleData",
+        /// "Lines", "Scalars" (points) or "Vectors", coloured by the named colour table over the
+        /// range (null: the values' own), with or without its legend.
+        /// </summary>
+        void RenderPlot(string plotTag, string representation, IPlotData plotData, string colorTableName, double[] colorRange, bool showLegend);
     }
 }

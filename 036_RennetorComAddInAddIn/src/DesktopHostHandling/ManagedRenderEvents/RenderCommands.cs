@@ -61,5 +61,10 @@ namespace Rennetor.ComAddIn.AddIn.DesktopHostHandling.ManagedRenderEvents
         {
             Run(c => c.RenderMeshCollectionCommited(renderMeshes));
         }
+
+        public void RenderPlot(string plotTag, string representation, IPlotData plotData, string colorTableName, double[] colorRange, bool showLegend)
+        {
+            Run(c => c.RenderPlot(plotTag, representation, plotData, colorTableName, colorRange, showLegend));
+        }
     }
 }

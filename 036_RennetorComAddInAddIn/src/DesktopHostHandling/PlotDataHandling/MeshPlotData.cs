@@ -8,8 +8,9 @@ namespace Rennetor.ComAddIn.AddIn.DesktopHostHandling.PlotDataHandling
     /// <summary>
     /// Plot mesh built either by merging several render mesh pieces into one, or filled directly
     /// through the public setters. Element lists stay null when no piece supplied that element
-    /// type.
+    /// type. Serializable, as the render commands carry it out of the desktop's application domain.
     /// </summary>
+    [Serializable()]
     public class MeshPlotData : IPlotData
     {
         private bool m_isRenderMesh;
