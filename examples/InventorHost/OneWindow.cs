@@ -16,6 +16,8 @@ using Rennetor.ComAddIn.AddIn;
 using Rennetor.ComAddIn.AddIn.DesktopHostHandling;
 using Rennetor.ComAddIn.AddIn.DesktopHostHandling.ManagedRenderEvents;
 using RENNETOR.External.DesktopLauncher;
+using garlalia;
+using mgdeventapi;
 using File = System.IO.File;
 using FileDialog = Inventor.FileDialog;
 
@@ -141,7 +143,12 @@ namespace InventorHost
         {
             var ixteTia = (ICadEmbeddedDesktop)AddInPart("m_ixteTiaHandler");
             Console.WriteLine("the launcher stops where the desktop (WPF) loads; the example is the desktop from here");
-            Communicator = new HostDesktopCommunicator { HostDesktopWrapper = new HostDesktopWrapper(new CadDesktopHostWindow(ixteTia, Desktop, AppDomain.CurrentDomain)) };
+            var window = new CadDesktopHostWindow(ixteTia, Desktop, AppDomain.CurrentDomain);
+            Communicator = (HostDesktopCommunicator)Desktop.GetHostDesktopCommunicator();
+            Communicator.HostDesktopWrapper = new HostDesktopWrapper(window);
+            // As the launcher goes on: the host's render commands for the desktop's renderer events.
+            Communicator.MangedCommandsWrapper = new ManagedCommandsWrapper(window.ManagedRenderCommands);
+            Desktop.AttachRenderEventsHandler();
             Desktop.ModelOpened = () => Communicator.ModelBuilderEnableChanged(false, true);
             Communicator.PostApplicationStartup();
             Console.WriteLine("session set up: " + Pump(() => Application.UserInterfaceManager.ActiveEnvironment.InternalName == Analyze)
@@ -255,34 +262,20 @@ namespace InventorHost
             PlotResult();
         }
 
-        /// <summary>A temperature on the box's faces, plotted as a result with its legend (GraphicsHandler.Plot).</summary>
+        /// <summary>A temperature on the box's faces, NaN at its last corner, plotted by the renderer as a result with its legend.</summary>
         private void PlotResult()
         {
-            object graphicsHandler = AddInPart("m_graphicsHandler");
-            Assembly addIn = graphicsHandler.GetType().Assembly;
-            Type plotDataSetType = addIn.GetType("Rennetor.InventorOneWindowAddIn.Graphics.PlotDataHandling.PlotDataSet");
-            dynamic triangles = Activator.CreateInstance(addIn.GetType("Rennetor.InventorOneWindowAddIn.Graphics.PlotDataHandling.TrianglePlotData"));
-            triangles.Coordinates = Box.Vertexes.ToList();
-            triangles.Elements = Box.Faces.SelectMany(f => f).ToList();
-            triangles.Data["Color"] = Enumerable.Range(0, 8).Select(i => 293.15 + 10 * i).ToList();
-            dynamic result = Activator.CreateInstance(plotDataSetType);
-            result.PlotData = triangles;
-            result.Representation = (dynamic)Enum.Parse(plotDataSetType.GetNestedType("Representations"), "TriangleData");
-            result.ColorRange = new[] { 293.15, 363.15 };
-            result.PlotFeatureId = "pg1/surf1";
-            result.ColorTableName = "Rainbow";
-            result.ShowLegend = true;
-            result.DataRange = new[] { 293.15, 363.15 };
-            var results = (System.Collections.IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(plotDataSetType));
-            results.Add(result);
-            Type renderMode = graphicsHandler.GetType().GetNestedType("RenderMode", BindingFlags.NonPublic);
-            MethodInfo plot = graphicsHandler.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).First(m => m.Name == "Plot" && m.GetParameters().Length == 2);
-            plot.Invoke(graphicsHandler, new[] { results, Enum.Parse(renderMode, "Results") });
-            graphicsHandler.GetType().GetMethod("Plot", new[] { results.GetType() }).Invoke(graphicsHandler, new object[] { results });
+            MgdRendererEventManager.GetInstance().raise_OnMgdRendererEvent(new MgdEventRenderPlotData
+            {
+                RendererEventType = MgdRendererEventType.RenderPlotData, PlotTag = "pg1/surf1",
+                PlotType = MgdPlotType.TriangleData, Coordinates = Box.Vertexes, Elements = Box.Faces.SelectMany(f => f).ToArray(),
+                Values = Enumerable.Range(0, 8).Select(i => i == 7 ? double.NaN : 293.15 + 10 * i).ToArray(),
+                ColorTableName = "Rainbow", ColorRange = new[] { 293.15, 363.15 }, ShowLegend = true
+            });
             ClientGraphics plotted = Graphics("Results");
-            var colors = plotted.Cast<GraphicsNode>().SelectMany(n => n.Cast<GraphicsPrimitive>()).Select(p => p.ColorSet).First(c => c != null);
-            Console.WriteLine("result graphics: " + plotted.Count + " nodes, " + colors.Count + " node colors, first "
-                + string.Join(" ", colors.Colors.Take(3)) + ", last " + string.Join(" ", colors.Colors.Skip(colors.Colors.Length - 3))
+            var triangles = plotted.Cast<GraphicsNode>().SelectMany(n => n.OfType<TriangleGraphics>()).First();
+            Console.WriteLine("result graphics: " + plotted.Count + " nodes, " + triangles.CoordinateIndexSet.Count / 3 + " triangles, " + triangles.ColorSet.Count + " node colors, first "
+                + string.Join(" ", triangles.ColorSet.Colors.Take(3)) + ", last " + string.Join(" ", triangles.ColorSet.Colors.Skip(triangles.ColorSet.Colors.Length - 3))
                 + "; legend: " + string.Join(" ", plotted.Cast<GraphicsNode>().SelectMany(n => n.OfType<TextGraphics>()).Select(t => t.Text)));
         }
 
@@ -376,6 +369,8 @@ namespace InventorHost
         public bool Dirty { get; set; }
         private string saveFolder = "";
         private string[] savedFiles = new string[0];
+        private readonly HostDesktopCommunicator communicator = new HostDesktopCommunicator();
+        private MgdRendererEventHandler renderEvents;
 
         private void Call(string call) { Calls.Add(call); }
 
@@ -396,13 +391,19 @@ namespace InventorHost
         public string AdditionalBinPath { get; set; }
         public void SetCommandLineArguments(string[] args) { Call("args " + string.Join(" ", args)); }
         public void InitializeApp(string ixteTiaFileName, string arch) { }
-        public object GetHostDesktopCommunicator() { return null; }
-        public void AttachRenderEventsHandler() { }
+        public object GetHostDesktopCommunicator() { return communicator; }
+        /// <summary>As the desktop's initializer (garlalia's handler, replacing the one before), the renderer's events heard here as its 3D canvas (WPF) hears them.</summary>
+        public void AttachRenderEventsHandler()
+        {
+            MgdRendererEventManager.GetInstance().OnMgdRendererEvent -= renderEvents;
+            renderEvents = new GarlaLiaHandler { ManagedCommandsWrapper = communicator.MangedCommandsWrapper }.HandleEvent;
+            MgdRendererEventManager.GetInstance().OnMgdRendererEvent += renderEvents;
+        }
         public void AddUser(string userName) { }
         public string GetIconsRoot() { return ""; }
         public string GetRennetorVersion() { return "5.2.1.262"; }
         public void RunAction(string actionTag) { Call("action " + actionTag); }
-        public void Close() { Call("close"); }
+        public void Close() { Call("close"); MgdRendererEventManager.GetInstance().OnMgdRendererEvent -= renderEvents; }
         public void CloseDesktopView(string mCreatedView, bool silent) { }
         public INativeHandleContract GetViewHandleContract(string viewID) { return null; }
         public string GetStatusBarData() { return "Client 120 MB"; }

@@ -1,17 +1,15 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Windows.Forms;
 using Inventor;
 using InventorHost;
+using mgdeventapi;
 using Rennetor.ComAddIn.AddIn;
 using Rennetor.ComAddIn.AddIn.DesktopHostHandling.ManagedRenderEvents;
 using Rennetor.InventorOneWindowAddIn;
 using Rennetor.InventorOneWindowAddIn.FileHandling;
-using Rennetor.InventorOneWindowAddIn.Graphics;
-using Rennetor.InventorOneWindowAddIn.Graphics.PlotDataHandling;
 using Rennetor.InventorOneWindowAddIn.Properties;
 using Xunit;
 using File = System.IO.File;
@@ -23,6 +21,7 @@ namespace Rennetor.Tests.OneWinInventor
     /// The One Window add-in in the example's Inventor, with the example's desktop from the point
     /// where the launcher stops under Mono.
     /// </summary>
+    [Collection("Renderer events")]
     public class OneWindowAddInTests : IDisposable
     {
         private const string Analyze = "RENNETOR Multiphysics:Environment";
@@ -167,27 +166,21 @@ namespace Rennetor.Tests.OneWinInventor
             _host.Communicator.ChangeSelectionFilter(-1);
             Assert.Null(_host.Application.CommandManager.ActiveInteraction);
 
-            var graphicsHandler = (GraphicsHandler)_host.AddInPart("m_graphicsHandler");
-            var temperature = new PlotDataSet
+            // The renderer's plot of a temperature, NaN at the box's last corner, over the values' own range.
+            MgdRendererEventManager.GetInstance().raise_OnMgdRendererEvent(new MgdEventRenderPlotData
             {
-                Representation = PlotDataSet.Representations.TriangleData,
-                PlotFeatureId = "pg1/surf1",
-                ColorTableName = "Rainbow",
-                ColorRange = new[] { 300.0, 370.0 },
-                DataRange = new[] { 300.0, 370.0 },
-                ShowLegend = true,
-                PlotData = new TrianglePlotData { Coordinates = Box.Vertexes.ToList(), Elements = Box.Faces.SelectMany(f => f).ToList() }
-            };
-            temperature.PlotData.Data["Color"] = Enumerable.Range(0, 8).Select(i => 300.0 + 10 * i).ToList();
-            var results = new List<PlotDataSet> { temperature };
-            graphicsHandler.Plot(results, GraphicsHandler.RenderMode.Results);
-            graphicsHandler.Plot(results);
-            var triangles = (TriangleGraphics)temperature.CreatedGraphicsObject;
+                RendererEventType = MgdRendererEventType.RenderPlotData, PlotTag = "pg1/surf1", PlotType = MgdPlotType.TriangleData,
+                Coordinates = Box.Vertexes, Elements = Box.Faces.SelectMany(f => f).ToArray(),
+                Values = Enumerable.Range(0, 8).Select(i => i == 7 ? double.NaN : 300.0 + 10 * i).ToArray(), ColorTableName = "Rainbow", ShowLegend = true
+            });
+            TriangleGraphics triangles = _host.Graphics("Results").Cast<GraphicsNode>().SelectMany(n => n.OfType<TriangleGraphics>()).Single();
+            Assert.Equal(8, triangles.CoordinateSet.Count);
+            Assert.Equal(18, triangles.CoordinateIndexSet.Count);
             Assert.Equal(new byte[] { 0, 0, 255 }, triangles.ColorSet.Colors.Take(3));
-            Assert.Equal(new byte[] { 255, 0, 0 }, triangles.ColorSet.Colors.Skip(21));
+            Assert.Equal(new byte[] { 255, 0, 0, 128, 128, 128 }, triangles.ColorSet.Colors.Skip(18));
             Assert.True(_host.Graphics("Results").Visible);
             Assert.False(_host.Graphics("Geom").Visible);
-            Assert.Contains("370", _host.Graphics("Results").Cast<GraphicsNode>().SelectMany(n => n.OfType<TextGraphics>()).Select(t => t.Text));
+            Assert.Equal(new[] { "360", "300" }, _host.Graphics("Results").Cast<GraphicsNode>().SelectMany(n => n.OfType<TextGraphics>()).Select(t => t.Text).Take(2));
         }
 
         [Fact]
