@@ -98,7 +98,7 @@ namespace Rennetor.Tests.ExcelAddIn
         {
             string file = Path.Combine(dir, name + ".mph");
             var model = ModelUtil.create(name);
-            model.param().set("L", "2[m]");
+            model.param().set("L", "2[m]", "Length");
             model.save(file);
             ModelUtil.remove(name);
             return file;
@@ -181,13 +181,19 @@ namespace Rennetor.Tests.ExcelAddIn
         }
 
         [Fact]
-        public void BreakLinkClearsTheModelCellAndPreferencesSwitchTheLanguage()
+        public void BreakLinkClearsTheModelCellAndTablesAndPreferencesSwitchTheLanguage()
         {
             Connect(server.Port);
             Click("model_open", "file=" + SavedModel("Linked"));
-            Sheet.Range["A1", "B2"].Select();
+            // Two linked tables beside the model cell, all three in one selection.
+            Sheet.Range["D1"].Select();
+            Click("parameters_all");
+            Sheet.Range["D5"].Select();
+            Click("parameters_all");
+            Sheet.Range["A1", "G6"].Select();
             Click("break_link");
-            Assert.Null(Sheet.Range["A1"].Comment);
+            Assert.Equal(new object[] { null, null, null }, new[] { "A1", "D1", "D5" }.Select(c => Sheet.Range[c].Comment));
+            Assert.Empty(((Workbook)Sheet.Parent).Names.Cast<Name>());
             Assert.Equal("RENNETOR Model", Sheet.Range["A1"].Value2);
             Click("close_rennetor");
 

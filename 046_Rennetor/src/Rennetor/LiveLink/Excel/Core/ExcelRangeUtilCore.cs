@@ -75,7 +75,10 @@ namespace Rennetor.LiveLink.Excel.Core
             return nameRangePrefix + PadNumber(GetNextFreeNumber(names));
         }
 
-        /// <summary>The first cell of the range, row by row, that holds a comment; null if none does.</summary>
+        /// <summary>
+        /// The cells of the range that span all its commented cells (from the first to the last row and column that
+        /// hold one); null if none does.
+        /// </summary>
         public Range GetCommentRange(Range range)
         {
             if (range == null)
@@ -83,7 +86,9 @@ namespace Rennetor.LiveLink.Excel.Core
                 return null;
             }
 
-            return range.Cast<Range>().FirstOrDefault(cell => cell.Comment != null);
+            Worksheet sheet = range.Parent;
+            return range.Cast<Range>().Where(cell => cell.Comment != null)
+                .Aggregate((Range)null, (found, cell) => found == null ? cell : sheet.Range[found, cell]);
         }
 
         /// <summary>The address of the last cell of a header row written from range.</summary>

@@ -173,7 +173,7 @@ namespace Rennetor.LiveLink.Excel.Ribbon
             // if the current active selection is associated with a comment.  We need to clean the comment's range
             var comment_range = this.GetCommentRange(activeSelectionRange);
                 
-            // The cleanup works on the range found for the selection's note, not directly on the
+            // The cleanup works on the range found for the selection's notes, not directly on the
             // selection itself.
             this.ClearLiveLinkNamedRanges(comment_range);
         }
