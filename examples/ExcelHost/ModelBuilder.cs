@@ -67,7 +67,6 @@ namespace ExcelHost
             ResultFeature plot = model.result().create("pg1", 3);
             plot.name("3D Plot Group 1");
             plot.set("data", "dset1");
-            plot.set("title", "Surface: Volume");
             plot.set("solnum", 1);
             plot.set("outersolnum", 1);
             model.study("std1").run();

@@ -55,10 +55,10 @@ namespace RennetorServer
             if (node.IsList && method == "create" && FirstChild.TryGetValue(type, out first))
             {
                 // What the server gives a new node: a mesh its size feature, a material its basic
-                // property group, an evaluation a new table.
+                // property group, an evaluation a new table, a plot group an empty title.
                 var created = (ModelNode)store.CallStored(node, method, args, out changed);
-                if (first.Length == 1)
-                    created.Properties["table"] = first[0];
+                if (first.Length == 2)
+                    created.Properties[(string)first[0]] = first[1];
                 else
                 {
                     bool ignored;
@@ -143,7 +143,8 @@ namespace RennetorServer
         {
             { typeof(MeshList), new object[] { "feature", "size", "Size" } },
             { typeof(MaterialList), new object[] { "propertyGroup", "def", "def" } },
-            { typeof(NumericalFeatureList), new object[] { "new" } },
+            { typeof(NumericalFeatureList), new object[] { "table", "new" } },
+            { typeof(Results), new object[] { "title", "" } },
         };
 
         private static bool Answer(out object result, object value)

@@ -24,7 +24,7 @@ namespace Rennetor.Tests.ExcelAddIn
 
         private static readonly string[] Script =
         {
-            "newmodel={0}/model.mph", "file={0}/model.mph", "model_open",
+            "newmodel={0}/model.mph", "file={0}/model.mph", "model_open", "file={0}/copy.mph", "model_saveas",
             // 1, 2: definitions
             "cell=D1", "parameters_all", "cell=D8", "parameters_extern",
             "cell=D12", "variables_all", "cell=D16", "variables_extern", "cell=D20", "select=var1", "variables_select",
@@ -140,7 +140,8 @@ namespace Rennetor.Tests.ExcelAddIn
         [Fact]
         public void PlotsMenusAndGraphicsRunOnTheModel()
         {
-            NoError("plot_geom", "plot_mesh", "dynamicmenu_geom:geom1", "dynamicmenu_mesh:mesh1", "dynamicmenu_study:std1", "dynamicmenu_plotgroups:pg1", "insert_graphics");
+            // Open and Save As show the first plot group, whose title the model never set.
+            NoError("model_open", "model_saveas", "plot_geom", "plot_mesh", "dynamicmenu_geom:geom1", "dynamicmenu_mesh:mesh1", "dynamicmenu_study:std1", "dynamicmenu_plotgroups:pg1", "insert_graphics");
             // Two geometries and meshes: a menu of them each, from the model.
             Assert.Contains("<button id=\"dynamicmenu_geom_geom2\" label=\"Geometry 2 (global.geom2)\" onAction=\"DynamicMenuItemSelected\" tag=\"geom2\" />",
                 Part("content=dynamicmenu_geom"));
