@@ -2,8 +2,8 @@
 ' its open workbooks, each with worksheets that keep cell values (a formula is kept as given, as
 ' text starting with "="; nothing is calculated), fonts and borders, comments, names, pictures and
 ' custom document properties in memory. Setting a cell raises SheetChange while events are on.
-' Workbooks.Open reads the sheets, cell values, formulas and defined names of an .xlsx file; Save
-' and SaveAs write the sheets, cell values and formulas as one; Close does not save.
+' Workbooks.Open reads the sheets, cell values, formulas, comments and defined names of an .xlsx
+' file; Save and SaveAs write the sheets, cell values, formulas and comments as one; Close does not save.
 Imports System.Collections
 Imports System.Collections.Generic
 Imports System.Globalization
@@ -334,7 +334,7 @@ Namespace Microsoft.Office.Interop.Excel
 
         ''' <summary>
         ''' Writes FullName as an .xlsx package with the parts Load reads: each sheet's cells, a
-        ''' formula as &lt;f&gt;, text inline, numbers and booleans as values. Names are not written.
+        ''' formula as &lt;f&gt;, text inline, numbers and booleans as values, and its comments. Names are not written.
         ''' </summary>
         Private Sub Write()
             If IsReadOnly Then Throw Fail("'" & _name & "' is read-only.")
@@ -364,6 +364,17 @@ Namespace Microsoft.Office.Interop.Excel
                 parts.Add("xl/worksheets/sheet" & n & ".xml", New XElement(main + "worksheet", New XElement(main + "sheetData",
                     rows.Select(Function(r) New XElement(main + "row", New XAttribute("r", r.Key),
                         r.Select(Function(c) CellElement(main, RangeClass.ColumnLetters(CInt(c.Key Mod WorksheetClass.MaxRows)) & r.Key, c.Value.Value)))))))
+                Dim comments = SheetList(n - 1).Data.Values.Where(Function(c) c.Comment IsNot Nothing).Select(Function(c) c.Comment).ToList()
+                If comments.Count = 0 Then Continue For
+                ' The sheet's comments part, which the sheet's relationships name.
+                parts.Add("xl/comments" & n & ".xml", New XElement(main + "comments", New XElement(main + "authors", New XElement(main + "author", "")),
+                    New XElement(main + "commentList", comments.Select(Function(c) New XElement(main + "comment",
+                        New XAttribute("ref", DirectCast(c.Parent, RangeClass).Address(False, False)), New XAttribute("authorId", 0),
+                        New XElement(main + "text", New XElement(main + "t", c.Text())))))))
+                parts.Add("xl/worksheets/_rels/sheet" & n & ".xml.rels", New XElement(pkg + "Relationships", New XElement(pkg + "Relationship",
+                    New XAttribute("Id", "rId1"), New XAttribute("Type", relType & "comments"), New XAttribute("Target", "../comments" & n & ".xml"))))
+                parts("[Content_Types].xml").Add(New XElement(types + "Override", New XAttribute("PartName", "/xl/comments" & n & ".xml"),
+                    New XAttribute("ContentType", "application/vnd.openxmlformats-officedocument.spreadsheetml.comments+xml")))
             Next
             If File.Exists(_fullName) Then File.Delete(_fullName)
             Using zip = ZipFile.Open(_fullName, ZipArchiveMode.Create)
@@ -391,7 +402,7 @@ Namespace Microsoft.Office.Interop.Excel
         End Function
 
         ''' <summary>
-        ''' Reads the sheets, the cell values and formulas and the defined names of the .xlsx file
+        ''' Reads the sheets, the cell values, formulas and comments and the defined names of the .xlsx file
         ''' FullName (an Office Open XML package).
         ''' </summary>
         Friend Sub Load()
@@ -429,6 +440,15 @@ Namespace Microsoft.Office.Interop.Excel
                         If formula IsNot Nothing AndAlso formula.Value <> "" Then value = "=" & formula.Value
                         Dim cell = RangeClass.Parse(sheet, c.Attribute("r").Value)
                         sheet.Cell(cell.Row1, cell.Col1).Value = value
+                    Next
+                    ' The sheet's comments: the parts its relationships name, relative to the sheet.
+                    Dim sheetRels = target.Insert(target.LastIndexOf("/"c) + 1, "_rels/") & ".rels"
+                    If zip.GetEntry(sheetRels) Is Nothing Then Continue For
+                    For Each relation In read(sheetRels).Root.Elements().Where(Function(r) r.Attribute("Type").Value.EndsWith("/comments"))
+                        Dim part = New Uri(New Uri("file:///" & target), relation.Attribute("Target").Value).AbsolutePath.TrimStart("/"c)
+                        For Each c In read(part).Descendants(main + "comment")
+                            RangeClass.Parse(sheet, c.Attribute("ref").Value).AddComment(String.Concat(c.Descendants(main + "t").Select(Function(t) t.Value)))
+                        Next
                     Next
                 Next
                 For Each definedName In book.Descendants(main + "definedName")

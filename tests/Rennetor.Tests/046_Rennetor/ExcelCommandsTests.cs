@@ -188,20 +188,22 @@ namespace Rennetor.Tests.ExcelAddIn
             Assert.Contains("  B40 = Density  [comment: RENNETOR Property; comment=\"Density\"; apiname=\"density\"; propertygroup=\"def\"; unit=\"kg/m^3\"; constant=\"0\"]", sheet);
             Assert.Contains("apiname=\"E\"; propertygroup=\"Enu\"; unit=\"Pa\"", sheet);
 
-            XElement saved = ModelFile.Read(Path.Combine(Folder, "mat.mph"));
             Func<XElement, string, object> property = (node, name) => DataTypeSerializer.Deserialize(Convert.FromBase64String(
                 node.Elements("property").First(p => (string)p.Attribute("name") == name).Value));
-            var materials = saved.Descendants("member").Select(m => m.Element("node")).Where(n => ((string)n.Attribute("tag")).StartsWith("mat")).ToList();
+            Func<string, List<XElement>> materialsIn = file => ModelFile.Read(file).Descendants("member").Select(m => m.Element("node"))
+                .Where(n => ((string)n.Attribute("tag")).StartsWith("mat")).ToList();
+            var materials = materialsIn(Path.Combine(Folder, "mat.mph"));
             Assert.Equal(new object[] { "Steel", "Copper" }, materials.Select(m => property(m, "@name")).ToArray());
             Func<XElement, string, XElement> group = (material, tag) => material.Descendants("node").First(n => (string)n.Attribute("tag") == tag);
             Assert.Equal("7850[kg/m^3]", property(group(materials[0], "def"), "density"));
             Assert.Equal("200000000000[Pa]", property(group(materials[0], "Enu"), "E"));
             Assert.Contains("A material with the same name already exists", Part("material_append"));
 
-            // The batch: one model from the workbooks of the folder.
-            string batch = Path.Combine(SystemUtil.GetCsRoot(), "bin", SystemUtil.GetArch(), "f:", "temp", "matexport.mph");
-            Assert.Contains("7800[kg/m^3]", ModelFile.Read(batch).Descendants("property").Where(p => (string)p.Attribute("name") == "density")
-                .Select(p => DataTypeSerializer.Deserialize(Convert.FromBase64String(p.Value))));
+            // The batch: one model from the workbooks of the folder, their materials named by the comments saved with them;
+            // the materials of the workbook read last replace those of the same names (the user says Yes).
+            var batch = materialsIn(Path.Combine(SystemUtil.GetCsRoot(), "bin", SystemUtil.GetArch(), "f:", "temp", "matexport.mph"));
+            Assert.Equal(new object[] { "Steel", "Copper" }, batch.Select(m => property(m, "@name")).ToArray());
+            Assert.Contains(property(group(batch[0], "def"), "density"), new object[] { "7800[kg/m^3]", "7850[kg/m^3]" });
         }
     }
 }
