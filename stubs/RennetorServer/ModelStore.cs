@@ -205,8 +205,10 @@ namespace RennetorServer
             object value;
             if (!node.Properties.TryGetValue(property, out value))
             {
-                // An entity's own texts (name, label, comments ...) are empty until they are set.
-                if (name == null && returns == typeof(string) && info.DeclaringType == typeof(VelteLix.ModelEntity))
+                // An entity's own texts (name, label, comments ...) are empty until they are set, and
+                // so is the description of a property set without one.
+                if ((name == null && returns == typeof(string) && info.DeclaringType == typeof(VelteLix.ModelEntity))
+                    || (method == "descr" && node.Properties.ContainsKey(name)))
                     return "";
                 throw new CommandException("Unknown property: " + property.TrimStart('@'));
             }

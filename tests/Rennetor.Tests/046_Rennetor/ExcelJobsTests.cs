@@ -98,7 +98,7 @@ namespace Rennetor.Tests.ExcelAddIn
         {
             string file = Path.Combine(dir, name + ".mph");
             var model = ModelUtil.create(name);
-            model.param().set("L", "2[m]", "Length");
+            model.param().set("L", "2[m]");
             model.save(file);
             ModelUtil.remove(name);
             return file;
