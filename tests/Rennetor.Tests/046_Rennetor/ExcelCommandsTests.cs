@@ -200,10 +200,11 @@ namespace Rennetor.Tests.ExcelAddIn
             Assert.Contains("A material with the same name already exists", Part("material_append"));
 
             // The batch: one model from the workbooks of the folder, their materials named by the comments saved with them;
-            // the materials of the workbook read last replace those of the same names (the user says Yes).
+            // the materials of the workbook read last, in the folder's order, replace those of the same names (the user says Yes).
             var batch = materialsIn(Path.Combine(SystemUtil.GetCsRoot(), "bin", SystemUtil.GetArch(), "f:", "temp", "matexport.mph"));
             Assert.Equal(new object[] { "Steel", "Copper" }, batch.Select(m => property(m, "@name")).ToArray());
-            Assert.Contains(property(group(batch[0], "def"), "density"), new object[] { "7800[kg/m^3]", "7850[kg/m^3]" });
+            bool aLast = Directory.GetFiles(Path.Combine(Folder, "batch"), "*.xls*").Last().EndsWith("a.xlsx");
+            Assert.Equal(aLast ? "7850[kg/m^3]" : "7800[kg/m^3]", property(group(batch[0], "def"), "density"));
         }
     }
 }
