@@ -17,7 +17,9 @@ namespace Rennetor.Tests
 {
     /// <summary>
     /// Runs before any test: points the settings folder (login.properties, preferences) at a
-    /// temporary folder, so the tests never touch the user's own settings.
+    /// temporary folder, so the tests never touch the user's own settings. Mono's WinForms keeps the file
+    /// dialogs' last folder in ~/.mono/mwf_config, read once a run: a folder left there by an earlier run that does
+    /// not exist (Desktop:// without ~/Desktop) makes the dialogs refuse the names the tests type, so it goes first.
     /// </summary>
     internal static class TestEnvironment
     {
@@ -27,6 +29,7 @@ namespace Rennetor.Tests
         internal static void Init()
         {
             Directory.CreateDirectory(SettingsDir);
+            File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".mono", "mwf_config"));
             SystemUtil.SetProperty("cs.prefsdir", SettingsDir);
         }
     }
