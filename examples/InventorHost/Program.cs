@@ -186,8 +186,9 @@ namespace InventorHost
         }
 
         /// <summary>
-        /// Selects a face and an edge, clicks Selections, exports, saves the part (the selections
-        /// go to its private storage), reopens it and reads the stored selections back.
+        /// Selects a face and an edge, clicks Selections, exports and saves the part (the selections
+        /// go to its private storage), then starts Inventor again, opens a copy of the part and shows
+        /// the selections that the add-in loaded on opening.
         /// </summary>
         public void RunSelectionsButton()
         {
@@ -198,26 +199,18 @@ namespace InventorHost
             RunBridge(new[] { "exportModel3", Path.Combine(_workDir, "selections.assoc"), "1" });
             Part.Save();
             Console.WriteLine("private storage InvSel after saving: " + Part.HasPrivateStorage("InvSel"));
-            Part.Close();
-            Part = (PartDocument)Application.Documents.Open(PartFile);
+            string copy = Path.Combine(_workDir, "Reopened.ipt");
+            File.Copy(PartFile, copy, true);
 
-            Assembly addIn = AddIn.Server.GetType().Assembly;
-            object handler = Activator.CreateInstance(addIn.GetType("Rennetor.CadInterface.Selections.SelectionHandler"), Application);
-            object[] arguments = { Part, null };
-            try
-            {
-                handler.GetType().GetMethod("LoadSelectionsFromInventorFile").Invoke(handler, arguments);
-            }
-            catch (TargetInvocationException ex)
-            {
-                // Under Mono the storage's Marshal.ReleaseComObject refuses a managed object.
-                Console.WriteLine("LoadSelectionsFromInventorFile: " + ex.InnerException.Message.Split('\n')[0]);
-            }
-            var selections = (System.Collections.IDictionary)addIn.GetType("Rennetor.CadInterface.Selections.SelectionUI")
-                .GetMethod("DeserializeSelections").Invoke(null, new[] { arguments[1] });
-            foreach (System.Collections.DictionaryEntry document in selections)
+            // A new Inventor process: the add-in's static selections start empty.
+            Stop();
+            Type selectionUI = AddIn.Server.GetType().Assembly.GetType("Rennetor.CadInterface.Selections.SelectionUI");
+            ((System.Collections.IDictionary)selectionUI.GetField("documentDictionary").GetValue(null)).Clear();
+            Start();
+            Application.Documents.Open(copy);
+            foreach (System.Collections.DictionaryEntry document in (System.Collections.IDictionary)selectionUI.GetField("documentDictionary").GetValue(null))
                 foreach (System.Collections.DictionaryEntry selection in (System.Collections.IDictionary)document.Value)
-                    Console.WriteLine("read back: " + document.Key + ": " + selection.Key + " (" + ((System.Collections.ICollection)selection.Value).Count + ")");
+                    Console.WriteLine("loaded on opening: " + document.Key + ": " + selection.Key + " (" + ((System.Collections.ICollection)selection.Value).Count + ")");
         }
 
         /// <summary>

@@ -13,8 +13,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using System.Runtime.InteropServices.ComTypes;
-using System.Text;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Rennetor.Bidirectional.Base;
@@ -202,13 +200,19 @@ namespace SolidEdgeHost
             PressButton("Part");
             Console.WriteLine("chosen: " + string.Join(",", ParameterList(PartFile)));
             Part.Save();
-            Console.WriteLine("stored in the part: " + ReadStoredList(Part));
+            Reopen();
+            Console.WriteLine("read by the add-in on opening: " + string.Join(",", ParameterList(PartFile)));
+        }
+
+        /// <summary>
+        /// Solid Edge is started again with the add-in and opens the saved part.
+        /// </summary>
+        public void Reopen()
+        {
             Stop();
             Part.Close(false);
             Connect();
             Part = (PartDocument)Application.Documents.Open(PartFile);
-            Console.WriteLine("stored after opening: " + ReadStoredList(Part));
-            Console.WriteLine("read back by the add-in: " + string.Join(",", ParameterList(PartFile)));
         }
 
         /// <summary>
@@ -249,23 +253,6 @@ namespace SolidEdgeHost
         public List<string> ParameterList(string file)
         {
             return ((global::Rennetor.SolidEdgeAddIn.SolidEdgeAddIn)AddIn)._ParameterHandler.RetrieveParameterList(file);
-        }
-
-        /// <summary>
-        /// The parameter list in the document's add-in storage, read as the add-in reads it.
-        /// </summary>
-        public static string ReadStoredList(SolidEdgeDocument document)
-        {
-            var storage = (global::SolidEdgeAddIn.Common.IStorage)document.get_AddInsStorage("SolidEdgeDocParameterList", 0);
-            if (storage == null)
-                return "(no storage)";
-            IStream stream;
-            storage.OpenStream("OriginalSolidEdgeFileStream", IntPtr.Zero, 0x10, 0, out stream);
-            System.Runtime.InteropServices.ComTypes.STATSTG stat;
-            stream.Stat(out stat, 0);
-            var bytes = new byte[stat.cbSize];
-            stream.Read(bytes, bytes.Length, IntPtr.Zero);
-            return "\"" + Encoding.UTF8.GetString(bytes) + "\"";
         }
 
         /// <summary>

@@ -220,7 +220,7 @@ namespace Inventor
                     return null;
                 Storages[storageName] = new Dictionary<string, byte[]>();
             }
-            return new StorageProxy(Storages[storageName], () => Dirty = true).GetTransparentProxy();
+            return StructuredStorage.DocumentStorage.Open(Storages[storageName], () => Dirty = true);
         }
 
         /// <summary>Finds a body, face, edge, vertex, feature or occurrence by its persistent id.</summary>

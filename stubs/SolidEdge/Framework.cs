@@ -222,7 +222,7 @@ namespace SolidEdgeFramework
                 if (Mode == 0) return null;
                 streams = _addInsStorages[AddInName] = new Dictionary<string, byte[]>();
             }
-            return new StorageProxy(streams).GetTransparentProxy();
+            return StructuredStorage.DocumentStorage.Open(streams, () => { });
         }
     }
 

@@ -171,15 +171,8 @@ namespace Rennetor.Tests.Inventor
 
         private DocumentDictionary StoredSelections(Document part)
         {
-            System.IO.Stream stream = null;
-            try
-            {
-                new SelectionHandler(_host.Application).LoadSelectionsFromInventorFile(part, out stream);
-            }
-            catch (ArgumentException)
-            {
-                // Under Mono, Marshal.ReleaseComObject refuses the stand-in's storage after reading.
-            }
+            System.IO.Stream stream;
+            Assert.True(new SelectionHandler(_host.Application).LoadSelectionsFromInventorFile(part, out stream));
             return SelectionUI.DeserializeSelections(stream);
         }
 
@@ -200,14 +193,7 @@ namespace Rennetor.Tests.Inventor
             _host.Start();
             IBidirectionalService bridge = _host.Bridge;
             bridge.setTempDir(_dir);
-            Assert.Equal(1, bridge.openModel(saved));
-
-            // Under Mono, Marshal.ReleaseComObject refuses the stand-in's storage and ends OnOpenDocument before it loads: its steps are taken here.
-            Document part = _host.Application.ActiveDocument;
-            DocumentDictionary loaded = StoredSelections(part);
-            foreach (SelectionsDictionary selections in loaded.Values)
-                Utils.GetSelectionObjectFromReferenceKey(selections, part.ReferenceKeyManager);
-            SelectionUI.m_SelectionHandler.AddLoadedSelectionsToActiveDocumentDictionary(SelectionUI.documentDictionary, loaded, saved);
+            Document part = _host.Application.Documents.Open(saved);
 
             string txt = File.ReadAllText(bridge.exportModel3(Assoc("r.assoc"), 0)[1]);
             Assert.Contains("SelectionName: FaceSelection1.Bracket.ipt", txt);

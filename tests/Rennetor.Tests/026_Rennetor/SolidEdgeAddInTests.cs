@@ -75,7 +75,8 @@ namespace Rennetor.Tests.SolidEdge
             Assert.Equal(new[] { "Var|Width|40 mm|", "Var|Height|25 mm|", "Var|Depth|20 mm|Width/2|locked", "Var|Angle|30 deg|", "Var|Count|4|", "Dim|Thickness|5 mm|" }, rows);
             Assert.Equal(new[] { "Width", "Thickness" }, _host.ParameterList(_host.PartFile));
             _host.Part.Save();
-            Assert.Equal("\"Width,Thickness\"", Host.ReadStoredList(_host.Part));
+            _host.Reopen();
+            Assert.Equal(new[] { "Width", "Thickness" }, _host.ParameterList(_host.PartFile));
         }
 
         [Fact]
@@ -84,11 +85,11 @@ namespace Rennetor.Tests.SolidEdge
             _host.OnDialog(grid => Host.ClickTransferBox(grid, "Height"));
             _host.PressButton("Part");
             _host.Part.Save();
-            Assert.Equal("\"Height\"", Host.ReadStoredList(_host.Part));
 
             ((global::Rennetor.SolidEdgeAddIn.SolidEdgeAddIn)_host.AddIn)._RibbonUI.SetSaveInCadFileFlag(false);
             _host.Part.Save();
-            Assert.Equal("\"\"", Host.ReadStoredList(_host.Part));
+            _host.Reopen();
+            Assert.Empty(_host.ParameterList(_host.PartFile));
         }
 
         [Fact]
