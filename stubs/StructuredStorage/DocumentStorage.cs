@@ -65,8 +65,11 @@ namespace StructuredStorage
         /// <summary>Fails for a stream the storage does not hold.</summary>
         public int OpenStream(string pwcsName, IntPtr reserved1, uint grfMode, uint reserved2, out IntPtr ppstm)
         {
-            ppstm = _streams.ContainsKey(pwcsName) ? NativeStream.Create(_streams, pwcsName, _changed) : IntPtr.Zero;
-            return ppstm == IntPtr.Zero ? STG_E_FILENOTFOUND : 0;
+            ppstm = IntPtr.Zero;
+            if (!_streams.ContainsKey(pwcsName))
+                return STG_E_FILENOTFOUND;
+            ppstm = NativeStream.Create(_streams, pwcsName, _changed);
+            return 0;
         }
 
         public int CreateStorage(IntPtr pwcsName, uint grfMode, uint reserved1, uint reserved2, IntPtr ppstg) { return E_NOTIMPL; }
@@ -152,9 +155,10 @@ namespace StructuredStorage
 
         private static int QueryInterface(IntPtr self, ref Guid iid, out IntPtr ppv)
         {
-            ppv = Array.IndexOf(Interfaces, iid) < 0 ? IntPtr.Zero : self;
-            if (ppv == IntPtr.Zero)
+            ppv = IntPtr.Zero;
+            if (Array.IndexOf(Interfaces, iid) < 0)
                 return E_NOINTERFACE;
+            ppv = self;
             Live[self]._references++;
             return 0;
         }
