@@ -277,7 +277,7 @@ namespace Rennetor.Command
         }
 
         public BridgeCommand AddParameter(String parameter, double value) {
-            parameters.Add(parameter, new String[] { value.ToString() });
+            parameters.Add(parameter, new String[] { value.ToString(System.Globalization.CultureInfo.InvariantCulture) });
             return this;
         }
 
