@@ -55,7 +55,7 @@ namespace Rennetor.Command
             } else if (commandid[0] == ADMIN_COMMAND) {
                 stringValues.Add("user");
                 AddParameter("subcommandid", commandid[1]);
-                AddParameter("commandtarget", commandid[1]);
+                AddParameter("commandtarget", commandid[2]);
                 if (commandid[1] == ADMIN_COMMAND_CREATE) {
                     if (commandid[2] == ADMIN_COMMAND_TARGET_USER) {
                         passwordValues.Add("password");
