@@ -157,9 +157,10 @@ namespace Rennetor.Communication
             writeString(stream, "WINDOWS");
             writeString(stream, clientType.ToString());
 
+            // Resets before sending so a signal left over from an earlier reply cannot satisfy
+            // this wait.
+            initEvent.Reset();
             send(stream);
-            // initEvent is never reset, so once it has been signalled, a later call returns at
-            // once and reuses the flags from that earlier reply.
             if (!initEvent.WaitOne(timeoutSettings.GetInitEventTimeout()))
             {
                 throw new CsException("Failed_to_connect_to_server");
