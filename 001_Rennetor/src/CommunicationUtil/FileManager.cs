@@ -1694,9 +1694,11 @@ namespace Rennetor.CommunicationUtil
             command.AddParameter("Operation", FileManager.OperationType.GET_IMAGE_DIMENSIONS.ToString());
             try
             {
-                System.Drawing.Bitmap img = new Bitmap(filename);
-                command.AddParameter("Width", img.Width);
-                command.AddParameter("Height", img.Height);
+                using (System.Drawing.Bitmap img = new Bitmap(filename))
+                {
+                    command.AddParameter("Width", img.Width);
+                    command.AddParameter("Height", img.Height);
+                }
             }
             catch (Exception e)
             {
@@ -1712,11 +1714,7 @@ namespace Rennetor.CommunicationUtil
             command.AddParameter("Operation", FileManager.OperationType.COPY_FILE.ToString());
             try
             {
-                if (File.Exists(toPath))
-                {
-                    File.Delete(toPath);
-                }
-                File.Copy(fromPath, toPath);
+                File.Copy(fromPath, toPath, true);
             }
             catch (Exception e)
             {
