@@ -64,7 +64,7 @@ namespace Rennetor.CommunicationUtil
         private static Dictionary<string, FileInfo[]> fileArrayMap = new Dictionary<string, FileInfo[]>();
 
         /// <summary>
-        /// Null until IsOneWindow first computes it; after that it is not recomputed, even by
+        /// Null until IsOneWindow first computes it; after that it is recomputed only after
         /// ClearModelFilters.
         /// </summary>
         private static bool? isOneWindow = (bool?)null;
@@ -372,9 +372,9 @@ namespace Rennetor.CommunicationUtil
                 try {
                     var filepath = new FileInfo(SystemUtil.GetTempDir() + Path.DirectorySeparatorChar + mesh1File);
                     int res = ResourceUnpacker.CopyFromArchive(file.FullName, SystemUtil.GetTempDir(), mesh1File, 0, true);
-                    // Missing, failed or smaller-than-limit mesh file means no header; e.g. a
+                    // Missing, failed or at-most-limit mesh file means no header; e.g. a
                     // 499-byte file counts as headerless.
-                    hasNoHeader = res != 0 || (!filepath.Exists || filepath.Length < MESH_HEADER_FILE_SIZE_LIMIT);
+                    hasNoHeader = res != 0 || (!filepath.Exists || filepath.Length <= MESH_HEADER_FILE_SIZE_LIMIT);
                     if (filepath.Exists) {
                         filepath.Delete();
                     }
@@ -706,9 +706,10 @@ namespace Rennetor.CommunicationUtil
 
         /// <summary>
         /// Forces the include XML to be read again on next use; the cached IsOneWindow result is
-        /// kept.
+        /// also reset.
         /// </summary>
         internal static void ClearModelFilters() {
+            isOneWindow = (bool?)null;
             llIncludeSet.Clear();
             llIncludeSetInitialized = false;
             llXMLFileExists = false;
