@@ -29,6 +29,9 @@ namespace Rennetor.NData
 		/// ArgumentNullException, and an unknown name throws ArgumentException.
 		/// </summary>
 		public OperationType GetOperationType() {
+			foreach (string name in System.Enum.GetNames(typeof(OperationType)))
+				if (Operation != null && string.Equals(name.Replace("_", ""), Operation.Replace("_", ""), System.StringComparison.OrdinalIgnoreCase))
+					return (OperationType) System.Enum.Parse(typeof(OperationType), name);
 			return (OperationType) System.Enum.Parse(typeof(OperationType), Operation, true);
 		}
 	}
