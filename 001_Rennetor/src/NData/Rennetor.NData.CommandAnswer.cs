@@ -196,11 +196,12 @@ namespace Rennetor.NData {
 
 		/// <summary>
 		/// Renderer events, file transfer, API return value and main windows are copied one by one
-		/// so that binary payloads are not shared. All other members, including
-		/// MappedRendererEvents, stay shared with the original.
+		/// so that binary payloads are not shared. MappedRendererEvents is cleared so the copy
+		/// indexes its own events; all other members stay shared with the original.
 		/// </summary>
 		public CommandAnswer GetCopy(){
 			var copy = (CommandAnswer) this.MemberwiseClone();
+			copy.MappedRendererEvents = null;
 			copy.RendererEvents = new List<NRendererEvent>();
 			foreach(NRendererEvent r in this.RendererEvents){
 				copy.RendererEvents.Add(r.GetCopy());
