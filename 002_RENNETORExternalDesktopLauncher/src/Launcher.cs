@@ -203,6 +203,7 @@ namespace RENNETOR.External.DesktopLauncher
       }
       catch (Exception e)
       {
+        throw;
       }
     }
 

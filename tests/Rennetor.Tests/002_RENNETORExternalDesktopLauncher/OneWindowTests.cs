@@ -89,9 +89,10 @@ namespace Rennetor.Tests.OneWindow
         {
             var launcher = new Launcher();
             launcher.SetCadEmbeddedDesktop(new TestCadHost());
-            launcher.IntitializeMainWindow(new[] { "-Dcs.gui=comemulator" });
+            // The initializer's window is WPF: under Mono the start stops after the loads and
+            // reports the failure.
+            Assert.ThrowsAny<TypeLoadException>(() => launcher.IntitializeMainWindow(new[] { "-Dcs.gui=comemulator" }));
 
-            // The initializer's window is WPF: under Mono the start stops after the loads.
             var flags = BindingFlags.NonPublic | BindingFlags.Static;
             var domain = (AppDomain)typeof(Launcher).GetField("appDomain", flags).GetValue(null);
             Assert.Equal("CadIxteTia", domain.FriendlyName);
