@@ -136,8 +136,8 @@ namespace Rennetor.LiveLink.ApplicationsLaunching
                         {
                             // Skips the leading quote and keeps everything up to the end of the
                             // executable name. For example, with the name at index 6 the length is
-                            // 21, which takes characters 1 to 21.
-                            var result = xx.Substring(1, xx.IndexOf("solvovex.exe") + 15);
+                            // 17, which takes characters 1 to 17.
+                            var result = xx.Substring(1, xx.IndexOf("solvovex.exe") + 11);
                             if (File.Exists(result))
                             {
                                 return result;
