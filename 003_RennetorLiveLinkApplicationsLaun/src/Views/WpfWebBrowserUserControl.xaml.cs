@@ -288,11 +288,16 @@ namespace Rennetor.LiveLink.ApplicationsLaunching.Views
             try
             {
                 dynamic document = WebBrowser.Document;
+                string existingCookie = document.cookie as string;
+                if (existingCookie != null && existingCookie.Contains("SOLVOVEX=true"))
+                {
+                    return;
+                }
                 // The cookie marks the page as being shown inside the client browser.
                 document.cookie = "SOLVOVEX=true";
                 // Refresh reloads the page, and the cookie is only sent from the next request
-                // onward. The reload raises LoadCompleted again, which sets the cookie and
-                // refreshes once more.
+                // onward. The reload raises LoadCompleted again, which finds the cookie already
+                // set and does not refresh.
                 WebBrowser.Refresh();
             }
             catch (Exception)
