@@ -276,6 +276,7 @@ namespace Rennetor.LiveLink.AutoCAD
 			// The file name has to be assigned before CMPH_OPEN runs, because the open command
 			// reads it from _TestCommands.
 			_AutocadFileCommandExecuting = true;
+			var previousOperation = DataBag.LastOperation;
 			_TestCommands.FileName = model;
 			CallAcadImmediate((o) =>
 			{
@@ -291,9 +292,25 @@ namespace Rennetor.LiveLink.AutoCAD
 				_OperationsLog.AddToLog("TransactionManager.OpenFile, last operation is null");
 			}
 
-			// Success is reported whenever the call returns normally. The outcome the open command
-			// itself may have written to DataBag is overwritten by the assignment below.
-			ret.OperationCode = OperationCode.Success;
+			// Success is reported only when the open call ran and the open command recorded no
+			// failure of its own in DataBag.
+			var recorded = DataBag.LastOperation;
+			if (_DwgOperations == null)
+			{
+				ret.OperationCode = OperationCode.Failure;
+				ret.ErrorDescription = "DwgOperations undefined";
+			}
+			else if (recorded != null && !ReferenceEquals(recorded, previousOperation) &&
+			         (recorded.OperationCode == OperationCode.Failure || !string.IsNullOrEmpty(recorded.LastError)))
+			{
+				ret.OperationCode = OperationCode.Failure;
+				ret.LastError = recorded.LastError;
+				ret.ErrorDescription = recorded.ErrorDescription;
+			}
+			else
+			{
+				ret.OperationCode = OperationCode.Success;
+			}
 
 			_OperationsLog.AddToLog("TransactionManager.OpenFile, returning");
 			_AutocadFileCommandExecuting = false;
