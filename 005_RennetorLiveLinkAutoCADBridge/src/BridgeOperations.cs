@@ -343,7 +343,7 @@ namespace Rennetor.LiveLink.AutoCAD.Bridge
                 {
                     returnVal = 1;
                 }
-                else if (_TransactionManager.IsDocumentOpen(document[0], m_IsInTestMode) &&
+                else if (document.Length != 0 && _TransactionManager.IsDocumentOpen(document[0], m_IsInTestMode) &&
                     _TransactionManager.ActivateSpecifiedDocument(document[0], m_IsInTestMode))
                 {
                     returnVal = 1;
