@@ -21,8 +21,8 @@ namespace Rennetor.LiveLink.AutoCAD.Dwg
             // work is marshalled there with Send, which blocks until it finishes.
             SynchronizationContext syncContext = AutoCAD.Active.SyncContext;
 
-            // Any exception thrown while marshalling or inside the action is swallowed here, so
-            // callers get no signal that the work failed.
+            // Any exception thrown while marshalling or inside the action is passed on to the
+            // caller, so callers learn that the work failed.
             try
             {
                 syncContext.Send(new SendOrPostCallback(
@@ -45,6 +45,7 @@ namespace Rennetor.LiveLink.AutoCAD.Dwg
                                     catch (Autodesk.AutoCAD.Runtime.Exception)
                                     {
                                         transaction.Abort();
+                                        throw;
                                     }
                                 }
                             }
@@ -54,7 +55,7 @@ namespace Rennetor.LiveLink.AutoCAD.Dwg
             }
             catch (System.Exception)
             {
-
+                throw;
             }
         }
 
@@ -77,6 +78,7 @@ namespace Rennetor.LiveLink.AutoCAD.Dwg
                 catch (Autodesk.AutoCAD.Runtime.Exception)
                 {
                     transaction.Abort();
+                    throw;
                 }
             }
         }
@@ -93,7 +95,7 @@ namespace Rennetor.LiveLink.AutoCAD.Dwg
                 {
                 BlockTable blockTable = transaction.GetObject(database.BlockTableId, OpenMode.ForRead) as BlockTable;
                 // The block table indexer throws for a name that is not in the table; that
-                // exception is swallowed by UsingLockedDocumentTransaction and the action never
+                // exception is passed on by UsingLockedDocumentTransaction and the action never
                 // runs.
                 BlockTableRecord block = transaction.GetObject(blockTable[tableName], OpenMode.ForRead) as BlockTableRecord;
 
