@@ -17,13 +17,7 @@ namespace Rennetor.LiveLink.AutoCAD.Dwg
 {
     public class GeometryExtractor : IGeometryExtractor
     {
-        /// <summary>
-        /// Delay in milliseconds before the undo command is sent after an export.
-        /// </summary>
-        private readonly int UNDO_DELAY = 300;
         public string LastError { get; private set; }
-
-        private static System.Threading.Timer _Timer;
 
         private string _LastTime;
         private string _RennetorTempFolder;
@@ -194,11 +188,18 @@ namespace Rennetor.LiveLink.AutoCAD.Dwg
                 });
             }
 
-            // The one-shot timer fires once after UNDO_DELAY (300 ms) and sends UNDO 1 to the
-            // active document, which reverts the subentity recolouring done during export. It is
-            // held in a static field so it stays referenced until it fires. The colours must
-            // already be written to the text files by then.
-            _Timer = new System.Threading.Timer(ComputeBoundOperation, null, this.UNDO_DELAY, System.Threading.Timeout.Infinite);
+            // The one-shot idle handler runs once on the main thread when AutoCAD next goes idle
+            // and sends UNDO 1 to the document that was exported, which reverts the subentity
+            // recolouring done during export. The colours must already be written to the text
+            // files by then.
+            Document undoDocument = Active.ActiveDocument;
+            EventHandler onIdle = null;
+            onIdle = (sender, e) =>
+            {
+                Application.Idle -= onIdle;
+                ComputeBoundOperation(undoDocument);
+            };
+            Application.Idle += onIdle;
             return _GeometryFiles;
         }
 
@@ -210,8 +211,8 @@ namespace Rennetor.LiveLink.AutoCAD.Dwg
         /// <param name="state"></param>
         private static void ComputeBoundOperation(object state)
         {
-            // Runs on a thread-pool thread and acts on whichever document is active when it fires.
-            Document dr = Active.ActiveDocument;
+            // Runs on the main thread and acts on the document passed in as state.
+            Document dr = (Document)state;
             dr.SendStringToExecute("UNDO\n1\n", false, false, false);
         }
 

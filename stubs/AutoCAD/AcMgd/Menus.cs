@@ -1,5 +1,6 @@
 // Stand-in for AutoCAD's user-interface assembly (AcMgd): the main customization file with its
-// list of partial menu files. The stand-in keeps that list as the file's lines.
+// list of partial menu files, and the application's Idle event. The stand-in keeps that list as
+// the file's lines.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -43,5 +44,8 @@ namespace Autodesk.AutoCAD.ApplicationServices
         public static void UnloadPartialMenu(string fileName) { Core.Application.UnloadPartialMenu(fileName); }
 
         public static void ReloadAllMenus() { Core.Application.ReloadAllMenus(); }
+
+        /// <summary>Raised by the host on its main thread when it has nothing to do.</summary>
+        public static event EventHandler Idle;
     }
 }
