@@ -38,8 +38,8 @@ namespace Rennetor.LiveLink.AutoCAD.Dwg
       var acadentity = parameterConverter.ConvertToAcadParameterEntity(entity);
       Boolean result = false;
 
-      // The document lock is held while the extension dictionary is written; the check and untag
-      // paths take no lock here.
+      // The document lock is held while the extension dictionary is written; the check path takes
+      // no lock here.
       using (Active.ActiveDocument.LockDocument())
       {
         result = this.AddEntitySynchronizationTag(database, acadentity, true);
@@ -65,9 +65,14 @@ namespace Rennetor.LiveLink.AutoCAD.Dwg
           // Opening with erased objects excluded means an erased target fails to open and the
           // method reports false.
           acadobject = transaction.GetObject(entity.AcadObjectId, OpenMode.ForRead, false) as DBObject;
-          // Assumes the object already has an extension dictionary; with none, opening the null id
-          // throws and the result is false.
+          // An object without an extension dictionary gets one created before the record is added.
           extensionDictionaryId = acadobject.GetExtensionDictionaryId();
+          if (extensionDictionaryId == ObjectId.Null)
+          {
+            acadobject.UpgradeOpen();
+            acadobject.CreateExtensionDictionary();
+            extensionDictionaryId = acadobject.GetExtensionDictionaryId();
+          }
           extensiondictionary = transaction.GetObject(extensionDictionaryId, OpenMode.ForRead, false) as DBDictionary;
           var key = this.GetExtensionDictionaryKey();
 
@@ -213,6 +218,7 @@ namespace Rennetor.LiveLink.AutoCAD.Dwg
         var parameterconverter = new ParameterEntityConverter(this._HandleLookup, this._ObjectIdLookup);
         var acadentity = parameterconverter.ConvertToAcadParameterEntity(entity);
 
+        using (Active.ActiveDocument.LockDocument())
         database.UsingModelSpace((transaction, modelspace) =>
         {
           DBObject acadobject = null;
