@@ -167,9 +167,9 @@ namespace Rennetor.LiveLink.AutoCAD.Loader
                                                  var files = Directory.GetFiles(x);
                                                  files.ToList().ForEach(z => 
            {
-               // Compared against the full display name in e.Name, so a match requires a file
-               // named exactly that.
-               if (Path.GetFileName(z) == e.Name) 
+               // Compared against the simple assembly name taken from e.Name, plus the dll
+               // extension.
+               if (Path.GetFileName(z) == requested_assembly_name + ".dll") 
                {
                    var version = FileVersionInfo.GetVersionInfo(z);
                    versions.Add(version);
@@ -178,7 +178,7 @@ namespace Rennetor.LiveLink.AutoCAD.Loader
                                              });
                 
                 // get the path to the highest version of the dll
-                var highest = versions.OrderByDescending(x => x.FileVersion).FirstOrDefault();
+                var highest = versions.OrderByDescending(x => new Version(x.FileMajorPart, x.FileMinorPart, x.FileBuildPart, x.FilePrivatePart)).FirstOrDefault();
 
                 // load the assembly
                 if (highest != null)
