@@ -112,9 +112,9 @@ namespace Rennetor.LiveLink.AutoCAD.Loader
         /// <returns></returns>
         private int SetMinor(string[] minorsplit)
         {
-            // Needs digits followed directly by a letter, so "2a" gives 2 and "a", but a plain "2
-            // x" gives minor 0.
-            var regEx = new Regex(@"(?<number>\d+)(?<letter>[a-zA-Z])");
+            // Takes leading digits with an optional letter, so "2a" gives 2 and a plain "2
+            // x" gives minor 2.
+            var regEx = new Regex(@"(?<number>\d+)(?<letter>[a-zA-Z])?");
             Match match = regEx.Match(minorsplit[0]);
             int minor = 0;
             // A failed match gives an empty group value, which fails to parse and leaves minor at
