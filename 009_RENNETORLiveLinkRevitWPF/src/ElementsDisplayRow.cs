@@ -261,11 +261,11 @@ namespace RENNETOR.LiveLink.Revit.WPF
             // Without a preceding BeginEdit nothing is restored.
             if(inEdit)
             {
-                // DisplayText is restored through its property, so it notifies. enabled and
-                // isVisible are restored through their fields, so Enabled raises no notification
-                // and neither RowExpanded nor RowCollapsed fires.
+                // DisplayText is restored through its property, so it notifies. Enabled is
+                // restored through its property and notifies on a change. isVisible is restored
+                // through its field, so neither RowExpanded nor RowCollapsed fires.
                 DisplayText = backupData.DisplayText;
-                enabled = backupData.Enabled;
+                Enabled = backupData.Enabled;
                 isVisible = backupData.IsVisible;
                 inEdit = false;
             }
