@@ -19,7 +19,7 @@ namespace RENNETOR.LiveLink.Revit.WPF
 
         public static void SetEnum(DependencyObject dependencyObject, string value)
         {
-            dependencyObject.SetValue(EnumProperty, value);
+            dependencyObject.SetValue(EnumProperty, value == null ? null : Type.GetType(value));
         }
 
         private static void OnEnumChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
