@@ -754,8 +754,6 @@ namespace LiveLinkForRevitUtils
 
         public static Dictionary<string, List<IElementInfo>> GetAdjacentStairs(Document document, List<Room> rooms)
         {
-            var baseLevelIdParameterName = "Base Level";
-            var topLevelIdParameterName = "Top Level";
 
             var result = new Dictionary<string, List<IElementInfo>>();
 
@@ -779,9 +777,8 @@ namespace LiveLinkForRevitUtils
                 }
 
 
-                // Stairs without a parameter of this display name are skipped. The name is looked
-                // up as text in ParametersMap.
-                if (!stairs.ParametersMap.Contains(baseLevelIdParameterName))
+                // Stairs without a base level parameter are skipped.
+                if (stairs.get_Parameter(BuiltInParameter.STAIRS_BASE_LEVEL_PARAM) == null)
                 {
                     continue;
                 }
@@ -815,8 +812,8 @@ namespace LiveLinkForRevitUtils
                 var topPointInStairs = stairs.get_BoundingBox(null).Max;
                 #endregion
 
-                var baseLevelId = stairs.ParametersMap[baseLevelIdParameterName].AsElementId();
-                var topLevelId = stairs.ParametersMap[topLevelIdParameterName].AsElementId();
+                var baseLevelId = stairs.get_Parameter(BuiltInParameter.STAIRS_BASE_LEVEL_PARAM).AsElementId();
+                var topLevelId = stairs.get_Parameter(BuiltInParameter.STAIRS_TOP_LEVEL_PARAM).AsElementId();
                 // Only rooms on the stair's base or top level are tested.
                 foreach (var room in rooms.Where(r => r.Level.Id == baseLevelId || r.Level.Id == topLevelId))
                 {
@@ -1028,7 +1025,7 @@ namespace LiveLinkForRevitUtils
                     var wallsAdjacentToRoom = new List<Wall>();
 
                     var spatialElementFaceInfo = new Dictionary<BoundaryFaceInfo, Face>();
-                    foreach (var face in results.GetGeometry().Faces)
+                    foreach (Face face in results.GetGeometry().Faces)
                     {
                         // Every classified branch below ends with break, so only the first
                         // BoundaryFaceInfo of each face is examined.
@@ -1231,11 +1228,11 @@ namespace LiveLinkForRevitUtils
                                             // just behind the room face can be reached.
                                             var line = Autodesk.Revit.DB.Line.CreateBound(normPoint - (normAtLane.Normalize().Multiply(0.08)), normPoint + (normAtLane.Normalize().Multiply(0.08)));
 
-                                            // Any result other than Subset counts the unknown side
+                                            // An Overlap result counts the unknown side
                                             // face as belonging to this wall. The face then moves
                                             // into AdjacentWallFaces and is queued for removal
                                             // from the unknown list.
-                                            if (wallFace.Intersect(line) != SetComparisonResult.Subset)
+                                            if (wallFace.Intersect(line) == SetComparisonResult.Overlap)
                                             {
 
                                                 if (!spatialElementAdjacentsBoundaryInfo.AdjacentWallFaces.ContainsKey(wall.Id))
@@ -1311,7 +1308,7 @@ namespace LiveLinkForRevitUtils
                                     new Autodesk.Revit.DB.XYZ(normPoint.X, normPoint.Y, normPoint.Z + 0.04));
                                 foreach (var item in planarFaces)
                                 {
-                                    if (item.Intersect(line) != SetComparisonResult.Subset)
+                                    if (item.Intersect(line) == SetComparisonResult.Overlap)
                                     {
                                         if (!spatialElementAdjacentsBoundaryInfo.AdjacentFloorFaces.ContainsKey(floorElementId))
                                         {
