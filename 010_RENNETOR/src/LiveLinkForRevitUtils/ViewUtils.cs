@@ -607,6 +607,7 @@ namespace LiveLinkForRevitUtils
 				if (view3D != null)
 				{
 					BoundingBoxXYZ sectionBoundingBox = view3D.GetSectionBox();
+					Transform sectionBoxInverse = sectionBoundingBox != null ? sectionBoundingBox.Transform.Inverse : Transform.Identity;
 
 					foreach (KeyValuePair<Room, List<ElementId>> roomToFamilyInstances in roomsToFamilyInstancesMap)
 					{
@@ -620,7 +621,7 @@ namespace LiveLinkForRevitUtils
 								LocationCurve locationCurve = location as LocationCurve;
 								if (locationPoint != null)
 								{
-									if (IsPointInside(locationPoint.Point, sectionBoundingBox))
+									if (IsPointInside(sectionBoxInverse.OfPoint(locationPoint.Point), sectionBoundingBox))
 									{
 										//room to element Id mapping only for element located in the section box of the 3D view
 										if (!roomsToFamilyInstancesInSectionBoxMap.ContainsKey(roomToFamilyInstances.Key))
@@ -632,8 +633,8 @@ namespace LiveLinkForRevitUtils
 								}
 								else if (locationCurve != null)
 								{
-									if (IsPointInside(locationCurve.Curve.GetEndPoint(0), sectionBoundingBox)
-										|| IsPointInside(locationCurve.Curve.GetEndPoint(1), sectionBoundingBox))
+									if (IsPointInside(sectionBoxInverse.OfPoint(locationCurve.Curve.GetEndPoint(0)), sectionBoundingBox)
+										|| IsPointInside(sectionBoxInverse.OfPoint(locationCurve.Curve.GetEndPoint(1)), sectionBoundingBox))
 									{
 										//room to element Id mapping only for element located in the section box of the 3D view
 										if (!roomsToFamilyInstancesInSectionBoxMap.ContainsKey(roomToFamilyInstances.Key))

@@ -52,6 +52,8 @@ namespace Autodesk.Revit.DB
     {
         public XYZ Min { get; set; } = XYZ.Zero;
         public XYZ Max { get; set; } = XYZ.Zero;
+        /// <summary>Places the box's own coordinates (Min, Max) in the model.</summary>
+        public Transform Transform { get; set; } = Transform.Identity;
     }
 
     public class BoundingBoxUV
@@ -81,6 +83,19 @@ namespace Autodesk.Revit.DB
         public XYZ OfVector(XYZ v) => BasisX * v.X + BasisY * v.Y + BasisZ * v.Z;
         public XYZ OfPoint(XYZ point) => OfVector(point) + Origin;
         public static Transform CreateTranslation(XYZ vector) => new Transform { Origin = vector };
+
+        /// <summary>The inverse: the rows of the inverted basis are its cross products over the determinant.</summary>
+        public Transform Inverse
+        {
+            get
+            {
+                XYZ r0 = BasisY.CrossProduct(BasisZ), r1 = BasisZ.CrossProduct(BasisX), r2 = BasisX.CrossProduct(BasisY);
+                double det = BasisX.DotProduct(r0);
+                var inverse = new Transform { BasisX = new XYZ(r0.X, r1.X, r2.X) / det, BasisY = new XYZ(r0.Y, r1.Y, r2.Y) / det, BasisZ = new XYZ(r0.Z, r1.Z, r2.Z) / det };
+                inverse.Origin = -inverse.OfVector(Origin);
+                return inverse;
+            }
+        }
 
         /// <summary>The turn by the angle about the axis through the point (Rodrigues' formula).</summary>
         public static Transform CreateRotationAtPoint(XYZ axis, double angle, XYZ point)
