@@ -370,7 +370,7 @@ namespace RENNETOR.LiveLink.Revit
                 // the list handed back.
                 result = new List<string>(exportedGeometry);
 
-                if (AssocHandler.XMLAssocInformation != null)
+                if (AssocHandler.XMLAssocInformation != null && !string.IsNullOrEmpty(assocFileName))
                 {
                     // Writes back the association data that ExportModel rebuilt in
                     // CreateXmlAssocInformation, so the next run can read it.
@@ -422,6 +422,8 @@ namespace RENNETOR.LiveLink.Revit
             string temporaryMassViewUniqueId = string.Empty;
 
             bool computeVolumes = false;
+            bool computeVolumesChanged = false;
+            bool exportRunning = false;
 
             bool displayModeChanged = false;
             MassDisplayTemporaryOverrideType originalDisplayMode = new MassDisplayTemporaryOverrideType();
@@ -435,6 +437,7 @@ namespace RENNETOR.LiveLink.Revit
                     // Each run starts with an empty file list and no error.
                     exportedGeometry.Clear();
                     exportModelRequested = false;
+                    exportRunning = true;
                     exportModelStarted = true;
                     ExportModelError = string.Empty;
                     UIDocument uiDocument = uiapp.ActiveUIDocument;
@@ -453,6 +456,7 @@ namespace RENNETOR.LiveLink.Revit
                             settings.ComputeVolumes = true;
 
                             transactionSet.Commit();
+                            computeVolumesChanged = true;
                         }
 
                         // This setting will affect the exported geometry if the user changes the settings for mass visibility in a view.
@@ -483,16 +487,16 @@ namespace RENNETOR.LiveLink.Revit
                     {
                         // Any NullReferenceException in this block, including the one from
                         // SetActiveConfiguration, is reported as no active configuration.
-                        // Returning here still runs the finally below, which marks the export
+                        // Leaving here still runs the finally below, which marks the export
                         // finished.
                         Logger.LogException(ex);
                         ExportModelError = "No_active_configuration_found";
-                        return;
+                        goto RestoreSettings;
                     }
                     catch (Exception ex)
                     {
                         Logger.LogException(ex);
-                        return; 
+                        goto RestoreSettings;
                     }
 
 
@@ -507,7 +511,7 @@ namespace RENNETOR.LiveLink.Revit
                     {
                         Logger.Log("The active configuration contains no rooms or mass elements");
                         ExportModelError = "The_active_configuration_is_empty";
-                        return;
+                        goto RestoreSettings;
                     }
 
 
@@ -648,9 +652,13 @@ namespace RENNETOR.LiveLink.Revit
                 WriteAssocDebugData();
                 AssocHandler.LastSynchronization = DateTime.Now;
                 AssocHandler.CreateXmlAssocInformation();
-                exportModelFinished = true;
+                if (exportRunning)
+                {
+                    exportModelFinished = true;
+                }
             }
 
+        RestoreSettings:
             try
             {
                 if (uiapp != null && !string.IsNullOrEmpty(temporaryMassViewUniqueId))
@@ -677,6 +685,7 @@ namespace RENNETOR.LiveLink.Revit
                     }
                 }
 
+                if (computeVolumesChanged)
                 using (Transaction transaction = new Transaction(uiapp.ActiveUIDocument.Document))
                 {
                     Document document = uiapp.ActiveUIDocument.Document;
@@ -849,11 +858,13 @@ namespace RENNETOR.LiveLink.Revit
         /// </summary>
         private static void GetParameterInfo(UIApplication uiapp)
         {
+            bool parameterInfoRunning = false;
             try
             {
                 if (getParameterInfoRequested && !getParameterInfoFinished && uiapp != null)
                 {
                     getParameterInfoRequested = false;
+                    parameterInfoRunning = true;
                     UIDocument uiDocument = uiapp.ActiveUIDocument;
                     // A missing document uses the same message as a missing configuration, so it
                     // maps to the same error code.
@@ -895,7 +906,10 @@ namespace RENNETOR.LiveLink.Revit
             }
             finally
             {
-                getParameterInfoFinished = true;
+                if (parameterInfoRunning)
+                {
+                    getParameterInfoFinished = true;
+                }
             }
         }
 
