@@ -94,7 +94,6 @@ namespace RENNETOR.LiveLink.Revit.GeometryHandling
                         var satFile = Directory.GetFiles(SynchronizationOptions.ExportFolder, string.Format("*{0}.sat", curtainView.Value), SearchOption.TopDirectoryOnly).FirstOrDefault();
                         string satTextFileCurtain = satFile.Replace(".sat", ".txt");
 
-                        exportedSATFiles.Add(satTextFileCurtain.Replace(".sat", ".txt"));
                         // Places the .txt right after its .sat, which keeps the returned list
                         // ordered as sat/txt pairs.
                         exportedSATFiles.Insert(exportedSATFiles.IndexOf(satFile) + 1, satTextFileCurtain);
@@ -360,7 +359,7 @@ namespace RENNETOR.LiveLink.Revit.GeometryHandling
             List<ElementAssocInfo> nonSimplifiedSymbols = new List<ElementAssocInfo>();
             if (symbolGeometries.Count > 0)
             {
-                nonSimplifiedSymbols = elementAssocInfos.Where(eai => eai.IsSymbolGeoemtetry).ToList();
+                nonSimplifiedSymbols = elementAssocInfos.Where(eai => eai.IsSymbolGeoemtetry).Distinct(new ElementAssocInfoComparer()).ToList();
                 // Remove them as we will handle symbols separately
                 foreach (var symbolAssocInfo in nonSimplifiedSymbols)
                 {
@@ -368,7 +367,7 @@ namespace RENNETOR.LiveLink.Revit.GeometryHandling
                     AssocHandler.ElementAssocInfos.Add(symbolAssocInfo.UniqueId, symbolAssocInfo);
                     // Symbols are taken out of the main list and the selection list so that the
                     // main .txt does not describe them a second time.
-                    elementAssocInfos.Remove(symbolAssocInfo);
+                    elementAssocInfos.RemoveAll(eai => eai.UniqueId == symbolAssocInfo.UniqueId);
                     createElementSelections.Remove(symbolAssocInfo.UniqueId);
                 }
 
@@ -404,7 +403,7 @@ namespace RENNETOR.LiveLink.Revit.GeometryHandling
                 var geomExportSolidsElements = new List<ElementAssocInfo>();
 
                 geomExportSolidsElements.AddRange(elementsCompiler.SimplifiedElements.Select(id => new ElementAssocInfo(document.GetElement(id))));
-                foreach (var fi in elementAssocInfos)
+                foreach (var fi in geomExportSolidsElements)
                 {
                     if (fi.IsSymbolGeoemtetry)
                     {
@@ -449,8 +448,12 @@ namespace RENNETOR.LiveLink.Revit.GeometryHandling
                         // Imported geometry uses its model bounding box, other elements the one of the view
                         bool isImportInstance = element is ImportInstance;
                         // If the element has no bounding box in this view, boundingBox is null and
-                        // the next line throws.
+                        // the element is skipped, staying in elementAssocInfos.
                         BoundingBoxXYZ boundingBox = isImportInstance ? element.get_BoundingBox(null) : element.get_BoundingBox(view);
+                        if (boundingBox == null)
+                        {
+                            continue;
+                        }
                         // The box is the bounding box's footprint at its lowest Z, extruded up by
                         // its height. For example, Min (0,0,1) and Max (2,3,4) give the rectangle
                         // (0,0,1),(2,0,1),(2,3,1),(0,3,1) extruded 3 units up.
