@@ -155,9 +155,11 @@ namespace RENNETOR.LiveLink.Revit.GeometryHandling
                     configurationSettings.RoomExtension == RoomExtension.ExtendToWalls;
                 roomSurfacesHandler.CreateSimplifiedGeometryWithoutEnergyAnalysisDetailModel(document,
                     createSimplifiedGeometry);
+                success = true;
                 if (energyAnalysisDetailModel != null)
                 {
                     EnergyAnalysisDetailModel.Destroy(energyAnalysisDetailModel);
+                    energyAnalysisDetailModel = null;
                 }
                 return success;
             }
@@ -229,6 +231,7 @@ namespace RENNETOR.LiveLink.Revit.GeometryHandling
                 energyAnalysHandler.OnlyExportInteriorClosedShellToSAT =
                     configurationSettings.RoomExtension == RoomExtension.ExtendToWalls;
                 energyAnalysHandler.CreateSimplifiedGeometry(document, createSimplifiedGeometry);
+                success = true;
             }
             catch (Exception)
             {
@@ -238,6 +241,7 @@ namespace RENNETOR.LiveLink.Revit.GeometryHandling
             if (energyAnalysisDetailModel != null)
             {
                 EnergyAnalysisDetailModel.Destroy(energyAnalysisDetailModel);
+                energyAnalysisDetailModel = null;
             }
             return success;
         }
