@@ -514,11 +514,13 @@ namespace RENNETOR.LiveLink.Revit.GeometryHandling
                     {
                       double doubleValue = double.Parse(item.Value, cultureInfo);
                       double angle = UnitUtils.ConvertToInternalUnits(doubleValue, DisplayUnitType.DUT_DECIMAL_DEGREES);
+                      parameter.Set(angle);
                     }
                     else
                     {
                       double doubleValue = double.Parse(item.Value, cultureInfo);
                       double angle = UnitUtils.ConvertToInternalUnits(doubleValue, (DisplayUnitType)214);
+                      parameter.Set(angle);
                     }
 
                     continue;
@@ -558,6 +560,8 @@ namespace RENNETOR.LiveLink.Revit.GeometryHandling
       catch (Exception ex)
       {
         Logger.LogException(ex);
+        setParameterInfoResult.HasErrors = true;
+        setParameterInfoResult.ErrorDescription = ex.Message;
       }
 
       return setParameterInfoResult;
