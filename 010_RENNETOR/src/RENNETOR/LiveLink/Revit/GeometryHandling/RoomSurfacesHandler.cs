@@ -457,10 +457,14 @@ namespace RENNETOR.LiveLink.Revit.GeometryHandling
                     {
                         processedWalls.Add(wallUniqueId);
                         Wall hostWall = this.currentDocument.GetElement(wallUniqueId) as Wall;
+                        if (hostWall == null)
+                        {
+                            continue;
+                        }
 
                         IEnumerable<BoundaryFaceInfo> faces = wallGrouping.SelectMany(kvp => kvp.Value);
                         // Default sub type. Only walls whose type function is Interior become
-                        // InteriorWall; a null host and every other function stay ExteriorWall.
+                        // InteriorWall; every other function stays ExteriorWall.
                         string surfaceSubTypeDescription = "ExteriorWall";
 
                         if (hostWall != null && hostWall.WallType.Function == WallFunction.Interior)
@@ -706,6 +710,7 @@ namespace RENNETOR.LiveLink.Revit.GeometryHandling
 
                 if (configurationSettings.SynchronizeSurfaceOpenings)
                 {
+                    int openingCount = 0;
                     foreach (string spatialElementUniqueId in SpatialElementUniqueIdFilters)
                     {
                         // Only infos whose spatial element matches a filtered id are used; an id
@@ -721,7 +726,6 @@ namespace RENNETOR.LiveLink.Revit.GeometryHandling
                             // CreateBoundingSurfaces does nothing for a blank id.
                             List<FreeFormElement> openingFaces = CreateBoundingSurfaces(familyDocument, "Uknown_host", spatialElementAdjacentsBoundaryInfo.AdjacentUknownSideFaces);
 
-                            int openingCount = 0;
                             foreach (var boundaryFace in openingFaces)
                             {
                                 string openingLabel = "Uknown host Surface " + openingCount++ + " ";
@@ -1328,6 +1332,7 @@ namespace RENNETOR.LiveLink.Revit.GeometryHandling
                     // is then read back.
                     freeFormElement.Location.Move(familyInstanceInwardDistance);
                     solidTmp = freeFormElement.GetFirstSolid(geomOptionsWithoutReferences);
+                    solidTmp = SolidUtils.Clone(solidTmp);
                 }
             }
             catch (Exception e)
