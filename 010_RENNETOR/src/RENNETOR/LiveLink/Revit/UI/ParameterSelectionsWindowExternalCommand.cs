@@ -179,7 +179,7 @@ namespace RENNETOR.LiveLink.Revit.UI
             parameterDisplay.TransferName = ParameterInfo.GetTransferName(parameter);
             // These display units come from the document's format options. The Double branch below
             // tests them again to choose a conversion.
-            DisplayUnitType unit = units.GetFormatOptions(parameter.Definition.UnitType).DisplayUnits;
+            DisplayUnitType unit = UnitUtils.IsValidUnitType(parameter.Definition.UnitType) ? units.GetFormatOptions(parameter.Definition.UnitType).DisplayUnits : DisplayUnitType.DUT_GENERAL;
             parameterDisplay.Unit = "";
             // General units keep Unit empty. Otherwise only the first symbol other than UST_NONE
             // is used, with special characters made ASCII, e.g. "m²" becomes "m^2" and "°" becomes
@@ -253,10 +253,17 @@ namespace RENNETOR.LiveLink.Revit.UI
                         var familyDocument = document.EditFamily(family);
                         if (familyDocument != null)
                         {
-                            var fp = familyDocument.FamilyManager.GetAssociatedFamilyParameter(parameter);
-                            if (fp != null)
+                            try
                             {
-                               parameterDisplay.Formula = fp.Formula;
+                                var fp = familyDocument.FamilyManager.GetAssociatedFamilyParameter(parameter);
+                                if (fp != null)
+                                {
+                                   parameterDisplay.Formula = fp.Formula;
+                                }
+                            }
+                            finally
+                            {
+                                familyDocument.Close(false);
                             }
                         }
                     }
@@ -266,10 +273,17 @@ namespace RENNETOR.LiveLink.Revit.UI
                     var familyDocument = document.EditFamily(parameter.Element as Family);
                     if (familyDocument != null)
                     {
-                        var fp = familyDocument.FamilyManager.GetAssociatedFamilyParameter(parameter);
-                        if (fp != null)
+                        try
                         {
-                            parameterDisplay.Formula = fp.Formula;
+                            var fp = familyDocument.FamilyManager.GetAssociatedFamilyParameter(parameter);
+                            if (fp != null)
+                            {
+                                parameterDisplay.Formula = fp.Formula;
+                            }
+                        }
+                        finally
+                        {
+                            familyDocument.Close(false);
                         }
                     }
                 }
