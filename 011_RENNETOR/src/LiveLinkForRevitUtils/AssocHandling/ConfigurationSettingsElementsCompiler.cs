@@ -71,6 +71,7 @@ namespace LiveLinkForRevitUtils.AssocHandling
 			foreach (var selectedElement in selectedElements)
 			{
 				var element = document.GetElement(selectedElement);
+				if (element == null) continue;
 				var category = element.Category;
 				var categoryIntId = category.Id.IntegerValue;
 				// Elements in unselected categories are skipped entirely, including for creation
