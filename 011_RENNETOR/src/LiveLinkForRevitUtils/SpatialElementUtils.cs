@@ -902,9 +902,6 @@ namespace LiveLinkForRevitUtils
         /// <returns>Returns a list of <see cref="IElementInfo"/> with family instances families.</returns>
         public static Dictionary<string, List<IElementInfo>> GetAdjacentStairs(Document document, List<AC_DB.Room> rooms)
         {
-            const string wordStairsBaseLevel = "Base Level";
-            const string wordStairsTopLevel = "Top Level";
-
             var roomStairs = new Dictionary<string, List<IElementInfo>>();
             var roomStairsMap = new Dictionary<AC_DB.Room, List<ElementId>>();
 
@@ -926,7 +923,7 @@ namespace LiveLinkForRevitUtils
             foreach(Element e in onlyRealStairs2)
             {
                 var s = e as Autodesk.Revit.DB.Architecture.Stairs;
-                if(s != null && s.ParametersMap.Contains(wordStairsBaseLevel))
+                if(s != null && s.get_Parameter(BuiltInParameter.STAIRS_BASE_LEVEL_PARAM) != null)
                 {
                     XYZ stairsLowestPoint = null;
                     // get lowest point of the stairs element
@@ -955,8 +952,9 @@ namespace LiveLinkForRevitUtils
                     // eliminate rooms by level name
                     // this avoid cases when bounding box intersects 
                     // a different floor and we get a wrong result
-                    ElementId stairsBaseLevelId = s.ParametersMap[wordStairsBaseLevel].AsElementId();
-                    ElementId stairsTopLevelId = s.ParametersMap[wordStairsTopLevel].AsElementId();
+                    ElementId stairsBaseLevelId = s.get_Parameter(BuiltInParameter.STAIRS_BASE_LEVEL_PARAM).AsElementId();
+                    Parameter stairsTopLevelParameter = s.get_Parameter(BuiltInParameter.STAIRS_TOP_LEVEL_PARAM);
+                    ElementId stairsTopLevelId = stairsTopLevelParameter != null ? stairsTopLevelParameter.AsElementId() : ElementId.InvalidElementId;
 
                     foreach(AC_DB.Room r in rooms.Where(
                         r => r.Level.Id == stairsBaseLevelId || r.Level.Id == stairsTopLevelId)
@@ -1445,7 +1443,7 @@ namespace LiveLinkForRevitUtils
                                             if(found)
                                                 break;
                                             Face unknowSideMappedFace = ukownSideMapfaces[unknownsideface];
-                                            var param = unknowSideMappedFace.GetBoundingBox().Max * 0.5;
+                                            var param = (unknowSideMappedFace.GetBoundingBox().Min + unknowSideMappedFace.GetBoundingBox().Max) * 0.5;
                                             var midpoint = unknowSideMappedFace.Evaluate(param);
                                             var exturdedNormal = unknowSideMappedFace.ComputeNormal(param).Normalize().Multiply(0.08);
                                             Line exturdedNormalLine = Line.CreateBound(midpoint - exturdedNormal, midpoint + exturdedNormal);
@@ -1505,7 +1503,7 @@ namespace LiveLinkForRevitUtils
                                 // and check which faces of the spatial element it intersects.
                                 var referenceFace = floor.GetGeometryObjectFromReference(topFacesReference) as Face;
 
-                                XYZ midPoint = referenceFace.Evaluate(referenceFace.GetBoundingBox().Max * 0.5);
+                                XYZ midPoint = referenceFace.Evaluate((referenceFace.GetBoundingBox().Min + referenceFace.GetBoundingBox().Max) * 0.5);
                                 var extrudedNormalLine =
                                     Line.CreateBound(new XYZ(midPoint.X, midPoint.Y, midPoint.Z - 0.08),
                                         new XYZ(midPoint.X, midPoint.Y, midPoint.Z + 0.04));

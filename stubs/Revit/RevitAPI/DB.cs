@@ -17,7 +17,7 @@ namespace Autodesk.Revit.DB
         OST_Walls = -2000011, OST_Windows = -2000014, OST_Rooms = -2000160, OST_MEPSpaces = -2003600, OST_CurtainWallPanels = -2000170,
         OST_CurtainWallMullions = -2000171, OST_GenericModel = -2000151, OST_SWallRectOpening = -2000999, OST_ImportObjectStyles = -2000134
     }
-    public enum BuiltInParameter { INVALID, ELEM_NAME_PARAM, IMPORT_SYMBOL_NAME, ROOM_PHASE }
+    public enum BuiltInParameter { INVALID, ELEM_NAME_PARAM, IMPORT_SYMBOL_NAME, ROOM_PHASE, STAIRS_BASE_LEVEL_PARAM, STAIRS_TOP_LEVEL_PARAM }
     public enum BuiltInParameterGroup { INVALID, PG_IDENTITY_DATA, PG_GEOMETRY, PG_DATA, PG_CONSTRAINTS }
     public enum SpatialElementBoundaryLocation { Finish, Center, CoreBoundary, CoreCenter }
     public enum StorageType { None, Integer, Double, String, ElementId }

@@ -45,6 +45,7 @@ namespace Autodesk.Revit.DB
         public UV(double u, double v) { U = u; V = v; }
         public double U { get; }
         public double V { get; }
+        public static UV operator +(UV a, UV b) => new UV(a.U + b.U, a.V + b.V);
         public static UV operator *(UV a, double f) => new UV(a.U * f, a.V * f);
     }
 
