@@ -187,7 +187,7 @@ namespace RENNETOR.LiveLink.Revit
                     setParameterInfoFinished = false;
                     setParameterInfoRequested = false;
                     if (SetParameterInfoResult.HasErrors)
-                        SetParameterInfoResult = new SetParameterInfoResult();
+                        _lastError = "Internal_error";
                     else
                         _lastError = string.Empty;
                     // From here the warning lists only the names Revit did not find. If an
@@ -326,7 +326,7 @@ namespace RENNETOR.LiveLink.Revit
             {
                 exportedFilenames = new List<string>(exportedGeometry);
 
-                if (AssocHandler.XMLAssocInformation != null)
+                if (AssocHandler.XMLAssocInformation != null && !string.IsNullOrEmpty(assocFileName))
                 {
                     //This file will be returned
                     AssocHandler.XMLAssocInformation.Save(assocFileName);
