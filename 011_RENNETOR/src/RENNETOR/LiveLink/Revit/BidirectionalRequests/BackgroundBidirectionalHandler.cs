@@ -154,7 +154,7 @@ namespace RENNETOR.LiveLink.Revit.BidirectionalRequests
                         // The result is a list of fields, each ended by '\0', with an extra '\0'
                         // after the last one. For example, "C:\p\a.rvt\0Cfg\0\0". In test mode
                         // only the file name is sent, as in "a.rvt\0Cfg\0\0". If the configuration
-                        // lookup throws, retVal keeps only the path and its first '\0'.
+                        // lookup throws, the return value is null and the error is set.
                         retVal = (!Bidirectionalhandler.InTestMode) ? Bidirectionalhandler.ActiveDocument + '\0' : Path.GetFileName(Bidirectionalhandler.ActiveDocument) + '\0';
                         retVal += GetActiveConfigurationName() + '\0' + '\0';
                     }
@@ -162,6 +162,9 @@ namespace RENNETOR.LiveLink.Revit.BidirectionalRequests
                 catch (Exception e)
                 {
                     Logger.LogException(e);
+                    retVal = null;
+                    _lastError = "Internal_error";
+                    _lastErrorDetails = "Exception when retrieving the active document";
                 }
             }));
 
