@@ -43,12 +43,18 @@ namespace RENNETOR.LiveLink.Revit.BidirectionalRequests
                 BidirectionalExternalRequest request = BidirectionalHandler.Request;
 
                 // Requests move from Waiting to Running to Finished. If request.Execute throws,
-                // Finished is not set here and the exception is logged.
+                // Finished is still set here and the exception is logged.
                 if (request != null && request.Status == OperationStatus.Waiting)
                 {
                     request.Status = OperationStatus.Running;
-                    request.Execute(app);
-                    request.Status = OperationStatus.Finished;
+                    try
+                    {
+                        request.Execute(app);
+                    }
+                    finally
+                    {
+                        request.Status = OperationStatus.Finished;
+                    }
                 }
             }
             catch (Exception ex)
