@@ -95,7 +95,7 @@ namespace RENNETOR.LiveLink.Revit.BidirectionalRequests
             {
                 exportedFiles = new List<string>(exportedGeometry);
 
-                if (AssocHandler.XMLAssocInformation != null)
+                if (AssocHandler.XMLAssocInformation != null && !string.IsNullOrEmpty(assocFileName))
                     AssocHandler.XMLAssocInformation.Save(assocFileName);
             }
 
