@@ -37,14 +37,14 @@ namespace RENNETOR.LiveLink.Revit.BidirectionalRequests
         /// </summary>
         public override void Execute(UIApplication uiapp)
         {
-            // Result stays 0 when there is no active document and also after a plain Save; only
-            // SaveAs sets 1.
+            // Result stays 0 when there is no active document; a plain Save or a SaveAs sets 1.
             Result = 0;
             if (uiapp.ActiveUIDocument != null)
             {
                 if (string.IsNullOrWhiteSpace(FileName))
                 {
                     uiapp.ActiveUIDocument.Document.Save();
+                    Result = 1;
                     return;
                 }
 
