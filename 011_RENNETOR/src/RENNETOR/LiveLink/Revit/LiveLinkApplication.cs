@@ -336,12 +336,12 @@ namespace RENNETOR.LiveLink.Revit
 				UnitHandler.UpdateDocumentUnitSettings(document);
 			}
 
-			// Runs for every change outside an export, including family documents. ActiveDocument
-			// follows the path of the document that last changed, which is empty for an unsaved
-			// one.
-			if (!isExportingModel)
+			// Runs for every project change outside an export. ActiveDocument follows the key of
+			// the project that last changed: its path, or its title while it is unsaved.
+			if (!isExportingModel && e.GetDocument() != null && !e.GetDocument().IsFamilyDocument && e.GetDocument().ProjectInformation != null)
 			{
-				this.bidirectionalHandler.ActiveDocument = e.GetDocument().PathName;
+				Document changedDocument = e.GetDocument();
+				this.bidirectionalHandler.ActiveDocument = !string.IsNullOrWhiteSpace(changedDocument.PathName) ? changedDocument.PathName : changedDocument.Title;
 			}
 		}
 
