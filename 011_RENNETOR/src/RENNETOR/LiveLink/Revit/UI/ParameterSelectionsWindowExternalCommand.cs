@@ -160,7 +160,9 @@ namespace RENNETOR.LiveLink.Revit.UI
             // Unit starts as the label of the first real symbol of the display unit, with
             // plain-text replacements: "m²" becomes "m^2" and "kg·m" becomes "kg*m". General units
             // and units without symbols leave Unit empty.
-            DisplayUnitType displayUnitType = units.GetFormatOptions(parameter.Definition.UnitType).DisplayUnits;
+            DisplayUnitType displayUnitType = UnitUtils.IsValidUnitType(parameter.Definition.UnitType)
+                ? units.GetFormatOptions(parameter.Definition.UnitType).DisplayUnits
+                : DisplayUnitType.DUT_GENERAL;
             parameterInformation.Unit = "";
             if (displayUnitType != DisplayUnitType.DUT_GENERAL)
             {
