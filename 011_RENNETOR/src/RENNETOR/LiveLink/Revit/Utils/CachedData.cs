@@ -28,8 +28,9 @@ namespace RENNETOR.LiveLink.Revit.Utils
             SpatialElementsToRecalculate.Clear();
             SpatialElementsToRecalculate.AddRange(SpatialElementUtils.GetSpatialElements(_Document));
             // A new dictionary is assigned instead of clearing the old one, so references held
-            // elsewhere keep their entries. The calculator itself is kept.
+            // elsewhere keep their entries. The calculator is dropped so a fresh one is created.
             SpatialElementsCachedCalculations = new Dictionary<ElementId, SpatialElementGeometryResults>();
+            SpatialElementGeometryCalculator = null;
         }
 
         public void CacheSpatialElement(SpatialElement spatialElement)
