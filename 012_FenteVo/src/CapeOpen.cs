@@ -183,7 +183,7 @@ namespace FenteVo
     [DispId(1158)]
     void importData();
 
-    [DispId(1039)]
+    [DispId(2039)]
     [return: MarshalAs(UnmanagedType.BStr)]
     string get_model();
 
