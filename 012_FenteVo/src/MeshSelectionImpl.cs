@@ -154,12 +154,10 @@ namespace FenteVo
 		// VBA entities(_string, _int)
 		// (Source: AbstractSelection)
 		public int[] entities([Optional] object o1, [Optional] object o2){
-			// Dispatch rule: an Int32 first argument always selects the one-argument overload, and
-			// a second argument is then ignored. An Int16 first argument selects it only when the
-			// second argument is omitted.
-			if(o1 is Int32 || (o1 is Int16 && o2 is System.Reflection.Missing))
-				return ((VelteLix.Selection)r).entities(System.Convert.ToInt32(o1));
-			if(o1 is Int32 || (o1 is Int16 && o2 is System.Reflection.Missing))
+			// Dispatch rule: an Int32 or Int16 first argument selects the one-argument overload
+			// only when the second argument is omitted. Two integers (meshId, dim) have no
+			// overload in VelteLix and fall through to the exception.
+			if((o1 is Int32 || o1 is Int16) && o2 is System.Reflection.Missing)
 				return ((VelteLix.Selection)r).entities(System.Convert.ToInt32(o1));
 			// A string followed by an Int32 or Int16 goes to the AbstractSelection overload. The
 			// short is widened with Convert.ToInt32, so for example ("boundary"-style type, 2)
