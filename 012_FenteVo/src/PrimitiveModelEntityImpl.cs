@@ -49,7 +49,7 @@ namespace FenteVo {
         public PrimitiveModelEntity getContainer() {
             VelteLix.PrimitiveModelEntity pcs0;
             pcs0 = r.getContainer();
-            PrimitiveModelEntity pcs1 = new PrimitiveModelEntityImpl(pcs0);
+            PrimitiveModelEntity pcs1 = pcs0 == null ? null : new PrimitiveModelEntityImpl(pcs0);
             return pcs1;
         }
         public String getDisplayString() {
