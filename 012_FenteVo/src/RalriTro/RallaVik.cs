@@ -192,8 +192,10 @@ namespace RalriTro
 
                 comsolproc = proc;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                set_errormessage(ex.Message);
+                return false;
             }
             return true;
         }
