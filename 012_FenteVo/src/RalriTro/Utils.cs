@@ -41,7 +41,7 @@ namespace RalriTro
                 {
                     foreach (string version in XXversions)
                     {
-                        verIndProgId = progId + "." + version;
+                        verIndProgId = progId;
                         // A key that is missing is created here with a default value and a CLSID
                         // copied from the versioned registration. This throws if that registration
                         // has no CLSID subkey.
@@ -65,15 +65,14 @@ namespace RalriTro
                         {
                             // open version independent prog id and overwrite any existing registration
                             curVer = versionIndepUpdateProg.CreateSubKey("CurVer");
-                            // This searches below the suffixed key rather than below HKCR, so
-                            // versions are found only where such nested subkeys exist.
+                            // Versioned keys are looked up as siblings directly under HKCR.
                             if ((findProg = Registry.ClassesRoot.OpenSubKey(verIndProgId, true)) != null)
                             {
                                 foreach (string ver in XXversions)
                                 {
                                     // does prog. id version exist? (from registry point of view)
                                     RegistryKey verKey;
-                                    if ((verKey = findProg.OpenSubKey(progId + "." + ver)) != null)
+                                    if ((verKey = Registry.ClassesRoot.OpenSubKey(progId + "." + ver)) != null)
                                     {
                                         verKey.Close();
                                         // if version is greater that highest, update highest registered version indepent progId
@@ -158,15 +157,15 @@ namespace RalriTro
 						curVer = versionIndepUpdateProg.CreateSubKey("CurVer");
 						
 					string highestVersion = null;
-					// As in AddVersionIndependentProgID, subkeys are looked up under the bare key,
-					// not under HKCR.
+					// As in AddVersionIndependentProgID, versioned keys are looked up directly
+					// under HKCR.
 					if ((findProg = Registry.ClassesRoot.OpenSubKey(progId, true)) != null)
 					{
 						foreach (string ver in versions)
 						{
 							// does prog. id version exist? (from registry point of view)
 							RegistryKey verKey;
-							if ((verKey = findProg.OpenSubKey(progId+"."+ver)) != null)
+							if ((verKey = Registry.ClassesRoot.OpenSubKey(progId+"."+ver)) != null)
 							{
 								verKey.Close();
 								// if version is greater that highest, update highest registered version indepent progId							
@@ -205,7 +204,7 @@ namespace RalriTro
                         {
                             // does prog. id version exist? (from registry point of view)
                             RegistryKey verKey;
-                            if ((verKey = findProg.OpenSubKey(progId + "." + ver)) != null)
+                            if (!ver.Equals(version) && (verKey = Registry.ClassesRoot.OpenSubKey(progId + "." + ver)) != null)
                             {
                                 verKey.Close();
                                 // if version is greater that highest, update highest registered version indepent progId							
