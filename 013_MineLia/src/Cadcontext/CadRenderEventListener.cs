@@ -125,11 +125,11 @@ namespace Cadcontext
 
     private void handleRenderEvent(MgdRendererEvent renderEvent)
     {
-      if(  m_callBack != null ||
-        (renderEvent.EventTargetType == MgdEventTargetType.ET_TARGET &&
+      if(  m_callBack != null &&
+        ((renderEvent.EventTargetType == MgdEventTargetType.ET_TARGET &&
         renderEvent.EventTargetTag == m_desktopTag) ||
         renderEvent.EventTargetType == MgdEventTargetType.ET_TARGET_AREA ||
-        renderEvent.EventTargetType == MgdEventTargetType.ET_SCENE)
+        renderEvent.EventTargetType == MgdEventTargetType.ET_SCENE))
       {
 
         if( renderEvent.RendererEventType == MgdRendererEventType.RET_MOUSE_LISTENER_REQUEST_LOCK ||
