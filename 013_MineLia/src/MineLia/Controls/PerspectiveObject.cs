@@ -57,8 +57,28 @@ namespace MineLia.Controls
       {
         return false;
       }
-      return (RelativeSize == p.RelativeSize)
-          && (AbsoluteSize == p.AbsoluteSize);
+      return SizesEqual(RelativeSize, p.RelativeSize)
+          && SizesEqual(AbsoluteSize, p.AbsoluteSize);
+    }
+
+    private static bool SizesEqual(double[] a, double[] b)
+    {
+      if (ReferenceEquals(a, b))
+      {
+        return true;
+      }
+      if (a == null || b == null || a.Length != b.Length)
+      {
+        return false;
+      }
+      for (int i = 0; i < a.Length; i++)
+      {
+        if (!a[i].Equals(b[i]))
+        {
+          return false;
+        }
+      }
+      return true;
     }
   }
 }
