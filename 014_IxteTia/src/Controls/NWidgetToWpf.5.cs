@@ -100,8 +100,8 @@ namespace IxteTia.Controls
                             textBox.Text = AttachedProperties.GetUnformattedValue(textBox);
                         }
                         AttachedProperties.WidgetTransition widgetTransitionType = AttachedProperties.GetWidgetTransition(textBox);
-                        // The value to compare on lost focus is recorded only while a transition
-                        // such as tabbing is set. Otherwise any leftover transition state is
+                        // The value to compare on lost focus is always recorded. Without a
+                        // transition such as tabbing, any leftover transition state is
                         // cleared.
                         if (widgetTransitionType != AttachedProperties.WidgetTransition.NONE)
                         {
@@ -109,6 +109,7 @@ namespace IxteTia.Controls
                         }
                         else
                         {
+                            AttachedProperties.SetOldValue(textBox, textBox.Text);
                             AttachedProperties.ClearWidgetTransition(textBox);
                         }
                         // A click on this field records its path on mouse down. Select-all
@@ -221,7 +222,7 @@ namespace IxteTia.Controls
                         // The comparison is against the text saved on focus, taken after the
                         // unformatted value was swapped in. Merely formatting or unformatting a
                         // number therefore never reports a change.
-                        if (textBox.Text != oldValue)
+                        if (newValue != oldValue)
                         {
                             WidgetPath path = (WidgetPath)control.Tag;
                             if (!path.IsMute)
