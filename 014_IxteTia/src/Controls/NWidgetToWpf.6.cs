@@ -191,7 +191,7 @@ namespace IxteTia.Controls
                     var widgetPath = (WidgetPath)browser.Tag;
                     if (!widgetPath.IsMute)
                     {
-                        var cmd = new WidgetChangeCommand(mainWindow, widgetPath.PathTag, widgetPath.ViewTag, WidgetChangeCommand.ChangeWidgetType.BROWSER, e.Uri.ToString());
+                        var cmd = new WidgetChangeCommand(mainWindow, widgetPath.PathTag, widgetPath.ViewTag, WidgetChangeCommand.ChangeWidgetType.BROWSER, e.Uri != null ? e.Uri.ToString() : string.Empty);
                         cmd.AddParameter("EventType", "loadingstarted");
                         // Both loading events are marked Ignorable and carry the target URI as
                         // their value.
@@ -204,7 +204,7 @@ namespace IxteTia.Controls
                     var widgetPath = (WidgetPath)browser.Tag;
                     if (!widgetPath.IsMute)
                     {
-                        var cmd = new WidgetChangeCommand(mainWindow, widgetPath.PathTag, widgetPath.ViewTag, WidgetChangeCommand.ChangeWidgetType.BROWSER, e.Uri.ToString());
+                        var cmd = new WidgetChangeCommand(mainWindow, widgetPath.PathTag, widgetPath.ViewTag, WidgetChangeCommand.ChangeWidgetType.BROWSER, e.Uri != null ? e.Uri.ToString() : string.Empty);
                         cmd.AddParameter("EventType", "loadingfinished");
                         cmd.AddParameter("Ignorable", true);
                         mainWindow.CommandManager.Run(cmd);
