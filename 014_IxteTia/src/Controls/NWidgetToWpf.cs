@@ -610,8 +610,6 @@ namespace IxteTia.Controls
             childPanel.VerticalAlignment = VerticalAlignment.Stretch;
             childPanel.HorizontalAlignment = HorizontalAlignment.Stretch;
 
-            SetSizeSettings(childPanel, nForm.Width, nForm.Height, nForm);
-
             if (nForm.ToolBar != null)
             {
                 FormToolBar formToolbar = new FormToolBar();
@@ -663,6 +661,8 @@ namespace IxteTia.Controls
                     Content = childPanel
                 };
             }
+
+            SetSizeSettings(parentElement, nForm.Width, nForm.Height, nForm);
             // Preload runs after every section has been added to childPanel, so it sees the whole
             // form. When preload is on, CreateSection has already opened every expander.
             if (preload)
