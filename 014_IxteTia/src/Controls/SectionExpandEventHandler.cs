@@ -75,13 +75,14 @@ namespace IxteTia.Controls
             if (!this.section.SemiBlocked)
             {
                 WidgetPath wp = (WidgetPath)this.section.Tag;
-                // A section that cannot collapse is reopened at once, yet the collapse is still
-                // sent to the server below.
+                // A section that cannot collapse is reopened at once, and the collapse is not
+                // sent to the server.
                 if (!wp.SectionCollapsable)
                 {
                     Expander ex = (Expander)sender;
                     ex.IsExpanded = true;
                     e.Handled = true;
+                    return;
                 }
 
                 if (!wp.IsMute)
