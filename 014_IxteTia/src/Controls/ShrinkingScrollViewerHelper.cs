@@ -37,9 +37,8 @@ namespace IxteTia.Controls
                     }
                     else
                     {
-                        // Only the start row is range checked; a span running past the row count
-                        // would throw here.
-                        for (int i = 0; i < rowSpan; i++)
+                        // A span running past the row count is cut off at the last defined row.
+                        for (int i = 0; i < rowSpan && row + i < rows.Count; i++)
                         {
                             if (rows[row + i].Height.IsStar)
                             {
