@@ -567,7 +567,7 @@ namespace IxteTia.Controls
         private void TableThumb_DragDelta(object sender, DragDeltaEventArgs e)
         {
             // An unset minimum height falls back to 40 so dragging cannot collapse the table.
-            double minTableHeight = double.IsNaN(MinHeight) ? 40 : MinHeight;
+            double minTableHeight = (double.IsNaN(MinHeight) || MinHeight <= 0) ? 40 : MinHeight;
             Height = Math.Max(minTableHeight, ActualHeight + e.VerticalChange);
         }
 
