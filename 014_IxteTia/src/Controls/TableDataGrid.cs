@@ -371,16 +371,16 @@ namespace IxteTia.Controls
                             var rowCells = WidgetUtil.GetAllVisualChildrenOfType<DataGridCellsPresenter>(row);
                             if (rowCells.Count == 0)
                             {
-                                this.ScrollIntoView(row, this.Columns[columnIndex]);
+                                this.ScrollIntoView(row, this.ColumnFromDisplayIndex(columnIndex));
                                 rowCells = WidgetUtil.GetAllVisualChildrenOfType<DataGridCellsPresenter>(row);
                             }
                             // The first DataGridCellsPresenter found in the row holds the cell
                             // containers.
-                            cell = (DataGridCell)rowCells[0].ItemContainerGenerator.ContainerFromIndex(columnIndex);
+                            cell = (DataGridCell)rowCells[0].ItemContainerGenerator.ContainerFromIndex(this.Columns.IndexOf(this.ColumnFromDisplayIndex(columnIndex)));
                         }
                         while (cell == null || !cell.IsTabStop);
 
-                        if (!setNone && AttachedProperties.IsExpressionCompletionColumn(Columns[columnIndex]))
+                        if (!setNone && AttachedProperties.IsExpressionCompletionColumn(this.ColumnFromDisplayIndex(columnIndex)))
                         {
                             handlingState.characterToInsert = '\t';
                         }
@@ -394,7 +394,7 @@ namespace IxteTia.Controls
 
                     if (this.IsInEditingMode == false)
                     {
-                        if (column != null && AttachedProperties.IsExpressionCompletionColumn(Columns[column.DisplayIndex]))
+                        if (column != null && AttachedProperties.IsExpressionCompletionColumn(column))
                         {
                             handlingState.characterToInsert = '\t';
                         }
