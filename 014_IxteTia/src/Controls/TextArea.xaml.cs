@@ -144,7 +144,7 @@ namespace IxteTia.Controls
 				s.Width = 0;
 				return s;
 			}
-			return Size.Empty;
+			return base.MeasureOverride(constraint);
 		}
 	}
 }
