@@ -103,6 +103,10 @@ namespace IxteTia.Controls {
 				return null;
 			}
 
+			return DecorateImage( source, icon );
+		}
+
+		private static BitmapSource DecorateImage( BitmapSource source, NIcon icon ) {
 			BitmapSource result = source;
 
 			// Decorations are applied in order, so every overlay is drawn over the result of the
@@ -110,7 +114,6 @@ namespace IxteTia.Controls {
 			foreach( NIcon.Decoration decoration in icon.Decorations() ) {
 				switch( decoration ) {
 					case NIcon.Decoration.ENABLED:
-						result = ControlsUtil.GetDisabledImage( result );
 						break;
 					case NIcon.Decoration.DISABLED:
 						result = ControlsUtil.GetDisabledImage( result );
@@ -175,7 +178,8 @@ namespace IxteTia.Controls {
 			var icn = new NIcon {Name = iconToUse}; // Preserve inactive status and others
 			icn.DecorationStrs.AddRange( inIcon.DecorationStrs);
 						
-			return GetImageSource( iconToUse, false, width );
+			BitmapSource source = GetImageSource( iconToUse, false, width );
+			return source == null ? null : DecorateImage( source, icn );
 		}
 
 		/// <summary>
