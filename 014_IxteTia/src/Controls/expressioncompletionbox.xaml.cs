@@ -210,8 +210,11 @@ namespace IxteTia.Controls
             {
                 this.AttachedToTable.EnterExternalEdit();
             }
-            // Opening the popup always makes the text box the place focus returns to.
-            this.ReturnAddress = this.ExpressionEdit;
+            // Opening the popup makes the text box the place focus returns to, unless another target was set.
+            if (this.ReturnAddress == null)
+            {
+                this.ReturnAddress = this.ExpressionEdit;
+            }
         }
 
         private void TreePopup_Closed(object sender, EventArgs e)
