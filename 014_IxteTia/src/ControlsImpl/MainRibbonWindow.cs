@@ -85,7 +85,7 @@ namespace IxteTia.ControlsImpl
 
         if (command == SC_MINIMIZE)
         {
-          ActiveWindow.mainWindow.TriggerFocusLost();
+          ActiveWindow?.mainWindow.TriggerFocusLost();
         }
       }
 
@@ -149,14 +149,14 @@ namespace IxteTia.ControlsImpl
       base.OnClosing(e);
 
        // The active view gets the same args after the Closing handlers and can still cancel.
-       ActiveWindow.OnClosing(e);
+       ActiveWindow?.OnClosing(e);
     }
 
     protected override void OnClosed(EventArgs e)
     {
       base.OnClosed(e);
 
-       ActiveWindow.OnClosed(e);
+       ActiveWindow?.OnClosed(e);
     }
 
     /// <summary>
@@ -165,7 +165,7 @@ namespace IxteTia.ControlsImpl
     /// </summary>
     protected override void OnDeactivated(System.EventArgs e)
     {
-       ActiveWindow.OnDeactivated(e);
+       ActiveWindow?.OnDeactivated(e);
     }
   }
 }
