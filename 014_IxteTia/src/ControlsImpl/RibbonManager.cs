@@ -41,6 +41,9 @@ namespace IxteTia.ControlsImpl
 
     private int drCtr = 0;
 
+    private EventHandler applicationMenuDropDownHandler = null;
+    private bool ribbonContextMenuAdded = false;
+
     private readonly String[] CONTEXTUALTABS = new String[] { "plottools", "reporttools", "viewtools", "designFeature", "designFeaturePair", "designProperty", "designComponent" };
     private readonly String[] CONTEXTUALTITLES = new String[] { "Plot_tools", "Report_tools", "View_tools", "Feature", "Pair_feature", "Property", "Component" };
 
@@ -375,12 +378,17 @@ namespace IxteTia.ControlsImpl
         }
       }
 
-      // A new DropDownOpened handler is added on every fill. Menus that are reused, not recreated,
-      // collect one extra refresh per fill.
-      ribbon.ApplicationMenu.DropDownOpened += new EventHandler((object s, EventArgs e) =>
+      // The DropDownOpened handler of the previous fill is replaced, so a reused menu runs one
+      // refresh per open.
+      if (applicationMenuDropDownHandler != null)
+      {
+        ribbon.ApplicationMenu.DropDownOpened -= applicationMenuDropDownHandler;
+      }
+      applicationMenuDropDownHandler = new EventHandler((object s, EventArgs e) =>
       {
         mainWindow.CommandManager.RunAndWait(new UpdateDesktopMenuCommand(mainWindow, nMenu.Tag));
       });
+      ribbon.ApplicationMenu.DropDownOpened += applicationMenuDropDownHandler;
       return nrOfItems;
     }
 
@@ -536,7 +544,11 @@ namespace IxteTia.ControlsImpl
 
     public void FillRibbon(NRibbon nRibbon)
     {
-      AddRibbonContextMenu(ribbon); // add context menu to the whole ribbon control
+      if (!ribbonContextMenuAdded)
+      {
+        AddRibbonContextMenu(ribbon); // add context menu to the whole ribbon control
+        ribbonContextMenuAdded = true;
+      }
 
       bool addStandardFileMenu = false;
       {
