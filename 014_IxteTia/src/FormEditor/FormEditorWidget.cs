@@ -28,8 +28,8 @@ namespace IxteTia.FormEditor
     /// Stored positions carry a 20-unit canvas offset, added in InitWPFWidget. For example, a
     /// Canvas.Left of 57.8 floors to 57 and reports 37. Anything left of the offset reports 0.
     /// </summary>
-    public int XPos { get { return Math.Max(0, (int)Math.Floor(Canvas.GetLeft(Widget)) - 20); } }
-    public int YPos { get { return Math.Max(0, (int)Math.Floor(Canvas.GetTop(Widget)) - 20); } }
+    public int XPos { get { return Math.Max(20, (int)Math.Floor(Canvas.GetLeft(Widget))) - 20; } }
+    public int YPos { get { return Math.Max(20, (int)Math.Floor(Canvas.GetTop(Widget))) - 20; } }
     public int ZPos { get { return Panel.GetZIndex(Widget); } }
     /// <summary>
     /// Before layout ActualWidth is still 0, so the set Width is used instead. An unset Width is
