@@ -215,20 +215,20 @@ namespace IxteTia.FormEditor
                     editorPanel.LayoutPanel.Children.Add(topHints);
                     editorPanel.LayoutPanel.Children.Add(leftHints);
                     topHints.Height = editorPanel.VerticalMargin;
-                    topHints.Width = editorPanel.LayoutPanel.Width - GridXOffSet;
+                    topHints.Width = System.Math.Max(0, editorPanel.LayoutPanel.Width - GridXOffSet);
                     Canvas.SetLeft(topHints, GridXOffSet);
                     // Hint strips start 20 units from the panel edge and fill the margin band up
                     // to the grid origin.
                     Canvas.SetTop(topHints, 20);
 
-                    leftHints.Height = editorPanel.LayoutPanel.Height - GridYOffSet;
+                    leftHints.Height = System.Math.Max(0, editorPanel.LayoutPanel.Height - GridYOffSet);
                     leftHints.Width = editorPanel.HorizontalMargin;
                     Canvas.SetLeft(leftHints, 20);
                     Canvas.SetTop(leftHints, GridYOffSet);
                 }
 
-                gridCanvas.Width = editorPanel.LayoutPanel.Width - GridXOffSet;
-                gridCanvas.Height = editorPanel.LayoutPanel.Height - GridYOffSet;
+                gridCanvas.Width = System.Math.Max(0, editorPanel.LayoutPanel.Width - GridXOffSet);
+                gridCanvas.Height = System.Math.Max(0, editorPanel.LayoutPanel.Height - GridYOffSet);
                 Canvas.SetLeft(gridCanvas, GridXOffSet);
                 Canvas.SetTop(gridCanvas, GridYOffSet);
 
