@@ -1717,6 +1717,10 @@ namespace IxteTia
 
 		public void AddCsProglevelListener(ProgressBar progBar, int csProgressLevel, string csProgLabelTag)
 		{
+			if (csProgressLevel < 0)
+			{
+				return;
+			}
 			IProgressListener progListener = new ProgbarUpdater(progBar, csProgressLevel, csProgLabelTag);
 			ProgressListeners.Add(progListener);
 			progBar.Unloaded += (s, e) =>
