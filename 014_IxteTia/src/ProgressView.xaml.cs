@@ -98,7 +98,7 @@ namespace IxteTia
             Init(mainWindow);
             IStatusBar statusBar = GetStatusBar();
 
-            if (info.ResetAttachState) {
+            if (info.ResetAttachState && statusBar != null) {
                 statusBar.SetAttachEnabled(false);
             }
 
