@@ -275,6 +275,7 @@ namespace IxteTia.XFiles {
 		/// </summary>
 		private void RunModels(string[] filePaths, bool isApp) {
 			SetUpRun(isApp);
+			try {
 			List<string> failedModels = new List<string>();
 
 			int numOfFiles = filePaths.Length;
@@ -329,7 +330,9 @@ namespace IxteTia.XFiles {
 					Logger.Log("  '" + failedModels.ElementAt(i) + "' FAILED");
 				}
 			}
-			TearDownRun();
+			} finally {
+				TearDownRun();
+			}
 		}
 			private void RunXMLXFile(string filePath, bool hasSandboxStartFile) {
 				XRunner x = new XRunner();
