@@ -274,6 +274,10 @@ namespace IxteTia.XFiles
 
 
             bool runnableAppFound = false;
+            if (!Directory.Exists(appsRoot + fs + productDirectory))
+            {
+                return "";
+            }
 
             // Every .mph file under the product folder is scanned, including all subfolders.
             foreach (String name2 in Directory.EnumerateFiles(appsRoot + fs + productDirectory, "*.mph", SearchOption.AllDirectories))
@@ -359,7 +363,7 @@ namespace IxteTia.XFiles
                     dir.Append(fs + languageCode);
                 }
 
-                if (OutputSubdirectory.Length > 0)
+                if (!string.IsNullOrEmpty(OutputSubdirectory))
                 {
                     dir.Append(fs + OutputSubdirectory);
                 }
@@ -377,7 +381,7 @@ namespace IxteTia.XFiles
         {
             // Runnable applications skip the library lookup and go straight to the test models
             // folder.
-            bool runnableApp = LibraryManager.RUNNABLE_APPLICATIONS_CATALOG.EndsWith(CategoryDirectory);
+            bool runnableApp = CategoryDirectory != null && LibraryManager.RUNNABLE_APPLICATIONS_CATALOG.EndsWith(CategoryDirectory);
             
             //reference model directory
             String cmpDir = SystemUtil.GetProperty("cs.tmodelscompareroot", SystemUtil.GetTApplicationsRoot());
