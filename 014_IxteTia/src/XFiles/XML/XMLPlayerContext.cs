@@ -16,6 +16,7 @@ namespace IxteTia.XFiles.XML
         internal string TableTag;
         internal string LocalizedColsString { private get; set; }
         private HashSet<int> localizedColSet;
+        private string localizedColSetSource;
 
         /// <summary>
         /// Returns false whenever no table is active or no localized columns are set; the column
@@ -27,9 +28,10 @@ namespace IxteTia.XFiles.XML
             {
                 return false;
             }
-            if (localizedColSet == null)
+            if (localizedColSet == null || localizedColSetSource != LocalizedColsString)
             {
                 InitalizeLocalizedColSet();
+                localizedColSetSource = LocalizedColsString;
             }
             return localizedColSet.Contains(col);
         }
