@@ -36,7 +36,7 @@ namespace IxteTia.XFiles.XML {
         /// </summary>
         /// <param name="element"></param>
         /// <param name="context"></param>
-        public void onClose(XElement element, XMLPlayerContext context) {
+        public override void onClose(XElement element, XMLPlayerContext context) {
             // Clearing the table context here makes a table-cell statement outside a 'Table'
             // element fail with a missing-table error.
             context.TableTag = null;
