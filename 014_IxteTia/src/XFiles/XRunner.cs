@@ -51,11 +51,15 @@ namespace IxteTia.XFiles
 				}
 				else
 				{
-					// For other runnables, an error without an inner exception is not rethrown
-					// here.
+					// For other runnables, an error without an inner exception is rethrown
+					// with its own message.
 					if (e.Error.InnerException != null)
 					{
 						HandleException(new Exception(e.Error.InnerException.Message, e.Error));
+					}
+					else
+					{
+						HandleException(new Exception(e.Error.Message, e.Error));
 					}
 				}
 			}
