@@ -23,7 +23,7 @@ namespace CsBidirectionalHandlerLoader
       /// <param name="disposing"> method which releases all the resources</param>
       protected virtual void Dispose(bool disposing)
       {
-         if (disposing)//Managed resource
+         if (disposing && m_bidirectionalHandler != null)//Managed resource
          {
             // The service host is closed before the handler is disposed so the communication
             // channel shuts down first.
