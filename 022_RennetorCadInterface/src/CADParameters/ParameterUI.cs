@@ -237,13 +237,16 @@ namespace Rennetor.CadInterface.CADParameters
                     else if (BeforeOrAfter == EventTimingEnum.kAfter)
                     {
                         string newDocPathFileName = (string)Context.get_Value("SaveCopyAsFileName");
-                        // The list moves to the copy's path only when that path differs, and the
-                        // old entry is then cleared. Exceptions are swallowed so a save is never
-                        // blocked.
+                        // The list is copied to the copy's path only when that path differs. The
+                        // old entry is cleared only if the document no longer sits at the old path.
+                        // Exceptions are swallowed so a save is never blocked.
                         if (doc.FullFileName != newDocPathFileName)
                         {
                             _ParameterHandler.CopyParameterList(_oldActiveDocPathFileName, newDocPathFileName);
-                            _ParameterHandler.ClearParameterList(_oldActiveDocPathFileName);
+                            if (doc.FullFileName != _oldActiveDocPathFileName)
+                            {
+                                _ParameterHandler.ClearParameterList(_oldActiveDocPathFileName);
+                            }
                         }
                     }
                 }
