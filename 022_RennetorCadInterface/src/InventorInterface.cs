@@ -465,7 +465,7 @@ namespace Rennetor.CadInterface
                         refIdContextData = new byte[] { 1 };
                     }
 
-                    if (previouslySavedAssocDictionary.DocumentType == GeomContextDataDictionary.ASSEMBLYDOCUMENT && previouslySavedAssocDictionary.DocumentType == GeomContextDataDictionary.ASSEMBLYDOCUMENT)
+                    if (previouslySavedAssocDictionary.DocumentType == GeomContextDataDictionary.ASSEMBLYDOCUMENT && previouslySavedAssocDictionary.DocumentGuid == this.m_inventorApplication.ActiveDocument.InternalName)
                     {
                         x = doc.ReferenceKeyManager.LoadContextFromArray(ref migratedContextData);
                     }
@@ -1515,8 +1515,9 @@ namespace Rennetor.CadInterface
                     // accumulate across the loop.
                     returnValue = UpdateEquationSingle(splitName[i], splitValue[i], out status);
 
-                    if (returnValue == 0 && status == 3)
+                    if (status == 3)
                     {
+                        returnValue = 0;
                         if (!isFirstWarning)
                         {
                             sbWarning.Append(string.Format("The_following_parameters_were_not_found_in_Inventor_X#{0}", splitName[i]));
@@ -1778,14 +1779,19 @@ namespace Rennetor.CadInterface
                 // Silent mode for the Save As File Location folder dialog.
                 m_inventorApplication.SilentOperation = true;
 
-                // A path equal to the current file does a plain Save. Any other path performs a
-                // Save As that switches the document to the new file.
-                if (filename.Equals(doc.FullFileName))
-                    doc.Save();
-                else
-                    doc.SaveAs(filename, true);
-
-                m_inventorApplication.SilentOperation = silentOperation;
+                try
+                {
+                    // A path equal to the current file does a plain Save. Any other path performs a
+                    // Save As that switches the document to the new file.
+                    if (filename.Equals(doc.FullFileName))
+                        doc.Save();
+                    else
+                        doc.SaveAs(filename, true);
+                }
+                finally
+                {
+                    m_inventorApplication.SilentOperation = silentOperation;
+                }
             }
             catch (Exception ex)
             {
