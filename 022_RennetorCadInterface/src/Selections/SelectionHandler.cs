@@ -107,7 +107,7 @@ namespace Rennetor.CadInterface.Selections {
             }
             catch (System.Exception ex) {
                 // Error: Failed to create document selections storage
-
+                return false;
             }
             finally {
                 // release Inventor storage objects
@@ -122,8 +122,8 @@ namespace Rennetor.CadInterface.Selections {
                 // close the stream memory
                 fileStream.Close();
             }
-            // Any exception is swallowed by the catch above and execution reaches here, so true is
-            // returned even when the write or commit throws; only the null checks give false.
+            // Any exception returns false in the catch above, so reaching here means the write and
+            // commit succeeded.
             return true;
         }
         /// <summary>
@@ -304,6 +304,7 @@ namespace Rennetor.CadInterface.Selections {
 
                                 // Type is read by late-bound reflection so any Inventor COM entity
                                 // can be tested without knowing its interface.
+                                if (currentDocumentSelectionEntityObject.entity == null) continue;
                                 type = (Inventor.ObjectTypeEnum)currentDocumentSelectionEntityObject.entity.GetType().InvokeMember("Type", System.Reflection.BindingFlags.GetProperty, null, currentDocumentSelectionEntityObject.entity, null);
                                 // A loaded entity that is null keeps type 0 and so matches no
                                 // current entity type.
@@ -412,9 +413,8 @@ namespace Rennetor.CadInterface.Selections {
                                             break;
 
                                         default:
-                                            // Every other type is hard-cast to PartFeature, so an
-                                            // entity that is not a PartFeature throws here.
-                                            if ((Inventor.PartFeature)loadedSelectionEntityObject.entity != (Inventor.PartFeature)currentDocumentSelectionEntityObject.entity) {
+                                            // Every other type is compared by object reference.
+                                            if ((object)loadedSelectionEntityObject.entity != (object)currentDocumentSelectionEntityObject.entity) {
                                                 break;
                                             }
                                             duplicate = true;
@@ -474,6 +474,9 @@ namespace Rennetor.CadInterface.Selections {
 
                 foreach (SelectionEntityObject selectionEntityObject in documentDictionary[documentName][selections]) {
 
+                    if (selectionEntityObject.entity == null) {
+                        return false;
+                    }
                     type = (Inventor.ObjectTypeEnum)selectionEntityObject.entity.GetType().InvokeMember("Type", System.Reflection.BindingFlags.GetProperty, null, selectionEntityObject.entity, null);
 
                     // cast the entity object to the correct Inventor object
