@@ -316,8 +316,9 @@ namespace Rennetor.CadInterface.UserControls
             string recipient = (string)
                 paramTreeDataGridView.Rows[e.RowIndex].
                     Cells["featureColumn"].Value;
-            DataGridViewCell cell =
-                paramTreeDataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex];
+            DataGridViewCell cell = e.ColumnIndex >= 0 ?
+                paramTreeDataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex] :
+                null;
 
             // An empty feature value means nothing consumes the parameter, so the tooltip is
             // cleared.
