@@ -1215,10 +1215,10 @@ namespace Rennetor.CadInterface.CADParameters
                         dispDocName = dispDocName.Replace("IAM", "iam");
                         foreach (string paramName in parameterNameList)
                         {
-                            // Matching uses Contains on the whole long name. The short name kept
-                            // is the text before the first '.', so "d3.Bracket.ipt" is stored as
-                            // "d3" in Bracket.ipt.
-                            if (paramName.Contains(dispDocName))
+                            // Matching compares the text after the first '.' with the file name.
+                            // The short name kept is the text before the first '.', so
+                            // "d3.Bracket.ipt" is stored as "d3" in Bracket.ipt.
+                            if (paramName.Substring(paramName.IndexOf(".") + 1) == dispDocName)
                             {
                                 componentParameterNameList.Add(paramName.Substring(0, paramName.IndexOf(".")));
                             }
