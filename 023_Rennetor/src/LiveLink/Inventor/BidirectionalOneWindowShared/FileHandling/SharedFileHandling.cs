@@ -79,9 +79,8 @@ namespace Rennetor.LiveLink.Inventor.BidirectionalOneWindowShared.FileHandling
                     if (fileDialogBox != null)
                     {
                         fileDialogBox.Filter = stringBuilder.ToString();
-                        // FilterIndex is the string length minus one, not a position in the filter
-                        // list.
-                        fileDialogBox.FilterIndex = stringBuilder.Length - 1;
+                        // FilterIndex is the one-based position of MphFileType in the filter list.
+                        fileDialogBox.FilterIndex = fileTypeIndex + 1;
                         fileDialogBox.ShowOpen();
 
                         if (fileDialogBox.FileName.ToLower().EndsWith(".mph"))
