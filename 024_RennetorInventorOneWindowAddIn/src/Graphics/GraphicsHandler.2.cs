@@ -115,7 +115,8 @@ namespace Rennetor.InventorOneWindowAddIn.Graphics
                 if (isoLevels == null)
                 {
                     // Significant number (order of magniture), if 2 value is E+02
-                    significant = (int)(Math.Floor(Math.Log10(Math.Max(Math.Abs(colorTable.m_minValue), Math.Abs(colorTable.m_maxValue)))));
+                    double largestAbs = Math.Max(Math.Abs(colorTable.m_minValue), Math.Abs(colorTable.m_maxValue));
+                    significant = largestAbs == 0 ? 0 : (int)(Math.Floor(Math.Log10(largestAbs)));
 
                     // The tick could have any value given by the following intervals * 10^order of magnitude
                     double[] ticksIntervals = new double[] { 0.01, 0.02,  0.05, 0.1, 0.2,  0.5, 0.1, 2, 5, 10, 20, 50 , 100, 200, 500, 1000};
@@ -367,7 +368,7 @@ namespace Rennetor.InventorOneWindowAddIn.Graphics
                 //  Convert the bitmap to a StdOle.IpictureDisp
                 IPictureDisp ipd = ResourceHandler.ConverterForImageAndIPictureDisp.ConvertWithHandleCheck(bitmap);
                 int testcount = imageSet.Count;
-                if (transparentColor != null)
+                if (transparentColor == null)
                 {
                     imageSet.Add(1, ipd);
                 }
