@@ -138,6 +138,12 @@ namespace Rennetor.InventorOneWindowAddIn
                 // the method falls through and returns false, so the window may close.
                 if (CsCommands.GetDirty() || (m_fileHandler.ModelingDocument != null && m_fileHandler.ModelingDocument.Dirty))
                 {
+                    // With no modeling document there is nothing to close and ask about, so the
+                    // close goes ahead.
+                    if (m_fileHandler.ModelingDocument == null)
+                    {
+                        return false;
+                    }
                     // Records whether the analyze environment was active, so it can be restored
                     // only if the close ends up cancelled.
                     bool renabling = false;
