@@ -269,7 +269,10 @@ namespace Rennetor.InventorOneWindowAddIn
                 object tempPartDoc = FileHandler.CreatePartDocument(m_inventorApplication, geomtryFile);
                 Inventor.PartDocument localPartDoc = tempPartDoc as Inventor.PartDocument;
                 if (localPartDoc == null)
+                {
                     LogHandler.Log("Failed to import geometry.");
+                    return;
+                }
 
                 // The geometry is copied from the temporary part into the modeling document. The
                 // temporary part is then closed without saving.
