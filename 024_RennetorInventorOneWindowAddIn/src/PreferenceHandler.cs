@@ -37,18 +37,18 @@ namespace Rennetor.InventorOneWindowAddIn
                     switch (option)
                     {
                         case "save.invfile.saveinvfile":
-                            // After lowercasing and trimming, any value except "off" counts as on,
-                            // including "true" and an empty string.
-                            Settings.Default.SaveInvFile = (setting != "off");
+                            // After lowercasing and trimming, any value except "off" or "false" counts
+                            // as on, including "true" and an empty string.
+                            Settings.Default.SaveInvFile = (setting != "off" && setting != "false");
                             break;
                         case "save.invfile.savemphpath":
-                            Settings.Default.EmbedPathInInvFile = (setting != "off");
+                            Settings.Default.EmbedPathInInvFile = (setting != "off" && setting != "false");
                             break;
                         case "save.mphfile.embedinvfile":
-                            Settings.Default.EmbedInvFileInMph = (setting != "off");
+                            Settings.Default.EmbedInvFileInMph = (setting != "off" && setting != "false");
                             break;
                         case "save.optionsdialog.showwhensave":
-                            Settings.Default.ShowSaveOptionsDialog = (setting != "off");
+                            Settings.Default.ShowSaveOptionsDialog = (setting != "off" && setting != "false");
                             break;
                     }
 
