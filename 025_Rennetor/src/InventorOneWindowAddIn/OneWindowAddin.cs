@@ -280,6 +280,7 @@ namespace Rennetor.InventorOneWindowAddIn
                 if (tempPartDoc == null)
                 {
                     LogHandler.Log("Failed to import geometry.");
+                    return;
                 }
 
                 FileHandler.TransferGeometryToPartDocument(m_inventorApplication, tempPartDoc, m_fileHandler.ModelingDocument as PartDocument, geomId, true);
