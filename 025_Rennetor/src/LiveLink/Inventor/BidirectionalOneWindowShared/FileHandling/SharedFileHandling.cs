@@ -58,7 +58,7 @@ namespace Rennetor.LiveLink.Inventor.BidirectionalOneWindowShared.FileHandling
                         if (fileDialog != null)
                         {
                             fileDialog.Filter = filter.ToString();
-                            fileDialog.FilterIndex = filter.Length - 1;
+                            fileDialog.FilterIndex = FileTypes.Length - 1;
                             fileDialog.ShowOpen();
                             // Case-insensitive extension check; .mph files go to OpenMphFile and
                             // any other choice is handed back to Inventor through FileName.
