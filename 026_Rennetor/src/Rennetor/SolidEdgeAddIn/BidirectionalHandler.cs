@@ -605,6 +605,11 @@ namespace Rennetor.SolidEdgeAddIn
             #endregion
 
             ParasolidExportOptions currentParasolidExportOptions = new ParasolidExportOptions();
+            bool bComSet = false;
+            List<SolidEdgeAssembly.Occurrence> visibleOccurrences = null;
+            List<SolidEdgeAssembly.SubOccurrence> visibleSubOccurrences = null;
+            List<SolidEdgeAssembly.AssemblyBody> visibleAssyBodies = null;
+            List<SolidEdgeAssembly.SubassemblyBody> visibleSubAssyBodies = null;
             try
             {
                 DateTime startTime = DateTime.Now;
@@ -647,12 +652,7 @@ namespace Rennetor.SolidEdgeAddIn
                     case DocumentTypeConstants.igAssemblyDocument:
                     case DocumentTypeConstants.igSyncAssemblyDocument:
                         AssemblyDocument assemblyDocument = (AssemblyDocument)solidEdgeDocument;
-                        bool bComSet = false;
-
-                        List<SolidEdgeAssembly.Occurrence> visibleOccurrences;
-                        List<SolidEdgeAssembly.SubOccurrence> visibleSubOccurrences;
-                        List<SolidEdgeAssembly.AssemblyBody> visibleAssyBodies;
-                        List<SolidEdgeAssembly.SubassemblyBody> visibleSubAssyBodies;
+                        bComSet = false;
 
                         GetVisibleOccurrencesAndAssyBodies(assemblyDocument, out visibleOccurrences, out visibleSubOccurrences, out visibleAssyBodies, out visibleSubAssyBodies, true);
                         
@@ -680,15 +680,15 @@ namespace Rennetor.SolidEdgeAddIn
                             {
                                 if (body != null)
                                 {
-                                    if (body.Visible)
+                                    if (visibleAssyBodies.Contains(body))
                                     {
                                         // A body is exported if it passes the type filter: solids
                                         // need the solid flag, sheets (selection level 2) need the
                                         // surface flag, and wires (level 1) need the curve flag.
                                         // Point-only bodies are never exported here.
                                         if ((((Body)body.Body).IsSolid && m_ObjectTypeFilterSolids)
-                                            || (GetModelSelectionLevel(((Body)body.Body) as SolidEdgePart.Model) == 2 && m_ObjectTypeFilterSurfaces)
-                                            || (GetModelSelectionLevel(((Body)body.Body) as SolidEdgePart.Model) == 1 && m_ObjectTypeFilterCurves)
+                                            || (GetBodySelectionLevel((Body)body.Body) == 2 && m_ObjectTypeFilterSurfaces)
+                                            || (GetBodySelectionLevel((Body)body.Body) == 1 && m_ObjectTypeFilterCurves)
                                             )
                                         {
                                             UpdateAndExportAssocAssemblyBody(body, assocGlobalMap, strAssocGeomEntities, initializeAssocData, ref filenames);
@@ -719,11 +719,11 @@ namespace Rennetor.SolidEdgeAddIn
                             {
                                 if (subBody != null)
                                 {
-                                    if (subBody.Visible)
+                                    if (visibleSubAssyBodies.Contains(subBody))
                                     {
                                         if ((((Body)subBody.Body).IsSolid && m_ObjectTypeFilterSolids)
-                                            || (GetModelSelectionLevel(((Body)subBody.Body) as SolidEdgePart.Model) == 2 && m_ObjectTypeFilterSurfaces)
-                                            || (GetModelSelectionLevel(((Body)subBody.Body) as SolidEdgePart.Model) == 1 && m_ObjectTypeFilterCurves)
+                                            || (GetBodySelectionLevel((Body)subBody.Body) == 2 && m_ObjectTypeFilterSurfaces)
+                                            || (GetBodySelectionLevel((Body)subBody.Body) == 1 && m_ObjectTypeFilterCurves)
                                             )
                                         {
                                             UpdateAndExportAssocAssemblyBody(subBody, assocGlobalMap, strAssocGeomEntities, initializeAssocData, ref filenames);
@@ -818,6 +818,11 @@ namespace Rennetor.SolidEdgeAddIn
                 _Application.Interactive = true;
                 _Application.ScreenUpdating = true;
                 SetParasolidExportOptions(ref currentParasolidExportOptions, true);
+                if (bComSet)
+                {
+                    SetOccurrenceVisibility(visibleOccurrences, visibleSubOccurrences, true);
+                    SetAssemblyBodyVisibility(visibleAssyBodies, visibleSubAssyBodies, true);
+                }
                 return null;
             }
             _Application.Interactive = true;
@@ -1110,13 +1115,13 @@ namespace Rennetor.SolidEdgeAddIn
             SolidEdgePart.Models models = null;
             SolidEdgePart.Constructions constructions = null;
 
-            if (SolidEdgeDocument.Type == DocumentTypeConstants.igPartDocument )
+            if (SolidEdgeDocument.Type == DocumentTypeConstants.igPartDocument || SolidEdgeDocument.Type == DocumentTypeConstants.igSyncPartDocument)
             {
                 SolidEdgePart.PartDocument partDocument = (SolidEdgePart.PartDocument)SolidEdgeDocument;
                 models = partDocument.Models;
                 constructions = partDocument.Constructions;
             }
-            else if (SolidEdgeDocument.Type == DocumentTypeConstants.igSheetMetalDocument)
+            else if (SolidEdgeDocument.Type == DocumentTypeConstants.igSheetMetalDocument || SolidEdgeDocument.Type == DocumentTypeConstants.igSyncSheetMetalDocument)
             {
                 SolidEdgePart.SheetMetalDocument sheetMetalDocument = (SolidEdgePart.SheetMetalDocument)SolidEdgeDocument;
                 models = sheetMetalDocument.Models;
@@ -1328,8 +1333,12 @@ namespace Rennetor.SolidEdgeAddIn
                 case DocumentTypeConstants.igSyncSheetMetalDocument:
                     ((SolidEdgePart.SheetMetalDocument)document).GetGlobalParameter(SheetMetalGlobalConstants.igSheetMetalMaterialName, out modelObj);
                     break;
-                // Every other document type is cast to PartDocument when reading the material. An
-                // assembly document reaches this branch when a whole document is exported.
+                // An assembly document has no material name to read.
+                case DocumentTypeConstants.igAssemblyDocument:
+                case DocumentTypeConstants.igSyncAssemblyDocument:
+                    modelObj = null;
+                    break;
+                // Every other document type is cast to PartDocument when reading the material.
                 default:
                     ((SolidEdgePart.PartDocument)document).GetGlobalParameter(PartGlobalConstants.igPartMaterialName, out modelObj);
                     break;
@@ -1405,6 +1414,26 @@ namespace Rennetor.SolidEdgeAddIn
             else if (((SolidEdgeGeometry.Vertices)((SolidEdgeGeometry.Body)model.Body).Vertices).Count != 0)
             {
                 selectionLevel = 0;
+            }
+
+            return selectionLevel;
+        }
+
+        private static int GetBodySelectionLevel(SolidEdgeGeometry.Body body)
+        {
+            int selectionLevel = 0;
+
+            if (body.IsSolid)
+            {
+                selectionLevel = 3;
+            }
+            else if (((SolidEdgeGeometry.Faces)body.get_Faces(SolidEdgeGeometry.FeatureTopologyQueryTypeConstants.igQueryAll)).Count != 0)
+            {
+                selectionLevel = 2;
+            }
+            else if (((SolidEdgeGeometry.Edges)body.get_Edges(SolidEdgeGeometry.FeatureTopologyQueryTypeConstants.igQueryAll)).Count != 0)
+            {
+                selectionLevel = 1;
             }
 
             return selectionLevel;
