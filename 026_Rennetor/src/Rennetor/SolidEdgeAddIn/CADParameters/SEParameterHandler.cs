@@ -420,7 +420,7 @@ namespace Rennetor.SolidEdgeAddIn.CADParameters
           parameterWrapper = RetrieveParameterInfo(strippedName, "", doc);
         }
         // The feature belongs to this file, get the corresponding feature
-        else if (_ActiveDocFileNamePath.Equals(parameterFileName, StringComparison.OrdinalIgnoreCase))
+        else if (System.IO.Path.GetFileName(_ActiveDocFileNamePath).Equals(parameterFileName, StringComparison.OrdinalIgnoreCase))
         {
           parameterWrapper = RetrieveParameterInfo(strippedName, parameterFileName, doc);
         }
@@ -558,9 +558,8 @@ namespace Rennetor.SolidEdgeAddIn.CADParameters
         if (unitsOfMeasure.Item(_lengthUnitFamily).Units == _inchFractionsUnit
         ||  unitsOfMeasure.Item(_lengthUnitFamily).Units == _inchDecimalsUnit)
         {
-          // Double.Parse uses the current culture, so this path depends on the user's decimal
-          // separator, while the formatting side uses the invariant culture.
-          return 0.0254 * Double.Parse(valueInUserUnits);
+          // Parsed with the invariant culture, matching the formatting side.
+          return 0.0254 * Double.Parse(valueInUserUnits, _NumberFormat);
         }
       }
 
@@ -959,9 +958,9 @@ namespace Rennetor.SolidEdgeAddIn.CADParameters
         item.Cells["AddtoRENNETORModel"].Value = rowchecked;
       }
 
-      // Rows[1] throws when the table has fewer than two rows.
+      // The row template height is used when the table has fewer than two rows.
       int actualRows = parametersTable.Rows.Count;
-      int rowHeight = parametersTable.Rows[1].Height;
+      int rowHeight = actualRows > 1 ? parametersTable.Rows[1].Height : parametersTable.RowTemplate.Height;
       int dialogHeight = parameterSelectionDialogText.Size.Height;
       int rowsOnScreen = dialogHeight / rowHeight;
       int rowsToAdd;
