@@ -144,7 +144,7 @@ namespace SolidEdgeAddIn.UserControls
         private void ParameterSelectionDialog_ResizeEnd(object sender, EventArgs e)
         {
             int RowCount = paramTreeDataGridView.Rows.Count;
-            int RowHeight = paramTreeDataGridView.Rows[1].Height;
+            int RowHeight = RowCount > 1 ? paramTreeDataGridView.Rows[1].Height : paramTreeDataGridView.RowTemplate.Height;
             int ParSelHeight = this.Size.Height;
             int RowTotalDisplay = ParSelHeight / RowHeight;
 
