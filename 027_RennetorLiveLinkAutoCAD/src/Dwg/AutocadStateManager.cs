@@ -170,16 +170,20 @@ namespace Rennetor.LiveLink.AutoCAD.Dwg
         }
 
         /// <summary>
-        /// Quiescent handlers attach to the editor of the current MDI document, so this needs an
-        /// open drawing. Other documents get them when they become current.
+        /// Quiescent handlers attach to the editor of the current MDI document when one is open.
+        /// Other documents get them when they become current.
         /// </summary>
         private void RegisterEvents()
         {
             _OperationsLog.AddToLog("StateManager Registering Events");
             Autodesk.AutoCAD.ApplicationServices.Application.BeginQuit += OnExternalModelProgramClose;
             _DwgOperations.LastOperationUpdate += LastOperationUpdated;
-            Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Editor.EnteringQuiescentState += OnEnteringQuiescentState;
-            Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Editor.LeavingQuiescentState += OnLeavingQuiescentState;
+            Autodesk.AutoCAD.ApplicationServices.Document activeDocument = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument;
+            if (activeDocument != null)
+            {
+                activeDocument.Editor.EnteringQuiescentState += OnEnteringQuiescentState;
+                activeDocument.Editor.LeavingQuiescentState += OnLeavingQuiescentState;
+            }
             Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.DocumentBecameCurrent += OnDocumentBecameCurrent;
             Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.DocumentDestroyed += OnDocumentDestroyed;
             Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.DocumentToBeDestroyed += OnDocumentToBeDestroyed;
