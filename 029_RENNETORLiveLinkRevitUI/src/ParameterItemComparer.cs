@@ -24,12 +24,19 @@ namespace RENNETOR.LiveLink.Revit.UI
 
 
 		/// <summary>
-		/// The hash uses Name while equality uses Id and TransferName, so equal items only share a
-		/// bucket when their Names also match.
+		/// The hash uses Id and TransferName, the same members that equality compares.
 		/// </summary>
 		public int GetHashCode(IParameterItem obj)
 		{
-			return obj.Name.GetHashCode();
+			unchecked
+			{
+				return (HashOf(obj.Id) * 397) ^ HashOf(obj.TransferName);
+			}
+		}
+
+		private static int HashOf<T>(T value)
+		{
+			return EqualityComparer<T>.Default.GetHashCode(value);
 		}
 
 		#endregion
