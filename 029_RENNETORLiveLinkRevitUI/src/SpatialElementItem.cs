@@ -24,7 +24,7 @@ namespace RENNETOR.LiveLink.Revit.UI
       LevelUniqueId = levelUniqueId;
     }
 
-    public string ToString()
+    public override string ToString()
     {
       return Name;
     }
