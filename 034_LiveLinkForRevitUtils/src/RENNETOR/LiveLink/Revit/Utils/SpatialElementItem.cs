@@ -28,7 +28,7 @@ namespace RENNETOR.LiveLink.Revit.Utils
             LevelUniqueId = levelUniqueId;
         }
 
-        public string ToString()
+        public override string ToString()
         {
             return Name;
         }
