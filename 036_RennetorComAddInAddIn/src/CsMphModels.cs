@@ -52,7 +52,7 @@ namespace Rennetor.ComAddIn.AddIn
                 // Report paths start at the last "models" in the folder path, e.g.
                 // C:\lib\models\app with file C:\lib\models\app\a.mph is written as
                 // models\app\a.mph.
-                int baseLength = modelsInfo.FullName.LastIndexOf("models");
+                int baseLength = Math.Max(0, modelsInfo.FullName.LastIndexOf("models"));
                 FileInfo[] allModels = modelsInfo.GetFiles("*.mph", SearchOption.AllDirectories);
                 int nrOfMphModels = 0;
                 List<string> possibleCandidates = new List<string>();
@@ -196,7 +196,7 @@ namespace Rennetor.ComAddIn.AddIn
         /// <returns></returns>
         public static ModelCompatibility CheckMphCompatibility2(MphModelInfo2 mphModelInfo, string callingOW)
         {
-            if (mphModelInfo == null)
+            if (mphModelInfo == null || mphModelInfo.RennetorVersion == null)
             {
                 return ModelCompatibility.UnknownCompatibilityIssues;
             }
@@ -255,6 +255,11 @@ namespace Rennetor.ComAddIn.AddIn
         public static ModelCompatibility CheckMphCompatibility(MphModelInfo mphModelInfo)
         {
             ModelCompatibility compatible = ModelCompatibility.Compatible;
+
+            if (mphModelInfo == null)
+            {
+                return ModelCompatibility.UnknownCompatibilityIssues;
+            }
 
             if (mphModelInfo != null)
             {
@@ -540,7 +545,7 @@ namespace Rennetor.ComAddIn.AddIn
             else
             {
                 MphModelInfo mphModelInfo1 = ReadMphModelInfo(mphFile);
-                return HasModelLiveLinkForSolidWorksFeature(mphModelInfo1);
+                return mphModelInfo1 != null && HasModelLiveLinkForSolidWorksFeature(mphModelInfo1);
             }
         }
 
@@ -752,15 +757,15 @@ namespace Rennetor.ComAddIn.AddIn
             foreach (FeatureNode featureNode in geomsNode.FeatureNodes)
             {
                 // if we find a geom feature with finalize feature, we should return false, since this is not a valid geom!
-                if (featureNode.GeometryOperationId.Equals("Finalize"))
+                if ("Finalize".Equals(featureNode.GeometryOperationId))
                 {
                     return false;
                 }
 
                 // A whole node keyed "pgeom_..." never counts as having other features. GeomError
                 // and GeomWarning are allowed next to LiveLinkCAD.
-                if (!featureNode.GeometryOperationId.Equals("LiveLinkCAD") && !geomsNode.Key.StartsWith("pgeom_")
-                    && !featureNode.GeometryOperationId.Equals("GeomError") && !featureNode.GeometryOperationId.Equals("GeomWarning"))
+                if (!"LiveLinkCAD".Equals(featureNode.GeometryOperationId) && !geomsNode.Key.StartsWith("pgeom_")
+                    && !"GeomError".Equals(featureNode.GeometryOperationId) && !"GeomWarning".Equals(featureNode.GeometryOperationId))
                 {
                     return true;
                 }
@@ -774,7 +779,7 @@ namespace Rennetor.ComAddIn.AddIn
         {
             foreach (FeatureNode featureNode in geomsNode.FeatureNodes)
             {
-                if (featureNode.GeometryOperationId.CompareTo("Finalize") != 0)
+                if ("Finalize".CompareTo(featureNode.GeometryOperationId) != 0)
                 {
                     return true;
                 }
@@ -785,7 +790,7 @@ namespace Rennetor.ComAddIn.AddIn
         {
             foreach (FeatureNode geomsNodeFeatureNode in geomsNode.FeatureNodes)
             {
-                if (geomsNodeFeatureNode.GeometryOperationId.CompareTo("LiveLinkCAD") == 0)
+                if ("LiveLinkCAD".CompareTo(geomsNodeFeatureNode.GeometryOperationId) == 0)
                 {
                     return true;
                 }
