@@ -103,7 +103,7 @@ namespace Rennetor.ComAddIn.AddIn.DesktopHostHandling.SessionStartHandling
             // selection held at call time.
             var dirtyValueOfCurrentModel = newModelSessionSelection.DirtyValueToSetBeforeStarting;
             bool firstTime = false;
-            if (!IsRennetorStarted)
+            if (!IsRennetorStarted && PreStartRennetor.Status == TaskStatus.Created)
             {
                 firstTime = true;
                 // The pre-start step runs before the desktop start, because it registers the
@@ -113,6 +113,11 @@ namespace Rennetor.ComAddIn.AddIn.DesktopHostHandling.SessionStartHandling
             }
             CsCommands.ClearErrors();
             StartNewAnalysis = new Task(() => CsCommands.StartNewAnalysis(dirtyValueOfCurrentModel));
+            var preStartNewAnalysis = PreStartNewAnalysis;
+            var startNewAnalysis = StartNewAnalysis;
+            var postStartNewAnalysis = PostStartNewAnalysis;
+            var setupCadDocument = SetupCadDocument;
+            var runOnCompletion = RunOnCompletion;
             newAnalysisTask = async () =>
                                        {
                                            try
@@ -125,17 +130,17 @@ namespace Rennetor.ComAddIn.AddIn.DesktopHostHandling.SessionStartHandling
                                                }
                                                if (firstTime)
                                                {
-                                                   PostStartRennetor.RunSynchronously(taskScheduler);
+                                                   RunStep(PostStartRennetor);
                                                }
 
-                                               PreStartNewAnalysis.RunSynchronously(taskScheduler);
+                                               RunStep(preStartNewAnalysis);
                                                if (!newModelSessionSelection.SkipStartNewAnalysis)
                                                {
-                                                   StartNewAnalysis.RunSynchronously(taskScheduler);
+                                                   RunStep(startNewAnalysis);
                                                }
-                                               PostStartNewAnalysis.RunSynchronously(taskScheduler);
-                                               SetupCadDocument.RunSynchronously(taskScheduler);
-                                               RunOnCompletion.RunSynchronously(taskScheduler);
+                                               RunStep(postStartNewAnalysis);
+                                               RunStep(setupCadDocument);
+                                               RunStep(runOnCompletion);
                                                if (newModelSessionSelection.RunAfterFinish != null)
                                                {
                                                    newModelSessionSelection.RunAfterFinish();
@@ -179,7 +184,7 @@ namespace Rennetor.ComAddIn.AddIn.DesktopHostHandling.SessionStartHandling
                                     });
             PostLoadModel = new Task(() => modelSessionStarterConfiguration.CadSessionStartHandling.PostModelLoaded(newModelSessionSelection));
             bool firstTime = false;
-            if (!IsRennetorStarted)
+            if (!IsRennetorStarted && PreStartRennetor.Status == TaskStatus.Created)
             {
                 firstTime = true;
                 PreStartRennetor.RunSynchronously(taskScheduler);
@@ -187,6 +192,11 @@ namespace Rennetor.ComAddIn.AddIn.DesktopHostHandling.SessionStartHandling
             }
             CsCommands.ClearErrors();
             LoadModel = new Task(() => CsCommands.LoadModel(newModelSessionSelection.OptionalMphFilePath, newModelSessionSelection.OptionalMphPassword));
+            var preLoadModel = PreLoadModel;
+            var loadModel = LoadModel;
+            var postLoadModel = PostLoadModel;
+            var setupCadDocument = SetupCadDocument;
+            var runOnCompletion = RunOnCompletion;
             loadModelTask = async () =>
                                      {
                                          try
@@ -197,16 +207,16 @@ namespace Rennetor.ComAddIn.AddIn.DesktopHostHandling.SessionStartHandling
                                              }
                                              if (firstTime)
                                              {
-                                                 PostStartRennetor.RunSynchronously(taskScheduler);
+                                                 RunStep(PostStartRennetor);
                                              }
                                              else
                                              {
-                                                 PreLoadModel.RunSynchronously(taskScheduler);
+                                                 RunStep(preLoadModel);
                                                  // Cleared after the pre-load step and before the
                                                  // load, so a flag left over from an earlier model
                                                  // cannot end the wait early.
                                                  ModelIsLoaded = false;
-                                                 LoadModel.RunSynchronously(taskScheduler);
+                                                 RunStep(loadModel);
 
                                                  // Waits without a timeout until the
                                                  // model-initialized callback fires.
@@ -214,10 +224,10 @@ namespace Rennetor.ComAddIn.AddIn.DesktopHostHandling.SessionStartHandling
                                                  {
                                                      await Task.Delay(50);
                                                  }
-                                                 PostLoadModel.RunSynchronously(taskScheduler);
+                                                 RunStep(postLoadModel);
                                              }
-                                             SetupCadDocument.RunSynchronously(taskScheduler);
-                                             RunOnCompletion.RunSynchronously(taskScheduler);
+                                             RunStep(setupCadDocument);
+                                             RunStep(runOnCompletion);
                                          }
                                          catch (System.Exception exception)
                                          {
@@ -236,6 +246,13 @@ namespace Rennetor.ComAddIn.AddIn.DesktopHostHandling.SessionStartHandling
                                                                   }
                                                               },
                                                        TaskContinuationOptions.NotOnRanToCompletion);
+        }
+
+        private void RunStep(Task step)
+        {
+            step.RunSynchronously(taskScheduler);
+            // Rethrows an exception stored in the step so that later steps do not run.
+            step.GetAwaiter().GetResult();
         }
     }
 }
