@@ -81,10 +81,12 @@ namespace RallaVik {
         }
 
         /// <summary>
-        /// The base message is the resource string of ex, not its message text; the lists are
-        /// shared with ex, not copied.
+        /// The base message is the resource string of ex, or its message text when no resource
+        /// is set; the lists are shared with ex, not copied.
         /// </summary>
-        public CsException(CsException ex) : base(ex.MessageResource) {
+        public CsException(CsException ex) : base(ex.MessageResource ?? ex.Message, ex.InnerException) {
+            MessageResource = ex.MessageResource;
+            ExitOnClose = ex.ExitOnClose;
             Messages = ex.Messages;
             ParameterPairs = ex.ParameterPairs;
             HiddenUnderArrow = ex.HiddenUnderArrow;
@@ -98,6 +100,21 @@ namespace RallaVik {
         /// <param name="context">Context for the stream that the serialization/deserialization should take place in.</param>
         protected CsException( SerializationInfo info,
             StreamingContext context ) : base( info, context ) {
+            Messages = new List<string>();
+            ParameterPairs = new List<List<Tuple<string, string>>>();
+            foreach (SerializationEntry entry in info) {
+                if (entry.Name == "CsMessages" && entry.Value is List<string>) {
+                    Messages = (List<string>)entry.Value;
+                } else if (entry.Name == "CsParameterPairs" && entry.Value is List<List<Tuple<string, string>>>) {
+                    ParameterPairs = (List<List<Tuple<string, string>>>)entry.Value;
+                }
+            }
+        }
+
+        public override void GetObjectData(SerializationInfo info, StreamingContext context) {
+            base.GetObjectData(info, context);
+            info.AddValue("CsMessages", Messages, typeof(List<string>));
+            info.AddValue("CsParameterPairs", ParameterPairs, typeof(List<List<Tuple<string, string>>>));
         }
 
         // This method is also called from Client/GuiConstructionUtil.java
