@@ -153,8 +153,8 @@ namespace RallaVik
             string timeString=null;
             try
             {
-                // This reads the creation time of the file itself, not of the lock file.
-                timeString = File.GetCreationTime(filename).ToString();
+                // This reads the creation time of the lock file.
+                timeString = File.GetCreationTime(GetLockFilename(filename)).ToString();
             }
             catch (Exception)
             {
