@@ -35,7 +35,7 @@ namespace RallaVik {
                         }
                     }
                 } catch (IOException ) {
-                    //IGNORE
+                    throw;
                 }
             }
         }
