@@ -854,8 +854,8 @@ namespace RallaVik
         private void ReadPrefsFile()
         {
             String userPrefs = SystemUtil.GetPreferencesFilename();
-            // The user file is read straight into the public NameToValue. A duplicate key in a
-            // file makes Dictionary.Add throw ArgumentException, which is not caught here.
+            // The user file is read straight into the public NameToValue. For a duplicate key in a
+            // file, the last value read is kept.
             bool hasUserPreferences = ReadPrefsFile(userPrefs, ref NameToValue, ref Contents);
 
             String installPrefs = Path.Combine(SystemUtil.GetCsRoot(), SystemUtil.GetInstallDefaultPrefsFileName());
@@ -942,7 +942,7 @@ namespace RallaVik
 
                             String unquoted = qRegex.Replace(val, "$1");
 
-                            nameToValue.Add(name, unquoted);
+                            nameToValue[name] = unquoted;
                         }
                     }
                 }
