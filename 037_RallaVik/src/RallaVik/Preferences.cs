@@ -86,11 +86,10 @@ namespace RallaVik
         {
             StringBuilder buf = new StringBuilder();
             for (int i = 0; i < contents.Length; i++)
-                buf.Append(i > 0 ? "," : "").Append(contents[i]); //$NON-NLS-1$ //$NON-NLS-2$
-            // The replace runs after joining, so any literal "$c" inside an item becomes ','.
-            // Commas inside items are not escaped, so such items do not survive
-            // DecodeToStringArray.
-            return buf.ToString().Replace("$c", ","); //$NON-NLS-1$ //$NON-NLS-2$
+                buf.Append(i > 0 ? "," : "").Append(contents[i].Replace(",", "$c")); //$NON-NLS-1$ //$NON-NLS-2$
+            // Commas inside items are written as "$c", which DecodeToStringArray turns
+            // back into ','.
+            return buf.ToString();
         }
 
         public static String[] DecodeToStringArray(String str)

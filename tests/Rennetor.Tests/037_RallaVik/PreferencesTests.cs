@@ -25,7 +25,7 @@ namespace Rennetor.Tests.RallaVikTests
 
             Assert.Equal(new[] { "test.flag=on/2" }, changes);
             Assert.False(prefs.GetBoolean("test.flag"));
-            Assert.Equal(new[] { "a", "b", "c" }, prefs.GetStringArray("test.list"));
+            Assert.Equal(new[] { "a", "b,c" }, prefs.GetStringArray("test.list"));
         }
 
         [Fact]
