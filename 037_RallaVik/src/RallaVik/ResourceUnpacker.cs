@@ -76,6 +76,8 @@ public class ResourceUnpacker
 		if (toUnpack.Count == 0)
 			return 0;
 
+		zipFilename = Path.GetFullPath(zipFilename);
+		timestampPath = Path.GetFullPath(timestampPath);
 		Directory.SetCurrentDirectory(targetDir);
 
 
@@ -120,8 +122,10 @@ public class ResourceUnpacker
 			extractRes = 0;
 			foreach (string prefix in toUnpack)
 			{
-				extractRes = CopyFromArchive(zipFilename, prefix, minLength);
-				if (extractRes == 0 )
+				int prefixRes = CopyFromArchive(zipFilename, prefix, minLength);
+				if (prefixRes != 0)
+					extractRes = prefixRes;
+				if (prefixRes == 0 )
 				{
 					unpacked.Add(zipPrefix + prefix);
 					// Already unpacked
