@@ -28,9 +28,9 @@ namespace Util
             string cookieValue = cookie.ElementAt(0);
             string [] nameValue;
             // Each semicolon-separated token is set on its own; a token with no '=' is skipped,
-            // and with several '=' only the text up to the second '=' is kept as the value.
+            // and with several '=' everything after the first '=' is kept as the value.
             foreach (String token in cookieValue.Split(';'))  {
-                nameValue = token.Split('=');
+                nameValue = token.Split(new char[] { '=' }, 2);
                 if (nameValue.Length > 1) {
                     InternetSetCookieEx(urlString, nameValue[0].Trim(), new StringBuilder(nameValue[1].Trim()), 0, IntPtr.Zero);
                 }
