@@ -108,11 +108,16 @@ namespace RENNETOR.LiveLink.Revit.Interfaces
             copy.SelectedLevels.AddRange(settings.SelectedLevels);
             copy.SelectedRooms = new List<string>();
             copy.SelectedRooms.AddRange(settings.SelectedRooms);
-            // The copy still points to the same MassSynchronization object as the source.
-            // Assigning this new list therefore also replaces the source's MassElements list.
+            // The copy gets its own MassSynchronization object with the source's flags and masses.
             var massElements = new List<IMassElementForExport>();
             massElements.AddRange(settings.MassSynchronization.MassElements);
-            copy.MassSynchronization.MassElements = massElements;
+            copy.MassSynchronization = new MassSynchronizationImplementer
+            {
+                Synchronize = settings.MassSynchronization.Synchronize,
+                SynchronizeMassFloors = settings.MassSynchronization.SynchronizeMassFloors,
+                CreateSelections = settings.MassSynchronization.CreateSelections,
+                MassElements = massElements
+            };
 
             return copy;
         }
