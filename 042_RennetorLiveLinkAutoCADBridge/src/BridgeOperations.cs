@@ -300,8 +300,8 @@ namespace Rennetor.LiveLink.AutoCAD.Bridge
 			if (this._TransactionManager == null) { _OperationsLog.AddToLog("transaction manager is null"); }
 			if (this._TransactionManager.DataBag == null) { _OperationsLog.AddToLog("databag is null"); }
 			if (this._TransactionManager.DataBag.LastOperation == null) { _OperationsLog.AddToLog("last operation is null"); }
-			// Dereferences LastOperation even when the lines above have just logged it as null.
-			_OperationsLog.AddToLog("ExportModel2/3: " + _TransactionManager.DataBag.LastOperation.LastWarning);
+			// Logs the last warning, or an empty string when LastOperation is null.
+			_OperationsLog.AddToLog("ExportModel2/3: " + (_TransactionManager.DataBag.LastOperation != null ? _TransactionManager.DataBag.LastOperation.LastWarning : string.Empty));
 			return result;
 		}
 
@@ -610,7 +610,7 @@ namespace Rennetor.LiveLink.AutoCAD.Bridge
                     {
                         i = 1;
                     }
-                    else if (_TransactionManager.IsDocumentOpen(document[0], m_IsInTestMode) && _TransactionManager.ActivateSpecifiedDocument(document[0], m_IsInTestMode))
+                    else if ((document.Length != 0) && _TransactionManager.IsDocumentOpen(document[0], m_IsInTestMode) && _TransactionManager.ActivateSpecifiedDocument(document[0], m_IsInTestMode))
                     {
                         i = 1;
                     }
