@@ -711,7 +711,7 @@ namespace MainWindowInitializer
                     width = width / matrix.M11;
                     // desktop pos needs to be scaled as well otherwise these measurement
                     // diverge when the scaling moves and makes the window smaller/larger than we intend
-                    if (desktopPos[0] > 0)
+                    if (desktopPos[0] != 0)
                     {
                         desktopPos[0] = (int)Math.Floor(desktopPos[0] / matrix.M11);
                     }
@@ -720,7 +720,7 @@ namespace MainWindowInitializer
                 if (matrix.M22 != 1)
                 {
                     height = height / matrix.M22;
-                    if(desktopPos[1] > 0)
+                    if(desktopPos[1] != 0)
                     {
                         desktopPos[1] = (int)Math.Floor(desktopPos[1] / matrix.M22);
                     }
