@@ -338,14 +338,15 @@ namespace ExcelAddIn1
         }
 
         /// <summary>
-        /// Only the command flag and the enabled state are updated here. Images and grid columns
-        /// are left as they are.
+        /// Only the command flag, the enabled state and the grid column visibility are updated
+        /// here. Images are left as they are.
         /// </summary>
         public void OnNewFeaturesCheckBoxCheckChanged()
         {
             var command = _Command as MaterialSetting;
             command.NewFeaturesCheckBox = _View.NewFeaturesCheckBox;
             SetInstructionsEnabledState();
+            SetDataGridVisibleState();
         }
 
         public void OnFieldRangeButtonClick()
