@@ -82,8 +82,15 @@ namespace ExcelAddIn1
             // then run on whatever state the read left.
             ReadSheetData();
             CheckRennetor();
-            // The batch saves to this fixed path. CreateBatch reads it from the field.
-            SetMaterialFilename(@"f:\temp\matexport.mph");
+            // The batch saves to the path the user chooses here. CreateBatch reads it from the field.
+            string extfilt = String.Format("{0} (*.mph)|*.mph", _Localisation.Localize("RENNETOR_Multiphysics_model_file"));
+            string title = _Localisation.LocalizeAndCapitalize("Save_material_model", false);
+            _Dialog.ShowSaveFileDialog(title, extfilt);
+            _Dialog.SaveFileDialog.InitialDirectory = GetMaterialFilesPath();
+            if (_Dialog.SaveFileDialog.ShowDialog() != DialogResult.OK) {
+                return;
+            }
+            SetMaterialFilename(_Dialog.SaveFileDialog.FileName);
             CreateBatch(datafilenames);
         }
 
@@ -285,8 +292,8 @@ namespace ExcelAddIn1
             if (namerownums.Count != 1) {
                 throw new Exception(_Localisation.LocalizeError("Exactly_one_cell_must_contain_the_material_name_when_defining_field_dependent_data"));
             }
-            Range r = sheet.Range[dpName.GetString("name")];
-            string cmt = r.Value2;
+            Range r = sheet.Cells[namerownums[0], namecolnum];
+            string cmt = _ExcelUtil.GetComment(r);
             string[] valuestrs = _ExcelUtil.GetCells(r);
             dp.SetFromString(cmt);
             string mname = dp.GetString("name");
