@@ -110,6 +110,10 @@ namespace ExcelAddIn1
                 rennetorModelService.Model.result(_Constants.MeshTag).feature("mesh1").set("elemcolor", "gray");
 
                 // set the display window for the graphics server
+                if (_Rennetor == null)
+                {
+                    _Rennetor = _Builder.CreateRennetorDiagnostics();
+                }
                 if (_Rennetor.IsGraphicsServer())
                 {
                     // The window is only assigned when a graphics server is present; otherwise the
@@ -131,8 +135,8 @@ namespace ExcelAddIn1
             }
             finally
             {
-                // The diagnostics object is disposed after the first call and set to null, so a
-                // later Plot on the same instance skips the graphics server check.
+                // The diagnostics object is disposed after each call and set to null, so a
+                // later Plot on the same instance creates a new one for the graphics server check.
                 if (_Rennetor != null)
                 {
                     _Rennetor.Dispose();
