@@ -159,11 +159,14 @@ namespace ExcelAddIn1
                     string rennetorServerProcessName = constants.RennetorServerProcessName;
 
                     // select one of the open windows belonging to rennetor, any one will do
-                    string[] tags = this.RennetorModelService.Model.result().tags();
+                    if (this.RennetorModelService != null)
+                    {
+                        string[] tags = this.RennetorModelService.Model.result().tags();
 
-                    string title = this.RennetorModelService.Model.result(tags[0]).getString("title");
-                    string windowTitle = title.Trim().Split(' ')[0];
-                    NativeMethods.CloseWindow(rennetorServerProcessName, windowTitle);
+                        string title = this.RennetorModelService.Model.result(tags[0]).getString("title");
+                        string windowTitle = title.Trim().Split(' ')[0];
+                        NativeMethods.CloseWindow(rennetorServerProcessName, windowTitle);
+                    }
 
                     _Globals.RennetorModels.Remove(this.RennetorModelService);
                     _Globals.RennetorModels.SetCurrentModelInfo(null);
