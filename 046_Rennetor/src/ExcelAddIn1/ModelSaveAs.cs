@@ -78,7 +78,10 @@ namespace ExcelAddIn1
                     // The new lock is acquired before the old one is released, so the model is
                     // never left unlocked. If the save throws, neither lock changes.
                     _FileLockResolver.AcquireLock(filename);
-                    _FileLockResolver.ReleaseLock(currentPath);
+                    if (!String.Equals(filename, currentPath, StringComparison.OrdinalIgnoreCase))
+                    {
+                        _FileLockResolver.ReleaseLock(currentPath);
+                    }
                     // The workbook's record of the model file is updated only after the save and
                     // the lock move succeed.
                     _Excel.UpdateFileNameComment(filename);
