@@ -127,18 +127,18 @@ namespace ExcelAddIn1
                     }
                     break;
                 case "Step":
-                    var step = _ExcelUtil.GetCell(aws, firstrownum + 1, firstcolnum + 1); // on, off
+                    var step = _ExcelUtil.GetCell(aws, firstrownum + 1, firstcolnum + 1);
                     var from = _ExcelUtil.GetCell(aws, firstrownum + 2, firstcolnum + 1);
                     var to = _ExcelUtil.GetCell(aws, firstrownum + 3, firstcolnum + 1);
-                    var argnc = _ExcelUtil.GetCell(aws, firstrownum + 4, firstcolnum + 1);
+                    var argnc = _ExcelUtil.GetCell(aws, firstrownum + 4, firstcolnum + 1); // on, off
                     var smooth = _ExcelUtil.GetCell(aws, firstrownum + 5, firstcolnum + 1);
                     var ncontder = _ExcelUtil.GetCell(aws, firstrownum + 6, firstcolnum + 1);
                     func.set("location", step);
                     func.set("from", from);
                     func.set("to", to);
-                    // Smoothing is switched on by the same cell that supplies the location, so it
-                    // is active only when that cell reads "on".
-                    func.set("smoothactive", step == "on");
+                    // Smoothing is switched on by the on/off cell (the fourth row), so it is
+                    // active only when that cell reads "on".
+                    func.set("smoothactive", argnc == "on");
                     func.set("smooth", smooth);
                     func.set("ncontder", ncontder);
                     break;
@@ -322,8 +322,7 @@ namespace ExcelAddIn1
                     }
                 }
                 // After this swap, flagged entries come first and the full table follows, so
-                // flagged names appear twice. UpdateParamTable still reads only count rows from
-                // the front of the new table.
+                // flagged names appear twice. UpdateParamTable reads every row of the new table.
                 table = table2;
             }
             // if there were errors
@@ -395,7 +394,7 @@ namespace ExcelAddIn1
             string expressionErrorConstant = 
                 _Constants.ParameterExpressionError.Substring(0, _Constants.ParameterExpressionError.Count() - 4);
 
-            for (int i = 0; i < nrows; i++)
+            for (int i = 0; i <= nrows; i++)
             {
                 // Offset column 1 is the value cell of row i, which is the cell that carries
                 // parse-error comments. Offset row 0 is the header row itself.
@@ -447,7 +446,7 @@ namespace ExcelAddIn1
         /// </summary>
         /// <param name="paramsTable">data for the update</param>
         /// <param name="range">range in Excel where the parameters reside</param>
-        /// <param name="nrows">the number of cells copied into the RENNETOR Model.</param>
+        /// <param name="nrows">the number of parameter rows in the sheet.</param>
         private void UpdateParamTable(IRennetorModelService rennetorModelService, string[,] paramsTable, Range range, int nrows)
         {
             string preamble = "There was a problem parsing the following expressions: ";
@@ -458,8 +457,9 @@ namespace ExcelAddIn1
 
             #region update the paramters
             // Each row is set on its own, so one failing row does not stop the rows after it. If
-            // several rows fail, the preamble and error list kept are those of the last failure.
-            for (int i = 0; i < nrows; i++)
+            // several rows fail, the preamble kept is that of the last failure, and the error
+            // lists of all failures are gathered together.
+            for (int i = 0; i < paramsTable.GetLength(0) && (i < nrows || paramsTable[i, 0] != null); i++)
             {
                 try
                 {
@@ -473,7 +473,7 @@ namespace ExcelAddIn1
                     hasErrors = true;
                     ExceptionInfoResolver e = new ExceptionInfoResolver(_Localisation);
                     preamble = e.GetCsServerExceptionMessage(csEx);
-                    errors = e.GetErrorExpressions(csEx).ToList<string>();
+                    errors.AddRange(e.GetErrorExpressions(csEx));
 
                 }
             }
