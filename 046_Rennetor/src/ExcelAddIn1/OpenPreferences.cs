@@ -164,8 +164,7 @@ namespace ExcelAddIn1
             else
                 SnapshotRibbonButtonChecked = true;
 
-            if (SnapshotRibbonButtonChecked)
-                ToggleScalingTrackBarEnableState(false);
+            ToggleScalingTrackBarEnableState(!SnapshotRibbonButtonChecked);
 
             // Detail levels 8, 6 and 4 map to indices 0, 1 and 2 (Coarse, Normal, Fine); any other
             // value leaves the index at its current value, 0 on first use.
