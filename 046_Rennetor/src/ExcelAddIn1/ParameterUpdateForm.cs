@@ -11,6 +11,8 @@ namespace ExcelAddIn1
 
         readonly IExcelAddinSettings _Settings;
 
+        bool _ButtonHandledClose;
+
         public ParameterUpdateForm(IParameterUpdateSelector command)
         {
             if (command == null)
@@ -37,6 +39,7 @@ namespace ExcelAddIn1
             // ShowDialog returns the result set when the form closes, so OK must be assigned
             // before Close.
             DialogResult = DialogResult.OK;
+            _ButtonHandledClose = true;
             Close();
         }
 
@@ -47,6 +50,7 @@ namespace ExcelAddIn1
                 _Controller.OnCancelButtonClick();
             }
 
+            _ButtonHandledClose = true;
             Close();
         }
 
@@ -106,12 +110,13 @@ namespace ExcelAddIn1
             _Settings.DialogLocation = Location;
             _Settings.Save();
 
-            // This is also reached after OkButton_Click and CancelButton_Click, so
-            // OnCancelButtonClick can follow OnOkButtonClick or run twice in one close.
-            if (_Controller != null)
+            // This is also reached after OkButton_Click and CancelButton_Click, which have
+            // already notified the controller, so only other close paths cancel here.
+            if (_Controller != null && !_ButtonHandledClose)
             {
                 _Controller.OnCancelButtonClick();
             }
+            _ButtonHandledClose = false;
         }
 
         #region IParameterUpdateView
