@@ -368,8 +368,9 @@ namespace ExcelAddIn1
             }
             catch (Exception e1)
             {
-                // An exception is logged only, and execution still reaches return true.
+                // An exception is logged and the method reports that no server is connected.
                 Debug.WriteLine(e1.ToString());
+                return false;
             }
             finally
             {
