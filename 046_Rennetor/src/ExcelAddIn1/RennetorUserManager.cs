@@ -73,6 +73,8 @@ namespace ExcelAddIn1
             // duplicate-key exception. Each call saves the whole file.
             dictionary.Add(username, hashedPassword);
             _FileUserManager.Save();
+            Username = username;
+            Password = hashedPassword;
         }
         
         /// <summary>
