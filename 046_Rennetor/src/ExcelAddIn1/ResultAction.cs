@@ -90,6 +90,7 @@ namespace ExcelAddIn1
             }
 
             var datatabletag = rennetorModelService.Model.result().numerical(numericaltag).getString("table");
+            var innerinput = rennetorModelService.Model.result().numerical(numericaltag).getString("innerinput");
 
             // Evaluates all inner solutions rather than a chosen subset, so every solution step
             // appears as a row.
@@ -114,6 +115,7 @@ namespace ExcelAddIn1
             // Restores the original table link before the scratch table is removed, so the
             // operation never points at a deleted table.
             rennetorModelService.Model.result().numerical(numericaltag).set("table", datatabletag);
+            rennetorModelService.Model.result().numerical(numericaltag).set("innerinput", innerinput);
             rennetorModelService.Model.result().table().remove("internal_table");
 
             _ExcelUtil.SetCells(range, headers, dataarray, string.Format(_Constants.FormatDerived, numericaltag), true);
@@ -166,7 +168,12 @@ namespace ExcelAddIn1
             var ws = _Active.GetActiveSheet();
             Range data = ws.get_Range(text_range);
             var val = data.Value2;
-            object[,] vals = (object[,])val;
+            object[,] vals = val as object[,];
+            if (vals == null)
+            {
+                vals = (object[,])Array.CreateInstance(typeof(object), new[] { 1, 1 }, new[] { 1, 1 });
+                vals[1, 1] = val;
+            }
 
             // The outer array is sized by the range's column count, but only the first geomsdim
             // rows are filled; the caller rejects ranges whose column count differs from the space
