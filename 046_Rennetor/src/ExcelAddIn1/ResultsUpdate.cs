@@ -86,10 +86,12 @@ namespace ExcelAddIn1
 				Excel.Range[] cells = _ExcelUtil.GetLinkCells( sheet );
 
                 // The overwrite check is switched off for the whole refresh so that rewriting
-                // already linked cells does not prompt for each one. It is restored only on normal
-                // completion; an exception leaves it off.
+                // already linked cells does not prompt for each one. It is restored when the refresh
+                // ends, whether normally or through an exception.
                 bool overwriteChecked = _Settings.OverWriteCheck;
                 _Settings.OverWriteCheck = false;
+				try
+				{
 
 				_ExcelUtil.SetStatus( "Updating" );
 
@@ -239,8 +241,11 @@ namespace ExcelAddIn1
 				}
 
 				aCell.Select();
-
+				}
+				finally
+				{
                 _Settings.OverWriteCheck = overwriteChecked; 
+				}
 			}
 			finally
 			{
