@@ -320,6 +320,7 @@ namespace ExcelAddIn1
                     string[] parameterNames = _RennetorModelService.Model.study(tag).feature(fTag).getStringArray("pname");
                     string[] parameterValues = _RennetorModelService.Model.study(tag).feature(fTag).getStringArray("plistarr");
                     var sweepName = string.Format("{0} ({1})", name, fTag);
+                    timeRow = false;
 
                     // Transient features get a leading "t" row holding the time list, so their
                     // names and values shift by one compared with the model's pname and plistarr
@@ -339,7 +340,7 @@ namespace ExcelAddIn1
                         // Records the grid row index of each time row; Export and
                         // UpdateSweepParameters use this to tag those rows as "time" and to send
                         // them to tlist instead of plistarr.
-                        TransientRowIndices.Add(DataGridViewRowCount);
+                        TransientRowIndices.Add(a.Count);
                         timeRow = true;
                     }
 
@@ -380,6 +381,13 @@ namespace ExcelAddIn1
                                     // so every later name in this feature is looked up as a
                                     // parameter.
                                     kind = "parameter";
+                                }
+                                else
+                                {
+                                    while ((_ExcelUtil.GetCell(sheet, cellRow, cellColumn) != parameterNames[i]) && (_ExcelUtil.GetCell(sheet, cellRow, cellColumn).Trim() != ""))
+                                    {
+                                        ++cellRow;
+                                    }
                                 }
                             }
                             else
@@ -597,6 +605,11 @@ namespace ExcelAddIn1
             string[] sweepTypes = _RennetorModelService.Model.study(CurrentStudyTag).feature().tags();
             foreach (string sweepType in sweepTypes)
             {
+                if (!_RennetorModelService.Model.study(CurrentStudyTag).feature(sweepType).hasProperty("pname"))
+                {
+                    continue;
+                }
+
                 string[] parameterNames = _RennetorModelService.Model.study(CurrentStudyTag).feature(sweepType).getStringArray("pname");
                 // Names with no matching grid row keep a null entry in the array sent to plistarr.
                 string[] parameterValues = new string[parameterNames.Length];
@@ -613,8 +626,8 @@ namespace ExcelAddIn1
                     }
                 }
 
-                // Writes the whole value array for every feature of the study, in the model's own
-                // pname order rather than grid order.
+                // Writes the whole value array for every feature with a pname property, in the
+                // model's own pname order rather than grid order.
                 _RennetorModelService.Model.study(CurrentStudyTag).feature(sweepType).@set("plistarr", parameterValues);
                 if (_RennetorModelService.Model.study(CurrentStudyTag).feature(sweepType).getType().StartsWith("Transient") && (TransientRowIndices.Count != 0))
                 {
