@@ -79,6 +79,11 @@ namespace ExcelAddIn1
             {
                 // Uses ranges[i] for the failing cell; if the error came before the cell list was
                 // read, ranges is still null here.
+                if (ranges == null || i >= ranges.Length)
+                {
+                    _Dialog.ShowErrorDialog(e, e.Message);
+                    return;
+                }
                 _PropertiesUtil.Property = _ExcelUtil.GetComment(ranges[i]);
                 // "#0" is replaced by the property name and kind from the cell's comment, "#1" by
                 // the cell address in A1 form without dollar signs, e.g. "B3".
