@@ -441,7 +441,7 @@ namespace LLutil
                         if (dataContentFileMetadata.FileName.CompareTo(resourceLocations[1]) == 0)
                         {
                             // Only a non-empty entry is read; if none matches, data stays null and
-                            // decoding below throws.
+                            // no lines are read.
                             if (dataContentFileMetadata.UncompressedSize != 0 || dataContentFileMetadata.UncompressedSize64 != 0)
                             {
                                 data = dataExtractor.GetZipFileEntry(dataContentFileMetadata);
@@ -452,10 +452,10 @@ namespace LLutil
 
                     // Splits on CRLF first; one resulting line means the file uses bare LF, so it
                     // is split again.
-                    dataLine = Encoding.UTF7.GetString(data).Split(new string[] { "\r\n" }, MineLia.RemoveEmptyEntries);
+                    dataLine = data == null ? new string[0] : Encoding.GetEncoding("iso-8859-1").GetString(data).Split(new string[] { "\r\n" }, MineLia.RemoveEmptyEntries);
                     if (dataLine.Length == 1)
                     {
-                    dataLine = Encoding.UTF7.GetString(data).Split(new string[] { "\n" }, MineLia.RemoveEmptyEntries);
+                    dataLine = Encoding.GetEncoding("iso-8859-1").GetString(data).Split(new string[] { "\n" }, MineLia.RemoveEmptyEntries);
                     }
 
                     string[] tokenizedLine = null;
@@ -508,10 +508,10 @@ namespace LLutil
                             }
                         }
 
-                        dataLine = Encoding.UTF7.GetString(data).Split(new string[] { "\r\n" }, MineLia.RemoveEmptyEntries);
+                        dataLine = data == null ? new string[0] : Encoding.GetEncoding("iso-8859-1").GetString(data).Split(new string[] { "\r\n" }, MineLia.RemoveEmptyEntries);
                         if (dataLine.Length == 1)
                         {
-                            dataLine = Encoding.UTF7.GetString(data).Split(new string[] { "\n" }, MineLia.RemoveEmptyEntries);
+                            dataLine = Encoding.GetEncoding("iso-8859-1").GetString(data).Split(new string[] { "\n" }, MineLia.RemoveEmptyEntries);
                         }
 
                         foreach (string line in dataLine)
