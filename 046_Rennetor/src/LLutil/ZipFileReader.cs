@@ -100,7 +100,7 @@ namespace LLutil
 
                             // The comment is read past; what matters is the jump to the start of
                             // the central directory.
-                            inzipfile.Position = valo[0];
+                            inzipfile.Position = (uint)valo[0];
                             break;
                         }
                     }
@@ -299,7 +299,7 @@ namespace LLutil
                             //read file name
                             byte[] fn = new byte[fnsz[0]];
                             inzipfile.Read(fn, 0, fnsz[0]);
-                            string filename = Encoding.ASCII.GetString(fn);
+                            string filename = Encoding.UTF8.GetString(fn);
 
                             //read extra field,64
                             long? sz64 = null;
@@ -453,7 +453,7 @@ namespace LLutil
             // -1 marks a size that only the zip64 field holds.
             if (fileEntry.UncompressedSize != -1)
             {
-                 uncompressedSize = fileEntry.UncompressedSize;
+                 uncompressedSize = (uint)fileEntry.UncompressedSize;
             }
             else
             {
@@ -469,7 +469,7 @@ namespace LLutil
 
                 //read the file
             if (fileEntry.RelativeOffset != -1)
-                infile.Position = fileEntry.RelativeOffset;
+                infile.Position = (uint)fileEntry.RelativeOffset;
             else
             {
                 //zip64
@@ -553,7 +553,7 @@ namespace LLutil
             long compressedSize;
             if (fileEntry.CompressedSize != -1)
             {
-                compressedSize = fileEntry.CompressedSize;
+                compressedSize = (uint)fileEntry.CompressedSize;
             }
             else
             {
@@ -571,6 +571,10 @@ namespace LLutil
 
             //read the next sequence as compressed data
             infile.Read(compressedbyte, 0,  compressedbyte.Length);
+
+            //stored entries hold the data as is
+            if (val2[0] == 0)
+                return compressedbyte;
 
             using (MemoryStream inputStream = new MemoryStream(compressedbyte))
             {
@@ -643,7 +647,7 @@ namespace LLutil
                 }
                 else
                 {
-                    filetodump = Path.Combine(extractDirectory, fileEntry.FileName);
+                    filetodump = Path.Combine(extractDirectory, Path.GetFileName(fileEntry.FileName));
                 }
 
                 using (FileStream outfile = File.Create(filetodump))
