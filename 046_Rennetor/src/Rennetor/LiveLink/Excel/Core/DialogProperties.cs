@@ -46,10 +46,10 @@ namespace Rennetor.LiveLink.Excel.Core
       foreach (DictionaryEntry pair in result)
       {
         // Names not declared at construction are ignored here, unlike in SetUnchecked.
-        if (properties.ContainsKey((string)pair.Key))
+        foreach (KeyValuePair<string, PropEntry> kv in properties)
         {
-          PropEntry prop = properties[(string)pair.Key];
-          prop.SetValue((string)pair.Value);
+          if (kv.Key.ToLowerInvariant() == (string)pair.Key)
+            kv.Value.SetValue((string)pair.Value);
         }
       }
     }
