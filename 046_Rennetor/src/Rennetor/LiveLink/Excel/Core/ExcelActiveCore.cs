@@ -29,7 +29,7 @@ namespace Rennetor.LiveLink.Excel.Core
 		public string GetActiveCellComment()
 		{
 			Microsoft.Office.Interop.Excel.Range Cell = GetActiveCell();
-			Microsoft.Office.Interop.Excel.Comment Comment = Cell.Comment;
+			Microsoft.Office.Interop.Excel.Comment Comment = Cell != null ? Cell.Comment : null;
 			// A cell with no comment gives an empty string instead of null. The three missing
 			// arguments request the comment's full text.
 			String CommentString = Comment != null ? Comment.Text(Type.Missing, Type.Missing, Type.Missing) : string.Empty;
@@ -48,7 +48,7 @@ namespace Rennetor.LiveLink.Excel.Core
 		public Microsoft.Office.Interop.Excel.Worksheet GetActiveSheet()
 		{
 			Microsoft.Office.Interop.Excel.Workbook workbook = GetActiveWorkbook();
-			dynamic sheet = workbook.ActiveSheet;
+			dynamic sheet = workbook != null ? (object)workbook.ActiveSheet : null;
 			Microsoft.Office.Interop.Excel.Worksheet worksheet = sheet;
 			return worksheet;
 		}
