@@ -49,8 +49,8 @@ namespace Rennetor.LiveLink.Excel.Core
     /// </summary>
     public void Execute()
     {
-      // Exceptions from the export steps are only written to debug output and not rethrown, so the
-      // caller gets no sign that no image was written.
+      // Exceptions from the export steps are written to debug output and rethrown, so the
+      // caller learns that no image was written.
       try
       {
         //  Make sure nothing's there previously
@@ -108,10 +108,12 @@ namespace Rennetor.LiveLink.Excel.Core
       catch (CsServerException cse)
       {
         System.Diagnostics.Debug.WriteLine(string.Format("ExportGraphicsFeature.Execute threw a CsServerException: {0} : {1}", cse.MessageResource, cse.Message));
+        throw;
       }
       catch (Exception e)
       {
         System.Diagnostics.Debug.WriteLine(e.StackTrace);
+        throw;
       }
       finally
       {
