@@ -159,9 +159,8 @@ namespace Rennetor.LiveLink.Excel.Core
                     func.set("location", step_how);
                     func.set("from", step_from);
                     func.set("to", step_to);
-                    // The smoothing flag is taken from the first row, the same cell as "location",
-                    // and the fourth row is never sent.
-                    func.set("smoothactive", step_how == "on");
+                    // The smoothing flag is taken from the fourth row.
+                    func.set("smoothactive", step_smoothtype == "on");
                     func.set("smooth", step_stepheight);
                     func.set("ncontder", step_contder);
 
@@ -355,9 +354,9 @@ namespace Rennetor.LiveLink.Excel.Core
                     wronglyUnitsParams.Add(unitParamCorrection);
                 }
 
-                // The rebuilt table can be longer than sizeOfGrid, yet UpdateParamTable is still
-                // called with sizeOfGrid rows. It then sends only the first sizeOfGrid entries:
-                // the flagged rows (value "1") and then the leading rows of the sheet.
+                // The rebuilt table can be longer than sizeOfGrid. UpdateParamTable sends all of
+                // its entries, the flagged rows (value "1") first and then every sheet row, while
+                // sizeOfGrid still sets the size of the block on the sheet.
                 string[,] newParamsTable = new string[wronglyUnitsParams.Count, 3];
                 for (int i = 0; i < wronglyUnitsParams.Count; i++)
                 {
@@ -425,7 +424,7 @@ namespace Rennetor.LiveLink.Excel.Core
             // Same prefix as in UpdateParameters. Only comments that start with it are cleared, so
             // other cell comments in the value column stay.
             var parameterErrorComment = _Constants.ParameterExpressionError.Substring(0, _Constants.ParameterExpressionError.Count() - 4);
-            for(int i = 0; i < nrows;i++)
+            for(int i = 1; i <= nrows;i++)
             {
                 Excel.Range offsetedRange = range.Offset[i, 1];
                 if (offsetedRange == null || offsetedRange.Comment == null)
@@ -466,8 +465,11 @@ namespace Rennetor.LiveLink.Excel.Core
             List<string> expressionError = new List<string>();
          
             var parsingExpressionError = false;
-            for (int i = 0; i < nrows; i++)
+            for (int i = 0; i < paramsTable.GetLength(0); i++)
             {
+                if (i >= nrows && paramsTable[i, 0] == null)
+                    break;
+
                 try 
                 {
                      // A null cell is sent as an empty string, so the model receives a value for
