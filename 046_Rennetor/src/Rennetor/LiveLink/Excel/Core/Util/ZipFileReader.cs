@@ -381,12 +381,25 @@ namespace Rennetor.LiveLink.Excel.Core.Util
 
                 var compressedDataEntry = new Byte[compressedSize];
                 infile.Read(compressedDataEntry, 0, compressedDataEntry.Length);
+                if (compression1[0] == 0)
+                {
+                    Array.Copy(compressedDataEntry, fileDataExtracted,
+                               Math.Min(compressedDataEntry.Length, fileDataExtracted.Length));
+                }
+                else
                 using (var msStream = new MemoryStream(compressedDataEntry))
                 {
                     using (var decompressionStream = new DeflateStream(msStream, CompressionMode.Decompress))
                     {
-                        var bytesRead = decompressionStream.Read(fileDataExtracted, 0, fileDataExtracted.Length);
-                        if (bytesRead != fileDataExtracted.Length)
+                        var totalRead = 0;
+                        while (totalRead < fileDataExtracted.Length)
+                        {
+                            var bytesRead = decompressionStream.Read(fileDataExtracted, totalRead,
+                                                                     fileDataExtracted.Length - totalRead);
+                            if (bytesRead == 0) break;
+                            totalRead += bytesRead;
+                        }
+                        if (totalRead != fileDataExtracted.Length)
                         {
                             throw new ApplicationException("Data wasn't decompressed correctly.");
                         }
@@ -396,6 +409,7 @@ namespace Rennetor.LiveLink.Excel.Core.Util
             catch(Exception e)
             {
                 Debug.WriteLine(e.Message);
+                throw;
             }
             return fileDataExtracted;
         }
@@ -414,11 +428,8 @@ namespace Rennetor.LiveLink.Excel.Core.Util
                     file2Save = ReadZipFileEntry(fileContainerStream, fileEntry);
                     fileContainerStream.Close();
                 }
-                var fileName = fileEntry.FileName.Contains("/")
-                                   ? Path.Combine(extractDirectory,
-                                                  fileEntry.FileName.Substring(
-                                                      fileEntry.FileName.LastIndexOf("/") + 1))
-                                   : Path.Combine(extractDirectory, fileEntry.FileName);
+                var fileName = Path.Combine(extractDirectory,
+                                            Path.GetFileName(fileEntry.FileName.Replace('\\', '/')));
                 using (var fileToWriteTo = File.Create(fileName))
                 {
                     fileToWriteTo.Write(file2Save, 0, file2Save.Length);
