@@ -260,6 +260,7 @@ namespace Rennetor.LiveLink.Excel.Ribbon
                         // Saves listings rebuilt from the chosen ranges' comments, in the same
                         // "start:end (name)" form that the check above compares against.
                         this._Settings.SelectedParameterUpdateRanges.AddRange(this.SelectedRange.Select(r => this.GetRangeListing(this._ExcelUtil.GetComment(r))).ToArray());
+                        this._Settings.Save();
                     }
                 }
             }
