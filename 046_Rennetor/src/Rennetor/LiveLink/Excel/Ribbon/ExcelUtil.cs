@@ -273,9 +273,9 @@ namespace Rennetor.LiveLink.Excel.Ribbon
                 createNewNamedRange = true;
             }
 
-            // Unlike the other overloads, this clears the new target block rather than the range
-            // recorded in the old comment, so a larger previous block may leave cells behind
-            // outside the new area.
+            // Unlike the other overloads, this clears the new target block as well as the range
+            // recorded in the old comment.
+            RemoveCells(oldRange);
             RemoveCells(addressRange);
 
             int colnum = activeRange.Column;
