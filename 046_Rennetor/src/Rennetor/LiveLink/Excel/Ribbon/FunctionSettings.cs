@@ -87,6 +87,11 @@ namespace Rennetor.LiveLink.Excel.Ribbon
         public void Execute()
         {
             IExcelUtil excelUtil = null;
+            if (_Dialog == null)
+            {
+                _Dialog = _Builder.CreateDialogService();
+            }
+
             try
             {
                 // The tags list is kept because the index chosen in the selector is mapped back
@@ -127,8 +132,8 @@ namespace Rennetor.LiveLink.Excel.Ribbon
             }
             finally
             {
-                // The dialog service is disposed and cleared after every run, so a second Execute
-                // on the same instance finds it null and cannot show a dialog.
+                // The dialog service is disposed and cleared after every run; the next Execute
+                // on the same instance creates a new one.
                 if (_Dialog != null)
                 {
                     (_Dialog as System.IDisposable).Dispose();
