@@ -104,9 +104,11 @@ namespace Rennetor.LiveLink.Excel.Ribbon
                 }
                 catch (Exception ex)
                 {
-                    // Failures are only traced; a file left over from an earlier run would still
-                    // be inserted below.
+                    // Failures are traced and reported; nothing is inserted, so a file left over
+                    // from an earlier run is not used.
                     Debug.WriteLine(String.Format("Snapshot export files: {0}", ex));
+                    _DialogService.ShowErrorDialog(_Localisation.LocalizeError(("No_graphics_available")));
+                    return;
                 }
             }
 
