@@ -433,6 +433,7 @@ namespace Rennetor.LiveLink.Excel.Ribbon
             MaterialSetting settingCommand = _Command as MaterialSetting;
             settingCommand.NewFeaturesCheckBox = _View.NewFeaturesCheckBox;
             SetInstructionsEnabledState();
+            SetDataGridVisibleState();
         }
 
         /// <summary>
