@@ -217,7 +217,15 @@ namespace Rennetor.LiveLink.Excel.Ribbon
 
 			CheckRennetor();
 
-			SetMaterialFilename("f:\\temp\\matexport.mph");
+			// The batch asks where to save, as a new library does in Create.
+			string filter = string.Format("{0} (*.mph)|*.mph", _Localisation.Localize("RENNETOR_Multiphysics_model_file"));
+			_Dialog.ShowSaveFileDialog(_Localisation.LocalizeAndCapitalize("Save_material_model", false), filter);
+			_Dialog.SaveFileDialog.InitialDirectory = GetMaterialFilesPath();
+			if (_Dialog.SaveFileDialog.ShowDialog() != DialogResult.OK)
+			{
+				return;
+			}
+			SetMaterialFilename(_Dialog.SaveFileDialog.FileName);
 
 			// Creat material
 			CreateBatch(datafilenames);
