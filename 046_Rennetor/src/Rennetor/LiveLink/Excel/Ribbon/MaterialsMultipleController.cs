@@ -175,7 +175,15 @@ namespace Rennetor.LiveLink.Excel.Ribbon
                     SearchOption.AllDirectories : SearchOption.TopDirectoryOnly;
             // The pattern "*.xls*" matches both the older and the newer Excel extensions, such as
             // .xls, .xlsx and .xlsm.
-            var files = System.IO.Directory.GetFiles(directry, "*.xls*", subdirectory);
+            string[] files;
+            try
+            {
+                files = System.IO.Directory.GetFiles(directry, "*.xls*", subdirectory);
+            }
+            catch (System.UnauthorizedAccessException)
+            {
+                return;
+            }
 
             var mb = _Command as MaterialBatch;
             // The list is cleared first because the setter ignores null, so the scan result then
