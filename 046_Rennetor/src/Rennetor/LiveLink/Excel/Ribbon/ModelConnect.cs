@@ -107,6 +107,7 @@ namespace Rennetor.LiveLink.Excel.Ribbon
             if (_Globals.IsConnected)
             {
               _RennetorServerService.Disconnect();
+              _Globals.IsConnected = false;
             }
 
             IModelConnectView connectView = connectDialog as IModelConnectView;
