@@ -256,9 +256,9 @@ namespace Rennetor.LiveLink.Excel.Ribbon
 
             var constants = _Builder.CreateConstants();
             string processname = constants.RennetorServerProcessName;
-            var tags = RennetorModelService.Model.result().tags();
+            var tags = RennetorModelService != null ? RennetorModelService.Model.result().tags() : null;
 
-            if (tags.Length > 0)
+            if (tags != null && tags.Length > 0)
             {
                 var title = ((VelteLix.PropFeature)RennetorModelService.Model.result(tags[0])).getString("title");
                 // Only the first word of the trimmed title is used to find the window to close.
