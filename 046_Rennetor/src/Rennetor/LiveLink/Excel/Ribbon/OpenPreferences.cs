@@ -543,10 +543,12 @@ namespace Rennetor.LiveLink.Excel.Ribbon
             if (this._Settings.InsertGraphics)
             {
                 this.ExportRibbonButtonChecked = true;
+                this.SnapshotRibbonButtonChecked = false;
             }
             else
             {
                 this.SnapshotRibbonButtonChecked = true;
+                this.ExportRibbonButtonChecked = false;
             }
 
             // In snapshot mode, the scaling trackbar and its labels start disabled.
@@ -572,19 +574,21 @@ namespace Rennetor.LiveLink.Excel.Ribbon
             if (this._Settings.ManualLanguage)
             {
                 this.ManualLanguageRibbonButtonChecked = true;
+                this.DetectedLanguageRibbonButtonChecked = false;
             }
             else
             {
                 this.DetectedLanguageRibbonButtonChecked = true;
+                this.ManualLanguageRibbonButtonChecked = false;
             }
-
-            // Initialised is still false on first use, so the combo box is selected from the saved
-            // Language, not the detected one.
-            this.UpdateManualLanguageSetting();
 
             // Reset on every Execute, so each opening of the form starts again from the saved
             // language.
             this.Initialised = false;
+
+            // Initialised is false here, so the combo box is selected from the saved
+            // Language, not the detected one.
+            this.UpdateManualLanguageSetting();
         }
 
         /// <summary>
@@ -630,7 +634,10 @@ namespace Rennetor.LiveLink.Excel.Ribbon
             else
             {
                 this._Settings.ManualLanguage = true;
-                this._Settings.Language = this._Localisation.SupportedLanguageCodes[this.LanguageComboBoxSelected];
+                if (this.LanguageComboBoxSelected >= 0)
+                {
+                    this._Settings.Language = this._Localisation.SupportedLanguageCodes[this.LanguageComboBoxSelected];
+                }
             }
 
             if (updatelanguagesetting)
