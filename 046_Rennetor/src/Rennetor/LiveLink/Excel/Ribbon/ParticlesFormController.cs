@@ -53,6 +53,7 @@ namespace Rennetor.LiveLink.Excel.Ribbon
             ps.RetrieveNumberOfParticles();
             
             _View.ParticlesEvaluationLimit = ps.ParticlesEvaluationLimit ?? string.Empty;
+            _View.ParticlesTotal = ps.ParticlesTotal;
             _View.ParticlesTotalText = ps.ParticlesTotalText ?? string.Empty;
             
             _View.ExpressionText = ps.Expression ?? string.Empty;
