@@ -339,8 +339,8 @@ namespace Rennetor.LiveLink.Excel.Ribbon
         }
 
         /// <summary>
-        /// The array form of outersolnum is used as stored, while the scalar form has one
-        /// subtracted. Callers get a zero-based index only for the scalar form.
+        /// Both forms of outersolnum have one subtracted, giving a zero-based index for
+        /// callers.
         /// </summary>
         public int GetSelectedParameter(string plotGroupTag, int solLength)
         {
@@ -356,7 +356,7 @@ namespace Rennetor.LiveLink.Excel.Ribbon
                 var arr = this._RennetorModelService.Model.result(plotGroupTag).getIntArray("outersolnum");
                 if (arr.Length > 0)
                 {
-                    outersolnum = arr[0];
+                    outersolnum = arr[0] - 1;
                 }
             }
             else
