@@ -82,11 +82,14 @@ namespace Rennetor.LiveLink.Excel.Ribbon
       Excel.Worksheet activeSheet = _Active.GetActiveSheet();
       Excel.Range interpRange = activeSheet.Range[text_range];
       object objCoord = interpRange.Value2;
-      object[,] coordValue = (object[,])objCoord;
+      object[,] coordValue = objCoord as object[,] ?? ToCellArray(objCoord);
 
-      // The outer length follows the selected column count, but only the first sdim columns are
-      // filled from cells.
-      double[][] coord = new double[coordValue.GetLength(1)][];
+      // The outer length follows the geometry dimension; selected columns beyond sdim are ignored.
+      if (coordValue.GetLength(1) < sdim)
+      {
+        throw new ArgumentException("The selected range has fewer columns than the geometry dimension.", "text_range");
+      }
+      double[][] coord = new double[sdim][];
       for (int j = 0; j < sdim; j++)
       {
         coord[j] = new double[coordValue.GetLength(0)];
@@ -127,6 +130,13 @@ namespace Rennetor.LiveLink.Excel.Ribbon
     }
 
     #endregion
+
+    private static object[,] ToCellArray(object value)
+    {
+      object[,] cells = (object[,])Array.CreateInstance(typeof(object), new[] { 1, 1 }, new[] { 1, 1 });
+      cells[1, 1] = value;
+      return cells;
+    }
 
     /// <summary>
     /// Only the Excel utility is owned and disposed here.
