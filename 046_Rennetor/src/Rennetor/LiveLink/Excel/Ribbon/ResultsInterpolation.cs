@@ -68,8 +68,7 @@ namespace Rennetor.LiveLink.Excel.Ribbon
                     return;
                 }
                 
-                // The active cell is read before the selector runs, and it is the cell tested for
-                // overlap with the coordinate range further down.
+                // The active cell is read before the selector runs.
                 Excel.Range active_cell = _Active.GetActiveCell();
                 // Settings stored in the active cell's comment prefill the selector, so re-running
                 // on a linked cell starts from its earlier choices.
@@ -129,7 +128,7 @@ namespace Rennetor.LiveLink.Excel.Ribbon
                 
                 // Output is written from the active cell, so an active cell inside the coordinate
                 // range would overwrite its own input.
-                Excel.Range intersection = _RangeUtil.GetIntersection(active_worksheet.get_Range(Range), active_cell);
+                Excel.Range intersection = _RangeUtil.GetIntersection(active_worksheet.get_Range(Range), active_sheet_range);
                 if(intersection != null)
                     throw new LiveLinkException(_Localisation.LocalizeError("Overlapping_ranges_are_not_permitted"));
                 
