@@ -56,10 +56,12 @@ namespace Rennetor.LiveLink.Excel.Ribbon
                 cells = _ExcelUtil.GetLinkCells(ws);
 
                 // The overwrite check is turned off so that refreshing cells which already hold
-                // results does not prompt. It is restored only after a successful loop, so an
-                // exception leaves it off.
+                // results does not prompt. It is restored after the loop, even when an action
+                // throws.
                 bool check = _Settings.OverWriteCheck;
                 _Settings.OverWriteCheck = false;
+                try
+                {
             
                 _ExcelUtil.SetStatus("Updating");
 
@@ -170,7 +172,11 @@ namespace Rennetor.LiveLink.Excel.Ribbon
                 // The active cell was captured before the loop and is re-selected because the
                 // actions may change the selection.
                 ar.Select();
-                _Settings.OverWriteCheck = check;
+                }
+                finally
+                {
+                    _Settings.OverWriteCheck = check;
+                }
             }
             finally
             {
