@@ -870,6 +870,10 @@ namespace Rennetor.LiveLink.Excel.Ribbon
         }
 
         _FilenameControlState.Text           = fname;
+        if ( null == _Localisation )
+        {
+          _Localisation = _Builder.CreateLocalisationResolver();
+        }
         _FilenameControlState.ScreenTip      = _Localisation.Localize( "Filename" );
 
         // The supertip keeps the full path as given, so the cropped text can still be checked.
