@@ -118,7 +118,8 @@ namespace Rennetor.LiveLink.Excel.Ribbon
 
             ip.Expression = _View.Expression.Trim();
             ip.Range = _View.SelectRangeText.Trim();
-            ip.CurrentTag = ip.Tags[_View.DataSetSelected];
+            if (_View.DataSetSelected >= 0)
+                ip.CurrentTag = ip.Tags[_View.DataSetSelected];
             // Stored one-based: view index 0 becomes 1, and -1 for no sweep becomes 0.
             ip.ParamSetSelected = _View.ParamSetSelected + 1;
             ip.IncludeHeader = _View.IncludeHeader;
