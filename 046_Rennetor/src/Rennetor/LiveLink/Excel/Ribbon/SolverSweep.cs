@@ -254,7 +254,7 @@ namespace Rennetor.LiveLink.Excel.Ribbon
                         lists = ll.ToArray();
 
                         // Add transient row index
-                        TransientRowIndices.Add(row);
+                        TransientRowIndices.Add(sl.Count);
 
                         // Transient parameter sweeps have similar parameter
                         // settings as stationary ones, except that they include the output times
@@ -280,7 +280,7 @@ namespace Rennetor.LiveLink.Excel.Ribbon
 
                             // Find the next one with the same parameter name
                             string version = _PropertiesUtil.Get("version");
-                            if (version != null)
+                            if (version != null && int.Parse(version.Split('.')[0]) >= 5)
                             {
                                 string[] subs = version.Split('.');
                                 // Sheets tagged with major version 5 or later are matched on the
@@ -304,7 +304,7 @@ namespace Rennetor.LiveLink.Excel.Ribbon
                             }
                             else
                             {
-                                // Without a version property, only the cell text is matched
+                                // Without a version property of 5 or later, only the cell text is matched
                                 // against the parameter name, again stopping at the first blank
                                 // cell.
                                 while (_ExcelUtil.GetCell(activeSheet, rc, cc) != names[i])
@@ -542,6 +542,9 @@ namespace Rennetor.LiveLink.Excel.Ribbon
             // Go through all features in the study
             foreach (string t in tags)
             {
+                if (!_RennetorModelService.Model.study(CurrentStudyTag).feature(t).hasProperty("pname")
+                    || !_RennetorModelService.Model.study(CurrentStudyTag).feature(t).hasProperty("plistarr"))
+                    continue;
                 string[] names = _RennetorModelService.Model.study(CurrentStudyTag).feature(t).getStringArray("pname");
                 string[] lists = new string[names.Length];
                 for (int i = 0; i < names.Length; i++)
