@@ -282,8 +282,8 @@ namespace Rennetor.LiveLink.Excel.Ribbon
 			try
 			{
 				Worksheet sheet = _Active.GetOrAddActiveSheet();
-				// If this call throws, links is still null and the catch fails while reading
-				// links[i].
+				// If this call throws, links is still null and the catch shows the error without
+				// naming a cell.
 				links = _ExcelUtil.GetLinkCells(sheet);
 				System.Diagnostics.Debug.WriteLine("Update All");
 				// The status text is always cleared in finally, on success or failure.
@@ -299,6 +299,11 @@ namespace Rennetor.LiveLink.Excel.Ribbon
 			}
 			catch (Exception ex)
 			{
+				if (links == null || i >= links.Length)
+				{
+					_Dialog.ShowErrorDialog(ex);
+					return;
+				}
 				// The property read from the failing cell's comment gives its name and kind for
 				// the message.
 				_PropertiesUtil.Property = _ExcelUtil.GetComment(links[i]);
