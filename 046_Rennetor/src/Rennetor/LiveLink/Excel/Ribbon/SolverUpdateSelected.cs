@@ -110,6 +110,11 @@ namespace Rennetor.LiveLink.Excel.Ribbon
                 // The failing cell's comment is read to fill the error message with its property
                 // name and kind. The message placeholders are #0 for name and kind, and #1 for the
                 // cell address.
+                if (paramlinks == null)
+                {
+                    _Dialog.ShowErrorDialog(e, e.Message);
+                    return;
+                }
                 _PropertiesUtil.Property = _ExcelUtil.GetComment(paramlinks[i]);
 
                 string message =
