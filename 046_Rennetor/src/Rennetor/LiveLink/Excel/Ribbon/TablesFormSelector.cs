@@ -92,6 +92,10 @@ namespace Rennetor.LiveLink.Excel.Ribbon
             {
                 // Clears any earlier selection so that a cancelled dialog leaves IsSelected false.
                 IsSelected = false;
+                if (_ExcelUtil == null)
+                {
+                    _ExcelUtil = _Builder.CreateExcelUtil();
+                }
                 RetrieveTablesDataSet();
 
                 if (TableNames != null && TableNames.Length > 0)
@@ -122,7 +126,8 @@ namespace Rennetor.LiveLink.Excel.Ribbon
                 using (_Form = new TablesForm(this))
                 {
                     // Opens the dialog
-                    if (_Form.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    if (_Form.ShowDialog() == System.Windows.Forms.DialogResult.OK
+                        && TableNamesSelected > -1 && TableNamesSelected < Tags.Length)
                     {
                         // Selects the currently selected item in names list
                         TableTag = Tags[TableNamesSelected];
