@@ -215,7 +215,7 @@ namespace Rennetor.Command
             for (var i = 0; i < value.Length; i++) {
                 if (value[i] != null) {
                     for (var j = 0; j < value[i].Length; j++) {
-                        values.Add(value[i][j].ToString());
+                        values.Add(value[i][j].ToString(System.Globalization.CultureInfo.InvariantCulture));
                     }
                 }
             }
@@ -256,7 +256,7 @@ namespace Rennetor.Command
                     values.Add(Val_i[j] != null ? Val_i[j].Length.ToString() : (-1).ToString());
                     if (Val_i[j] != null) {
                         for (var k = 0; k < Val_i[j].Length; k++) {
-                            values.Add(Val_i[j][k].ToString());
+                            values.Add(Val_i[j][k].ToString(System.Globalization.CultureInfo.InvariantCulture));
                         }
                     }
                 }
