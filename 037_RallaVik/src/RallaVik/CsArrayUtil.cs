@@ -67,8 +67,7 @@ namespace RallaVik
 			string[] _str = new string[xDouble.Length];
 			
 			for (int i = 0; i < xDouble.Length; i++) {
-				// This uses the current culture, so the decimal separator can be a comma.
-				_str[i] = xDouble[i].ToString();
+				_str[i] = xDouble[i].ToString(System.Globalization.CultureInfo.InvariantCulture);
 			}
 				
 			return _str;
