@@ -592,7 +592,7 @@ namespace Rennetor.ComAddIn.AddIn
             else
             {
                 MphModelInfo mphModelInfo1 = ReadMphModelInfo(mphFile);
-                return HasModelLiveLinkForInventorFeature(mphModelInfo1);
+                return mphModelInfo1 != null && HasModelLiveLinkForInventorFeature(mphModelInfo1);
             }
         }
 
