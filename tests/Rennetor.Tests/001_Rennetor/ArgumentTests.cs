@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
+using System.Xml.Linq;
 using Rennetor.Command;
 using Rennetor.CommunicationUtil;
 using Rennetor.NData;
@@ -41,6 +45,34 @@ namespace Rennetor.Tests.CommunicationTests
             var command = new BridgeCommand(BridgeCommand.CommandType.TESTUTIL);
             Assert.Throws<ArgumentException>(() =>
                 global::Communication.Util.CommunicationUtil.AddObjectArguments(command, new object[] { new int[2, 2] }));
+        }
+
+        [Fact]
+        public void NumbersAreSentWithAPointWhateverTheCulture()
+        {
+            CultureInfo previous = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                XElement sent = XElement.Parse(new BridgeCommand(BridgeCommand.CommandType.TESTUTIL)
+                    .AddParameter("x", 2.5).AddParameter("y", new[] { 0.5 }).ToCommandString());
+                Assert.Equal("2.5", sent.Element("x").Value);
+                Assert.Equal("0.5", sent.Element("y").Value);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = previous;
+            }
+        }
+
+        [Fact]
+        public void AnAdminCommandSendsItsTarget()
+        {
+            var parameters = new Dictionary<string, object> { { "user", "anna" }, { "password", "secret".ToCharArray() } };
+            // Update (20) of the password (30).
+            XElement sent = XElement.Parse(new ServiceCommand(parameters, new[] { 100, 20, 30 }).ToCommandString());
+            Assert.Equal("20", sent.Element("subcommandid").Value);
+            Assert.Equal("30", sent.Element("commandtarget").Value);
         }
 
         [Fact]
