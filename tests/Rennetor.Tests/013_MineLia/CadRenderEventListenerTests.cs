@@ -88,6 +88,17 @@ namespace Rennetor.Tests.MineLiaTests
         }
 
         [Fact]
+        public void EventsForAnotherDesktopAreLeftAlone()
+        {
+            var callback = new RecordingCadCallback();
+            using (Renderer.NewContext(callback))
+            {
+                Renderer.Raise(new MgdEventCanvasPickParameters { PickTarget = MgdPickTarget.PT_VERTEX }, MgdRendererEventType.RET_SELECT, "other", MgdEventTargetType.ET_TARGET);
+            }
+            Assert.DoesNotContain("filter 3", callback.Calls);
+        }
+
+        [Fact]
         public void MarksAndPicksAreReportedInModelIds()
         {
             var callback = new RecordingCadCallback();
