@@ -484,9 +484,9 @@ namespace Rennetor.LiveLink.Excel.Core
                     parsingExpressionError = true;
                     var csServerException = new CsServerExceptionInfoResolver(this._Localisation);
                     msg = csServerException.GetCsServerExceptionMessage(e);
-                    // Each failing row replaces msg and expressionError, so only the last failure
-                    // is reported and marked. The loop still goes on and sends the remaining rows.
-                    expressionError = csServerException.GetErrorExpressions(e).ToList<string>();
+                    // Each failing row replaces msg, and its expressions join those of earlier
+                    // failures, so every failure is marked. The loop goes on and sends the remaining rows.
+                    expressionError.AddRange(csServerException.GetErrorExpressions(e));
 
                 }
             }
