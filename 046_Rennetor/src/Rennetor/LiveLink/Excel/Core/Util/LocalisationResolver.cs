@@ -405,10 +405,10 @@ namespace Rennetor.LiveLink.Excel.Core.Util
 
                     // The text is split on CRLF first. A single resulting line is taken to mean
                     // LF-only endings, and the text is split again on "\n".
-                    keyPairs = Encoding.UTF7.GetString(resourceBytes).Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                    keyPairs = resourceBytes == null ? new string[0] : Encoding.GetEncoding("iso-8859-1").GetString(resourceBytes).Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
                     if (keyPairs.Length == 1)
                     {
-                        keyPairs = Encoding.UTF7.GetString(resourceBytes).Split(new[] { "\n" }, StringSplitOptions.RemoveEmptyEntries);
+                        keyPairs = Encoding.GetEncoding("iso-8859-1").GetString(resourceBytes).Split(new[] { "\n" }, StringSplitOptions.RemoveEmptyEntries);
                     }
 
                     string[] ar1 = null;
@@ -460,10 +460,10 @@ namespace Rennetor.LiveLink.Excel.Core.Util
                             }
                         }
 
-                        keyPairs = Encoding.UTF7.GetString(resourceBytes).Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                        keyPairs = resourceBytes == null ? new string[0] : Encoding.GetEncoding("iso-8859-1").GetString(resourceBytes).Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
                         if (keyPairs.Length == 1)
                         {
-                            keyPairs = Encoding.UTF7.GetString(resourceBytes).Split(new[] { "\n" }, StringSplitOptions.RemoveEmptyEntries);
+                            keyPairs = Encoding.GetEncoding("iso-8859-1").GetString(resourceBytes).Split(new[] { "\n" }, StringSplitOptions.RemoveEmptyEntries);
                         }
 
                         foreach (string text in keyPairs)
