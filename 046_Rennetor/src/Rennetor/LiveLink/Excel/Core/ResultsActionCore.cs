@@ -66,6 +66,8 @@ namespace Rennetor.LiveLink.Excel.Core
       // table.
       string tblCache;
       tblCache = rennetorModelService.Model.result().numerical(tag).getString("table");
+      string innerCache = rennetorModelService.Model.result().numerical(tag).hasProperty("innerinput")
+                        ? rennetorModelService.Model.result().numerical(tag).getString("innerinput") : null;
 
       // Set inner DOF input to output all inner solutions
       rennetorModelService.Model.result().numerical(tag)
@@ -100,6 +102,10 @@ namespace Rennetor.LiveLink.Excel.Core
       // Repoint derived value table back to the original table
       rennetorModelService.Model.result().numerical(tag)
                         .set("table", tblCache);
+      if (innerCache != null)
+      {
+        rennetorModelService.Model.result().numerical(tag).set("innerinput", innerCache);
+      }
 
       // The original table is restored before the internal table is removed, so the node never
       // points at a missing table.
