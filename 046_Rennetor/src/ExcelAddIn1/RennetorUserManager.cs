@@ -91,9 +91,10 @@ namespace ExcelAddIn1
             // Insert or overwrite
             if (dictionary.ContainsKey(username))
                 dictionary.Remove(username);
-            // This does not update Username or Password, which were read only in the constructor.
             dictionary.Add(username, hashedPassword);
             this._FileUserManager.Save();
+            Username = username;
+            Password = hashedPassword;
         }
     }
 }
