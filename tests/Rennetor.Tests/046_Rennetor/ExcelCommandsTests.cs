@@ -48,17 +48,13 @@ namespace Rennetor.Tests.ExcelAddIn
             "text=text_names=A41:A42", "text=text_properties=B40:C40", "select=Density", "button=Assign",
             "select=Young's modulus", "select=Young's modulus (E)", "button=Assign", "material_settings", "sheet",
             "file={0}/mat.mph", "material_new", "file={0}/mat.mph", "material_append",
-            "saveas={0}/batch/a.xlsx", "B41=7800", "saveas={0}/batch/b.xlsx", "text=text_directory={0}/batch", "button=Run", "material_batch",
+            "saveas={0}/batch/a.xlsx", "B41=7800", "saveas={0}/batch/b.xlsx", "text=text_directory={0}/batch", "button=Run", "file={0}/batch.mph", "material_batch",
         };
 
         private static List<KeyValuePair<string, string>> RunHost()
         {
             Directory.CreateDirectory(Path.Combine(Folder, "batch"));
             string bin = Path.Combine(SystemUtil.GetCsRoot(), "bin", SystemUtil.GetArch());
-            // The batch saves to the path its code fixes, F:\temp; under Mono a folder of that name
-            // in the server's working folder.
-            Directory.CreateDirectory(Path.Combine(bin, "f:", "temp"));
-            File.Delete(Path.Combine(bin, "f:", "temp", "matexport.mph"));
             var start = new ProcessStartInfo(Path.Combine(bin, "ExcelHost.exe"), string.Join(" ", Script.Select(a => "\"" + string.Format(a, Folder) + "\"")))
             {
                 UseShellExecute = false,
@@ -201,7 +197,7 @@ namespace Rennetor.Tests.ExcelAddIn
 
             // The batch: one model from the workbooks of the folder, their materials named by the comments saved with them;
             // the materials of the workbook read last, in the folder's order, replace those of the same names (the user says Yes).
-            var batch = materialsIn(Path.Combine(SystemUtil.GetCsRoot(), "bin", SystemUtil.GetArch(), "f:", "temp", "matexport.mph"));
+            var batch = materialsIn(Path.Combine(Folder, "batch.mph"));
             Assert.Equal(new object[] { "Steel", "Copper" }, batch.Select(m => property(m, "@name")).ToArray());
             bool aLast = Directory.GetFiles(Path.Combine(Folder, "batch"), "*.xls*").Last().EndsWith("a.xlsx");
             Assert.Equal(aLast ? "7850[kg/m^3]" : "7800[kg/m^3]", property(group(batch[0], "def"), "density"));
