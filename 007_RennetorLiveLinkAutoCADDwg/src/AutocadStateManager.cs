@@ -166,9 +166,12 @@ namespace Rennetor.LiveLink.AutoCAD.Dwg
         void RegisterEvents()
         {
             AcadApp.BeginQuit += OnExternalModelProgramClose;
-            // Throws if no document is active when imports are satisfied.
-            AcadApp.DocumentManager.MdiActiveDocument.Editor.EnteringQuiescentState += new EventHandler(OnEnteringQuiescentState);
-            AcadApp.DocumentManager.MdiActiveDocument.Editor.LeavingQuiescentState += new EventHandler(OnLeavingQuiescentState);
+            // With no document active, the handlers attach when a document becomes current.
+            if (AcadApp.DocumentManager.MdiActiveDocument != null)
+            {
+                AcadApp.DocumentManager.MdiActiveDocument.Editor.EnteringQuiescentState += new EventHandler(OnEnteringQuiescentState);
+                AcadApp.DocumentManager.MdiActiveDocument.Editor.LeavingQuiescentState += new EventHandler(OnLeavingQuiescentState);
+            }
             AcadApp.DocumentManager.DocumentBecameCurrent += new DocumentCollectionEventHandler(OnDocumentBecameCurrent);
             AcadApp.DocumentManager.DocumentToBeDestroyed += new DocumentCollectionEventHandler(OnDocumentToBeDestroyed);
             AcadApp.DocumentManager.DocumentToBeDeactivated += new DocumentCollectionEventHandler(OnDocumentToBeDeactivated);
