@@ -324,11 +324,11 @@ namespace Rennetor.LiveLink.AutoCAD.Core
                 // which never waits for readiness.
                 _TestCommands.FileName = model;
 
-                // Call method on AutoCAD's thread
-                CallAcadImmediate(delegate { _TestCommands.CMPH_OPEN(); });
+                // Call method on AutoCAD's thread. Success only when the open ran: without an
+                // available AutoCAD, CallAcadImmediate drops the call.
+                CallAcadImmediate(delegate { _TestCommands.CMPH_OPEN(); isFileOpen = OPERATION_SUCCESS; });
 
                 _AutocadFileCommandExecuting = false;
-                isFileOpen = OPERATION_SUCCESS;
             }
             catch (Exception ex)
             {
