@@ -86,6 +86,26 @@ namespace Rennetor.Tests.AutoCAD
         }
 
         [Fact]
+        public void StateManager_StartsWithNoDrawingOpen()
+        {
+            Assert.NotNull(AutoCADSession.MenusAfterLoad);
+            System.Threading.SynchronizationContext context = Active.SyncContext;
+            AcadApp.Quit();
+            var state = new AutocadStateManager();
+            try
+            {
+                state.OnImportsSatisfied();
+            }
+            finally
+            {
+                Active.SyncContext = context;
+                AutoCADSession.NewDrawing("start");
+            }
+            Assert.True(state.IsReadyForExecution);
+            state.DeregisterEvents();
+        }
+
+        [Fact]
         public void Bridge_SavesClosesOpensAndQuitsThroughTheTestAutomation()
         {
             Document drawing = AutoCADSession.NewDrawing("bridge");

@@ -30,6 +30,7 @@ namespace Rennetor.Tests.AutoCAD
             string[] expected = { "5.1", "5.2", "5.2a", "5.2a Update 2", "5.2a Update 3 Build 280", "6.0" };
             Assert.Equal(expected, expected.Reverse().OrderBy(x => x, comparer));
             Assert.Equal("5.2a Update 2", comparer.Max("5.2a", "5.2a Update 2"));
+            Assert.Equal("5.2 Update 3", comparer.Max("5.1a", "5.2 Update 3"));
             Assert.Throws<ArgumentNullException>(() => comparer.Compare(" ", "5.2"));
         }
     }

@@ -61,6 +61,17 @@ namespace Rennetor.Tests.RevitInterfaces
         }
 
         [Fact]
+        public void CopiedSettingsKeepTheirOwnMasses()
+        {
+            var original = CreateConfiguration().Settings;
+            var copy = ConfigurationSettings.CopySettings(original);
+            copy.MassSynchronization.Synchronize = false;
+            copy.MassSynchronization.MassElements.Clear();
+            Assert.True(original.MassSynchronization.Synchronize);
+            Assert.Equal("mass-42", original.MassSynchronization.MassElements.Single().UniqueId);
+        }
+
+        [Fact]
         public void CompilingAddsRoomsOnlyWithLevelsAndElementsOnlyWhenSynchronized()
         {
             var settings = ConfigurationSettings.CreateDefaultSettings();
