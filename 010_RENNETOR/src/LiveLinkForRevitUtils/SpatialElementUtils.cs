@@ -1215,13 +1215,10 @@ namespace LiveLinkForRevitUtils
                                             }
                                             var roomFace = spatialElementFaceInfo[unknownFace];
 
-                                            // Takes the UV point at half of the face's UV
-                                            // bounding-box maximum. For example, a Max of (4, 2)
-                                            // gives (2, 1). This is the face centre only when the
-                                            // UV minimum is zero.
-                                            var normPoint = roomFace.Evaluate(roomFace.GetBoundingBox().Max * 0.5);
+                                            // Takes the centre of the face's UV bounding box.
+                                            var normPoint = roomFace.Evaluate((roomFace.GetBoundingBox().Min + roomFace.GetBoundingBox().Max) * 0.5);
 
-                                            var normAtLane = roomFace.ComputeNormal(roomFace.GetBoundingBox().Max * 0.5);
+                                            var normAtLane = roomFace.ComputeNormal((roomFace.GetBoundingBox().Min + roomFace.GetBoundingBox().Max) * 0.5);
 
                                             // Builds a probe 0.16 long, running 0.08 either side
                                             // of the room face along its normal, so a wall face
@@ -1301,7 +1298,7 @@ namespace LiveLinkForRevitUtils
                                 var floorRefObject = floorElement.GetGeometryObjectFromReference(floorRef) as Face;
                                 // it's a planar face, we can get away with this effort   
                                 //this point is always in the center of a face and not on a boundary, yet the normal direction is wrong sometimes
-                                var normPoint = floorRefObject.Evaluate(floorRefObject.GetBoundingBox().Max * 0.5);
+                                var normPoint = floorRefObject.Evaluate((floorRefObject.GetBoundingBox().Min + floorRefObject.GetBoundingBox().Max) * 0.5);
 
                                 //set a vertical line through the point to check against the room faces
                                 var line = Autodesk.Revit.DB.Line.CreateBound(new Autodesk.Revit.DB.XYZ(normPoint.X, normPoint.Y, normPoint.Z - 0.08),
