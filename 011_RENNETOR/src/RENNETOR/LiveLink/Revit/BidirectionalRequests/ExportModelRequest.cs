@@ -145,6 +145,7 @@ namespace RENNETOR.LiveLink.Revit.BidirectionalRequests
             string newViewUID = string.Empty;
             string newViewUIDForMass = string.Empty;
             bool originalVolumeSetting = false;
+            bool volumeSettingChanged = false;
             bool resetVolumeSettingNeeded = false;
             var originalMassDisplayTemporaryOverride = MassDisplayTemporaryOverrideType.None;
             try
@@ -164,6 +165,7 @@ namespace RENNETOR.LiveLink.Revit.BidirectionalRequests
                         originalVolumeSetting = areaSettings.ComputeVolumes;
                         areaSettings.ComputeVolumes = true;
                         t.Commit();
+                        volumeSettingChanged = true;
                     }
 
                     // need the MassDisplayTemporaryOverride set to none to support mass sync (PR #248229)
@@ -197,15 +199,15 @@ namespace RENNETOR.LiveLink.Revit.BidirectionalRequests
                     // configuration.
                     Logger.LogException(nullReference);
                     LastError = "No_active_configuration_found";
-                    return;
+                    goto RestoreSettings;
                 }
                 catch (Exception e)
                 {
                     Logger.LogException(e);
-                    // Other failures return without setting LastError, so the caller returns an
-                    // empty list without an error. Returning still runs the finally block and the
+                    // Other failures leave without setting LastError, so the caller returns an
+                    // empty list without an error. Leaving still runs the finally block and the
                     // restore steps below.
-                    return;
+                    goto RestoreSettings;
                 }
 
                 var massSynchronization = ActiveConfiguration.CompiledElements.MassSynchronization;
@@ -220,7 +222,7 @@ namespace RENNETOR.LiveLink.Revit.BidirectionalRequests
                     // nothing to export - break
                     Logger.Log("The active configuration contains no rooms or mass elements");
                     LastError = "The_active_configuration_is_empty";
-                    return;
+                    goto RestoreSettings;
                 }
 
                 // Cleared so the associations rebuilt in the finally block describe only this run.
@@ -357,6 +359,7 @@ namespace RENNETOR.LiveLink.Revit.BidirectionalRequests
             }
 
             // All restore steps share one try, so an exception in one skips the steps after it.
+        RestoreSettings:
             try
             {
                 // An empty id means no view was created in this run, so there is nothing to
@@ -381,10 +384,11 @@ namespace RENNETOR.LiveLink.Revit.BidirectionalRequests
                         t.Commit();
                     }
                 }
+                if (volumeSettingChanged)
                 using (Transaction t = new Transaction(uiapp.ActiveUIDocument.Document))
                 {
                     var doc = uiapp.ActiveUIDocument.Document;
-                    // The stored value is always written back, even if volumes were already on.
+                    // The stored value is written back whenever volumes were switched on above.
                     t.Start("Reset volume computation settings");
                     var areaSettings = AreaVolumeSettings.GetAreaVolumeSettings(doc);
                     areaSettings.ComputeVolumes = originalVolumeSetting;
