@@ -80,9 +80,7 @@ namespace RENNETOR.LiveLink.Revit.BidirectionalRequests
 
                     if (setParameterInfoResult.HasErrors)
                     {
-                        // On errors the result is replaced by an empty one, so no names are
-                        // reported as not found.
-                        setParameterInfoResult = new SetParameterInfoResult();
+                        LastError = "Internal_error";
                     }
                     else
                     {
