@@ -230,11 +230,18 @@ namespace RENNETOR.LiveLink.Revit.UI
 
                         if (familyDocument != null)
                         {
-                            var fp = familyDocument.FamilyManager.GetAssociatedFamilyParameter(parameter);
-
-                            if (fp != null)
+                            try
                             {
-                                parameterInformation.Formula = fp.Formula;
+                                var fp = familyDocument.FamilyManager.GetAssociatedFamilyParameter(parameter);
+
+                                if (fp != null)
+                                {
+                                    parameterInformation.Formula = fp.Formula;
+                                }
+                            }
+                            finally
+                            {
+                                familyDocument.Close(false);
                             }
                         }
                     }
@@ -244,10 +251,17 @@ namespace RENNETOR.LiveLink.Revit.UI
                     var familyDocument = document.EditFamily(parameter.Element as Autodesk.Revit.DB.Family);
                     if (familyDocument != null)
                     {
-                        var fp = familyDocument.FamilyManager.GetAssociatedFamilyParameter(parameter);
-                        if (fp != null)
+                        try
                         {
-                            parameterInformation.Formula = fp.Formula;
+                            var fp = familyDocument.FamilyManager.GetAssociatedFamilyParameter(parameter);
+                            if (fp != null)
+                            {
+                                parameterInformation.Formula = fp.Formula;
+                            }
+                        }
+                        finally
+                        {
+                            familyDocument.Close(false);
                         }
                     }
                 }
