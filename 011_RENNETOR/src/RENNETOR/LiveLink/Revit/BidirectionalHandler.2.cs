@@ -529,8 +529,8 @@ namespace RENNETOR.LiveLink.Revit
 
         /// <summary>
         /// Runs on the Revit side through RunExportModel, and does the work that exportModel2 waits
-        /// for. The finally block always sets exportModelFinished, including after the early
-        /// returns, so the waiting bridge call always ends. The finished flag is set before the
+        /// for. The finally block sets exportModelFinished for a pending export, including after
+        /// the early exits, so the waiting bridge call always ends. The finished flag is set before the
         /// temporary views are deleted and the settings restored below, so the bridge call can
         /// resume while that cleanup is still running.
         /// </summary>
@@ -539,6 +539,8 @@ namespace RENNETOR.LiveLink.Revit
             string viewId = String.Empty;
             string massViewId = String.Empty;
             bool resetVolumeComputationSettings = false;
+            bool volumeComputationSettingsChanged = false;
+            bool exportRunning = false;
             bool resetShowMassSettings = false;
             MassDisplayTemporaryOverrideType massDisplayTemporaryOverrideType = MassDisplayTemporaryOverrideType.NoOverride;
 
@@ -550,6 +552,7 @@ namespace RENNETOR.LiveLink.Revit
                     exportedGeometry.Clear();
 
                     exportModelRequested = false;
+                    exportRunning = true;
                     exportModelStarted = true;
                     ExportModelError = string.Empty;
 
@@ -568,6 +571,7 @@ namespace RENNETOR.LiveLink.Revit
                             resetVolumeComputationSettings = areaVolumeSettings.ComputeVolumes;
                             areaVolumeSettings.ComputeVolumes = true;
                             volumeComputationSettingsTransaction.Commit();
+                            volumeComputationSettingsChanged = true;
                         }
 
                         // A temporary mass display override is cleared for the export, and the
@@ -596,12 +600,12 @@ namespace RENNETOR.LiveLink.Revit
                     {
                         Logger.LogException(exception);
                         ExportModelError = "No_active_configuration_found";
-                        return;
+                        goto RestoreSettings;
                     }
                     catch (Exception exception)
                     {
                         Logger.LogException(exception);
-                        return;
+                        goto RestoreSettings;
                     }
 
                     IMassSynchronization massSynchronization = ActiveConfiguration.CompiledElements.MassSynchronization;
@@ -614,7 +618,7 @@ namespace RENNETOR.LiveLink.Revit
                     {
                         Logger.Log("The active configuration contains no rooms or mass elements");
                         ExportModelError = "The_active_configuration_is_empty";
-                        return;
+                        goto RestoreSettings;
                     }
 
                     // Earlier associativity data is dropped, so CreateXmlAssocInformation in the
@@ -740,11 +744,15 @@ namespace RENNETOR.LiveLink.Revit
             {
                 AssocHandler.LastSynchronization = DateTime.Now;
                 AssocHandler.CreateXmlAssocInformation();
-                exportModelFinished = true;
+                if (exportRunning)
+                {
+                    exportModelFinished = true;
+                }
             }
 
             // All restore steps share one try block. If deleting a temporary view throws, the
             // volume and mass display settings are not restored.
+        RestoreSettings:
             try
             {
                 if (uiapp != null && !string.IsNullOrEmpty(massViewId))
@@ -768,8 +776,9 @@ namespace RENNETOR.LiveLink.Revit
                     }
                 }
 
-                // This step always runs, which puts back the ComputeVolumes value that was read
-                // before the export.
+                // This step puts back the ComputeVolumes value that was read before the export,
+                // whenever the export switched it on.
+                if (volumeComputationSettingsChanged)
                 using (Transaction resetVolumeCalculationsTransaction = new Transaction(uiapp.ActiveUIDocument.Document))
                 {
                     Document document = uiapp.ActiveUIDocument.Document;
@@ -903,15 +912,17 @@ namespace RENNETOR.LiveLink.Revit
 
         /// <summary>
         /// Runs on the Revit side. The location values come first in the result, followed by the
-        /// parameter info. The finally block always ends the wait in getParameterInfo.
+        /// parameter info. For a pending request the finally block always ends the wait in getParameterInfo.
         /// </summary>
         private static void GetParameterInfo(UIApplication uiapp)
         {
+            bool parameterInfoRunning = false;
             try
             {
                 if (getParameterInfoRequested && !getParameterInfoFinished && uiapp != null)
                 {
                     getParameterInfoRequested = false;
+                    parameterInfoRunning = true;
 
                     UIDocument activeUiDocument = uiapp.ActiveUIDocument;
                     if (activeUiDocument == null)
@@ -950,7 +961,10 @@ namespace RENNETOR.LiveLink.Revit
             }
             finally
             {
-                getParameterInfoFinished = true;
+                if (parameterInfoRunning)
+                {
+                    getParameterInfoFinished = true;
+                }
             }
         }
 
