@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using Autodesk.Revit.DB;
 using LiveLinkForRevitUtils.AssocHandling;
 using RENNETOR.LiveLink.Revit;
 using RENNETOR.LiveLink.Revit.BidirectionalRequests;
@@ -57,6 +58,19 @@ namespace Rennetor.Tests.RevitAddIn
                 Assert.Equal(0, host.CallService(s => s.selectDocument(2, new[] { revit.Project.Document.PathName, "Unknown" })));
                 Assert.Equal("The_specified_configuration_can_not_be_found_in_the_Revit_document", host.CallService(s => s.getLastError()));
                 Assert.True(AssocHandler.Configurations.Values.Single(c => c.Name == "Office").Selected);
+            }
+        }
+
+        /// <summary>An export without a selected configuration reports it and leaves the document's volume computation off.</summary>
+        [Fact]
+        public void ExportWithoutAConfigurationKeepsTheVolumeComputation()
+        {
+            using (var revit = new StartedRevit())
+            {
+                foreach (var configuration in AssocHandler.Configurations.Values) configuration.Selected = false;
+                revit.Host.CallService(s => s.exportModel2(Path.Combine(revit.Host.WorkFolder, "assoc.xml")));
+                Assert.Equal("No_active_configuration_found", revit.Host.CallService(s => s.getLastError()));
+                Assert.False(AreaVolumeSettings.GetAreaVolumeSettings(revit.Project.Document).ComputeVolumes);
             }
         }
 
