@@ -1028,13 +1028,13 @@ namespace FenteVo
         }
  
         /// <summary>
-        /// The container is wrapped as a PrimitiveModelEntityImpl, whatever the API returns, so
-        /// clients see only that interface.
+        /// The container is wrapped as a PrimitiveModelEntityImpl, so clients see only that
+        /// interface; no container stays null.
         /// </summary>
         public PrimitiveModelEntity getContainer()
         {
             VelteLix.PrimitiveModelEntity result = r.getContainer();
-             PrimitiveModelEntity _result_com = new PrimitiveModelEntityImpl(result);
+             PrimitiveModelEntity _result_com = result == null ? null : new PrimitiveModelEntityImpl(result);
             return _result_com;
         }
  
