@@ -133,6 +133,12 @@ namespace Rennetor.InventorOneWindowAddIn
                 // unsaved changes; otherwise this falls through and returns false.
                 if (CsCommands.GetDirty.Invoke() || (m_fileHandler.ModelingDocument != null && m_fileHandler.ModelingDocument.Dirty))
                 {
+                    // With no modeling document there is nothing to close and ask about, so the
+                    // close goes ahead.
+                    if (m_fileHandler.ModelingDocument == null)
+                    {
+                        return false;
+                    }
                     bool activateAnalyzer = false;
                     //if Rennetor Analyzer is active, disable records to avoid pop-up records prompt.
                     if (m_invApp.UserInterfaceManager.ActiveEnvironment.InternalName == m_ribbonHandler.RennetorMultiphysicsAnalyzeEnvironment.InternalName)
