@@ -664,14 +664,14 @@ namespace Rennetor.InventorOneWindowAddIn
                     if (args[0].StartsWith("save"))
                     {
                         var key = args[0];
-                        // After lowercasing and trimming, only "off" maps to false. Any other
-                        // value, including an empty one, maps to true.
+                        // After lowercasing and trimming, "off" and "false" map to false. Any
+                        // other value, including an empty one, maps to true.
                         var value = args[1].ToLower().Trim();
                         switch (key)
                         {
                             case "save.invfile.saveinvfile":
                                 {
-                                    if (value.Equals("off"))
+                                    if (value.Equals("off") || value.Equals("false"))
                                     {
                                         Settings.Default.SaveInvFile = false;
                                     }
@@ -683,7 +683,7 @@ namespace Rennetor.InventorOneWindowAddIn
                                 break;
                             case "save.invfile.savemphpath":
                                 {
-                                    if (value.Equals("off"))
+                                    if (value.Equals("off") || value.Equals("false"))
                                     {
                                         Settings.Default.EmbedPathInInvFile = false;
                                     }
@@ -695,7 +695,7 @@ namespace Rennetor.InventorOneWindowAddIn
                                 break;
                             case "save.mphfile.embedinvfile":
                                 {
-                                    if (value.Equals("off"))
+                                    if (value.Equals("off") || value.Equals("false"))
                                     {
                                         Settings.Default.EmbedInvFileInMph = false;
                                     }
@@ -707,7 +707,7 @@ namespace Rennetor.InventorOneWindowAddIn
                                 break;
                             case "save.optionsdialog.showwhensave":
                                 {
-                                    if (value.Equals("off"))
+                                    if (value.Equals("off") || value.Equals("false"))
                                     {
                                         Settings.Default.ShowSaveOptionsDialog = false;
                                     }

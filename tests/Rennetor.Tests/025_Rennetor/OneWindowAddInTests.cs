@@ -192,7 +192,7 @@ namespace Rennetor.Tests.OneWinInventor
                 _host.Desktop.Calls.Where(c => c.StartsWith("preference ")).Select(c => c.Substring("preference ".Length)));
             Assert.Equal("save preferences", _host.Desktop.Calls.Last(c => c.Contains("preference")));
 
-            // Only "off" turns an option off, whatever its case and spaces; keys not of saving are not options.
+            // Only "off" or "false" turns an option off, whatever its case and spaces; keys not of saving are not options.
             CsCallbackCommands.PreferenceChanged("save.invfile.saveinvfile", "yes");
             CsCallbackCommands.PreferenceChanged("save.optionsdialog.showwhensave", " OFF ");
             CsCallbackCommands.PreferenceChanged("general.invfile.savemphpath", "on");
