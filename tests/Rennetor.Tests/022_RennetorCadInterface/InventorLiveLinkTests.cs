@@ -101,6 +101,16 @@ namespace Rennetor.Tests.Inventor
         }
 
         [Fact]
+        public void SetEquations_OnAnAssembly_KeepTheUpdatesWhenTheLastNameIsUnknown()
+        {
+            var assembly = (AssemblyDocument)_host.Application.Documents.Add(DocumentTypeEnum.kAssemblyDocumentObject);
+            assembly.ComponentDefinition.AddOccurrence((Document)_host.Part, 0, 0, 0);
+            Assert.Equal(1, _bridge.setEquations(2, new[] { "d1.Bracket.ipt", "nosuch" }, new[] { "30 mm", "3" }));
+            Assert.Equal("The_following_parameters_were_not_found_in_Inventor_X#nosuch\0\0", _bridge.getLastWarnings());
+            Assert.Equal(3.0, _host.Part.ComponentDefinition.Parameters.ModelParameters["d1"]._Value, 6);
+        }
+
+        [Fact]
         public void ParameterNames_NameDotFile_AddressTheActiveFileOnly()
         {
             string warning = "";
