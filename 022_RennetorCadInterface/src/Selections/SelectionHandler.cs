@@ -169,6 +169,7 @@ namespace Rennetor.CadInterface.Selections {
             }
             catch (System.Exception ex) {
                 // Error: Failed to create document selections storage
+                return false;
             }
             finally {
                 // release Inventor storage objects
@@ -181,7 +182,7 @@ namespace Rennetor.CadInterface.Selections {
                     targetStorage = null;
                 }
             }
-            // As with saving, exceptions are swallowed and still lead to true.
+            // As with saving, any exception returns false above.
             return true;
         }
 
