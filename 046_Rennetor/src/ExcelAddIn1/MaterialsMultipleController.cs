@@ -115,7 +115,15 @@ namespace ExcelAddIn1
             var sO = _View.SubdirectoryCheckBoxChecked ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly;
             // The pattern "*.xls*" matches .xls, .xlsx, .xlsm and other extensions that start with
             // .xls.
-            string[] filesList = Directory.GetFiles(directory, @"*.xls*", sO);
+            string[] filesList;
+            try
+            {
+                filesList = Directory.GetFiles(directory, @"*.xls*", sO);
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return;
+            }
             MaterialBatch x = _Command as MaterialBatch;
             // Clearing first is needed because the FilesList setter ignores null and only replaces
             // the stored list.
