@@ -165,7 +165,7 @@ namespace ExcelAddIn1
 
                 // Writing output over the coordinate range would overwrite the inputs, so any
                 // overlap is rejected.
-                Range overlap = _RangeUtil.GetIntersection(sheet.get_Range(Range), activeRange);
+                Range overlap = _RangeUtil.GetIntersection(sheet.get_Range(Range), activeRng);
                 if (overlap != null)
                 {
                     throw new Exception(_Localisation.LocalizeError("Overlapping_ranges_are_not_permitted"));
