@@ -715,8 +715,10 @@ namespace ExcelAddIn1
 
 			// Update the filename text
 			_FilenameControlState.Text = onlyFilename;
-			// Assumes _Localisation has already been created, for example by SetLanguage or an
-			// earlier label callback.
+			if( null == _Localisation )
+			{
+				_Localisation = _Builder.CreateLocalisationResolver();
+			}
 			_FilenameControlState.ScreenTip = _Localisation.Localize( "Filename" );
 			_FilenameControlState.SuperTip = filename;
 
