@@ -170,8 +170,7 @@ namespace Rennetor.LiveLink.Excel.Core
 
         internal static string GetLockingTime(string filename)
         {
-                // This is the creation time of the file passed in, not of its lock file.
-                return File.GetCreationTime(filename).ToString();
+                return File.GetCreationTime(GetLockFilename(filename)).ToString();
         }
 
         /// <summary>
