@@ -85,7 +85,16 @@ namespace Rennetor.LiveLink.Excel.Ribbon
             if (_Settings.InsertGraphics)
             {
                 ICommand export = new ExportGraphicsFeature(_RennetorModelService, imfilename, _PlotGroupTag);
-                export.Execute();
+                try
+                {
+                    export.Execute();
+                }
+                catch (Exception ex)
+                {
+                    Debug.WriteLine(String.Format("Graphics export: {0}", ex));
+                    _DialogService.ShowErrorDialog(_Localisation.LocalizeError(("No_graphics_available")));
+                    return;
+                }
             }
             else
             {
