@@ -114,9 +114,12 @@ namespace Rennetor.LiveLink.Excel.Ribbon
                     _Ribbon.PlotGroupTag = _PlotManager.PlotGroupTag;
                     
                     // The lock on the new file is taken before the old one is released, so for a
-                    // moment both are held.
+                    // moment both are held; saving under the same name keeps its lock.
                     _FileLockResolver.AcquireLock(filename);
-                    _FileLockResolver.ReleaseLock(filepath);
+                    if (!string.Equals(filename, filepath, StringComparison.OrdinalIgnoreCase))
+                    {
+                        _FileLockResolver.ReleaseLock(filepath);
+                    }
 
                     _Excel.UpdateFileNameComment(filename);
 
