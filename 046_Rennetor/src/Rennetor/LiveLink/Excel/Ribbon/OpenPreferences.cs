@@ -551,11 +551,8 @@ namespace Rennetor.LiveLink.Excel.Ribbon
                 this.ExportRibbonButtonChecked = false;
             }
 
-            // In snapshot mode, the scaling trackbar and its labels start disabled.
-            if (this.SnapshotRibbonButtonChecked)
-            {
-                this.ToggleScalingTrackBarEnableState(false);
-            }
+            // In snapshot mode, the scaling trackbar and its labels start disabled; in export mode, enabled.
+            this.ToggleScalingTrackBarEnableState(!this.SnapshotRibbonButtonChecked);
 
             // The saved detail level maps to the combo index: 8 is Coarse (0), 6 is Normal (1), 4
             // is Fine (2). This matches the list order in SetDetailsComboBoxData. Any other saved
