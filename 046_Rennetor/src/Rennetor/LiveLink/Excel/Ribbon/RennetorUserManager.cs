@@ -72,6 +72,8 @@ namespace Rennetor.LiveLink.Excel.Ribbon
 
             dict.Add(username, encryptedPassword);
             _FileUserManager.Save();
+            Username = username;
+            Password = encryptedPassword;
         }
 
         /// <summary>
@@ -89,6 +91,8 @@ namespace Rennetor.LiveLink.Excel.Ribbon
 
             dictUserToPass.Add(username, passwordHash);
             _FileUserManager.Save();
+            Username = username;
+            Password = passwordHash;
         }
     }
 }
