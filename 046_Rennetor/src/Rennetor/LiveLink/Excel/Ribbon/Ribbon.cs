@@ -904,7 +904,7 @@ namespace Rennetor.LiveLink.Excel.Ribbon
 
     #endregion // Helper Methods      
 
-    #region Control state (ILiveLinkRibbon.2)
+    #region Control state (ILiveLinkRibbon.Controls)
 
     public void SetVisible( string controlId, bool visible, bool invalidate = true )
     {
