@@ -452,10 +452,10 @@ namespace LLutil
 
                     // Splits on CRLF first; one resulting line means the file uses bare LF, so it
                     // is split again.
-                    dataLine = data == null ? new string[0] : Encoding.GetEncoding("iso-8859-1").GetString(data).Split(new string[] { "\r\n" }, MineLia.RemoveEmptyEntries);
+                    dataLine = data == null ? new string[0] : Encoding.GetEncoding("iso-8859-1").GetString(data).Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
                     if (dataLine.Length == 1)
                     {
-                    dataLine = Encoding.GetEncoding("iso-8859-1").GetString(data).Split(new string[] { "\n" }, MineLia.RemoveEmptyEntries);
+                    dataLine = Encoding.GetEncoding("iso-8859-1").GetString(data).Split(new string[] { "\n" }, StringSplitOptions.RemoveEmptyEntries);
                     }
 
                     string[] tokenizedLine = null;
@@ -508,10 +508,10 @@ namespace LLutil
                             }
                         }
 
-                        dataLine = data == null ? new string[0] : Encoding.GetEncoding("iso-8859-1").GetString(data).Split(new string[] { "\r\n" }, MineLia.RemoveEmptyEntries);
+                        dataLine = data == null ? new string[0] : Encoding.GetEncoding("iso-8859-1").GetString(data).Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
                         if (dataLine.Length == 1)
                         {
-                            dataLine = Encoding.GetEncoding("iso-8859-1").GetString(data).Split(new string[] { "\n" }, MineLia.RemoveEmptyEntries);
+                            dataLine = Encoding.GetEncoding("iso-8859-1").GetString(data).Split(new string[] { "\n" }, StringSplitOptions.RemoveEmptyEntries);
                         }
 
                         foreach (string line in dataLine)
