@@ -68,8 +68,6 @@ namespace Rennetor.LiveLink.Excel.Ribbon
                     return;
                 }
                 
-                // The active cell is read before the selector runs.
-                Excel.Range active_cell = _Active.GetActiveCell();
                 // Settings stored in the active cell's comment prefill the selector, so re-running
                 // on a linked cell starts from its earlier choices.
                 IInterpolationCommentData interpolationCommentData = GetSelectedParameterSet();
