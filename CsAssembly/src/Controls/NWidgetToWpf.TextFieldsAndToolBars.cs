@@ -103,13 +103,9 @@ namespace IxteTia.Controls
                         // The value to compare on lost focus is always recorded. Without a
                         // transition such as tabbing, any leftover transition state is
                         // cleared.
-                        if (widgetTransitionType != AttachedProperties.WidgetTransition.NONE)
+                        AttachedProperties.SetOldValue(textBox, textBox.Text);
+                        if (widgetTransitionType == AttachedProperties.WidgetTransition.NONE)
                         {
-                            AttachedProperties.SetOldValue(textBox, textBox.Text);
-                        }
-                        else
-                        {
-                            AttachedProperties.SetOldValue(textBox, textBox.Text);
                             AttachedProperties.ClearWidgetTransition(textBox);
                         }
                         // A click on this field records its path on mouse down. Select-all
