@@ -680,20 +680,17 @@ namespace Rennetor.SolidEdgeAddIn
                             {
                                 if (body != null)
                                 {
-                                    if (visibleAssyBodies.Contains(body))
+                                    // A body is exported if it passes the type filter: solids
+                                    // need the solid flag, sheets (selection level 2) need the
+                                    // surface flag, and wires (level 1) need the curve flag.
+                                    // Point-only bodies are never exported here.
+                                    if ((((Body)body.Body).IsSolid && m_ObjectTypeFilterSolids)
+                                        || (GetBodySelectionLevel((Body)body.Body) == 2 && m_ObjectTypeFilterSurfaces)
+                                        || (GetBodySelectionLevel((Body)body.Body) == 1 && m_ObjectTypeFilterCurves)
+                                        )
                                     {
-                                        // A body is exported if it passes the type filter: solids
-                                        // need the solid flag, sheets (selection level 2) need the
-                                        // surface flag, and wires (level 1) need the curve flag.
-                                        // Point-only bodies are never exported here.
-                                        if ((((Body)body.Body).IsSolid && m_ObjectTypeFilterSolids)
-                                            || (GetBodySelectionLevel((Body)body.Body) == 2 && m_ObjectTypeFilterSurfaces)
-                                            || (GetBodySelectionLevel((Body)body.Body) == 1 && m_ObjectTypeFilterCurves)
-                                            )
-                                        {
-                                            UpdateAndExportAssocAssemblyBody(body, assocGlobalMap, strAssocGeomEntities, initializeAssocData, ref filenames);
-                                            noOfExportedBodies++;
-                                        }
+                                        UpdateAndExportAssocAssemblyBody(body, assocGlobalMap, strAssocGeomEntities, initializeAssocData, ref filenames);
+                                        noOfExportedBodies++;
                                     }
                                 }
                             }
@@ -719,16 +716,13 @@ namespace Rennetor.SolidEdgeAddIn
                             {
                                 if (subBody != null)
                                 {
-                                    if (visibleSubAssyBodies.Contains(subBody))
+                                    if ((((Body)subBody.Body).IsSolid && m_ObjectTypeFilterSolids)
+                                        || (GetBodySelectionLevel((Body)subBody.Body) == 2 && m_ObjectTypeFilterSurfaces)
+                                        || (GetBodySelectionLevel((Body)subBody.Body) == 1 && m_ObjectTypeFilterCurves)
+                                        )
                                     {
-                                        if ((((Body)subBody.Body).IsSolid && m_ObjectTypeFilterSolids)
-                                            || (GetBodySelectionLevel((Body)subBody.Body) == 2 && m_ObjectTypeFilterSurfaces)
-                                            || (GetBodySelectionLevel((Body)subBody.Body) == 1 && m_ObjectTypeFilterCurves)
-                                            )
-                                        {
-                                            UpdateAndExportAssocAssemblyBody(subBody, assocGlobalMap, strAssocGeomEntities, initializeAssocData, ref filenames);
-                                            noOfExportedBodies++;
-                                        }
+                                        UpdateAndExportAssocAssemblyBody(subBody, assocGlobalMap, strAssocGeomEntities, initializeAssocData, ref filenames);
+                                        noOfExportedBodies++;
                                     }
                                 }
                             }
