@@ -1367,50 +1367,12 @@ namespace Rennetor.SolidEdgeAddIn
         /// </summary>
         private static int GetConstructionModelSelectionLevel(SolidEdgePart.ConstructionModel constructionModel)
         {
-            int selectionLevel = 0;
-
-            if (((SolidEdgeGeometry.Body)constructionModel.Body).IsSolid)
-            {
-                selectionLevel = 3;
-            }
-            else if (((SolidEdgeGeometry.Faces)((SolidEdgeGeometry.Body)constructionModel.Body).get_Faces(SolidEdgeGeometry.FeatureTopologyQueryTypeConstants.igQueryAll)).Count != 0)
-            {
-                selectionLevel = 2;
-            }
-            else if (((SolidEdgeGeometry.Edges)((SolidEdgeGeometry.Body)constructionModel.Body).get_Edges(SolidEdgeGeometry.FeatureTopologyQueryTypeConstants.igQueryAll)).Count != 0)
-            {
-                selectionLevel = 1;
-            }
-            else if (((SolidEdgeGeometry.Vertices)((SolidEdgeGeometry.Body)constructionModel.Body).Vertices).Count != 0)
-            {
-                selectionLevel = 0;
-            }
-
-            return selectionLevel;
+            return GetBodySelectionLevel((SolidEdgeGeometry.Body)constructionModel.Body);
         }
 
         private static int GetModelSelectionLevel(SolidEdgePart.Model model)
         {
-            int selectionLevel = 0;
-
-            if (((SolidEdgeGeometry.Body)model.Body).IsSolid)
-            {
-                selectionLevel = 3;
-            }
-            else if (((SolidEdgeGeometry.Faces)((SolidEdgeGeometry.Body)model.Body).get_Faces(SolidEdgeGeometry.FeatureTopologyQueryTypeConstants.igQueryAll)).Count != 0)
-            {
-                selectionLevel = 2;
-            }
-            else if (((SolidEdgeGeometry.Edges)((SolidEdgeGeometry.Body)model.Body).get_Edges(SolidEdgeGeometry.FeatureTopologyQueryTypeConstants.igQueryAll)).Count != 0)
-            {
-                selectionLevel = 1;
-            }
-            else if (((SolidEdgeGeometry.Vertices)((SolidEdgeGeometry.Body)model.Body).Vertices).Count != 0)
-            {
-                selectionLevel = 0;
-            }
-
-            return selectionLevel;
+            return GetBodySelectionLevel((SolidEdgeGeometry.Body)model.Body);
         }
 
         private static int GetBodySelectionLevel(SolidEdgeGeometry.Body body)
