@@ -334,14 +334,10 @@ namespace RENNETOR.LiveLink.Revit
 				AssocHandler.BIMChangeHandler.ModifiedElementIds(e.GetModifiedElementIds(), document);
 
 				UnitHandler.UpdateDocumentUnitSettings(document);
-			}
 
-			// Runs for every project change outside an export. ActiveDocument follows the key of
-			// the project that last changed: its path, or its title while it is unsaved.
-			if (!isExportingModel && e.GetDocument() != null && !e.GetDocument().IsFamilyDocument && e.GetDocument().ProjectInformation != null)
-			{
-				Document changedDocument = e.GetDocument();
-				this.bidirectionalHandler.ActiveDocument = !string.IsNullOrWhiteSpace(changedDocument.PathName) ? changedDocument.PathName : changedDocument.Title;
+				// ActiveDocument follows the key of the project that last changed: its path, or its
+				// title while it is unsaved.
+				this.bidirectionalHandler.ActiveDocument = !string.IsNullOrWhiteSpace(document.PathName) ? document.PathName : document.Title;
 			}
 		}
 
