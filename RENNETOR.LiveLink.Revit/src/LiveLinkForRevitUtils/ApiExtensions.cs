@@ -92,6 +92,15 @@ namespace LiveLinkForRevitUtils
             return faceEdges;
         }
 
+        /// <summary>
+        /// The centre of the face's UV bounding box.
+        /// </summary>
+        public static UV GetCentre(this Face face)
+        {
+            BoundingBoxUV box = face.GetBoundingBox();
+            return (box.Min + box.Max) * 0.5;
+        }
+
         public static BoundaryFaceInfo GetBoundaryFaceInfo<T>(this T face) where T : Face
         {
             var faceEdges = GetFaceEdges(face);

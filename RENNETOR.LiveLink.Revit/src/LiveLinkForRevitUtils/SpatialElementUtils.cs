@@ -1443,7 +1443,7 @@ namespace LiveLinkForRevitUtils
                                             if(found)
                                                 break;
                                             Face unknowSideMappedFace = ukownSideMapfaces[unknownsideface];
-                                            var param = (unknowSideMappedFace.GetBoundingBox().Min + unknowSideMappedFace.GetBoundingBox().Max) * 0.5;
+                                            var param = unknowSideMappedFace.GetCentre();
                                             var midpoint = unknowSideMappedFace.Evaluate(param);
                                             var exturdedNormal = unknowSideMappedFace.ComputeNormal(param).Normalize().Multiply(0.08);
                                             Line exturdedNormalLine = Line.CreateBound(midpoint - exturdedNormal, midpoint + exturdedNormal);
@@ -1503,7 +1503,7 @@ namespace LiveLinkForRevitUtils
                                 // and check which faces of the spatial element it intersects.
                                 var referenceFace = floor.GetGeometryObjectFromReference(topFacesReference) as Face;
 
-                                XYZ midPoint = referenceFace.Evaluate((referenceFace.GetBoundingBox().Min + referenceFace.GetBoundingBox().Max) * 0.5);
+                                XYZ midPoint = referenceFace.Evaluate(referenceFace.GetCentre());
                                 var extrudedNormalLine =
                                     Line.CreateBound(new XYZ(midPoint.X, midPoint.Y, midPoint.Z - 0.08),
                                         new XYZ(midPoint.X, midPoint.Y, midPoint.Z + 0.04));

@@ -1216,9 +1216,9 @@ namespace LiveLinkForRevitUtils
                                             var roomFace = spatialElementFaceInfo[unknownFace];
 
                                             // Takes the centre of the face's UV bounding box.
-                                            var normPoint = roomFace.Evaluate((roomFace.GetBoundingBox().Min + roomFace.GetBoundingBox().Max) * 0.5);
+                                            var normPoint = roomFace.Evaluate(roomFace.GetCentre());
 
-                                            var normAtLane = roomFace.ComputeNormal((roomFace.GetBoundingBox().Min + roomFace.GetBoundingBox().Max) * 0.5);
+                                            var normAtLane = roomFace.ComputeNormal(roomFace.GetCentre());
 
                                             // Builds a probe 0.16 long, running 0.08 either side
                                             // of the room face along its normal, so a wall face
@@ -1298,7 +1298,7 @@ namespace LiveLinkForRevitUtils
                                 var floorRefObject = floorElement.GetGeometryObjectFromReference(floorRef) as Face;
                                 // it's a planar face, we can get away with this effort   
                                 //this point is always in the center of a face and not on a boundary, yet the normal direction is wrong sometimes
-                                var normPoint = floorRefObject.Evaluate((floorRefObject.GetBoundingBox().Min + floorRefObject.GetBoundingBox().Max) * 0.5);
+                                var normPoint = floorRefObject.Evaluate(floorRefObject.GetCentre());
 
                                 //set a vertical line through the point to check against the room faces
                                 var line = Autodesk.Revit.DB.Line.CreateBound(new Autodesk.Revit.DB.XYZ(normPoint.X, normPoint.Y, normPoint.Z - 0.08),
