@@ -105,12 +105,11 @@ namespace LiveLinkForRevitUtils
         {
             var faceEdges = GetFaceEdges(face);
 
-            // The normal is sampled at half the UV bounding box maximum. For example, Max (4, 6)
-            // gives UV (2, 3).
+            // The normal is sampled at the centre of the UV bounding box.
             BoundaryFaceInfo boundaryFaceInfo = new BoundaryFaceInfo
             {
                 FaceEdges = faceEdges,
-                Normal = face.ComputeNormal(new UV(face.GetBoundingBox().Max.U / 2, face.GetBoundingBox().Max.V / 2))
+                Normal = face.ComputeNormal(face.GetCentre())
             };
 
             return boundaryFaceInfo;
