@@ -467,7 +467,7 @@ namespace RENNETOR.LiveLink.Revit.GeometryHandling
                         // InteriorWall; every other function stays ExteriorWall.
                         string surfaceSubTypeDescription = "ExteriorWall";
 
-                        if (hostWall != null && hostWall.WallType.Function == WallFunction.Interior)
+                        if (hostWall.WallType.Function == WallFunction.Interior)
                         {
                             surfaceSubTypeDescription = "InteriorWall";
                         }
