@@ -162,6 +162,11 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
 
         public static event EventHandler BeginQuit;
 
+        /// <summary>Raised on the host's thread when it has nothing to do: after each command.</summary>
+        public static event EventHandler Idle;
+
+        internal static void RaiseIdle() { Idle?.Invoke(null, EventArgs.Empty); }
+
         public static event SystemVariableChangedEventHandler SystemVariableChanged;
 
         public static object GetSystemVariable(string name)

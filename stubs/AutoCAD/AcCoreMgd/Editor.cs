@@ -1,5 +1,5 @@
 // Stand-in for AutoCAD's editor (AcCoreMgd): the command line, selection and the quiescent-state
-// events that the host raises around each command.
+// events that the host raises around each command, after which it is idle.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -59,7 +59,7 @@ namespace Autodesk.AutoCAD.EditorInput
                 : new PromptSelectionResult(PromptStatus.OK, new SelectionSet(ids));
         }
 
-        /// <summary>Runs a command as the host does: the editor leaves its quiescent state, runs it, and enters it again.</summary>
+        /// <summary>Runs a command as the host does: the editor leaves its quiescent state, runs it, and enters it again; the host is then idle.</summary>
         public void Command(Action command)
         {
             LeavingQuiescentState?.Invoke(this, EventArgs.Empty);
@@ -70,6 +70,7 @@ namespace Autodesk.AutoCAD.EditorInput
             finally
             {
                 EnteringQuiescentState?.Invoke(this, EventArgs.Empty);
+                ApplicationServices.Core.Application.RaiseIdle();
             }
         }
     }

@@ -45,7 +45,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
 
         public static void ReloadAllMenus() { Core.Application.ReloadAllMenus(); }
 
-        /// <summary>Raised by the host on its main thread when it has nothing to do.</summary>
-        public static event EventHandler Idle;
+        /// <summary>The core application's Idle event.</summary>
+        public static event EventHandler Idle { add { Core.Application.Idle += value; } remove { Core.Application.Idle -= value; } }
     }
 }
