@@ -167,10 +167,11 @@ namespace Rennetor.LiveLink.AutoCAD.Dwg
         {
             AcadApp.BeginQuit += OnExternalModelProgramClose;
             // With no document active, the handlers attach when a document becomes current.
-            if (AcadApp.DocumentManager.MdiActiveDocument != null)
+            Document activeDocument = AcadApp.DocumentManager.MdiActiveDocument;
+            if (activeDocument != null)
             {
-                AcadApp.DocumentManager.MdiActiveDocument.Editor.EnteringQuiescentState += new EventHandler(OnEnteringQuiescentState);
-                AcadApp.DocumentManager.MdiActiveDocument.Editor.LeavingQuiescentState += new EventHandler(OnLeavingQuiescentState);
+                activeDocument.Editor.EnteringQuiescentState += new EventHandler(OnEnteringQuiescentState);
+                activeDocument.Editor.LeavingQuiescentState += new EventHandler(OnLeavingQuiescentState);
             }
             AcadApp.DocumentManager.DocumentBecameCurrent += new DocumentCollectionEventHandler(OnDocumentBecameCurrent);
             AcadApp.DocumentManager.DocumentToBeDestroyed += new DocumentCollectionEventHandler(OnDocumentToBeDestroyed);
