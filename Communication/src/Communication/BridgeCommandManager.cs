@@ -52,6 +52,15 @@ namespace Rennetor.Communication
                 }
             }
 
+            // Return the command at the head of the queue without popping it, or null when empty
+            public BridgeCommand PeekNextInQueue()
+            {
+                lock (lockObj)
+                {
+                    return commands.Count > 0 ? commands.Peek() : null;
+                }
+            }
+
             public bool AddToQueue(BridgeCommand command)
             {
                 // The return value tells the caller whether this command landed in an empty queue
@@ -493,7 +502,8 @@ namespace Rennetor.Communication
                 // does not start them while RunningEmptyQueuesCommand is set.
                 if (!commandQueue.IsEmpty())
                 {
-                    BridgeCommand nextInQueue = commandQueue.PopAndPeekNextInQueue();
+                    // The head was never started, so it is run, not popped as if it had finished.
+                    BridgeCommand nextInQueue = commandQueue.PeekNextInQueue();
                     if (nextInQueue != null)
                     {
                         if (nextInQueue.IsBlocking())

@@ -48,6 +48,11 @@ namespace Rennetor.Tests.CommunicationTests
             protected override void ServerClose() { }
         }
 
+        private sealed class Responder : IRunAndWaitResponder
+        {
+            public void ResponseAction(CommandAnswer answer) { }
+        }
+
         private readonly TestClient client = new TestClient();
         private readonly Channel channel;
 
@@ -76,6 +81,24 @@ namespace Rennetor.Tests.CommunicationTests
             channel.Receive(PARTIAL_ANSWER, id, first.Length, first);
             channel.Receive(ANSWER, id, 0, "c</XTag></CommandAnswer>");
             Assert.Equal("abc", answer.Result.XTag);
+        }
+
+        [Fact]
+        public void ACommandRunWhileDeferredCommandsRunIsSentAfterThem()
+        {
+            var first = new ResponseCommand();
+            channel.Run(first);
+            channel.Sent.Take();
+            var deferred = new ResponseCommand();
+            channel.RunAndWait(deferred, new Responder());
+            channel.Receive(ANSWER, first.CommandID, 0, "<CommandAnswer/>");
+            channel.Sent.Take();
+            var later = new ResponseCommand();
+            channel.Run(later);
+            channel.Receive(ANSWER, deferred.CommandID, 0, "<CommandAnswer/>");
+            byte[] sent;
+            Assert.True(channel.Sent.TryTake(out sent, 5000));
+            Assert.Contains("commandID=\"" + later.CommandID + "\"", Encoding.UTF8.GetString(sent));
         }
 
         [Fact]
