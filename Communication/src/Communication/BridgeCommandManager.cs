@@ -201,14 +201,20 @@ namespace Rennetor.Communication
                     bool blockingAllQ = block;
                     try
                     {
-                        cmdManager.SendCommand(this);
-                        waitHandle.WaitOne();
-                        if (block)
+                        try
                         {
-                            // Lets queued asynchronous blocking commands proceed once the
-                            // synchronous blocking command has its answer, before the answer is
-                            // processed.
-                            cmdManager.runningRunAndWaitHandle.Set();
+                            cmdManager.SendCommand(this);
+                            waitHandle.WaitOne();
+                        }
+                        finally
+                        {
+                            if (block)
+                            {
+                                // Lets queued asynchronous blocking commands proceed once the
+                                // synchronous blocking command has its answer, or its send failed,
+                                // before the answer is processed.
+                                cmdManager.runningRunAndWaitHandle.Set();
+                            }
                         }
                         if (!FatalError)
                         {
@@ -243,28 +249,31 @@ namespace Rennetor.Communication
                     bool doRun = false;
                     driver.DoWork += delegate
                     {
-                        doRun = Command.CommandIsSendable(cmdManager.disposeCommandSent, cmdManager.lastErrorTime);
-                        if (doRun)
+                        try
                         {
-                            if (block)
+                            doRun = Command.CommandIsSendable(cmdManager.disposeCommandSent, cmdManager.lastErrorTime);
+                            if (doRun)
                             {
-                                // Waits until no synchronous RunAndWait blocking command is in
-                                // flight before sending on the worker thread.
-                                cmdManager.runningRunAndWaitHandle.WaitOne();
-                                cmdManager.IsRunningBlockingCommand = true;
-                            }
-                            cmdManager.SendCommand(this);
-                            waitHandle.WaitOne();
-                            if (block)
-                            {
-                                cmdManager.IsRunningBlockingCommand = false;
+                                if (block)
+                                {
+                                    // Waits until no synchronous RunAndWait blocking command is in
+                                    // flight before sending on the worker thread.
+                                    cmdManager.runningRunAndWaitHandle.WaitOne();
+                                    cmdManager.IsRunningBlockingCommand = true;
+                                }
+                                cmdManager.SendCommand(this);
+                                waitHandle.WaitOne();
                             }
                         }
-                        if (block)
+                        finally
                         {
-                            // Released even when the command was not sent, so a waiting RunAndWait
-                            // blocking call is never left hanging.
-                            cmdManager.runAndWaitHandle.Set();
+                            if (block)
+                            {
+                                // Released even when the command was not sent or its send threw,
+                                // so a waiting RunAndWait blocking call is never left hanging.
+                                cmdManager.IsRunningBlockingCommand = false;
+                                cmdManager.runAndWaitHandle.Set();
+                            }
                         }
                     };
 

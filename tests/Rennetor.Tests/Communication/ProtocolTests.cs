@@ -102,6 +102,18 @@ namespace Rennetor.Tests.CommunicationTests
         }
 
         [Fact]
+        public void AFailedSendOfABlockingCommandHoldsUpNoLaterOne()
+        {
+            channel.Sent.CompleteAdding();
+            channel.Run(new BridgeCommand(BridgeCommand.CommandType.TESTUTIL));
+            client.CommunicationErrors.Take();
+            Assert.Throws<AggregateException>(() => Task.Run(() => channel.RunAndWait(new BridgeCommand(BridgeCommand.CommandType.TESTUTIL))).Wait(5000));
+            channel.Run(new BridgeCommand(BridgeCommand.CommandType.TESTUTIL));
+            Exception error;
+            Assert.True(client.CommunicationErrors.TryTake(out error, 5000));
+        }
+
+        [Fact]
         public void AnswerWaitsForItsAttachments()
         {
             int id;
