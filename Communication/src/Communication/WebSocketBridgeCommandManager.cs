@@ -234,12 +234,11 @@ namespace Rennetor.Communication {
 
             if (!String.IsNullOrEmpty(uri)) {
 
-                // Set before Close so that the close event is seen as a planned close and the
-                // errors it raises are ignored.
-                reInitializing = true;
-
                 if (IsConnected) {
 
+                    // Set before Close so that the close event is seen as a planned close and the
+                    // errors it raises are ignored; only that close event clears it again.
+                    reInitializing = true;
                     Close();
                     // Waits until webSocket_Closed has cleared the flag and the socket reports
                     // Closed; there is no time limit.
@@ -419,8 +418,12 @@ namespace Rennetor.Communication {
                 return;
             }
 
-            // Later waits block until a new socket opens.
-            openEvent.Reset();
+            // Later waits block until a new socket opens. A connect error not yet reported keeps
+            // the event set: the socket raises Closed right after that Error, and the waiter must
+            // still see it.
+            if (connectError == null) {
+                openEvent.Reset();
+            }
 
             // Answers every pending command with a fatal error so that threads waiting on them are
             // released.

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using RallaVik;
 using Rennetor.Command;
+using Rennetor.Communication;
 using Rennetor.CommunicationUtil;
 using Rennetor.NData;
 using Xunit;
@@ -93,6 +94,18 @@ namespace Rennetor.Tests.CommunicationTests
                 ownServer.Dispose();
                 Assert.True(client.LostConnection.Wait(TimeSpan.FromSeconds(30)));
             }
+        }
+
+        [Fact]
+        public void AReconnectWhileNotConnectedLeavesLaterConnectErrorsReported()
+        {
+            var client = new TestClient();
+            var manager = new WebSocketBridgeCommandManager(new ICommandAnswerHandler[] { client }, client, client) { Host = "localhost", Port = server.Port.ToString() };
+            string[] wrongPath = { "ws://localhost:" + server.Port + "/wrong/webbridge/websocket" };
+            Assert.Throws<CsException>(() => manager.ReInitDesktopServerConnection(wrongPath, ClientType.DESKTOP, null));
+            System.Threading.Thread.Sleep(500); // the first socket's Closed event comes after its Error
+            var error = Assert.Throws<CsException>(() => manager.NewClient("localhost", server.Port.ToString(), "/wrong/", false, ClientType.DESKTOP, null, null));
+            Assert.Contains("404", error.GetDetailMessage());
         }
 
         [Fact]
