@@ -339,7 +339,14 @@ namespace IxteTia.Bridge
                     // Polling starts before ShowDialog because ShowDialog does not return until
                     // the dialog closes.
                     HandleServerLock(command, runAndWait, dialog);
-                    window.MainView.ShowDialog(dialog);
+                    if (window != null)
+                    {
+                        window.MainView.ShowDialog(dialog);
+                    }
+                    else
+                    {
+                        dialog.ShowDialog();
+                    }
                 }));
             }
         }
