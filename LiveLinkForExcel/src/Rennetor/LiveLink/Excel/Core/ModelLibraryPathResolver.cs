@@ -79,7 +79,6 @@ namespace Rennetor.LiveLink.Excel.Core
                 if (_Dialog != null)
                 {
                     _Dialog.Dispose();
-                    _Dialog = null;
                 }
             }
         }
