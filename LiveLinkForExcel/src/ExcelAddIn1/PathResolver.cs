@@ -56,12 +56,9 @@ namespace ExcelAddIn1
 			}
 			finally
 			{
-				// The dialog service is disposed after the first call, so a second call on the
-				// same instance fails on a null _Dialog.
 				if (_Dialog != null)
 				{
 					_Dialog.Dispose();
-					_Dialog = null;
 				}
 			}
     	}
