@@ -1,4 +1,6 @@
+using System.Diagnostics;
 using System.Linq;
+using System.Threading;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Excel;
 using Rennetor.LiveLink.Excel.Core;
@@ -100,6 +102,18 @@ namespace Rennetor.Tests.ExcelAddIn
             Assert.IsType<ModelConnect>(factory.Create("model_connect"));
             Assert.Null(factory.Create("no_such_control"));
             Assert.Null(factory.CreateDynamic("other_menu_1", "x"));
+        }
+
+        [Fact]
+        public void AServerProcessThatExitedIsReportedOnEachCheck()
+        {
+            var connection = new RennetorConnectionServiceCore();
+            using (var process = Process.Start(new ProcessStartInfo("true") { UseShellExecute = false }))
+            {
+                process.WaitForExit();
+                Assert.False(connection.IsServerRunning(new SynchronizationContext(), process, null));
+                Assert.False(connection.IsServerRunning(new SynchronizationContext(), process, null));
+            }
         }
 
         [Fact]

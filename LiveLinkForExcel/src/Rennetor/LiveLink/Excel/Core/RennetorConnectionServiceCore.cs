@@ -63,7 +63,6 @@ namespace Rennetor.LiveLink.Excel.Core
                 syncContext.Send(x => exited = rennetorProcess.HasExited, null);
                 if (exited)
                 {
-                    syncContext.Send(x => rennetorProcess.Dispose(), null);
                     syncContext.Send(x => rennetorProcess = null, null);
                     return false;
                 }
