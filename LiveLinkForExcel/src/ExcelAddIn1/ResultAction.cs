@@ -92,31 +92,38 @@ namespace ExcelAddIn1
             var datatabletag = rennetorModelService.Model.result().numerical(numericaltag).getString("table");
             var innerinput = rennetorModelService.Model.result().numerical(numericaltag).getString("innerinput");
 
-            // Evaluates all inner solutions rather than a chosen subset, so every solution step
-            // appears as a row.
-            rennetorModelService.Model.result().numerical(numericaltag).set("innerinput", "all");
-            // Removes any leftover scratch table first, so the create on the next line does not
-            // clash with an existing tag.
-            rennetorModelService.Model.result().table().remove("internal_table");
-            rennetorModelService.Model.result().table().create("internal_table", "Table");
-            rennetorModelService.Model.result().numerical(numericaltag).set("table", "internal_table");
-            rennetorModelService.Model.result().numerical(numericaltag).setResult();
-            double[][] dataarray = rennetorModelService.Model.result().table("internal_table").getReal();
-            string[] headers = rennetorModelService.Model.result().table("internal_table").getColumnHeaders();
-
-            var expr = rennetorModelService.Model.result().numerical(numericaltag).getString("expr");
-            // The third header is taken to be the value column; shorter header lists are left
-            // unchanged.
-            if (headers.Length >= 3)
+            double[][] dataarray;
+            string[] headers;
+            try
             {
-                headers[2] = string.Format("{0} ({1})", headers[2], expr);
-            }
+                // Evaluates all inner solutions rather than a chosen subset, so every solution step
+                // appears as a row.
+                rennetorModelService.Model.result().numerical(numericaltag).set("innerinput", "all");
+                // Removes any leftover scratch table first, so the create on the next line does not
+                // clash with an existing tag.
+                rennetorModelService.Model.result().table().remove("internal_table");
+                rennetorModelService.Model.result().table().create("internal_table", "Table");
+                rennetorModelService.Model.result().numerical(numericaltag).set("table", "internal_table");
+                rennetorModelService.Model.result().numerical(numericaltag).setResult();
+                dataarray = rennetorModelService.Model.result().table("internal_table").getReal();
+                headers = rennetorModelService.Model.result().table("internal_table").getColumnHeaders();
 
-            // Restores the original table link before the scratch table is removed, so the
-            // operation never points at a deleted table.
-            rennetorModelService.Model.result().numerical(numericaltag).set("table", datatabletag);
-            rennetorModelService.Model.result().numerical(numericaltag).set("innerinput", innerinput);
-            rennetorModelService.Model.result().table().remove("internal_table");
+                var expr = rennetorModelService.Model.result().numerical(numericaltag).getString("expr");
+                // The third header is taken to be the value column; shorter header lists are left
+                // unchanged.
+                if (headers.Length >= 3)
+                {
+                    headers[2] = string.Format("{0} ({1})", headers[2], expr);
+                }
+            }
+            finally
+            {
+                // Restores the original table link before the scratch table is removed, so the
+                // operation never points at a deleted table.
+                rennetorModelService.Model.result().numerical(numericaltag).set("table", datatabletag);
+                rennetorModelService.Model.result().numerical(numericaltag).set("innerinput", innerinput);
+                rennetorModelService.Model.result().table().remove("internal_table");
+            }
 
             _ExcelUtil.SetCells(range, headers, dataarray, string.Format(_Constants.FormatDerived, numericaltag), true);
         }

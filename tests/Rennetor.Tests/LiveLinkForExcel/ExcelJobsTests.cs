@@ -6,9 +6,11 @@ using System.Reflection;
 using System.Threading;
 using ExcelHost;
 using Microsoft.Office.Interop.Excel;
+using Rennetor.LiveLink.Excel.Core;
 using Rennetor.LiveLink.Excel.Core.Services;
 using Rennetor.LiveLink.Excel.Ribbon;
 using Rennetor.Tests.CommunicationTests;
+using VelteLix;
 using VelteLix.Engine;
 using VelteLix.Util;
 using Xunit;
@@ -161,6 +163,25 @@ namespace Rennetor.Tests.ExcelAddIn
 
             Click("model_open", "file=" + file);
             Assert.Equal("RENNETOR Model", Sheet.Range["A1"].Value2);
+        }
+
+        [Fact]
+        public void ADerivedValueThatFailsToEvaluateKeepsItsOwnTable()
+        {
+            Connect(server.Port);
+            var model = ModelUtil.create("Derived");
+            model.study().create("std1").feature().create("stat", "Stationary");
+            model.sol().create("sol1", "std1");
+            model.study("std1").run();
+            model.result().dataset().create("dset1", "Solution").set("solution", "sol1");
+            model.result().table().create("tbl1", "Table");
+            NumericalFeature global = model.result().numerical().create("gev1", "EvalGlobal");
+            global.set("data", "dset1");
+            global.set("expr", "nosuch");
+            global.set("table", "tbl1");
+
+            Assert.ThrowsAny<Exception>(() => new ResultsActionCore().GetDerivedData(new RennetorModelService(model), "gev1"));
+            Assert.Equal("tbl1", model.result().numerical("gev1").getString("table"));
         }
 
         [Fact]

@@ -69,47 +69,52 @@ namespace Rennetor.LiveLink.Excel.Core
       string innerCache = rennetorModelService.Model.result().numerical(tag).hasProperty("innerinput")
                         ? rennetorModelService.Model.result().numerical(tag).getString("innerinput") : null;
 
-      // Set inner DOF input to output all inner solutions
-      rennetorModelService.Model.result().numerical(tag)
-                        .set("innerinput", "all");
-
-      // Create internal table for derived value
       string tblInternal = "internal_table";
-      // Removing first lets the internal table be recreated even if an earlier run left one
-      // behind.
-      rennetorModelService.Model.result().table().remove(tblInternal);
-      rennetorModelService.Model.result().table()
-                        .create(tblInternal, "Table");
-
-      // Repoint derived value's table to the internal table
-      rennetorModelService.Model.result().numerical(tag)
-                        .set("table", tblInternal);
-      // setResult fills only the internal table, so the user's own table is not overwritten.
-      rennetorModelService.Model.result().numerical(tag).setResult();
       double[][] numericalValue;
-      numericalValue = rennetorModelService.Model.result().table(tblInternal).getReal();
       string[] numericalHeaders;
-      numericalHeaders = rennetorModelService.Model.result().table(tblInternal).getColumnHeaders();
-      string expr = rennetorModelService.Model.result().numerical(tag).getString("expr");
-
-      // The third column holds the computed value; the expression is appended so the cell header
-      // shows what was evaluated, e.g. "Value (T)".
-      if (numericalHeaders.Length >= 3) // Append header for actual value
+      try
       {
-        numericalHeaders[2] = String.Format("{0} ({1})", numericalHeaders[2], expr);
-      }
+        // Set inner DOF input to output all inner solutions
+        rennetorModelService.Model.result().numerical(tag)
+                          .set("innerinput", "all");
 
-      // Repoint derived value table back to the original table
-      rennetorModelService.Model.result().numerical(tag)
-                        .set("table", tblCache);
-      if (innerCache != null)
+        // Create internal table for derived value
+        // Removing first lets the internal table be recreated even if an earlier run left one
+        // behind.
+        rennetorModelService.Model.result().table().remove(tblInternal);
+        rennetorModelService.Model.result().table()
+                          .create(tblInternal, "Table");
+
+        // Repoint derived value's table to the internal table
+        rennetorModelService.Model.result().numerical(tag)
+                          .set("table", tblInternal);
+        // setResult fills only the internal table, so the user's own table is not overwritten.
+        rennetorModelService.Model.result().numerical(tag).setResult();
+        numericalValue = rennetorModelService.Model.result().table(tblInternal).getReal();
+        numericalHeaders = rennetorModelService.Model.result().table(tblInternal).getColumnHeaders();
+        string expr = rennetorModelService.Model.result().numerical(tag).getString("expr");
+
+        // The third column holds the computed value; the expression is appended so the cell header
+        // shows what was evaluated, e.g. "Value (T)".
+        if (numericalHeaders.Length >= 3) // Append header for actual value
+        {
+          numericalHeaders[2] = String.Format("{0} ({1})", numericalHeaders[2], expr);
+        }
+      }
+      finally
       {
-        rennetorModelService.Model.result().numerical(tag).set("innerinput", innerCache);
-      }
+        // Repoint derived value table back to the original table
+        rennetorModelService.Model.result().numerical(tag)
+                          .set("table", tblCache);
+        if (innerCache != null)
+        {
+          rennetorModelService.Model.result().numerical(tag).set("innerinput", innerCache);
+        }
 
-      // The original table is restored before the internal table is removed, so the node never
-      // points at a missing table.
-      rennetorModelService.Model.result().table().remove(tblInternal);
+        // The original table is restored before the internal table is removed, so the node never
+        // points at a missing table.
+        rennetorModelService.Model.result().table().remove(tblInternal);
+      }
       Data = numericalValue;
       Headers = numericalHeaders;
     }
