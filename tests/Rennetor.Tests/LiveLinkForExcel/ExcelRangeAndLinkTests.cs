@@ -1,3 +1,6 @@
+using System;
+using System.Drawing;
+using System.IO;
 using System.Linq;
 using Microsoft.Office.Interop.Excel;
 using Rennetor.LiveLink.Excel.Core;
@@ -51,6 +54,25 @@ namespace Rennetor.Tests.ExcelAddIn
             Assert.Null(util.GetExpressionRange(first, "H", 2));
             Assert.False(util.IsEmpty(first, 2, 2));
             Assert.True(util.IsEmpty(sheet.Range["M33"], 2, 2));
+        }
+
+        [Fact]
+        public void APictureTakesTheHeightAndWidthAskedFor()
+        {
+            var ribbon = ExcelAddInTests.Start();
+            string file = Path.Combine(Path.GetTempPath(), "excel-test-" + Path.GetRandomFileName() + ".png");
+            using (var bitmap = new Bitmap(8, 8))
+            {
+                bitmap.Save(file);
+            }
+
+            // MsoTriState is the add-in's embedded interop type, which another assembly cannot name.
+            var util = ribbon.Builder.CreateExcelUtil();
+            var addPicture = util.GetType().GetMethod("AddPicture");
+            var msoFalse = Enum.ToObject(addPicture.GetParameters()[1].ParameterType, 0);
+            var shape = (ShapeClass)addPicture.Invoke(util, new[] { file, msoFalse, msoFalse, 3, 3, 240, 200 });
+            Assert.Equal(240f, shape.Height);
+            Assert.Equal(200f, shape.Width);
         }
 
         [Fact]

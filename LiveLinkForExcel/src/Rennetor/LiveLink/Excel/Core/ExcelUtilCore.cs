@@ -46,7 +46,7 @@ namespace Rennetor.LiveLink.Excel.Core
             float positionLeft = (float)cell.Left;
             float positionTop =  (float)cell.Top;
                   
-            var shape = worksheet.Shapes.AddPicture(fileName, state, state2, positionLeft, positionTop, height, width);
+            var shape = worksheet.Shapes.AddPicture(fileName, state, state2, positionLeft, positionTop, width, height);
             return shape;
 
         }
