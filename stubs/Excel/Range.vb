@@ -305,6 +305,8 @@ Namespace Microsoft.Office.Interop.Excel
         ''' <summary>Gives the cells along the range's outline the line style.</summary>
         Public Sub BorderAround(Optional LineStyle As Object = Nothing, Optional Weight As Object = Nothing,
                                 Optional ColorIndex As Object = Nothing, Optional Color As Object = Nothing) Implements Range.BorderAround
+            ' Excel takes the colour as an RGB number and refuses anything else.
+            If Given(Color) AndAlso Not IsNumeric(Color) Then Throw Fail("Type mismatch: Color takes an RGB number.")
             For Each place In Places()
                 If place.Item1 = Row1 OrElse place.Item1 = Row2 OrElse place.Item2 = Col1 OrElse place.Item2 = Col2 Then
                     Sheet.Cell(place.Item1, place.Item2).LineStyle = If(Given(LineStyle), LineStyle, XlLineStyle.xlContinuous)

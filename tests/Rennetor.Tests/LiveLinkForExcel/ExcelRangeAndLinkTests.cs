@@ -76,6 +76,15 @@ namespace Rennetor.Tests.ExcelAddIn
         }
 
         [Fact]
+        public void AFrameIsDrawnAroundTheBlock()
+        {
+            var ribbon = ExcelAddInTests.Start();
+            var sheet = (Worksheet)ExcelAddInTests._App.ActiveSheet;
+            ribbon.Builder.CreateExcelUtil().SetFrame(sheet.Range["T50"], 2, 2);
+            Assert.Equal(XlLineStyle.xlContinuous, sheet.Range["U51"].Borders.Cast<Border>().Single().LineStyle);
+        }
+
+        [Fact]
         public void LinkCommentsNameTheirKindValuesAndDefinitionType()
         {
             var ribbon = ExcelAddInTests.Start();

@@ -493,7 +493,7 @@ namespace Rennetor.LiveLink.Excel.Core
                 }
 
                 expRange
-                    .BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlMedium, XlColorIndex.xlColorIndexNone, new int[] { 0, 0, 10 });
+                    .BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlMedium, XlColorIndex.xlColorIndexNone, ColorTranslator.ToOle(Color.FromArgb(0, 0, 10)));
             }
             catch (COMException err)
             {
