@@ -18,23 +18,21 @@ namespace ExcelAddIn1
 
         private void btnOpenReadOnly_Click(object sender, EventArgs e)
         {
+            LockDialogResult = LockResponse.OpenReadOnly;
             if (_Controller != null)
             {
                 _Controller.OnReadOnlyButtonClick();
             }
-            // The controller is notified before LockDialogResult is set, so during that call it
-            // still holds the earlier value.
-            LockDialogResult = LockResponse.OpenReadOnly;
             Close();
         }
 
         private void btnResetOpen_Click(object sender, EventArgs e)
         {
+            LockDialogResult = LockResponse.ResetLock;
             if (_Controller != null)
             {
                 _Controller.OnResetOpenButtonClick();
             }
-            LockDialogResult = LockResponse.ResetLock;
             Close();
         }
 
@@ -44,11 +42,11 @@ namespace ExcelAddIn1
         /// </summary>
         private void btnCancel_Click(object sender, EventArgs e)
         {
+            LockDialogResult = LockResponse.Cancel;
             if (_Controller != null)
             {
                 _Controller.OnCancelButtonClick();
             }
-            LockDialogResult = LockResponse.Cancel;
             Close();
         }
 
