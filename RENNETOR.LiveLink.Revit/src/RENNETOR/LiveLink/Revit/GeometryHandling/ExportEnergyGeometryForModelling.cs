@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Autodesk.Revit;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
@@ -50,7 +51,20 @@ namespace RENNETOR.LiveLink.Revit.GeometryHandling
                 return Result.Cancelled;
             }
 
-            bool success = Export(ActiveUIDocument.Document, new SynchronizationOptions(true, true, null), null);
+            // The export is made for the configuration selected in the synchronization settings,
+            // compiled for this document as the solver's export compiles it.
+            Configuration configuration = AssocHandler.Configurations.Values.FirstOrDefault(c => c.Selected);
+            if (configuration == null)
+            {
+                TaskDialog.Show("Not possible to export", "No active configuration found.");
+                return Result.Cancelled;
+            }
+
+            IConfigurationSettingsElementsCompiler compiler = new ConfigurationSettingsElementsCompiler(ActiveUIDocument.Document);
+            configuration.Settings.CompileElementsForSynchronization(ref compiler);
+            AssocHandler.SpatialElementBoundaryAdjacency = configuration.Settings.CompiledElements.SpatialElementsBoundaryAdjacency as SpatialElementsBoundaryAdjacency;
+
+            bool success = Export(ActiveUIDocument.Document, new SynchronizationOptions(true, true, null), configuration.Settings);
             return success ? Result.Succeeded : Result.Failed;
         }
 
