@@ -6,6 +6,8 @@ using Autodesk.Revit.DB;
 using LiveLinkForRevitUtils.AssocHandling;
 using RENNETOR.LiveLink.Revit;
 using RENNETOR.LiveLink.Revit.BidirectionalRequests;
+using RENNETOR.LiveLink.Revit.GeometryHandling;
+using RENNETOR.LiveLink.Revit.Interfaces;
 using Xunit;
 
 namespace Rennetor.Tests.RevitAddIn
@@ -104,6 +106,21 @@ namespace Rennetor.Tests.RevitAddIn
                 handler.Execute(revit.Host.UIApplication);
                 Assert.Equal("No_active_configuration_found", info.LastError);
                 Assert.Empty((List<string>)info.Result);
+            }
+        }
+
+        /// <summary>A wall type's parameter that has no value is reported with an empty value, not dropped.</summary>
+        [Fact]
+        public void ParameterInfoKeepsAParameterWithoutAValue()
+        {
+            using (var revit = new StartedRevit())
+            {
+                revit.Project.SouthWall.WallType.AddParameter("Roughness", StorageType.Integer, null);
+                var settings = AssocHandler.Configurations.Values.Single(c => c.Selected).Settings;
+                IConfigurationSettingsElementsCompiler compiler = new ConfigurationSettingsElementsCompiler(revit.Project.Document);
+                settings.CompileElementsForSynchronization(ref compiler);
+                var info = ParameterInfoHandler.GetParameterInfo(revit.Host.UIApplication, settings);
+                Assert.Equal(new[] { "Generic - 200mm Roughness", "", "" }, info.SkipWhile(i => i != "Generic - 200mm Roughness").Take(3));
             }
         }
     }

@@ -53,10 +53,10 @@ namespace RENNETOR.LiveLink.Revit.GeometryHandling
             string[] extractedNumberAndUnit = null;
             // AsValueString gives the formatted value with its unit, e.g. "12.5 m²" splits into
             // "12.5" and "m²". If the string has more than two tokens, only the first is kept as
-            // the value and the unit stays empty. An empty or all-blank string yields no tokens,
-            // so index 0 throws.
-            extractedNumberAndUnit = parameter.AsValueString().Split(splitter, StringSplitOptions.RemoveEmptyEntries);
-            Value = extractedNumberAndUnit[0];
+            // the value and the unit stays empty. A missing, empty or all-blank string yields no
+            // tokens, so value and unit stay empty.
+            extractedNumberAndUnit = (parameter.AsValueString() ?? String.Empty).Split(splitter, StringSplitOptions.RemoveEmptyEntries);
+            Value = extractedNumberAndUnit.FirstOrDefault() ?? String.Empty;
             if (extractedNumberAndUnit.Count() == 2)
             {
                 // The middle dot and superscripts become ASCII, e.g. "W/m²·K" becomes "W/m^2*K".
