@@ -386,7 +386,7 @@ namespace Rennetor.LiveLink.AutoCAD.Dwg
                 sw.WriteLine("Version: 1");
                 if (_LinearUnit != "undefined")
                     sw.WriteLine("LengthUnit: {0}", _LinearUnit);
-                sw.WriteLine("ColorAttribName: color");
+                sw.WriteLine("ColorAttribName: truecolor");
                 sw.WriteLine(TransformToString(transform));
                 sw.WriteLine("InstanceID: {0}", handle);
 
@@ -408,8 +408,9 @@ namespace Rennetor.LiveLink.AutoCAD.Dwg
                         {
                             Color colorFace = surface.GetSubentityColor(x);
                             // The subentity index is written twice as the face ID, followed by the
-                            // colour index.
-                            sw.WriteLine("FaceId: {1}, {1}, {0}", colorFace.ColorIndex, x.IndexPtr.ToString());
+                            // colour, as for solids.
+                            int faceRGBColour = _TrueColourBase + colorFace.Red * 65536 + colorFace.Green * 256 + colorFace.Blue;
+                            sw.WriteLine("FaceId: {1}, {1}, {0}", faceRGBColour, x.IndexPtr.ToString());
                             subentityIdFaceIdList.Add(x);
                         }
                         catch (Autodesk.AutoCAD.Runtime.Exception) { }
@@ -421,7 +422,8 @@ namespace Rennetor.LiveLink.AutoCAD.Dwg
                         try
                         {
                             Color colorEdge = surface.GetSubentityColor(x);
-                            sw.WriteLine("EdgeId: {1}, {1}, {0}", colorEdge.ColorIndex, x.IndexPtr.ToString());
+                            int edgeRGBColour = _TrueColourBase + colorEdge.Red * 65536 + colorEdge.Green * 256 + colorEdge.Blue;
+                            sw.WriteLine("EdgeId: {1}, {1}, {0}", edgeRGBColour, x.IndexPtr.ToString());
                             subentityIdEdgeIdList.Add(x);
                         }
                         catch (Autodesk.AutoCAD.Runtime.Exception) { }
@@ -678,8 +680,9 @@ namespace Rennetor.LiveLink.AutoCAD.Dwg
         }
 
         /// <summary>
-        /// Gives every face, then every edge, its own colour index, counting from 2. The surface
-        /// must be open for write, so it is upgraded.
+        /// Gives every face, then every edge, its own RGB colour from a count starting at 1, as for
+        /// solids (a colour index would run out after 254 faces). The surface must be open for
+        /// write, so it is upgraded.
         /// </summary>
         private void ColourEdges(Database database, Surface surface, out string bodyMaterialName, Dictionary<string, string> blockMaterialName, string blockLayerName)
         {
@@ -693,7 +696,7 @@ namespace Rennetor.LiveLink.AutoCAD.Dwg
                 if (!surface.IsWriteEnabled) { surface.UpgradeOpen(); }
 
                 AssocPersSubentityIdPE t = RXObject.Create(ptr, false) as AssocPersSubentityIdPE;
-                short colourIndex = 1;
+                int colourIndex = 0;
 
                 SubentityId[] fsid = t.GetAllSubentities(surface, SubentityType.Face);
                 try{
@@ -727,20 +730,20 @@ namespace Rennetor.LiveLink.AutoCAD.Dwg
                     try   // For non-selectable entity - e.g. layer OFF, this statement will fail.
                     {
                         colourIndex++;
-                        Color color = Color.FromColorIndex(ColorMethod.ByColor, colourIndex);
+                        Color color = CreateRgbColour(colourIndex);
                         surface.SetSubentityColor(x, color);
                     }
                     catch (System.Exception) { }
                 });
 
-                // Edge numbering restarts, so face and edge colour indices overlap. They are told
-                // apart by subentity type.
-                colourIndex = 1;
+                // Edge numbering restarts, so face and edge colours overlap. They are told apart
+                // by subentity type.
+                colourIndex = 0;
                 SubentityId[] esid = t.GetAllSubentities(surface, SubentityType.Edge);
                 esid.ToList<SubentityId>().ForEach(x =>
                 {
                     colourIndex++;
-                    Color colorEdge = Color.FromColorIndex(ColorMethod.ByColor, colourIndex);
+                    Color colorEdge = CreateRgbColour(colourIndex);
                     surface.SetSubentityColor(x, colorEdge);
 
 

@@ -27,8 +27,11 @@ namespace Autodesk.AutoCAD.Colors
 
         public byte Blue { get; private set; }
 
+        /// <summary>A colour index runs from 0 (by block) to 256 (by layer); any other is refused.</summary>
         public static Color FromColorIndex(ColorMethod colorMethod, short colorIndex)
         {
+            if (colorIndex < 0 || colorIndex > 256)
+                throw new Runtime.Exception(Runtime.ErrorStatus.InvalidInput);
             return new Color(colorMethod, colorIndex, 0, 0, 0);
         }
 

@@ -352,6 +352,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             SetTopology(string.Format(CultureInfo.InvariantCulture, "plane {0} {1}", width, height), 1, 4);
         }
+
+        /// <summary>A flat rectangle split into rows by columns faces, with the edges of that grid.</summary>
+        public void CreatePlane(double width, double height, int rows, int columns)
+        {
+            SetTopology(string.Format(CultureInfo.InvariantCulture, "plane {0} {1} {2}x{3}", width, height, rows, columns),
+                rows * columns, rows * (columns + 1) + columns * (rows + 1));
+        }
     }
 
     [Serializable]

@@ -86,6 +86,23 @@ namespace Rennetor.Tests.AutoCAD
         }
 
         [Fact]
+        public void Geometry_GivesEachFaceOfALargeSurfaceAColourOfItsOwn()
+        {
+            Database database = AutoCADSession.NewDrawing("surface").Database;
+            using (Transaction transaction = database.TransactionManager.StartTransaction())
+            {
+                var surface = new Surface();
+                ((BlockTableRecord)transaction.GetObject(database.CurrentSpaceId, OpenMode.ForWrite)).AppendEntity(surface);
+                surface.CreatePlane(100, 100, 20, 15);
+                transaction.Commit();
+            }
+            string solver = Directory.CreateDirectory(Path.Combine(AutoCADSession.Work, "solver")).FullName;
+            List<string> files = AutoCADSession.NewBuilder().CreateGeometryExtractor(database, "mm").GetGeometry(Program.Windows(Path.Combine(solver, "model.mph"))).ToList();
+            string[] lines = files.Where(x => x.EndsWith(".txt")).Select(File.ReadAllLines).Single(x => x.Contains("FaceId: 300, 300, " + (-1040187392 + 300)));
+            Assert.Equal(300, lines.Where(x => x.StartsWith("FaceId:")).Select(x => x.Split(',')[2]).Distinct().Count());
+        }
+
+        [Fact]
         public void StateManager_StartsWithNoDrawingOpen()
         {
             Assert.NotNull(AutoCADSession.MenusAfterLoad);
