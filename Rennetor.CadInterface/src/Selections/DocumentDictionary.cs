@@ -294,7 +294,7 @@ namespace Rennetor.CadInterface.Selections {
             if (!this.ContainsKey(documentName)) {
                 // A null entity is passed, so the new selection holds one wrapper whose entity is
                 // null, unlike Add(selectionName), which leaves the list empty.
-                SelectionsDictionary sd = new SelectionsDictionary(selectionName, null);
+                SelectionsDictionary sd = new SelectionsDictionary(selectionName, (object)null);
                 this.Add(documentName, sd);
             }
             else {

@@ -219,6 +219,17 @@ namespace Rennetor.Tests.Inventor
         }
 
         [Fact]
+        public void Selections_ANameAddedWithoutAnEntity_TakesAndDropsAFace()
+        {
+            object face = _host.Part.ComponentDefinition.SurfaceBodies[1].Faces[2];
+            var selections = new DocumentDictionary(_host.PartFile, "FaceSelection1.Bracket.ipt");
+            selections.Add(_host.PartFile, "FaceSelection1.Bracket.ipt", face);
+            Assert.Contains(selections[_host.PartFile]["FaceSelection1.Bracket.ipt"], e => e.entity == face);
+            selections.Remove(_host.PartFile, "FaceSelection1.Bracket.ipt", face);
+            Assert.DoesNotContain(selections[_host.PartFile]["FaceSelection1.Bracket.ipt"], e => e.entity == face);
+        }
+
+        [Fact]
         public void TreeGrid_NodesKeepTheirRows_AndCollapsingHidesTheChildren()
         {
             var grid = new TreeDataGridView { AllowUserToAddRows = false };
