@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using Rennetor.ComAddIn.AddIn;
+using Rennetor.ComAddIn.AddIn.DesktopHostHandling.PlotDataHandling;
 using Rennetor.ComAddIn.AddIn.ProgressHandling;
 using Xunit;
 
@@ -107,6 +109,22 @@ namespace Rennetor.Tests.ComAddIn
                 ProgressHandlerBase.ProgressUpdated -= updated;
                 ProgressHandlerBase.ProgressDescriptionUpdated -= described;
             }
+        }
+
+        [Fact]
+        public void MergedMeshPiecesPointIntoTheJoinedCoordinates()
+        {
+            // Pieces as garlalia makes them: indices 1-based within each piece.
+            var edge = new RenderMeshData();
+            edge.SetCoordinates(new double[6]);
+            edge.SetEdges(2, new[] { 1, 2 });
+            var boundary = new RenderMeshData();
+            boundary.SetCoordinates(new double[9]);
+            boundary.SetTriangleIndices(5, new[] { 1, 2, 3 });
+            var mesh = new MeshPlotData(new List<RenderMeshData> { edge, boundary, edge });
+
+            Assert.Equal(new[] { 3, 4, 5 }, mesh.Triangles);
+            Assert.Equal(new[] { 1, 2, 6, 7 }, mesh.Edges);
         }
     }
 }

@@ -77,16 +77,6 @@ namespace Rennetor.ComAddIn.AddIn.DesktopHostHandling.PlotDataHandling
                     // The entity ids are shifted by the same vertex offset as the indices.
                     EdgesEntities.AddRange(renderMeshData.EdgesEntities.Select(index => index + offset));
                 }
-                // Face indices of every piece after the first get one more than the vertex offset.
-                // With 4 vertices already merged, triangle and quad indices are shifted by 5 while
-                // edge indices are shifted by 4.
-                if (renderMeshData.Triangles != null || renderMeshData.Quadrilaterals != null)
-                {
-                    if (offset > 0)
-                    {
-                        offset++;
-                    }
-                }
                 if (renderMeshData.Triangles != null)
                 {
                     if (Triangles == null)
