@@ -112,7 +112,7 @@ namespace Rennetor.Tests.ComAddIn
         }
 
         [Fact]
-        public void MergedMeshPiecesPointIntoTheJoinedCoordinates()
+        public void MergedMeshPiecesPointIntoTheJoinedCoordinatesAndKeepTheirEntities()
         {
             // Pieces as garlalia makes them: indices 1-based within each piece.
             var edge = new RenderMeshData();
@@ -125,6 +125,8 @@ namespace Rennetor.Tests.ComAddIn
 
             Assert.Equal(new[] { 3, 4, 5 }, mesh.Triangles);
             Assert.Equal(new[] { 1, 2, 6, 7 }, mesh.Edges);
+            Assert.Equal(new[] { 5 }, mesh.TrianglesEntities);
+            Assert.Equal(new[] { 2 }, mesh.GetEdgesPerEntities().Keys);
         }
     }
 }

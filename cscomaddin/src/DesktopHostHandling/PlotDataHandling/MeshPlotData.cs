@@ -74,8 +74,8 @@ namespace Rennetor.ComAddIn.AddIn.DesktopHostHandling.PlotDataHandling
                         EdgesEntities = new List<int>();
                     }
                     Edges.AddRange(renderMeshData.Edges.Select(index => index + offset));
-                    // The entity ids are shifted by the same vertex offset as the indices.
-                    EdgesEntities.AddRange(renderMeshData.EdgesEntities.Select(index => index + offset));
+                    // The entity ids are domain ids, not vertex indices, so they are kept as they are.
+                    EdgesEntities.AddRange(renderMeshData.EdgesEntities);
                 }
                 if (renderMeshData.Triangles != null)
                 {
@@ -88,7 +88,7 @@ namespace Rennetor.ComAddIn.AddIn.DesktopHostHandling.PlotDataHandling
                         TrianglesEntities = new List<int>();
                     }
                     Triangles.AddRange(renderMeshData.Triangles.Select(index => index + offset));
-                    TrianglesEntities.AddRange(renderMeshData.TrianglesEntities.Select(index => index + offset));
+                    TrianglesEntities.AddRange(renderMeshData.TrianglesEntities);
                 }
                 if (renderMeshData.Quadrilaterals != null)
                 {
@@ -101,7 +101,7 @@ namespace Rennetor.ComAddIn.AddIn.DesktopHostHandling.PlotDataHandling
                         QuadrilateralsEntities = new List<int>();
                     }
                     Quadrilaterals.AddRange(renderMeshData.Quadrilaterals.Select(index => index + offset));
-                    QuadrilateralsEntities.AddRange(renderMeshData.QuadrilateralsEntities.Select(index => index + offset));
+                    QuadrilateralsEntities.AddRange(renderMeshData.QuadrilateralsEntities);
                 }
                 // A piece with null Coordinates makes AddRange throw.
                 Coordinates.AddRange(renderMeshData.Coordinates);
