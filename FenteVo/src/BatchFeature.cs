@@ -50,7 +50,7 @@ namespace FenteVo
     /// <summary>
     /// get_study is the read side of study(tag), which sets the value.
     /// </summary>
-    [DispId(1049)]
+    [DispId(1502)]
     string get_study();
 
     [DispId(1503)]
