@@ -27,7 +27,7 @@ namespace mgdeventapi
         public int PositionEdim { get { return _propPosEdim; } }
 
         /// <summary>The attach geometry (DIM specified in attach_edim)</summary>
-        public int[] PositionGeomIds { get { return _propPosIds; } }
+        public int[] PositionGeomIds { get { return _propPosGeomIds; } }
 
 
         // Fields
@@ -50,11 +50,8 @@ namespace mgdeventapi
         internal float[,] _propColors;
         internal double[] _propPos;
         internal int _propPosEdim;
-        /// <summary>
-        /// This single array backs both PositionGroupIds and PositionGeomIds, so both properties
-        /// return the same instance.
-        /// </summary>
         internal int[] _propPosIds;
+        internal int[] _propPosGeomIds;
 
     }
 }
