@@ -61,11 +61,11 @@ namespace Rennetor
             // driver.
             OptimusEnabler.Initialize();
 
-			// SetEnvironment runs before SetCompiler, so the native helpers it calls see compiler
-			// as null and load the default library path.
-			SetEnvironment(args);
-
+            // SetCompiler runs before SetEnvironment, so the native helpers it calls load the
+            // library of the compiler given on the command line.
             SetCompiler(args);
+
+			SetEnvironment(args);
 
             SetBrowserEmulationFeatureControlKey();
 
