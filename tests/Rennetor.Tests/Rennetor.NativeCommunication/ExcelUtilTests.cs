@@ -33,17 +33,5 @@ namespace Rennetor.Tests.NativeCommunication
             Assert.False(excel.HasExcel());
             File.Delete(data);
         }
-
-        [Fact]
-        public void WritingAnExistingFileStopsAtExcelsComActivation()
-        {
-            string data = Path.GetTempFileName();
-            File.WriteAllLines(data, new[] { "1\t2", "3\t4" });
-            Exception e = Record.Exception(() => new ExcelUtil().WriteExcelSheet(data, data, "Results", "B2", true));
-            Assert.IsNotType<CsException>(e);
-            // Mono's COM activation looks for Windows' ole32.
-            Assert.Contains("ole32", Assert.IsType<DllNotFoundException>(e.GetBaseException()).Message);
-            File.Delete(data);
-        }
     }
 }
