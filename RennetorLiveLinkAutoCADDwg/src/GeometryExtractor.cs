@@ -409,7 +409,7 @@ namespace Rennetor.LiveLink.AutoCAD.Dwg
                             Color colorFace = surface.GetSubentityColor(x);
                             // The subentity index is written twice as the face ID, followed by the
                             // colour, as for solids.
-                            int faceRGBColour = _TrueColourBase + colorFace.Red * 65536 + colorFace.Green * 256 + colorFace.Blue;
+                            int faceRGBColour = TrueColourNumber(colorFace);
                             sw.WriteLine("FaceId: {1}, {1}, {0}", faceRGBColour, x.IndexPtr.ToString());
                             subentityIdFaceIdList.Add(x);
                         }
@@ -422,7 +422,7 @@ namespace Rennetor.LiveLink.AutoCAD.Dwg
                         try
                         {
                             Color colorEdge = surface.GetSubentityColor(x);
-                            int edgeRGBColour = _TrueColourBase + colorEdge.Red * 65536 + colorEdge.Green * 256 + colorEdge.Blue;
+                            int edgeRGBColour = TrueColourNumber(colorEdge);
                             sw.WriteLine("EdgeId: {1}, {1}, {0}", edgeRGBColour, x.IndexPtr.ToString());
                             subentityIdEdgeIdList.Add(x);
                         }
@@ -476,10 +476,7 @@ namespace Rennetor.LiveLink.AutoCAD.Dwg
                             try
                             {
                                 Color colorFace = solid.GetSubentityColor(x);
-                                // This inverts CreateRgbColour. Face 300 was given RGB(0,1,44),
-                                // and 0*65536 + 1*256 + 44 = 300, so the value written is
-                                // _TrueColourBase + 300.
-                                int faceRGBColour = _TrueColourBase + colorFace.Red * 65536 + colorFace.Green * 256 + colorFace.Blue;
+                                int faceRGBColour = TrueColourNumber(colorFace);
                                 sw.WriteLine("FaceId: {1}, {1}, {0}", faceRGBColour, x.IndexPtr.ToString());
                                 subentityIdFaceIdList.Add(x);
                             }
@@ -492,7 +489,7 @@ namespace Rennetor.LiveLink.AutoCAD.Dwg
                             try
                             {
                                 Color colorEdge = solid.GetSubentityColor(x);
-                                int edgeRGBColour = _TrueColourBase + colorEdge.Red * 65536 + colorEdge.Green * 256 + colorEdge.Blue;
+                                int edgeRGBColour = TrueColourNumber(colorEdge);
                                 sw.WriteLine("EdgeId: {1}, {1}, {0}", edgeRGBColour, x.IndexPtr.ToString());
                                 subentityIdEdgeIdList.Add(x);
                             }
@@ -862,6 +859,15 @@ namespace Rennetor.LiveLink.AutoCAD.Dwg
             Color color = Color.FromRgb(red, green, blue);
 
             return color;
+        }
+
+        /// <summary>
+        /// This inverts CreateRgbColour. Face 300 was given RGB(0,1,44), and 0*65536 + 1*256 + 44 =
+        /// 300, so the value written is _TrueColourBase + 300.
+        /// </summary>
+        private int TrueColourNumber(Color colour)
+        {
+            return _TrueColourBase + colour.Red * 65536 + colour.Green * 256 + colour.Blue;
         }
 
         /// <summary>
