@@ -116,6 +116,8 @@ namespace Rennetor.Tests.RevitInterfaces
             var command = new AddStoredDataCommand(stored.ToString(), currentAssoc);
             Assert.True(command.CanExecute(null));
             command.Execute(null);
+            // Read again, as when the same links are also held under an older schema.
+            command.Execute(null);
 
             Assert.Same(existing, currentAssoc.Configurations[existing.Id]);
             Assert.Equal(new[] { Configuration.DefaultConfigurationId }, added);

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Xml.Linq;
 using System.Windows.Input;
 
@@ -62,15 +63,19 @@ namespace RENNETOR.LiveLink.Revit.Utils.ExtensibleStorageHandling
                 }
             }
 
-            // Parameters must already be set, since it is not created here. Links are appended
-            // with no duplicate check.
+            // Parameters must already be set, since it is not created here. A link already held,
+            // with the same Id and TransferName, is skipped, so data read again or stored under
+            // both the current and an older schema adds each link once.
             foreach (XElement parameterElement in stringXmlDocument.Descendants("Parameters"))
             {
                 foreach (XElement paramterAssocInfo in parameterElement.Descendants("ParameterAssocInfo"))
                 {
                     var parameXmleter = new AssocHandling.ParameterAssocInfo(paramterAssocInfo);
 
-                    _CurrentAssoc.Parameters.Add(parameXmleter);
+                    if (!_CurrentAssoc.Parameters.Any(p => p.Id == parameXmleter.Id && p.TransferName == parameXmleter.TransferName))
+                    {
+                        _CurrentAssoc.Parameters.Add(parameXmleter);
+                    }
                 }
             }
         }

@@ -237,9 +237,12 @@ namespace RENNETOR.LiveLink.Revit.Utils.ExtensibleStorageHandling
                             {
                                 ParameterAssocInfo paramAssocInfo = new ParameterAssocInfo(parametersAssocInfoElement);
 
-                                // Parameters are appended without a duplicate check, so every read
-                                // adds its entries again.
-                                AssocHandler.Parameters.Add(paramAssocInfo);
+                                // A link already held, with the same Id and TransferName, is
+                                // skipped, so no read adds it twice.
+                                if (!AssocHandler.Parameters.Any(p => p.Id == paramAssocInfo.Id && p.TransferName == paramAssocInfo.TransferName))
+                                {
+                                    AssocHandler.Parameters.Add(paramAssocInfo);
+                                }
                             }
                         }
                     }
@@ -358,9 +361,12 @@ namespace RENNETOR.LiveLink.Revit.Utils.ExtensibleStorageHandling
                                         {
                                             ParameterAssocInfo paramAssocInfo = new ParameterAssocInfo(parametersAssocInfoElement);
 
-                                            // Unlike configurations, parameter entries are not
-                                            // filtered by duplicates.
-                                            AssocHandler.Parameters.Add(paramAssocInfo);
+                                            // As with configurations, an entry already loaded
+                                            // (same Id and TransferName) is not added again.
+                                            if (!AssocHandler.Parameters.Any(p => p.Id == paramAssocInfo.Id && p.TransferName == paramAssocInfo.TransferName))
+                                            {
+                                                AssocHandler.Parameters.Add(paramAssocInfo);
+                                            }
                                         }
                                     }
                                 }
