@@ -79,6 +79,8 @@ namespace Rennetor.Tests.ExcelAddIn
             Assert.Equal("controlID not found", ribbon.GetKeytip(new Control { Id = "no_such_control" }));
             ribbon.ChangeButtonLabel("model_open", "Open_model");
             Assert.Equal("Open Model", ribbon.GetLabel(new Control { Id = "model_open" }));
+            // An archive that cannot be read fails its listing instead of giving no entries.
+            Assert.ThrowsAny<System.IO.IOException>(() => new Rennetor.LiveLink.Excel.Core.Util.ZipFileReader().ReadZipCompressedFile(new System.IO.FileInfo("/no/such/archive.jar")));
         }
 
         [Fact]

@@ -296,6 +296,7 @@ namespace Rennetor.LiveLink.Excel.Core.Util
             catch (Exception e)
             {
                 Debug.WriteLine(e.Message);
+                throw;
             }
 
             return compressedFiles;
