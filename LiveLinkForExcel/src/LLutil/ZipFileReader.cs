@@ -432,9 +432,10 @@ namespace LLutil
 
             catch (Exception e)
             {
-                // Any exception, such as a locked or truncated file, ends the parse. The entries
-                // gathered so far are still returned, so the list may be empty or partial.
+                // Any exception, such as a locked or truncated file, ends the parse and is passed
+                // on, so a partial list is never returned as the whole.
                 Debug.WriteLine(e.Message);
+                throw;
             }
 
             return metadata;
@@ -443,7 +444,7 @@ namespace LLutil
         /// <summary>
         /// Reads the local header at the entry's offset and inflates its data. Sizes come from the
         /// central directory metadata, because with flag bit 3 set the local header may hold zeros.
-        /// Every failure is caught and logged, and the caller gets a zero-length array, never null.
+        /// Every failure is logged and passed on to the caller.
         /// </summary>
         public byte[] ReadZipFileEntry(System.IO.Stream infile, ICompressedFileMetaData fileEntry)
         {
@@ -592,8 +593,8 @@ namespace LLutil
                         outputStream.Write(chunk, 0, byteread);
                         remaining -= byteread;
                     }
-                    // A stream that ends early leaves the output short. The throw is caught below
-                    // and yields an empty array.
+                    // A stream that ends early leaves the output short. The throw is logged below
+                    // and passed on.
                     if (outputStream.Length != uncompressedSize)
                         throw new Exception("Data wasn't decompressed correctly.");
                     uncomp = outputStream.ToArray();
@@ -604,6 +605,7 @@ namespace LLutil
             catch (Exception e)
             {
                 Debug.WriteLine(e.Message);
+                throw;
             }
 
             return uncomp;
@@ -626,8 +628,8 @@ namespace LLutil
                 //if zip file is locked
                 using (FileStream inzipfile = File.OpenRead(fileEntry.ContainerFile))
                 {
-                    // ReadZipFileEntry returns an empty array on its own failures, so that case
-                    // still writes a zero-length file.
+                    // A failure to read the entry throws, so no file is written and false is
+                    // returned.
                     uncomp = this.ReadZipFileEntry(inzipfile,  fileEntry);
                     inzipfile.Close();
                 }
@@ -671,8 +673,7 @@ namespace LLutil
 
 
         /// <summary>
-        /// Returns null only when the container cannot be opened. Decoding failures give an empty
-        /// array.
+        /// Returns null when the container cannot be opened or the entry cannot be decoded.
         /// </summary>
         public byte[] GetZipFileEntry(ICompressedFileMetaData fileEntry)
         {
