@@ -745,7 +745,9 @@ namespace RENNETOR.LiveLink.Revit.GeometryHandling
             }
             catch (Exception e)
             {
+                // Passed on, so the caller exports no file that lacks the remaining surfaces.
                 Logger.LogException(e);
+                throw;
             }
 
             stopWatch.Stop();
