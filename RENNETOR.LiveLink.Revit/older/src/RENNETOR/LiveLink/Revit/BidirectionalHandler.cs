@@ -130,7 +130,7 @@ namespace RENNETOR.LiveLink.Revit
         /// <summary>
         /// Sets the named model parameters in Revit and reports the names that were not found as a
         /// warning. The return value is always 1, so callers learn about problems only from
-        /// _lastWarnings.
+        /// _lastError and _lastWarnings.
         /// </summary>
         public override int setEquations(int nEquations, string[] names, string[] values)
         {
@@ -226,9 +226,10 @@ namespace RENNETOR.LiveLink.Revit
                         setParameterInfoFinished = false;
                         setParameterInfoRequested = false;
 
-                        // If there are errors, empty the result.
+                        // If there are errors, report them and empty the result.
                         if (SetParameterInfoResult.HasErrors)
                         {
+                            _lastError = "Internal_error";
                             SetParameterInfoResult = new SetParameterInfoResult();
                         }
                         else
