@@ -371,7 +371,10 @@ namespace IxteTia.Controls
                             var rowCells = WidgetUtil.GetAllVisualChildrenOfType<DataGridCellsPresenter>(row);
                             if (rowCells.Count == 0)
                             {
+                                // The cells presenter is made only by the layout pass that follows
+                                // the scroll.
                                 this.ScrollIntoView(row, this.ColumnFromDisplayIndex(columnIndex));
+                                this.UpdateLayout();
                                 rowCells = WidgetUtil.GetAllVisualChildrenOfType<DataGridCellsPresenter>(row);
                             }
                             // The first DataGridCellsPresenter found in the row holds the cell
